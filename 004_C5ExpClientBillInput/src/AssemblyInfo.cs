@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+using System.Reflection;
+[assembly: CompilationRelaxations(8)]
+[assembly: RuntimeCompatibility(WrapNonExceptionThrows = true)]
+[assembly: AssemblyVersion("1.0.0.0")]
+[assembly: global::System.Runtime.CompilerServices.InternalsVisibleToAttribute("SolvoTix.Bill.Client, PublicKey=0024000004800000940000000602000000240000" +
+"525341310004000001000100071cff08de4993ab1eae936f045189df5bb0b9f374a3f498de8737cc" +
+"45fa796507a7166b210a0bf33d0327634e9ab9779e263cb580ad595f5b346b38c031c7cb5c140ece" +
+"38495c96202a61fbf9e3465f795e5ae7142fd5629b2975a64bcf96fbde16bdf7f26f224c16075d145" +
+"6875c6c9cd95ea5c0e8dc41abc64af923f")]
+[assembly: global::System.Runtime.CompilerServices.InternalsVisibleToAttribute("SolvoTix.Exp.Client.Waybill, PublicKey=00240000048000009400000006020000" +
+"0024000052534131000400000100010007d1fa57c4aed9f0a32e84aa0faefd0de9e8fd6aec8f87fb" +
+"03766c834c99921eb23be79ad9d5dcc1dd9d6495b4aa5da104b4cbe93b709456b70137198831ccd5" +
+"1f6ab85563a88d1a6f187ae928a2ef6b3a4ed69a4ee49e9d0db016fc2d95ac2925624610d0d98c65e" +
+"46e525bfee26613083f870962434afeae867fb85cc")]
+[assembly: global::System.Runtime.CompilerServices.InternalsVisibleToAttribute("C5Exp.Client.BillInput, PublicKey=002400000480000094000000060200000024000" +
+"05253413100040000010001007177a1ea0866f9cad2debfadce47bfc74cef56c0d0e6a66433704dc" +
+"2c3fa4234283e309297b4053a01a764f4870c92ffcad707821324477a61d064bd1b8b82f8b7ddd1f" +
+"610037a2f6eb7fa29428aa0bcb56c1bcf52a14b54ea87be9b63004fd0ddb35f332a904e312cebda57" +
+"98e651fbdc82a97bc75a96aafdad61f667ea6b3c")]

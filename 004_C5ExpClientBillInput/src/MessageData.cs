@@ -1,0 +1,225 @@
+using System;
+namespace C5.Exp.Client.BillInput
+{
+	public class MessageData
+	{
+		public static string DBill_NoSelect_Service = "客户定性服务商未选择";
+
+		public static string Input_ToPayAmt = "代收货款不能为空";
+
+		public static string Input_CollectionAmt = "到付款项总额不能为空";
+
+		public static string NoInput_Bill = "电子运单号不能为空";
+
+		public static string Electronic_Bill_Must = "电子运单必须为纯数字";
+
+		public static string Electronic_Bill_Only = "电子运单只支持文本、复印和手写一种发送方式";
+
+		public static string Error_Bill = "电子运单号错误，只允许输入9位大于0的数字";
+
+		public static string Save_Bill_Success = "运单保存成功";
+
+		public static string Update_Success = "修改成功";
+
+		public static string TakeUser_Null = "揽货员栏位不能为空!";
+
+		public static string TakeUser_Error = "揽货员栏位维护错误!";
+
+		public static string SendCity_Null = "寄件人城市栏位不能为空!";
+
+		public static string SendCountry_Null = "寄件人国家不能为空";
+
+		public static string SendName_Null = "寄件人姓名不能为空!";
+
+		public static string SendCity_Error = "寄件人城市栏位维护错误!";
+
+		public static string SendCityOrCountry_Error = "寄件人城市栏位维护错误，城市或者国家没有多行展示";
+
+		public static string SendCountry_Error = "寄件人国家不能维护错误，城市或者国家没有多行展示";
+
+		public static string SendAddress_Null = "寄件人地址不能为空!";
+
+		public static string SendCustomer_Null = "寄件客户编码栏位不能为空!";
+
+		public static string SendPhone_Null = "寄件人电话栏不能为空!";
+
+		public static string SendPhone_Message_Null = "寄件人电话栏不能为空,需要发短信!";
+
+		public static string SendPhone_Error = "寄件人手机目前只能输入数字,长度最多11位!";
+
+		public static string SendFax_Error = "寄件人传真目前只能输入数字,长度最多11位!";
+
+		public static string ReceiveFax_Error = "收件人传真目前只能输入数字,长度最多11位!";
+
+		public static string SendTel_Error = "寄件人电话座机目前能输入数字,长度最多15位!";
+
+		public static string SendPhoneAndTel_Null = "联系人手机和联系人电话不能都为空";
+
+		public static string ReceiveName_Null = "收件人姓名不能为空!";
+
+		public static string ReceiveCity_Null = "收件人市栏位不能为空!";
+
+		public static string ReceiveCounty_Null = "收件人区栏位不能为空!";
+
+		public static string ReceivePro_Null = "收件人省栏位不能为空!";
+
+		public static string ReceiveCity_Error = "收件人市栏位维护错误!";
+
+		public static string ReceiveCityOrCounty_Error = "收件人市或者区栏位维护错误，市或者区没用多行展示";
+
+		public static string ReceiveCounty_Error = "收件人区栏位维护错误，市或者区没用多行展示";
+
+		public static string ReceiveAddress_Null = "收件人地址不能为空!";
+
+		public static string ReceivePhone_Error = "收件人手机目前只能输入数字,长度最多11位!";
+
+		public static string ReceiveTel_Error = "收件人电话座机目前能输入数字和-,长度最多15位!";
+
+		public static string ReceiveTel_Null = "收件人电话不能为空!";
+
+		public static string ReceivePhoneAndTel_Null = "收件人手机和收件人电话不能都为空!";
+
+		public static string DesOrg_Null = "目的站编码栏位不能为空!";
+
+		public static string DesOrg_Error = "目的站编码栏位维护错误!";
+
+		public static string DesOrg_NoToPayPower = "目的站无到付权限，无法录入到付款项!";
+
+		public static string Input_NoToPayPower = "您没有录入代收货款的权限!";
+
+		public static string SendOrg_NoToPayPower = "寄件网点没有代收货款权限";
+
+		public static string DesOrg_ToPayUpper = "目的站的到付款项或者代收货款不能大于请客户权限控制数据";
+
+		public static string DesOrg_ToPayUserUpper = "代收货款不能大于请客户权限控制数据";
+
+		public static string DesOrg_ColectionUpper = "到付款项不能大于请客户权限控制数据";
+
+		public static string DesOrg_NoCollectionPower = "目的站无回单签回联权限，无回单签回联录入!";
+
+		public static string InputOrg_NoCollectionPower = "您没有录入回单签回联的权限!";
+
+		public static string SendOrg_NoCollectionPower = "寄件网点没有回单签回联权限";
+
+		public static string SendCustomer_NoCollectionPower = "客户没有回单签回联权限";
+
+		public static string DesOrg_NoPayAndCollectionPower = "目的站无回单签回联或者代收货款权限!";
+
+		public static string InputOrg_NoPayAndCollectionPower = "您既没有录入回单签回联的权限也没有录入代收货款的权限!";
+
+		public static string No_Active_Materia = "赠送金额的面单类型不为有效的捆指物品!";
+
+		public static string No_LanShou = "您没有录入揽货员工号的权限!";
+
+		public static string Again_BillNo = "电子运单不能连续相同!";
+
+		public static string Again_Input = "禁止重复录入!";
+
+		public static string Must_InputWeight = "临时运单需要录入数量,总重量!";
+
+		public static string TakeTime_Error = "揽货时间格式错误(格式yyyy-mm-dd)!";
+
+		public static string Package = "包裹";
+
+		public static string File = "文件";
+
+		public static string txtLong_Error = "长度只能输入0-300之间的数字";
+
+		public static string txtWidth_Error = "宽度只能输入0-100之间的数字";
+
+		public static string txtHeight_Error = "高度只能输入0-100之间的数字";
+
+		public static string txtTransFee_Error = "运费只能输入数字，且范围0-9999999";
+
+		public static string txtServiceFee_Error = "服务费只能输入数字，且范围0-9999999";
+
+		public static string txtSupportFee_Error = "赠送金额只能输入数字，且范围0-9999999";
+
+		public static string txtCount_Error = "数量只能输入0-999之间的数字，并且不允许为0";
+
+		public static string txtWeight_Error = "总重量只能输入0-999之间的数字";
+
+		public static string txtToPayAmt_Error = "代收货款只能输入0-999之间的数字";
+
+		public static string txtToPayAmt_Zero = "代收货款金额需要大于0";
+
+		public static string txtCollectionAmt_Error = "到付款项只能输入0-999之间的数字";
+
+		public static string txtCollectionAmt_Zero = "到付款项金额需要大于0";
+
+		public static string Msg_LanShou_MobiePhone_Null = string.Concat(new string[]
+		{
+			Environment.NewLine,
+			Environment.NewLine,
+			"温馨提示：您的订单已经录入深圳客服中心，客服人员一般会在3个工作日内完成对您所下订单的审核。如果快递业务人员在派送快件时，您尚未收到客服人员的审核短信通知，则视为您已确认订单无问题；如果您的订单没有商品积分，请直接联系您的客服经理进行询问；",
+			Environment.NewLine,
+			"应用示例平台致电:400-000-0000",
+			Environment.NewLine,
+			Environment.NewLine
+		});
+
+		public static string Msg_PaiSong_MobiePhone_Null = string.Concat(new string[]
+		{
+			Environment.NewLine,
+			Environment.NewLine,
+			"温馨提示：您的订单已经录入深圳客服中心，客服人员一般会在3个工作日内完成对您所下订单的审核。如果快递业务人员在派送快件时，您尚未收到客服人员的审核短信通知，则视为您已确认订单无问题；如果您的订单没有商品积分，请直接联系您的客服经理进行询问；",
+			Environment.NewLine,
+			"应用示例平台致电:400-000-0000",
+			Environment.NewLine,
+			Environment.NewLine
+		});
+
+		public static string Msg_Qianshou_MobiePhone_Null = string.Concat(new string[]
+		{
+			Environment.NewLine,
+			Environment.NewLine,
+			"温馨提示：您的订单已经录入深圳客服中心，客服人员一般会在3个工作日内完成对您所下订单的审核。如果快递业务人员在派送快件时，您尚未收到客服人员的审核短信通知，则视为您已确认订单无问题；如果您的订单没有商品积分，请直接联系您的客服经理进行询问；",
+			Environment.NewLine,
+			"应用示例平台致电:400-000-0000",
+			Environment.NewLine,
+			Environment.NewLine
+		});
+
+		public static string TimeOut_Input = "网络超时，录入错误的信息为：" + Environment.NewLine;
+
+		public static string Save_Bill_Freeze = "您已被公司管理员限制录入运单！如有疑问请联系（400-000-0000）客服中心！";
+
+		public static string CodNo_Change = "活动单号已经更改,请重新获取";
+
+		public static string SupportFee_CannotInput = "余额支付免收服务费，不能输入赠送金额";
+
+		public static string SupportFee_CannotChange = "已经扣费，不能修改赠送金额";
+
+		public static string Goods_Content_TooLong = "运单限制内容长度为50个字，已经超出，请调整！";
+
+		public static string SupportAmt_Too_High = "该客户已售的捆扎物品可赠送面单金额已少于该物品可赠送单面金额，请更换为其他捆扎物品用于赠送!";
+
+		public static string SupportAmt_MustInput_Goods = "系统检测出该客户存在有未使用的可赠送金额捆扎物品，录入运单金额时请录入有赠送权限的捆扎物品!";
+
+		public static string SupportAmt_MustInput = "系统检测出该客户存在有未使用的赠送金额，录入运单金额时请录入赠送金额!";
+
+		public static string Goods_Content_One_NotNull = "编号规则格式错误，请先维护编号设置！";
+
+		public static string Goods_Content_Two_NotNull = "使用编号超限，请先维护编号设置！";
+
+		public static string Goods_Content_Three_NotNull = "全部编号已使用，请先维护编号设置！";
+
+		public static string Goods_Content_Four_NotNull = "编号规则无效，请先维护编号设置";
+
+		public static string Content_One_NotNull = "品名具体类型名称无效";
+
+		public static string Content_Two_NotNull = "该客户协议对品名无限制，允许寄快件！";
+
+		public static string Content_Three_NotNull = "品名限制数据异常！请勿修改品名限制数据";
+
+		public static string Content_Four_NotNull = "该客户品名类型客户配置出错，请联系客服查看配置!";
+
+		public static string Goods_Content_Weight_NotNull = "品名详细允许内容无效，请进行检查";
+
+		public static string Save_Fast_Express = "示例国际快捷件保存成功";
+
+		public static string Save_Print_Fast_Express = "示例国际快捷件单据保存成功，是否打印";
+
+		public static string Fast_Express_Waybill_Error = "电子运单号异常，没有维护编号规则";
+	}
+}

@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+
+namespace C5.Mdm.Service.Contract
+{
+    public class BaseInfo
+    {
+        /// <summary>
+        /// 版本号，用于做冲突校验
+        /// 如果不一致，则冲突
+        /// </summary>
+        public long VersionNo
+        {
+            get;
+            set;
+        }
+    }
+}

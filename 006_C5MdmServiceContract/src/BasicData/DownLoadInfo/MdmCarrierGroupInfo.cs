@@ -1,0 +1,37 @@
+using System;
+
+namespace C5.Mdm.Service.Contract.BasicData.DownLoadInfo
+{
+    [Serializable]
+    public class MdmCarrierGroupInfo : BaseInfo
+    {
+        public String Id { get; set; }
+        public String Code { get; set; }
+        public String Description { get; set; }
+        public String Name { get; set; }
+        public String OrgId { get; set; }
+        public String Type { get; set; }
+        public String Status { get; set; }
+        public String CreateUserCode { get; set; }
+        public String CreateOrgCode { get; set; }
+        public Nullable<DateTime> CreateTime { get; set; }
+        public Nullable<DateTime> ModifyTime { get; set; }
+        public String ModifyUserCode { get; set; }
+        public String ModifyOrgCode { get; set; }
+        public String EnglishName { get; set; }
+        public String NamePinyin { get; set; }
+        public String OrgCode { get; set; }
+        public String PriceTypeCode { get; set; }
+        public String PriceTypeId { get; set; }
+    }
+
+    [Serializable]
+    public class MdmCarrierGroupNexusInfo : BaseInfo
+    {
+        public String Id { get; set; }
+        public String CarrierId { get; set; }
+        public String CarrierCode { get; set; }
+        public String Status { get; set; }
+        public String CarrierGroupId { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using System.IO;
+
+namespace C5.Framework.Client.Updater
+{
+    /// <summary>
+    /// 压缩方案，SharpZipLib Standard方案
+    /// </summary>
+    public class SharpZipLibAdapter
+    {
+        public byte[] Compress(byte[] input)
+        {
+            Deflater deflator = new Deflater();
+            deflator.SetLevel(Deflater.BEST_COMPRESSION);
+            deflator.SetInput(input);
+            deflator.Finish();
+
+            using (MemoryStream memoryStream = new MemoryStream(input.Length))
+            {
+                byte[] buffer = new byte[1024];
+                while (!deflator.IsFinished)
+                {
+                    int num = deflator.Deflate(buffer);
+                    memoryStream.Write(buffer, 0, num);
+                }
+                return memoryStream.ToArray();
+            }
+        }
+
+        public byte[] Uncompress(byte[] input)
+        {
+            Inflater insulate = new Inflater();
+            insulate.SetInput(input);
+
+            using (MemoryStream memoryStream = new MemoryStream(input.Length))
+            {
+                byte[] buffer = new byte[1024];
+                while (!insulate.IsFinished)
+                {
+                    int num = insulate.Inflate(buffer);
+                    memoryStream.Write(buffer, 0, num);
+                }
+                return memoryStream.ToArray();
+            }
+        }
+    }
+}

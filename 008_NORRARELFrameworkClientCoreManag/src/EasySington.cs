@@ -1,0 +1,31 @@
+/*
+ * Lazily builds one shared T per closed generic type on the first GetInstance call and returns
+ * that same object on every later call; Dispose does nothing.
+ */
+using System;
+
+namespace NORRAREL.Framework.Client.CoreManager
+{
+    /// <summary>
+    /// 单例模式对象，可用于页面打开窗体始终为一个窗体
+    /// </summary>
+    /// <typeparam name="T">单例类对象继承自Dispose类型</typeparam>
+    public class EasySington<T> : IDisposable where T : class, new()
+    {
+        public void Dispose()
+        {
+
+        }
+
+        private static T t;
+        public static T GetInstance()
+        {
+            if (t == null)
+            {
+                t = new T();
+
+            }
+            return t;
+        }
+    }
+}

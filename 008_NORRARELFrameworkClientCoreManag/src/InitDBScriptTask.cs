@@ -1,0 +1,29 @@
+/*
+ * Runs, at startup, every patch runner found in this assembly. It keeps the non-abstract types
+ * that implement IDataBasePatchScriptRunner, so the interface itself is skipped, creates each one
+ * with its parameterless constructor and calls ExcutePatchScript. Runners run in GetTypes order,
+ * and an exception from any runner stops the ones after it.
+ */
+using System;
+using System.Linq;
+using System.Reflection;
+using NORRAREL.Framework.Client.CoreManager;
+
+namespace NORRAREL.Framework.Client.CoreManager
+{
+    public class InitDbScriptTask : InitTaskBase
+    {
+        public override void Do()
+        {
+            OnMessage("检查并执行数据库更新");
+
+            Assembly.GetExecutingAssembly().GetTypes().ToList().Where(t => !t.IsAbstract && t.GetInterfaces().Contains(typeof(IDataBasePatchScriptRunner)))
+                .ToList()
+                .ForEach(t =>
+                {
+                    var runner = Activator.CreateInstance(t) as IDataBasePatchScriptRunner;
+                    runner.ExcutePatchScript();
+                });
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System.IO;
+using System.Security.Cryptography;
+
+namespace NORRAREL.SecurityCenter.Core
+{
+    public class DesUtil
+    {
+        /// <summary>
+        /// 根据配置获取key
+        /// </summary>
+        /// <returns></returns>
+        private static string GetDesKey()
+        {
+            if (ServiceConfigs.GetServiceElement("IsDebug") == null)
+                return "REPLACE_WITH_DEBUG_DES_KEY_BASE64";
+            if (ServiceConfigs.GetServiceElement("IsDebug").ServiceAddress == "produce")
+            {
+                return "REPLACE_WITH_PRODUCE_DES_KEY_BASE64";
+            }
+            else
+            {
+                return "REPLACE_WITH_DEBUG_DES_KEY_BASE64";
+            }
+        }
+
+        public static string DesEncode(string data)
+        {
+            var iv = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
+            var key = System.Convert.FromBase64String(GetDesKey());
+            System.Text.Encoding.Default.GetString(Des3EncodeCBC(key, iv, System.Text.Encoding.UTF8.GetBytes(data)));
+            System.Convert.ToBase64String(Des3EncodeCBC(key, iv, System.Text.Encoding.UTF8.GetBytes(data)));
+            return System.Convert.ToBase64String(Des3EncodeCBC(key, iv, System.Text.Encoding.UTF8.GetBytes(data)));
+        }
+
+        public static string DesDecode(string data)
+        {
+            var iv = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
+            var key = System.Convert.FromBase64String(GetDesKey());
+            return System.Text.Encoding.UTF8.GetString(Des3DecodeCBC(key, iv, System.Convert.FromBase64String(data)));
+        }
+
+        private static byte[] Des3EncodeCBC(byte[] key, byte[] iv, byte[] data)
+        {
+            byte[] encBytes = null;
+            MemoryStream memStream = new MemoryStream();
+            var DES = new TripleDESCryptoServiceProvider();
+            DES.Mode = CipherMode.CBC;
+            DES.Padding = PaddingMode.PKCS7;
+
+            CryptoStream cryptStream = new CryptoStream(memStream, DES.CreateEncryptor(key, iv), CryptoStreamMode.Write);
+            try
+            {
+                cryptStream.Write(data, 0, data.Length);
+                cryptStream.FlushFinalBlock();
+                encBytes = memStream.ToArray();
+            }
+            finally
+            {
+                cryptStream.Close();
+                memStream.Close();
+            }
+            return encBytes;
+        }
+
+        private static byte[] Des3DecodeCBC(byte[] key, byte[] iv, byte[] data)
+        {
+            byte[] decBytes = null;
+            MemoryStream memStream = new MemoryStream(data);
+            var DES = new TripleDESCryptoServiceProvider();
+            DES.Mode = CipherMode.CBC;
+            DES.Padding = PaddingMode.PKCS7;
+
+            var cryptStream = new CryptoStream(memStream, DES.CreateDecryptor(key, iv), CryptoStreamMode.Read);
+
+            try
+            {
+                decBytes = new byte[data.Length];
+                cryptStream.Read(decBytes, 0, decBytes.Length);
+            }
+            finally
+            {
+                memStream.Close();
+                cryptStream.Close();
+            }
+            return decBytes;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+using System;
+
+namespace NORRAREL.SecurityCenter.Core
+{
+    /// <summary>
+    /// RestHttp请求体
+    /// </summary>
+    [Serializable]
+    public class RestBodyRequest
+    {
+        [JsonProperty("secret")]
+        public string secret { get; set; }
+    }
+}

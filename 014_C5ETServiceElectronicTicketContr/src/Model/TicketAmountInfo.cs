@@ -1,0 +1,141 @@
+using System;
+
+namespace C5.ET.Service.ElectronicTicket.Contract.Model
+{
+     /// <summary>
+	/// 优惠券面值实体类
+	/// </summary>
+    [Serializable()]
+    public class TicketAmountInfo
+    {
+        #region Model
+        private string id;
+        private double? amount;
+        private string createOrgCode;
+        private string createUserCode;
+        private string createUserName;
+        private DateTime? createTime;
+        private string modifyOrgCode;
+        private string modifyUserCode;
+        private DateTime? modifyTime;
+        private string deleteTag;
+        private string amountId;
+        private string modifyUserName;
+        private string extend;
+        private string ticketSourceId;
+        /// <summary>
+        /// ID
+        /// </summary>
+        public string Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+        /// <summary>
+        /// 面值
+        /// </summary>
+        public double? Amount
+        {
+            get { return amount; }
+            set { amount = value; }
+        }
+        /// <summary>
+        /// 创建机构代码
+        /// </summary>
+        public string CreateOrgCode
+        {
+            get { return createOrgCode; }
+            set { createOrgCode = value; }
+        }
+        /// <summary>
+        /// 创建人代码
+        /// </summary>
+        public string CreateUserCode
+        {
+            get { return createUserCode; }
+            set { createUserCode = value; }
+        }
+        /// <summary>
+        /// 创建人名称
+        /// </summary>
+        public string CreateUserName
+        {
+            get { return createUserName; }
+            set { createUserName = value; }
+        }
+        /// <summary>
+        /// 创建时间
+        /// </summary>
+        public DateTime? CreateTime
+        {
+            get { return createTime; }
+            set { createTime = value; }
+        }
+        /// <summary>
+        /// 修改机构代码
+        /// </summary>
+        public string ModifyOrgCode
+        {
+            get { return modifyOrgCode; }
+            set { modifyOrgCode = value; }
+        }
+        /// <summary>
+        /// 修改人代码
+        /// </summary>
+        public string ModifyUserCode
+        {
+            get { return modifyUserCode; }
+            set { modifyUserCode = value; }
+        }
+        /// <summary>
+        /// 修改时间
+        /// </summary>
+        public DateTime? ModifyTime
+        {
+            get { return modifyTime; }
+            set { modifyTime = value; }
+        }
+        /// <summary>
+        /// 是否删除
+        /// </summary>
+        public string DeleteTag
+        {
+            get { return deleteTag; }
+            set { deleteTag = value; }
+        }
+        /// <summary>
+        /// 金额ID
+        /// </summary>
+        public string AmountId
+        {
+            get { return amountId; }
+            set { amountId = value; }
+        }
+        /// <summary>
+        /// 修改人名称
+        /// </summary>
+        public string ModifyUserName
+        {
+            get { return modifyUserName; }
+            set { modifyUserName = value; }
+        }
+
+        /// <summary>
+        /// 扩展字段
+        /// </summary>
+        public string Extend
+        {
+            get { return extend; }
+            set { extend = value; }
+        }
+        /// <summary>
+        /// 优惠券类型ID
+        /// </summary>
+        public string TicketSourceId
+        {
+            get { return ticketSourceId; }
+            set { ticketSourceId = value; }
+        }
+        #endregion Model
+    }
+}

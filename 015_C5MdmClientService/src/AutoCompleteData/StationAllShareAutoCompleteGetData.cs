@@ -1,0 +1,52 @@
+using System;
+using System.Data;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using NORRAREL.Framework.Client.CoreManager;
+
+namespace C5.Mdm.Client.Service.AutoCompleteData
+{
+    public class StationAllShareAutoCompleteGetData:IAutoCompleteGetData
+    {
+        private DataTable datatable;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource(string keyValue)
+        {
+            if (Regex.IsMatch(keyValue, @"^\d{9}$"))
+            {
+                return null;
+            }
+            if (!string.IsNullOrEmpty(keyValue))
+            {
+                keyValue = keyValue.Trim();
+            }
+            if (datatable == null)
+            {
+                datatable = OrgDataService.FindOrgAllShare();
+            }
+            try
+            {
+                DataView dv = new DataView(datatable);
+                dv.RowFilter = @"CODE LIKE '%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%' OR PINYIN LIKE'%" + keyValue + @"%' OR NAMEINITIAL LIKE'%" + keyValue + @"%'";
+                return dv;
+            }
+            catch(System.Exception ex)
+            {
+                CommonUI.HandleUIException(ex);
+                return null;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource()
+        {
+            if (datatable == null)
+            {
+                datatable = UserDataService.FindUser();
+            }
+            return datatable.DefaultView;
+        }
+
+
+
+    }
+}

@@ -1,0 +1,945 @@
+using System.Runtime.CompilerServices;
+namespace C5.Mdm.Client.Service
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Threading.Tasks;
+    using System.Windows.Forms;
+    using C5.Common;
+    using C5.Common.Client;
+    using C5.Mdm.Client.Service.Dao;
+    using C5.Mdm.Service.Contract;
+    using DevExpress.XtraEditors;
+    using DevExpress.XtraEditors.Controls;
+    using DevExpress.XtraEditors.Repository;
+    using NORRAREL.Framework.Core;
+
+    /// <summary>
+    /// 客户下拉框类
+    /// </summary>
+    public class MdmComBoxHelper
+    {
+        /// <summary>
+        /// 定义客户下拉框中全称字符串变量
+        /// </summary>
+        public static string SelectAllValue = "全部";
+
+        /// <summary>
+        /// 初始化客户主管省的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">主管省的下拉框</param>
+        /// <param name="isAddAll">是否添加全部字段</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitProvince(LookUpEdit lookUpEdit, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+            try
+            {
+                DataTable carTypeList;
+                if (isAddAll)
+                {
+                    carTypeList = DistrictService.FindProvince().Copy();
+                }
+                else
+                {
+                    carTypeList = DistrictService.FindProvince();
+                }
+
+                if (carTypeList != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户管辖系统下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">管辖系统下拉框</param>
+        /// <param name="isAddAll">是否添加全部字段</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitPostProvince(LookUpEdit lookUpEdit, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+            try
+            {
+                DataTable carTypeList;
+                if (isAddAll)
+                {
+                    carTypeList = DistrictService.FindProvince().Copy();
+                }
+                else
+                {
+                    carTypeList = DistrictService.FindProvince();
+                }
+
+                if (carTypeList != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化省的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">省的下拉框</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitProvinceByCode(LookUpEdit lookUpEdit, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+
+            try
+            {
+                DataTable provinceDataTable = DistrictService.FindProvince();
+
+                if (provinceDataTable != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = provinceDataTable.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        provinceDataTable.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = provinceDataTable;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+
+                    lookUpEdit.EditValue = provinceDataTable.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化City的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">City的下拉框</param>
+        /// <param name="parentCode">父类Code</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitCityByCode(LookUpEdit lookUpEdit, string parentCode, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+
+            try
+            {
+                DataTable cityDataTable = DistrictService.FindCity();
+
+                DataView dataView = new DataView(cityDataTable);
+                dataView.RowFilter = "F_PARENTCODE='" + parentCode + "' and F_DELETE_MARK='0'";
+                cityDataTable = dataView.ToTable().Copy();
+
+                if (dataView.Table != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = cityDataTable.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        cityDataTable.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = cityDataTable;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+
+                    lookUpEdit.EditValue = cityDataTable.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化City的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">City的下拉框</param>
+        /// <param name="parentCode">父类Code</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitCityByCode(RepositoryItemLookUpEdit lookUpEdit, string parentCode, bool isAddAll)
+        {
+            lookUpEdit.NullText = string.Empty;
+
+            try
+            {
+                DataTable cityDataTable = DistrictService.FindCity();
+
+                DataView dataView = new DataView(cityDataTable);
+                dataView.RowFilter = "F_PARENTCODE='" + parentCode + "' and F_DELETE_MARK='0'";
+                cityDataTable = dataView.ToTable().Copy();
+
+                if (dataView.Table != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = cityDataTable.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        cityDataTable.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.DataSource = cityDataTable;
+                    lookUpEdit.ValueMember = "F_CODE";
+                    lookUpEdit.DisplayMember = "F_NAME";
+                    lookUpEdit.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化City的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">City的下拉框</param>
+        /// <param name="parentId">父类ID</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitCity(LookUpEdit lookUpEdit, string parentId, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable carTypeList = DistrictService.FindCity();
+
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
+                if (dataView.Table != null)
+                {
+                    DataTable table = dataView.ToTable().Copy();
+                    if (isAddAll)
+                    {
+                        DataRow dr = table.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        table.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = table;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnPostCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化Town的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">Town的下拉框</param>
+        /// <param name="parentId">父类ID</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitTown(LookUpEdit lookUpEdit, string parentId, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable carTypeList = DistrictService.FindDistrict();
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
+                if (dataView.Table != null)
+                {
+                    DataTable table = dataView.ToTable().Copy();
+                    if (isAddAll)
+                    {
+                        DataRow dr = table.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        table.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = table;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化Town的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">Town的下拉框</param>
+        /// <param name="parentCode">父类Code</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitTownByCode(LookUpEdit lookUpEdit, string parentCode, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+
+            try
+            {
+                DataTable carTypeList = DistrictService.FindDistrict();
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_PARENTCODE='" + parentCode + "' and F_DELETE_MARK='0'";
+                carTypeList = dataView.ToTable().Copy();
+
+                if (dataView.Table != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化Town的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">Town的下拉框</param>
+        /// <param name="parentCode">父类Code</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitTownByCode(RepositoryItemLookUpEdit lookUpEdit, string parentCode, bool isAddAll)
+        {
+            lookUpEdit.NullText = string.Empty;
+
+            try
+            {
+                DataTable carTypeList = DistrictService.FindDistrict();
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_PARENTCODE='" + parentCode + "' and F_DELETE_MARK='0'";
+                carTypeList = dataView.ToTable().Copy();
+
+                if (dataView.Table != null)
+                {
+                    if (isAddAll)
+                    {
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.DataSource = carTypeList;
+                    lookUpEdit.ValueMember = "F_CODE";
+                    lookUpEdit.DisplayMember = "F_NAME";
+                    lookUpEdit.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管省编码的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">主管省的下拉框</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitProvinceCode(LookUpEdit lookUpEdit, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+            try
+            {
+                DataTable carTypeList;
+                if (isAddAll)
+                {
+                    carTypeList = DistrictService.FindProvince().Copy();
+                }
+                else
+                {
+                    carTypeList = DistrictService.FindProvince();
+                }
+
+                if (carTypeList != null)
+                {
+                    if (isAddAll)
+                    {
+                        carTypeList = ChangeDataTypeHelp.ChangeDataType(carTypeList);
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管省编码的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">主管省的下拉框</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitChinaProvinceCode(LookUpEdit lookUpEdit, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+            try
+            {
+                DataTable carTypeList;
+                if (isAddAll)
+                {
+                    carTypeList = DistrictService.FindProvince().Copy();
+                }
+                else
+                {
+                    carTypeList = DistrictService.FindProvince();
+                }
+
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_ISDIRECTLYPARENTCODE = 0";
+                if (dataView != null)
+                {
+                    carTypeList = dataView.ToTable().Copy();
+                    if (isAddAll)
+                    {
+                        carTypeList = ChangeDataTypeHelp.ChangeDataType(carTypeList);
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.Properties.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管省编码的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">主管省的下拉框</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitChinaProvinceCode(RepositoryItemLookUpEdit lookUpEdit, bool isAddAll)
+        {
+            lookUpEdit.NullText = string.Empty;
+            lookUpEdit.Columns.Clear();
+            try
+            {
+                DataTable carTypeList;
+                if (isAddAll)
+                {
+                    carTypeList = DistrictService.FindProvince().Copy();
+                }
+                else
+                {
+                    carTypeList = DistrictService.FindProvince();
+                }
+
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_ISDIRECTLYPARENTCODE = 0";
+                if (dataView != null)
+                {
+                    carTypeList = dataView.ToTable().Copy();
+                    if (isAddAll)
+                    {
+                        carTypeList = ChangeDataTypeHelp.ChangeDataType(carTypeList);
+                        DataRow dr = carTypeList.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        carTypeList.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.DataSource = carTypeList;
+                    lookUpEdit.ValueMember = "F_CODE";
+                    lookUpEdit.DisplayMember = "F_NAME";
+                    lookUpEdit.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+                }
+            }
+            catch (Exception)
+            {
+                lookUpEdit.DataSource = null;
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管市编码的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">主管市的下拉框</param>
+        /// <param name="parentId">父类ID</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitCityCode(LookUpEdit lookUpEdit, string parentId, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable cityDataTable = DistrictService.FindCity();
+
+                DataView dataView = new DataView(cityDataTable);
+                dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
+                if (dataView.Table != null)
+                {
+                    DataTable dataTable = dataView.ToTable().Copy();
+                    if (isAddAll)
+                    {
+                        DataRow dr = dataTable.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        dataTable.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = dataTable;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnPostCaption));
+
+                    lookUpEdit.EditValue = dataView[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管镇区编码的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">主管镇区的下拉框</param>
+        /// <param name="parentId">父类ID</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitTownCode(LookUpEdit lookUpEdit, string parentId, bool isAddAll)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable carTypeList = DistrictService.FindDistrict();
+                DataView dataView = new DataView(carTypeList);
+                dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
+                if (dataView.Table != null)
+                {
+                    DataTable dataTable = dataView.ToTable().Copy();
+                    if (isAddAll)
+                    {
+                        DataRow dr = dataTable.NewRow();
+                        dr["F_CODE"] = ComboCommonValue.ComboAllKey;
+                        dr["F_NAME"] = ComboCommonValue.ComboAllValue;
+                        dataTable.Rows.InsertAt(dr, 0);
+                    }
+
+                    lookUpEdit.Properties.DataSource = dataTable;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管总结果下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">总计点总结果下拉框</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitEffectiveType(LookUpEdit lookUpEdit)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable carTypeList = CommonDataService.FindOutEffectiveType().Copy();
+
+                if (carTypeList != null && carTypeList.Rows.Count > 0)
+                {
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnDescriptionCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管结果下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">总计点总结果下拉框</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitExpressContent(LookUpEdit lookUpEdit)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable carTypeList = CommonDataService.FindExpressContent().Copy();
+
+                if (carTypeList != null && carTypeList.Rows.Count > 0)
+                {
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnExpressCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化网点分类编码下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">网点分类编码下拉框</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitStationTypeLookUpEdit(LookUpEdit lookUpEdit)
+        {
+            try
+            {
+                lookUpEdit.Properties.NullText = string.Empty;
+                lookUpEdit.Properties.Columns.Clear();
+
+                DataTable dtPriority = OrgDataService.GetStationType().Copy();
+
+                lookUpEdit.Properties.DataSource = dtPriority;
+                lookUpEdit.Properties.ValueMember = "F_CODE";
+                lookUpEdit.Properties.DisplayMember = "F_NAME";
+                lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", string.Empty));
+                
+                if (dtPriority.Rows.Count > 0)
+                {
+                    lookUpEdit.EditValue = dtPriority.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化客户主管总结果下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">总计点总结果下拉框</param>
+        /// <param name="type">类型</param>
+        /// <param name="filterList">过滤列表</param>
+        /// <param name="isAddDefaultValue">是否添加默认值</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitDetailEffectiveType(LookUpEdit lookUpEdit, EffectiveType type, List<string> filterList, bool isAddDefaultValue)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            try
+            {
+                DataTable carTypeList = CommonDataService.FindDetailEffective(type, filterList, isAddDefaultValue);
+
+                if (carTypeList != null && carTypeList.Rows.Count > 0)
+                {
+                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.ValueMember = "F_CODE";
+                    lookUpEdit.Properties.DisplayMember = "F_NAME";
+                    lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnDescriptionCaption));
+
+                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.ItemIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 国际件的产品类型的初始化
+        /// </summary>
+        /// <param name="lookUpEdit">控件</param>
+        /// <param name="control">控件所在的控件</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void NewInitForeignProduct(LookUpEdit lookUpEdit, Control control)
+        {
+            lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
+
+            IList<ProductInfo> list = null;
+
+            Task.Factory.StartNew(() =>
+                                      {
+                                          try
+                                          {
+                                              list = InternationalCusDao.GetAllProduct();
+                                          }
+                                          catch (Exception e)
+                                          {
+                                              control.Invoke(new Action(() =>
+                                                                             {
+                                                                                 lookUpEdit.Properties.DataSource = null;
+                                                                                 ExceptionHelper.HandleException(e, PolicyEmnu.UIPolicy);
+                                                                             }));
+                                          }
+
+                                          control.Invoke(new Action(() =>
+                                                                         {
+                                                                             if (list != null && list.Count > 0)
+                                                                             {
+                                                                                 lookUpEdit.Properties.DataSource = list;
+                                                                                 lookUpEdit.Properties.ValueMember = "PRODUCTMETHODCODE";
+                                                                                 lookUpEdit.Properties.DisplayMember = "PRODUCTMETHODNAME";
+                                                                                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("PRODUCTMETHODNAME", "标签类型"));
+                                                                                 lookUpEdit.ItemIndex = 0;
+                                                                             }
+                                                                         }));
+                                      });
+        }
+
+        /// <summary>
+        /// 初始化镇的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">镇的下拉框</param>
+        /// <param name="row">显示数据</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitTown(LookUpEdit lookUpEdit, string[] row, bool isAddAll)
+        {
+            try
+            {
+                //// 获得数据集
+                DataTable carTypeList = DistrictService.FindDistrict().Copy();
+                if (isAddAll)
+                {
+                    ////数据集中添加一行，并赋值
+                    DataRow dr = carTypeList.NewRow();
+                    dr["F_CODE"] = row[0];
+                    dr["F_NAME"] = row[1];
+                    carTypeList.Rows.InsertAt(dr, 0);
+                }
+
+                //// 绑定下拉框，并设置选中项的值
+                lookUpEdit.Properties.NullText = string.Empty;
+                lookUpEdit.Properties.Columns.Clear();
+                lookUpEdit.Properties.DataSource = carTypeList;
+                lookUpEdit.Properties.ValueMember = "F_CODE";
+                lookUpEdit.Properties.DisplayMember = "F_NAME";
+                lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
+                lookUpEdit.ItemIndex = 0;
+            }
+            catch (Exception ex)
+            {
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化City的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">city的下拉框</param>
+        /// <param name="row">显示数据</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitCity(LookUpEdit lookUpEdit, string[] row, bool isAddAll)
+        {
+            try
+            {
+                ////获得数据集
+                DataTable carTypeList = DistrictService.FindCity().Copy();
+                if (isAddAll)
+                {
+                    ////数据集中添加一行，并赋值
+                    DataRow dr = carTypeList.NewRow();
+                    dr["F_CODE"] = row[0];
+                    dr["F_NAME"] = row[1];
+                    carTypeList.Rows.InsertAt(dr, 0);
+                }
+
+                ////绑定下拉框，并设置选中项的值
+                lookUpEdit.Properties.NullText = string.Empty;
+                lookUpEdit.Properties.Columns.Clear();
+                lookUpEdit.Properties.DataSource = carTypeList;
+                lookUpEdit.Properties.ValueMember = "F_CODE";
+                lookUpEdit.Properties.DisplayMember = "F_NAME";
+                lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnPostCaption));
+                lookUpEdit.ItemIndex = 0;
+            }
+            catch (Exception ex)
+            {
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+
+        /// <summary>
+        /// 初始化省的下拉框
+        /// </summary>
+        /// <param name="lookUpEdit">省的下拉框</param>
+        /// <param name="row">显示数据</param>
+        /// <param name="isAddAll">是否增加全称</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void InitProvince(LookUpEdit lookUpEdit, string[] row, bool isAddAll)
+        {
+            try
+            {
+                ////获得数据集
+                DataTable carTypeList = DistrictService.FindProvince().Copy();
+                if (isAddAll)
+                {
+                    //// 数据集中添加一行，并赋值
+                    DataRow dr = carTypeList.NewRow();
+                    dr["F_CODE"] = row[0];
+                    dr["F_NAME"] = row[1];
+                    carTypeList.Rows.InsertAt(dr, 0);
+                }
+
+                //// 绑定下拉框，并设置选中项的值
+                lookUpEdit.Properties.NullText = string.Empty;
+                lookUpEdit.Properties.Columns.Clear();
+                lookUpEdit.Properties.DataSource = carTypeList;
+                lookUpEdit.Properties.ValueMember = "F_CODE";
+                lookUpEdit.Properties.DisplayMember = "F_NAME";
+                lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
+                lookUpEdit.ItemIndex = 0;
+            }
+            catch (Exception ex)
+            {
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
+            }
+        }
+    }
+}

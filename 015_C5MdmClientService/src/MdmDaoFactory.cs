@@ -1,0 +1,24 @@
+using System;
+using NORRAREL.Framework.Core;
+
+namespace C5.Mdm.Client.Service
+{
+    public class MdmDaoFactory
+    {
+        public static T CreateInstance<T>() where T : class
+        {
+            try
+            {
+                Spring.Context.IApplicationContext applicationContext = SpringContextFactory.CreateApplicationContext();
+                Type type = typeof(T);
+                return applicationContext.GetObject(type.Name.TrimStart('I')) as T;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+        }
+    }
+
+}

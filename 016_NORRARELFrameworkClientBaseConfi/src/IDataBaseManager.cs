@@ -1,0 +1,7 @@
+namespace NORRAREL.Framework.Client.BaseConfig
+{
+    public interface IDataBaseManager
+    {
+        bool CreateDataBase();
+    }
+}

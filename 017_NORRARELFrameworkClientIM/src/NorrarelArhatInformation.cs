@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Diagnostics;
+
+namespace NORRAREL.Framework.Client.IM
+{
+    public class NorrarelArhatInformation : NorrarelInformation
+    {
+        #region 变量
+
+        #region 类变量
+        private string fileName = string.Empty;
+        #endregion
+
+        #endregion
+
+        #region NORRARELDataGram成员
+
+        public override void Init(GetSysInformation notify, Dictionary<string, NorrarelInformation> _NotifyList)
+        {
+            try
+            {
+                fileName = notify.content;
+                string ContentStr = Path.GetFileNameWithoutExtension(notify.content) + "()";
+                    ListKey = ContentStr;
+
+                   string DisContentStr=ContentStr;
+                   if (ContentStr.Length > 70)
+                   {
+                       DisContentStr = DisContentStr.Substring(0, 70) + "...";
+                   }
+                   DisplayText = DisContentStr;
+                InformationID = notify.timestamp;
+                WayBillNo = "";
+                NeedClose = notify.offMode;
+                CloseTime = notify.offDelay;
+                type = notify.forwardType;
+                infoUrl = notify.forwardValue;
+                priority = Convert.ToInt16(notify.priority);
+                hasRead = notify.readReceipts;
+                musicname = notify.musicname;
+                title = "进仓仲裁";
+
+                if (_NotifyList.ContainsKey(ListKey))
+                {
+                    _NotifyList[ListKey] = this;
+                }
+                else
+                {
+                    _NotifyList.Add(ListKey, this);
+                }
+            }
+            catch (Exception ex)
+            {
+                NORRAREL.Framework.Core.Logger.Write("NorrarelArhatInformation--Init--" + ex.Message);
+            }
+
+        }
+
+        public override void DoHasRead(string obj)
+        {
+
+        }
+
+        public override void DoInformationClick(string obj)
+        {
+
+        }
+
+        public override void DoTimeOutClose(InformationForm form)
+        {
+            if (NeedClose == 2)
+            {
+                form.timer1.Enabled = true;
+                form.timer1.Interval = CloseTime;
+            }
+        }
+
+        /// <summary>
+        /// 点击处理
+        /// </summary>
+        public override void DoViewClick(string obj, InformationForm form)
+        {
+            if (type == "2")
+            {
+                if (IsWebLink(infoUrl))
+                {
+                    Process.Start(infoUrl);
+                }
+                form.Close();
+            }
+            else
+            {
+                OpenFile();
+                form.Close();
+            }
+        }
+
+        public override void InitInfoForm(InformationForm form)
+        {
+            try
+            {
+                if (type == "2")
+                {
+                    form.btnView.Visible = true;
+                    form.btnInformationCenter.Visible = false;
+                    form.lblwaybillno.Text = title;
+                    form.lbltext.Text = DisplayText;
+                    form.lblview.Visible = false;
+                    form.picBtnClose.Visible = true;
+
+
+                    form.lblwaybillno.Location = new System.Drawing.Point(16, 6);
+                    form.lbltext.Location = new System.Drawing.Point(16, 35);
+                    form.lblview.Location = new System.Drawing.Point(16, 95);
+
+                    form.lblwaybillno.Size = new System.Drawing.Size(320, 22);
+                    form.lbltext.Size = new System.Drawing.Size(320, 70);
+                    form.lblview.Size = new System.Drawing.Size(320, 22);
+
+                    form.btnView.Location = new System.Drawing.Point(264, 4);
+                    form.btnInformationCenter.Location = new System.Drawing.Point(264, 4);
+                    form.btnView.Size = new System.Drawing.Size(70, 28);
+                    form.btnInformationCenter.Size = new System.Drawing.Size(70, 28);
+                    form.Invalidate();
+                }
+                else
+                {
+                    form.btnView.Visible = true;
+                    form.btnInformationCenter.Visible = false;
+                    form.btnView.Text = "查看详情";
+                    form.lblwaybillno.Text = title;
+                    form.lbltext.Text = DisplayText;
+                    form.lblview.Visible = false;
+
+                    form.lblwaybillno.Location = new System.Drawing.Point(16, 6);
+                    form.lbltext.Location = new System.Drawing.Point(16, 35);
+                    form.lblview.Location = new System.Drawing.Point(16, 95);
+
+                    form.lblwaybillno.Size = new System.Drawing.Size(320, 22);
+                    form.lbltext.Size = new System.Drawing.Size(320, 70);
+                    form.lblview.Size = new System.Drawing.Size(320, 22);
+
+                    form.btnView.Location = new System.Drawing.Point(264, 4);
+                    form.btnInformationCenter.Location = new System.Drawing.Point(264, 4);
+                    form.btnView.Size = new System.Drawing.Size(70, 28);
+                    form.btnInformationCenter.Size = new System.Drawing.Size(70, 28);
+                    form.Invalidate();
+                }
+            }
+            catch (Exception ex)
+            {
+                NORRAREL.Framework.Core.Logger.Write("NorrarelIssueInformation--InitInfoForm--" + ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region 方法
+
+        private static bool IsWebLink(string value)
+        {
+            Uri uri;
+            return Uri.TryCreate(value, UriKind.Absolute, out uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+        }
+
+        private void OpenFile()
+        {
+            try
+            {
+                Process proc = new Process();
+                proc.StartInfo.FileName = fileName;
+                proc.StartInfo.Verb = "Open";
+                proc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+                proc.Start();
+            }
+            catch (Exception ex)
+            {
+                NORRAREL.Framework.Core.Logger.Write("NorrarelArhatInformation--打开文件--" + ex.Message);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,48 @@
+using Newtonsoft.Json;
+using System;
+
+namespace NORRAREL.TORSADEX.Client.CommonBusiness
+{
+    [Serializable]
+    /// <summary>
+    /// 大问题类型接收类
+    /// </summary>
+    public class BigIssueType
+    {
+        /// <summary>
+        /// 问题件大类标识
+        /// </summary>
+        [JsonProperty("id")]
+        public string ID { get; set; }
+
+        /// <summary>
+        /// 大类编码
+        /// </summary>
+        [JsonProperty("bigCode")]
+        public string BigCode { get; set; }
+
+        /// <summary>
+        /// 大类明细
+        /// </summary>
+        [JsonProperty("bigName")]
+        public string BigName { get; set; }
+
+        /// <summary>
+        /// 显示顺序
+        /// </summary>
+        [JsonProperty("showOrder")]
+        public string ShowOrder { get; set; }
+
+        /// <summary>
+        /// 显示/隐藏
+        /// </summary>
+        [JsonProperty("status")]
+        public string Status { get; set; }
+
+        /// <summary>
+        /// 版本号
+        /// </summary>
+        [JsonProperty("versionNo")]
+        public string VersionNo { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace NORRAREL.TORSADEX.Client.CommonBusiness
+{
+    public class PointResponseInfo
+    {
+        // Properties
+
+        public List<PointInfo> pointOptions { get; set; }
+    }
+}
