@@ -1,0 +1,5 @@
+// Stand-in for DevExpress: DevExpress.LookAndFeel.LookAndFeelStyle.
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+}

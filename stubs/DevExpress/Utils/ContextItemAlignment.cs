@@ -1,0 +1,6 @@
+// Stand-in for DevExpress: DevExpress.Utils.ContextItemAlignment.
+
+namespace DevExpress.Utils
+{
+    public enum ContextItemAlignment { TopNear, TopFar, BottomNear, BottomFar, Center }
+}

@@ -1,0 +1,6 @@
+// Stand-in for DevExpress: DevExpress.XtraBars.Alerter.AlertFormLocation.
+
+namespace DevExpress.XtraBars.Alerter
+{
+    public enum AlertFormLocation { TopLeft, TopRight, BottomLeft, BottomRight }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress: DevExpress.XtraBars.BarButtonItem.
+namespace DevExpress.XtraBars
+{
+    public class BarButtonItem : BarItem
+    {
+        public BarItemPaintStyle PaintStyle { get; set; }
+    }
+}

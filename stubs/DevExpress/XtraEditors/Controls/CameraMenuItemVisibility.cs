@@ -1,0 +1,5 @@
+// Stand-in for DevExpress: DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum CameraMenuItemVisibility { Auto, Always, Never }
+}

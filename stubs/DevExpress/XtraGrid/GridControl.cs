@@ -1,0 +1,79 @@
+// Stand-in for DevExpress: DevExpress.XtraGrid.GridControl, a WinForms DataGridView that shows its data source through its
+// MainView (a GridView made on first need). Setting DataSource binds the DataGridView with the view's columns.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridControl : DataGridView
+    {
+        public const int InvalidRowHandle = -2147483648;
+
+        BaseView mainView;
+        object dataSource;
+
+        public GridControl()
+        {
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AutoGenerateColumns = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            MultiSelect = false;
+            BackgroundColor = SystemColors.Window;
+            RowHeadersWidth = 24;
+            DataError += (s, e) => e.ThrowException = false;
+        }
+
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        /// <summary>The view that has the focus: the main view.</summary>
+        public BaseView FocusedView => mainView;
+
+        public BaseView MainView
+        {
+            get => mainView;
+            set
+            {
+                if (mainView == value) return;
+                mainView?.Detach();
+                mainView = value;
+                if (value == null) return;
+                if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
+                value.Attach(this);
+                if (dataSource != null) Bind();
+            }
+        }
+
+        public new object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                dataSource = value;
+                if (mainView == null) MainView = new GridView(this);
+                Bind();
+            }
+        }
+
+        void Bind()
+        {
+            mainView.OnDataSourceChanging(dataSource);
+            base.DataSource = dataSource;
+            mainView.OnDataSourceChanged();
+        }
+
+        /// <summary>Binds the data source again, so that a list without change notification shows its rows as they are now.</summary>
+        internal void RebindData()
+        {
+            if (mainView == null) return;
+            base.DataSource = null;
+            Bind();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress: DevExpress.XtraGrid.Views.Grid.GridOptionsSelection.
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsSelection
+    {
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+    }
+}

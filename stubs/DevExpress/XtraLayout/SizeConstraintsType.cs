@@ -1,0 +1,5 @@
+// Stand-in for DevExpress: DevExpress.XtraLayout.SizeConstraintsType.
+namespace DevExpress.XtraLayout
+{
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+}

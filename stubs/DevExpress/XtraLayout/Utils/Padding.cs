@@ -1,0 +1,13 @@
+// Stand-in for DevExpress: DevExpress.XtraLayout.Utils.Padding, the inner space of a layout item (left, right, top, bottom).
+namespace DevExpress.XtraLayout.Utils
+{
+    public struct Padding
+    {
+        public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
+
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+    }
+}
