@@ -1,0 +1,9 @@
+// Stand-in for CCWin: SkinPictureBox, a PictureBox.
+using System.Windows.Forms;
+
+namespace CCWin.SkinControl
+{
+    public class SkinPictureBox : PictureBox
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for CefSharp: the handler of a browser's context menu. The stand-in browser loads no page, so it calls no member of it.
+namespace CefSharp
+{
+    public interface IContextMenuHandler
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for CefSharp: the result of a call into page script.
+namespace CefSharp
+{
+    public class JavascriptResponse
+    {
+    }
+}

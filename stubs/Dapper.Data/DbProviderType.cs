@@ -1,0 +1,10 @@
+// Stand-in for Dapper.Data: Dapper.Data.DbProviderType, the kind of database of a data source.
+namespace Dapper.Data
+{
+    public enum DbProviderType
+    {
+        SqlServer,
+        MySql,
+        SQLite
+    }
+}
