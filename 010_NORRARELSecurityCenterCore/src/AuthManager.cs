@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
-using NORRAREL.Framework.Utility.Http;
 
 namespace NORRAREL.SecurityCenter.Core
 {
-    public class AuthManager
+    public partial class AuthManager
     {
         private static readonly IAuthProvider authProvider;
         public static int SystemName = 0;//用于该平台登陆 1为调度员端使用 0为web使用 
@@ -334,6 +333,11 @@ namespace NORRAREL.SecurityCenter.Core
             catch (Exception)
             {
 
+            }
+            //在线登录成功后写入本地离线数据，供断网时离线登录
+            if (ticket != null)
+            {
+                OfflineAuthUserService.WriteLocalData(loginName, password);
             }
 
             return ticket;

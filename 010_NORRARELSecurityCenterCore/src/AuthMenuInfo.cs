@@ -2,28 +2,64 @@ namespace NORRAREL.SecurityCenter.Core
 {
     public class AuthMenuInfo
     {
+        /// <summary>
+        /// 页面Url
+        /// </summary>
         public string Url { get; set; }
 
+        /// <summary>
+        /// 节点类型 common:普通菜单;root:菜单树
+        /// </summary>
         public string Type { get; set; }
 
+        /// <summary>
+        /// 标签 all:查找所有
+        /// </summary>
         public string Tag { get; set; }
 
+        /// <summary>
+        /// 小图标
+        /// </summary>
         public string SmallIcon { get; set; }
 
+        /// <summary>
+        ///大图标
+        /// </summary>
         public string BigIcon { get; set; }
 
+        /// <summary>
+        /// 是否可见
+        /// </summary>
         public bool Visable { get; set; }
 
+        /// <summary>
+        /// 是否已经发布
+        /// </summary>
         public bool Publish { get; set; }
 
+        /// <summary>
+        /// 父节点编号
+        /// </summary>
         public string ParentId { get; set; }
 
+        /// <summary>
+        /// 节点编号
+        /// </summary>
         public string Id { get; set; }
 
+        /// <summary>
+        /// 节点样式
+        /// </summary>
         public string Cls { get; set; }
 
+        /// <summary>
+        /// 节点名称
+        /// </summary>
         public string Name { get; set; }
 
+        /// <summary>
+        /// 是否叶节点
+        /// </summary>
         public bool Leaf { get; set; }
 
         
@@ -42,8 +78,14 @@ namespace NORRAREL.SecurityCenter.Core
         /// </summary>
         public string Just_head { get; set; }
 
+        /// <summary>
+        /// 扩展字段
+        /// </summary>
         public string Extend01 { get; set; }
 
+        /// <summary>
+        /// 扩展字段
+        /// </summary>
         public string Extend02 { get; set; }
     }
 }

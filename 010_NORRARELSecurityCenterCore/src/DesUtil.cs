@@ -6,20 +6,20 @@ namespace NORRAREL.SecurityCenter.Core
     public class DesUtil
     {
         /// <summary>
-        /// 根据配置获取key
+        /// 根据配置获取key（密钥取自 ServiceSettings.xml）
         /// </summary>
         /// <returns></returns>
         private static string GetDesKey()
         {
             if (ServiceConfigs.GetServiceElement("IsDebug") == null)
-                return "REPLACE_WITH_DEBUG_DES_KEY_BASE64";
+                return ServiceConfigs.GetServiceElement("DebugDesKey").ServiceAddress;
             if (ServiceConfigs.GetServiceElement("IsDebug").ServiceAddress == "produce")
             {
-                return "REPLACE_WITH_PRODUCE_DES_KEY_BASE64";
+                return ServiceConfigs.GetServiceElement("ProduceDesKey").ServiceAddress;
             }
             else
             {
-                return "REPLACE_WITH_DEBUG_DES_KEY_BASE64";
+                return ServiceConfigs.GetServiceElement("DebugDesKey").ServiceAddress;
             }
         }
 

@@ -18,7 +18,7 @@ namespace NORRAREL.SecurityCenter.Core
     /// 
     /// 本系统给大家提供的Authority取名为：菜单管理_管理权限
     /// </summary> 
-    public interface IAuthProvider
+    public partial interface IAuthProvider
     {
         /// <summary>
         /// 获取授权信息的Provider

@@ -8,7 +8,7 @@ namespace NORRAREL.SecurityCenter.Core
         /// <summary>
         /// Hash的Salt
         /// </summary>
-        public static readonly string Salt = "OFFLINE_SALT_PLACEHOLDER";
+        public static readonly string Salt = ServiceConfigs.GetServiceElement("OfflineSalt").ServiceAddress;
 
         /// <summary>
         /// 登录成功的提示消息

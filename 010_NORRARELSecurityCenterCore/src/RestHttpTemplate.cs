@@ -380,7 +380,15 @@ namespace NORRAREL.SecurityCenter.Core
         {
             bool result = false;
             int code = 0;
-            result = RestHttpTemplate.IsNetworkAlive(out code);
+            try
+            {
+                result = RestHttpTemplate.IsNetworkAlive(out code);
+            }
+            catch (DllNotFoundException)
+            {
+                //非Windows(Mono)下没有sensapi.dll，用托管方法判断网络是否可用
+                return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+            }
             if (System.Runtime.InteropServices.Marshal.GetLastWin32Error() != 0)
             {
                 Console.WriteLine("通过IsNetworkAlive非托管DLL函数，获取网络状态时异常");

@@ -7,7 +7,7 @@ namespace NORRAREL.SecurityCenter.Core
 {
     public class SecretUtility
     {
-        private const string CryptKey = "PLACEHOLDER_KEY_";
+        private static readonly string CryptKey = System.Configuration.ConfigurationManager.AppSettings["SecretUtilityKey"];
 
         /// <summary>
         /// 字符串 加密

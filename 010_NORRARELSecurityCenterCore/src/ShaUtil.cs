@@ -16,17 +16,17 @@ namespace NORRAREL.SecurityCenter.Core
         private static string GetAppSecret()
         {
             if (ServiceConfigs.GetServiceElement("IsDebug") == null)
-                return "REPLACE_WITH_DEBUG_APP_SECRET";
+                return ServiceConfigs.GetServiceElement("DebugAppSecret").ServiceAddress;
             if (ServiceConfigs.GetServiceElement("IsDebug").ServiceAddress == "produce")
             {
-                return "REPLACE_WITH_PRODUCE_APP_SECRET";
+                return ServiceConfigs.GetServiceElement("ProduceAppSecret").ServiceAddress;
             }
-            return "REPLACE_WITH_DEBUG_APP_SECRET";
+            return ServiceConfigs.GetServiceElement("DebugAppSecret").ServiceAddress;
         }
 
         public static string GetNonce()
         {
-            return EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd") + "REPLACE_WITH_NONCE_SALT");
+            return EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd") + ServiceConfigs.GetServiceElement("NonceSalt").ServiceAddress);
         }
 
         public static string GetRemark(string data)

@@ -10,21 +10,21 @@ namespace NORRAREL.Framework.Client.Net
     public class DesHelper
     {
         /// <summary>
-        /// 获取KEY
+        /// 获取KEY（密钥取自 ServiceSettings.xml）
         /// </summary>
         /// <returns></returns>
         private static string GetDesKey()
         {
-            if (ServiceConfigs.GetServiceElement("IsDebug") == null) return "DEV_DES_KEY_BASE64_PLACEHOLDER";
+            if (ServiceConfigs.GetServiceElement("IsDebug") == null) return ServiceConfigs.GetServiceElement("DebugDesKey").ServiceAddress;
             string deskey = ServiceConfigs.GetServiceElement("IsDebug").ServiceAddress; ;
 
             if (deskey == "produce")
             {
-                return "PROD_DES_KEY_BASE64_PLACEHOLDER"; //正式环境KEY
+                return ServiceConfigs.GetServiceElement("ProduceDesKey").ServiceAddress; //正式环境KEY
             }
             else
             {
-                return "DEV_DES_KEY_BASE64_PLACEHOLDER"; //开发
+                return ServiceConfigs.GetServiceElement("DebugDesKey").ServiceAddress; //开发
             }
         }
 

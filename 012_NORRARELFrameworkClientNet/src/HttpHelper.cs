@@ -53,7 +53,7 @@ namespace NORRAREL.Framework.Client.Net
         {
             get
             {
-                return ShaHelper.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd") + "TOKEN_SALT_PLACEHOLDER");
+                return ShaHelper.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd") + NORRAREL.SecurityCenter.Core.ServiceConfigs.GetServiceElement("TokenSalt").ServiceAddress);
             }
         }
 

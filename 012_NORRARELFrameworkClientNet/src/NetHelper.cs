@@ -92,7 +92,7 @@ namespace NORRAREL.Framework.Client.Net
         /// Appended as the last field of the sign string in all three request methods; it never
         /// travels itself, it only changes the MD5 digest.
         /// </summary>
-        private static readonly string _secretKey = "YOUR_SECRET_KEY";
+        private static readonly string _secretKey = ServiceConfigs.GetServiceElement("NetSecretKey")?.ServiceAddress;
 
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace NORRAREL.Framework.Client.Net
         public static string[] GetRequestId()
         {
             // A separate secret from _secretKey; it only enters the requestID digest.
-            string secretKey = "YOUR_REQUEST_SECRET";
+            string secretKey = ServiceConfigs.GetServiceElement("NetRequestSecret")?.ServiceAddress;
             String[] requestIDs = new String[3];
             requestIDs[0] = NetHelper.GetOrgCode();
             requestIDs[1] = NetHelper.GetTimeStamp();

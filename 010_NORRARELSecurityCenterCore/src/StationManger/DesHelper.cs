@@ -20,13 +20,13 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		{
 			if (ServiceConfigs.GetServiceElement("AccountService") == null)
 			{
-				return "DES_KEY_PLACEHOLDER";
+				return ServiceConfigs.GetServiceElement("AccountDesKey").ServiceAddress;
 			}
 			if (ServiceConfigs.GetServiceElement("AccountService").ServiceAddress == "http://203.0.113.31:8008/PortalService/AccountService/lb-account")
 			{
-				return "ALT_DES_KEY_PLACEHOLDER";
+				return ServiceConfigs.GetServiceElement("AltAccountDesKey").ServiceAddress;
 			}
-			return "DES_KEY_PLACEHOLDER";
+			return ServiceConfigs.GetServiceElement("AccountDesKey").ServiceAddress;
 		}
 
 		/// <summary>

@@ -36,6 +36,28 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
             throw new Exception(response.message);
         }
 
+        /// <summary>执行用户的身份认证(指定站点)</summary>
+        /// <param name="loginName">登录账户（用户名）</param>
+        /// <param name="password">登录密码</param>
+        /// <param name="stationId">站点ID</param>
+        /// <returns>认证成功返回用户身份数据，否则抛出异常</returns>
+        public AuthInfo Authenticate(string loginName, string password, string stationId)
+        {
+            var dict = new Dictionary<string, string>();
+            dict.Add(Resources.LoginNameKey, loginName);
+            dict.Add(Resources.PasswordKey, password);
+            dict.Add(Resources.ClientTimeKey, System.DateTime.Now.ToString(Resources.TimeFormatKey));
+            dict.Add(Resources.VersionKey, GetVersionHelper.GetVersionNo());
+            dict.Add(Resources.MacKey, ComputerHelper.GetNetCardMac());
+            dict.Add(Resources.StationIdKey, stationId);
+
+            BodyResponse<AuthInfo> response = RestHttpHelper
+                .SendPost<BodyResponse<AuthInfo>>(dict, this.address + Resources.Authenticate);
+            if (response.message == Resources.Success)
+                return response.Data;
+            throw new Exception(response.message);
+        }
+
         /// <summary>执行用户的身份认证</summary>
         /// <param name="loginName">登录账户（用户名）</param>
         /// <param name="password">登录密码</param>
@@ -145,6 +167,12 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
             if (response.message == Resources.Success && response.Data != null)
                 return response.Data.items;
             return null;
+        }
+
+        /// <summary>获取应用程序清单（与 RestClientProvider 的数据服务相同，未提供）</summary>
+        public IList<AuthApplicationInfo> GetApplication()
+        {
+            throw new NotImplementedException();
         }
 
         /// <summary>返回当前应用程序的权限清单</summary>

@@ -197,6 +197,66 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		}
 
 		/// <summary>
+		/// 只凭登录名认证（不带密码，由认证服务决定是否通过）
+		/// </summary>
+		public string Authenticate(string loginName)
+		{
+			return Authenticate(loginName, (string)null);
+		}
+
+		/// <summary>
+		/// 按站点认证
+		/// </summary>
+		/// <param name="loginName">登录名</param>
+		/// <param name="password">密码</param>
+		/// <param name="stationId">站点ID</param>
+		/// <returns>授权票据</returns>
+		public string Authenticate(string loginName, string password, string stationId)
+		{
+			if (IsAuthenticated)
+			{
+				AuthPrincipal = null;
+				ticket = null;
+			}
+			AuthInfo authInfo = AuthDataService.Authenticate(loginName, password, stationId);
+			if (authInfo == null)
+			{
+				return null;
+			}
+			ticket = authInfo.Ticket;
+			return Auth(authInfo);
+		}
+
+		/// <summary>
+		/// 单点登录后按登录ID、登录名、站点建立当前用户并获取权限，不经过认证，沿用当前票据
+		/// </summary>
+		public string Authenticate(string loginId, string loginName, string stationId, string stationName)
+		{
+			return Auth(new AuthInfo
+			{
+				AuthUserInfo = new AuthUserInfo(loginId, loginName, stationId, stationName) { LoginName = loginName },
+				Ticket = ticket
+			});
+		}
+
+		/// <summary>
+		/// 客户端认证：按机器所属站点认证
+		/// </summary>
+		public string AuthenticateClient(string userCode, string userPwd, AuthMacInfo scMachine)
+		{
+			return Authenticate(userCode, userPwd, scMachine.StationCode);
+		}
+
+		/// <summary>
+		/// 退出并返回登录（注销）地址
+		/// </summary>
+		public string CasSignOut()
+		{
+			SignOut();
+			return AuthManager.GetLoginUrl();
+		}
+
+		/// <summary>
 		/// 获取授权的用户信息
 		/// </summary>
 		public AuthUserInfo AuthUserInfo

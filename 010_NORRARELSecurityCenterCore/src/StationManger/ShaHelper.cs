@@ -17,7 +17,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
             }
             if (ServiceConfigs.GetServiceElement("test").ServiceAddress == "service-test.example")
             {
-                return "APP_SECRET_PLACEHOLDER";
+                return ServiceConfigs.GetServiceElement("TestAppSecret").ServiceAddress;
             }
             return "";
         }

@@ -118,7 +118,69 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
 
         public IAuthDataProvider AuthDataProvider { get; set; }
 
+        /// <summary>
+        ///     只凭登录名认证（不带密码，由认证服务决定是否通过）
+        /// </summary>
+        public string Authenticate(string loginName)
+        {
+            return Authenticate(loginName, null);
+        }
+
+        /// <summary>
+        ///     单点登录后按登录ID、登录名、站点建立当前用户并获取权限，不经过认证，沿用当前票据
+        /// </summary>
+        public string Authenticate(string loginId, string loginName, string stationId, string stationName)
+        {
+            return Auth(new AuthInfo
+            {
+                AuthUserInfo = new AuthUserInfo(loginId, loginName, stationId, stationName) { LoginName = loginName },
+                Ticket = ticket
+            });
+        }
+
+        /// <summary>
+        ///     客户端认证：按机器所属站点认证
+        /// </summary>
+        public string AuthenticateClient(string userCode, string userPwd, AuthMacInfo scMachine)
+        {
+            return Authenticate(userCode, userPwd, scMachine.StationCode);
+        }
+
+        /// <summary>
+        ///     扫码（isQR）或口令认证，经 StationManger 的认证数据服务
+        /// </summary>
+        public string Authenticate(string loginName, string password, bool isQR)
+        {
+            return Auth(new Core.StationManger.RestAuthDataService().Authenticate(loginName, password, isQR));
+        }
+
+        /// <summary>
+        ///     员工号、手机号和手机验证码认证，经 StationManger 的认证数据服务
+        /// </summary>
+        public string AuthenticateByMobile(string loginName, string mobile, string verificationCode)
+        {
+            return Auth(new Core.StationManger.RestAuthDataService().AuthenticateByMobile(loginName, mobile, verificationCode));
+        }
+
+        /// <summary>
+        ///     退出并返回登录（注销）地址
+        /// </summary>
+        public string CasSignOut()
+        {
+            SignOut();
+            return AuthManager.GetLoginUrl();
+        }
+
         #endregion
+
+        private string Auth(Core.StationManger.AuthInfo authInfo)
+        {
+            SignOut();
+            if (authInfo == null)
+                return null;
+            ticket = authInfo.Ticket;
+            return Auth(new AuthInfo { AuthUserInfo = authInfo.AuthUserInfo, Ticket = authInfo.Ticket });
+        }
 
         private string Auth(AuthInfo authInfo)
         {
