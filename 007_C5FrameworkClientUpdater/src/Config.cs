@@ -37,6 +37,10 @@ namespace C5.Framework.Client.Updater
         /// 是否压缩传输
         /// </summary>
         public static bool Compress;
+        /// <summary>
+        /// 下载认证的盐值（与更新服务端一致）
+        /// </summary>
+        public static string AuthSalt;
 
 
         [DllImport("kernel32")]
@@ -109,6 +113,7 @@ namespace C5.Framework.Client.Updater
             SilentSetup = bool.Parse(IniReadValue("setting", "SilentSetup"));
             ShowDescription = bool.Parse(IniReadValue("setting", "ShowDescription"));
             Compress = bool.Parse(IniReadValue("setting", "Compress"));
+            AuthSalt = IniReadValue("setting", "AuthSalt");
         }
         public static void IniWriteValue(string Section, string Key, string Value)
         {
@@ -117,9 +122,7 @@ namespace C5.Framework.Client.Updater
 
         public static string IniReadValue(string Section, string Key)
         {
-            StringBuilder temp = new StringBuilder(500);
-            GetPrivateProfileString(Section, Key, "", temp, 500, inipath);
-            return temp.ToString();
+            return FileHelper.IniReadValue(inipath, Section, Key);
         }
     }
 }

@@ -64,9 +64,7 @@ namespace C5.Framework.Client.Updater
 
         public static string IniReadValue(string Section, string Key)
         {
-            StringBuilder temp = new StringBuilder(500);
-            GetPrivateProfileString(Section, Key, "", temp, 500, inipath);
-            return temp.ToString();
+            return FileHelper.IniReadValue(inipath, Section, Key);
         }
     }
 }

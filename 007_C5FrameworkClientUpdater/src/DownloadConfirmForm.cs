@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using C5.Framework.Core.AOP;
-using C5.Framework.Client.BaseConfig;
 
 namespace C5.Framework.Client.Updater
 {

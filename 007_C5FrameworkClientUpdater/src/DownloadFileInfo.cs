@@ -1,5 +1,3 @@
-using C5.Framework.Core.AOP;
-using C5.Framework.Client.BaseConfig;
 using System;
 using System.IO;
 using System.ServiceModel.Channels;

@@ -36,7 +36,7 @@ namespace C5.Framework.Client.Updater
         {
             try
             {
-                string authKey = AppUpdatePresenter.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "<AUTH_SALT>");
+                string authKey = AppUpdatePresenter.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + Config.AuthSalt);
                 authKey = HttpUtility.UrlEncode(authKey);
 
                 string NeedLoadStationId = Config.NeedLoadStationId;
@@ -103,7 +103,7 @@ namespace C5.Framework.Client.Updater
                 ServiceInvoker.Invoke<IUpdateService>(
                     (service) =>
                     {
-                        string authKey = SecurityHelper.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "<AUTH_SALT>");
+                        string authKey = SecurityHelper.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + Config.AuthSalt);
                         VersionRequestInfo request = new VersionRequestInfo()
                         {
                             Path = fileName,

@@ -99,6 +99,29 @@ namespace C5.Framework.Client.Updater
         }
 
 
+        /// <summary>
+        /// 读取ini配置值（kernel32 GetPrivateProfileString 的托管实现：节与键不区分大小写，未找到返回""）
+        /// </summary>
+        public static string IniReadValue(string filePath, string section, string key)
+        {
+            string current = null;
+            foreach (string raw in File.Exists(filePath) ? File.ReadAllLines(filePath) : new string[0])
+            {
+                string line = raw.Trim();
+                int eq = line.IndexOf('=');
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                {
+                    current = line.Substring(1, line.Length - 2).Trim();
+                }
+                else if (eq > 0 && string.Equals(current, section, StringComparison.OrdinalIgnoreCase)
+                         && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                {
+                    return line.Substring(eq + 1).Trim();
+                }
+            }
+            return "";
+        }
+
         public static string MD5GenerateHash(string fileName)
         {
             try

@@ -1,6 +1,4 @@
 using System;
-using C5.Framework.Core.AOP;
-using C5.Framework.Client.BaseConfig;
 using System.Windows.Forms;
 using C5.Framework.Client.Updater.AppLoading;
 using System.Reflection;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using C5.Framework.Client.BaseConfig;
 
 namespace C5.Framework.Client.Updater
 {

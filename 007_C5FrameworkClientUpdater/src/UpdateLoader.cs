@@ -6,9 +6,7 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using C5.Framework.Core.AOP;
 using System.ServiceModel.Channels;
-using C5.Framework.Client.BaseConfig;
 
 namespace C5.Framework.Client.Updater
 {

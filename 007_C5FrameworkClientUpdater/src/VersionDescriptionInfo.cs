@@ -1,4 +1,3 @@
-using C5.Framework.Core.AOP;
 using System;
 using System.Xml.Serialization;
 
