@@ -124,7 +124,11 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         public static readonly int Enabled = 1;
         public static readonly int Disabled = 0;
-        public static readonly string DBPwd = "<DB_PASSWORD>";
+        /// <summary>
+        /// Password of SubSystem.db, from the program's settings (appSettings SubSystemDbPassword). The SQLite
+        /// package served here cannot encrypt, so the settings ship it empty and the file stays unencrypted.
+        /// </summary>
+        public static readonly string DBPwd = System.Configuration.ConfigurationManager.AppSettings["SubSystemDbPassword"] ?? string.Empty;
 
         /// <summary>
         /// 退件单编号前缀

@@ -9,7 +9,6 @@
  */
 using System;
 using System.Data;
-using DevExpress.Data;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;

@@ -47,7 +47,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         public enum ListStyleMode
         {
             Combox = 0,
-            Grid = 1
+            Grid = 1,
+            DataGridMode = Grid,
+            ColumnMode_ShowHeader = Grid
         }
 
 

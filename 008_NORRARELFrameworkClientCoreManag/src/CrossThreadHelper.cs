@@ -14,7 +14,7 @@ namespace NORRAREL.Framework.Client.CoreManager
     /// <summary>
     /// 跨线程辅助类
     /// </summary>
-    public class CrossThreadHelper
+    public static class CrossThreadHelper
     {
 
         #region 委托声明
@@ -81,7 +81,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <param name="control">控件对象</param>
         /// <param name="text">文本</param>
         /// <param name="form">窗体对象</param>
-        public static void SetText<TObject>(TObject control, string text, Form form)
+        public static void SetText<TObject>(this TObject control, string text, Form form)
             where TObject : Control
         {
             if (control.InvokeRequired)

@@ -18,7 +18,6 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using NORRAREL.Framework.Core;
-using NORRAREL.Framework.Client.BizCore;
 using NORRAREL.SecurityCenter.Core;
 using CefSharp;
 using System.Threading.Tasks;

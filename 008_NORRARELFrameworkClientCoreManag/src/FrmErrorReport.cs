@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NORRAREL.Framework.Core;
-using NORRAREL.Framework.Core.Data;
 using NORRAREL.SecurityCenter.Core;
 
 namespace NORRAREL.Framework.Client.CoreManager

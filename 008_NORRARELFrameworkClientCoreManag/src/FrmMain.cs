@@ -378,7 +378,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                     // A missing setting or "No" keeps IM as a tab. Any other value makes it a
                     // floating window.
-                    var pupsetting = BaseSettings.Instance().GetString("PopUPIM");
+                    var pupsetting = StorageSettings.Instance().GetString("PopUPIM");
                     if (string.IsNullOrEmpty(pupsetting) || pupsetting == "No")
                     {
                         FrmMainParent.PopUPIM = false;
@@ -2359,7 +2359,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                                 DialogResult res = CommonUI.ShowMsgBox(CommonUI.CreateCommonMsgBox(message, "立即前往", "跳过"));
                                 if (res == DialogResult.OK)
                                 {
-                                    FrmChromeBrowser browser = new FrmChromeBrowser(url, false)
+                                    FrmSecretChromeBrowser browser = new FrmSecretChromeBrowser(url, false)
                                     {
                                         FormBorderStyle = FormBorderStyle.Sizable,
                                         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen,
@@ -2381,7 +2381,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                                 DialogResult res = CommonUI.ShowMsgBox(CommonUI.CreateForceMsgBox(message, "立即前往"));
                                 if (res == DialogResult.OK)
                                 {
-                                    FrmChromeBrowser browser = new FrmChromeBrowser(url, false)
+                                    FrmSecretChromeBrowser browser = new FrmSecretChromeBrowser(url, false)
                                     {
                                         FormBorderStyle = FormBorderStyle.Sizable,
                                         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen,

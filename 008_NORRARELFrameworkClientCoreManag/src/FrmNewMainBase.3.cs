@@ -17,7 +17,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using System.ServiceModel.Description;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Zip;
 using System.ServiceModel;
 using ICSharpCode.SharpZipLib.GZip;
@@ -25,11 +24,8 @@ using Spring.Context.Support;
 
 using DevExpress.XtraEditors;
 
-using NORRAREL.SecurityCenter.Core.Service;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.Framework.Client.Winform;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Client.Model;
 using NORRAREL.Framework.Core;
 using Dapper;
 using System.Data.SQLite;

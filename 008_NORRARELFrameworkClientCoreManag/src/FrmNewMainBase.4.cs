@@ -15,7 +15,6 @@ using DevExpress.XtraEditors;
 using NORRAREL.Framework.Client.CoreManager.Properties;
 using CefSharp.WinForms;
 using NORRAREL.Framework.Core;
-using NORRAREL.SecurityCenter.Core.Basis;
 using System.Reflection;
 using Microsoft.Win32;
 using System.IO;
@@ -206,9 +205,9 @@ namespace NORRAREL.Framework.Client.CoreManager
 
             /// <summary>
             /// The download runs only for a non-empty address that is well formed after unescaping.
-            /// An empty address gets Resources.HeadImage, a malformed one leaves the current
+            /// An empty address gets Properties.Resources.HeadImage, a malformed one leaves the current
             /// picture unchanged, and any exception during the request or image decoding also falls
-            /// back to Resources.HeadImage.
+            /// back to Properties.Resources.HeadImage.
             /// </summary>
             internal void Load()
             {
@@ -232,7 +231,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     }
                     catch (Exception)
                     {
-                        this.owner.picHead.BackgroundImage = Resources.HeadImage;
+                        this.owner.picHead.BackgroundImage = Properties.Resources.HeadImage;
                         return;
                     }
                     finally
@@ -250,7 +249,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         }
                     }
                 }
-                this.owner.picHead.BackgroundImage = Resources.HeadImage;
+                this.owner.picHead.BackgroundImage = Properties.Resources.HeadImage;
             }
         }
     }

@@ -9,7 +9,6 @@ using System.Security.Permissions;
 using System.Windows;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using NORRAREL.SecurityCenter.Core;
 using DevExpress.XtraTab;
 using CefSharp;

@@ -18,27 +18,13 @@ using System.Security.Permissions;
 using System.Windows;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraTabbedMdi;
-using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
-using NORRAREL.Framework.Client.ControlLibrary.Alert;
-using NORRAREL.Framework.Client.CoreManager.MDIHelper;
-using NORRAREL.Framework.Client.CoreManager.NoticeManager;
-using NORRAREL.Framework.Client.CoreManager.RightManage;
 using NORRAREL.Framework.Client.CoreManager.Properties;
-using NORRAREL.Framework.Client.CoreManager.UpdateManage;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Client.Net.Upgrade;
 using NORRAREL.Framework.Core;
-using NORRAREL.Framework.Core.Configuration;
-using NORRAREL.Framework.Core.Exceptions;
-using NORRAREL.Framework.Core.Validate;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.SecurityCenter.Core.Users;
-using MainSDK;
 
 // 这个命名空间和程序集下还有其它的partial部件
 namespace NORRAREL.Framework.Client.CoreManager
@@ -426,7 +412,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             // The new form is remembered in _frmBase and prepared by OnBaseLoad before it is
             // attached, titled with menuName and shown as a new tab.
             _frmBase = frmBase;
-            _frmBase.OnBaseLoad();
+            _frmBase.OnLoad();
             _frmBase.MdiParent = this;
             _frmBase.Text = menuName.ToString();
             _frmBase.Show();

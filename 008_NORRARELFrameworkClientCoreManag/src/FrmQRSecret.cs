@@ -8,11 +8,9 @@
  */
 using CefSharp;
 using CefSharp.WinForms;
-using DevExpress.XtraEditors.Filtering.Templates;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NORRAREL.Framework.Client.CoreManager.LogTrace;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.SecurityCenter.Core;
 

@@ -273,7 +273,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 			base.PerformLayout();
 		}
 
-		protected FrmMainBase frmMainBase;
+		public FrmMainBase frmMainBase;
 
 		protected List<InitTaskBase> tasks;
 

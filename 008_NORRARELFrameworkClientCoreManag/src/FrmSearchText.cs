@@ -19,7 +19,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Forms;
-using NORRAREL.Framework.Client.CoreManager.LogTrace;
 using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using Logger = NORRAREL.Framework.Core.Logger;

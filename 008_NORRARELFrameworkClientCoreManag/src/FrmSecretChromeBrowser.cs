@@ -45,6 +45,14 @@ namespace NORRAREL.Framework.Client.CoreManager
             Initkeyword();
             this.Closed += OnClosed;
         }
+
+        /// <summary>
+        /// 弹出窗口
+        /// </summary>
+        public FrmSecretChromeBrowser(string url, bool popup) : this(url, "")
+        {
+            this.popup = popup;
+        }
         private void Initkeyword()
         {
             try
@@ -232,7 +240,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                                 if (contentType.Contains("application/json"))
                                 {
-                                    BodyRequest body = new BodyRequest();
+                                    NORRAREL.Framework.Client.Net.BodyRequest body = new NORRAREL.Framework.Client.Net.BodyRequest();
                                     body.secret = DesHelper.DesEncode(bodyStr);
                                     postData.RemoveElements();
                                     var postDataElement = postData.CreatePostDataElement();

@@ -325,7 +325,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         private void NotifyForm(params object[] @params)
         {
-            GetServerHelper.ShowNotify();
+            GetServerHelper.ShowFrameWorkVersion();
         }
 
         public virtual void DoOther()

@@ -534,7 +534,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     if (HasExam())
                     {
                         string CustomerExamWebAddress = ServiceConfigs.GetServiceElement("CustomerExamWebAddress").ServiceAddress;
-                        FrmChromeBrowser Frm = new FrmChromeBrowser(CustomerExamWebAddress, true)
+                        FrmSecretChromeBrowser Frm = new FrmSecretChromeBrowser(CustomerExamWebAddress, true)
                         {
                             FormBorderStyle = FormBorderStyle.None,
                             StartPosition = FormStartPosition.CenterScreen,
@@ -554,7 +554,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     if (HasExam())
                     {
                         string CustomerExamWebAddress = ServiceConfigs.GetServiceElement("CustomerExamWebAddress").ServiceAddress;
-                        FrmChromeBrowser Frm = new FrmChromeBrowser(CustomerExamWebAddress, true)
+                        FrmSecretChromeBrowser Frm = new FrmSecretChromeBrowser(CustomerExamWebAddress, true)
                         {
                             FormBorderStyle = FormBorderStyle.None,
                             StartPosition = FormStartPosition.CenterScreen,
@@ -578,7 +578,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 if (version == ".NET Framework 4.0" || version == ".NET Framework 4.5" || version == ".NET Framework 4.5.1")
                 {
                     string NotifyPageURL = ServiceConfigs.GetServiceElement("NotifyPageURL").ServiceAddress;
-                    FrmChromeBrowser Frm = new FrmChromeBrowser(NotifyPageURL, true)
+                    FrmSecretChromeBrowser Frm = new FrmSecretChromeBrowser(NotifyPageURL, true)
                     {
                         FormBorderStyle = FormBorderStyle.None,
                         StartPosition = FormStartPosition.CenterScreen,

@@ -1,5 +1,4 @@
 using CefSharp;
-using DevExpress.Utils.Menu;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HPSF;

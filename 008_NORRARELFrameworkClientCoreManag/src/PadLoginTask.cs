@@ -49,7 +49,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     {
                         foreach (string key in elkSwitchInfo.Keys)
                         {
-                            d.Add(key.ToString(), response.Data[key].ToString());
+                            d.Add(key.ToString(), ((dynamic)response.Data)[key].ToString());
                         }
                         AuthManager.HeadSwitchDictionary = d;
                     }

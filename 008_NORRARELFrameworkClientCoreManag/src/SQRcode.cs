@@ -27,7 +27,7 @@ namespace NORRAREL.Framework.Client.CoreManager
           }
           catch (Exception ex)
           {
-              System.Windows.MessageBox.Show(ex.Message);
+              System.Windows.Forms.MessageBox.Show(ex.Message);
           }
           
       }

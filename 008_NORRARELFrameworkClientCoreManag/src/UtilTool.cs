@@ -266,6 +266,9 @@ namespace NORRAREL.Framework.Client.CoreManager
             }
 
             var pwd = AppConst.DBPwd;
+            // No password set: the file is left unencrypted.
+            if (string.IsNullOrEmpty(pwd))
+                return;
             try
             {
                 // Sets the password in place with ChangePassword on a connection opened with the

@@ -15,17 +15,8 @@ namespace NORRAREL.Framework.Client.CoreManager
     /// <summary>
     /// 公共辅助类层
     /// </summary>
-    public class UtilityHelper
+    public static class UtilityHelper
     {
-        #region 构造函数
-
-        private UtilityHelper()
-        {
-
-        }
-
-        #endregion
-
         #region 检查输入的运单号格式是否正确
 
         /// <summary>
@@ -342,7 +333,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        public static String FormatBeginTime(DateTime dateTime)
+        public static String FormatBeginTime(this DateTime dateTime)
         {
             return dateTime.ToString("yyyy-MM-dd 00:00:00");
         }
@@ -351,7 +342,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        public static String FormatEndTime(DateTime dateTime)
+        public static String FormatEndTime(this DateTime dateTime)
         {
             return dateTime.ToString("yyyy-MM-dd 23:59:59");
         }

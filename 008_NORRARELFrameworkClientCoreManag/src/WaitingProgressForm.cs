@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using NORRAREL.Framework.Client.Utility;
 using ThreadState = System.Threading.ThreadState;
 
 namespace NORRAREL.Framework.Client.CoreManager

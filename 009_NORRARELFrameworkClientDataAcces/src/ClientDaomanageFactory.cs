@@ -31,7 +31,7 @@ namespace NORRAREL.Framework.Client.DataAccess
             try
             {
                 string[] appendArray = DataAccessSettings.GetConfig().DaoManageFactoryProvide.Append.Split(',');
-                Stream stream = Assembly.LoadFrom(appendArray[1]).GetManifestResourceStream(appendArray[0]);
+                Stream stream = Assembly.LoadFrom(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, appendArray[1])).GetManifestResourceStream(appendArray[0]);
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
 
@@ -98,7 +98,7 @@ namespace NORRAREL.Framework.Client.DataAccess
         /// <returns></returns>
         public NameValueCollection CreateConfig()
         {
-            string connstr = "User ID={0};password={1};Data Source={2};Persist Security Info=True";
+            string connstr = "User ID={0};password={1};Data Source={2};Database={3};Persist Security Info=True";
 
             if (BaseSettings.Instance().GetString("DatabaseType").ToLower().Contains("mysql"))
             {
@@ -106,16 +106,17 @@ namespace NORRAREL.Framework.Client.DataAccess
             }
 
             connstr = string.Format(connstr,
-                BaseSettings.Instance().GetString("DatabaseUserID"),
+                BaseSettings.Instance().GetString("DatabaseUser"),
                 BaseSettings.Instance().GetString("DatabasePassword"),
-                BaseSettings.Instance().GetString("Database"),
+                //地址为“主机:端口”
+                BaseSettings.Instance().GetString("DatabaseAddress").Replace(":", ";Port="),
                 BaseSettings.Instance().GetString("DatabaseName"));
 
             string connstr2 = BaseSettings.Instance().GetString("DatabasePassword");
 
             return new NameValueCollection
                        {
-                           { "GetDbProviderName", BaseSettings.Instance().GetString("DataBaseDriverName") }, 
+                           { "GetDbProviderName", BaseSettings.Instance().GetString("DatabaseProviderType") }, 
                            { "GetDbProviderConnection", connstr }, 
                            { "SqlMapConfigParameters", connstr2 },
                        };

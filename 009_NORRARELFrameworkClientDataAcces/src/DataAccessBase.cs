@@ -327,7 +327,7 @@ namespace NORRAREL.Framework.Client.DataAccess
                 cmd.CommandTimeout = defautlCommandTimeout;
             }
 
-            this.AttachParameters(this.GetContext(), cmd, parameters);
+            AttachParameters(this.GetContext(), cmd, parameters);
 
             IDataAdapter da = this.GetContext().CreateDataAdapter(cmd);
             DataSet ds = new DataSet();
@@ -415,7 +415,7 @@ namespace NORRAREL.Framework.Client.DataAccess
                 cmd.CommandTimeout = defautlCommandTimeout;
             }
 
-            this.AttachParameters(this.GetContext(), cmd, parameters);
+            AttachParameters(this.GetContext(), cmd, parameters);
             // The reader is handed to function wrapped in SafeDataReader. This method does not
             // close it, so function must read and dispose of it.
             IDataReader dataReader = cmd.ExecuteReader();

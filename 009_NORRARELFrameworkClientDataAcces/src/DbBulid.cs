@@ -107,7 +107,7 @@ namespace NORRAREL.Framework.Client.DataAccess
                         tableName,
                         stringOrder,
                         (pageIndex - 1) * pageSize,
-                        pageIndex * pageSize);
+                        pageSize);
             }
             else
                 return null;

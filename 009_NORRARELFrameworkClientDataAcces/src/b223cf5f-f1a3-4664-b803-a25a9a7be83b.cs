@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 
-using NORRAREL.Framework.CoreManager;
+using NORRAREL.Framework.Data.DataAccess;
 using System.ServiceModel;
 using NORRAREL.Framework.Wcf;
 

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using NORRAREL.Framework.Client.CoreManager;
+using SqlSugar;
+using Xunit;
+
+namespace C5Client.Tests.CoreManager
+{
+    /// <summary>
+    /// The local databases at start-up: InitDbScriptTask creates SubSystemOP.db with its tables, then runs the
+    /// patch scripts of both databases and stores the newest script version in DbVersionInfo.
+    /// </summary>
+    public class LocalDatabaseTests
+    {
+        private static readonly string dbDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
+
+        private static SqlSugarClient Db(string name)
+        {
+            return new SqlSugarClient(new ConnectionConfig
+            {
+                ConnectionString = "DataSource=" + Path.Combine(dbDir, name),
+                DbType = DbType.Sqlite,
+                IsAutoCloseConnection = true
+            });
+        }
+
+        [Fact]
+        public void DatabasesAreCreatedAndMigratedToTheNewestScript()
+        {
+            foreach (string name in new[] { DbNames.SubSystemOP, DbNames.SubSystem })
+            {
+                string path = Path.Combine(dbDir, name);
+                if (File.Exists(path)) File.Delete(path);
+            }
+            var messages = new List<string>();
+            var task = new InitDbScriptTask();
+            task.Message += (msg, stop) => messages.Add(msg);
+
+            task.Do();
+
+            Assert.Equal(new[] { "检查并执行数据库更新" }, messages);
+            using (SqlSugarClient client = Db(DbNames.SubSystemOP))
+            {
+                Assert.Equal("0.0.0.13", client.Queryable<DbVersionInfo>().First().VersionNo);
+                List<string> tables = client.Ado.SqlQuery<string>("SELECT name FROM sqlite_master WHERE type='table'", new { });
+                Assert.Contains("BillSendingInfo", tables);
+                Assert.Contains("OpRecordBuildPackageInfo", tables, StringComparer.OrdinalIgnoreCase);
+            }
+            Assert.Equal("0.0.0.15", new System_PatchScriptRunner().CurrentDbVersion.VersionNo);
+
+            // A second start finds both databases current and leaves the versions as they are.
+            new InitDbScriptTask().Do();
+            Assert.True(new SystemOP_PatchScriptRunner().IsLastestDbVersion);
+        }
+    }
+}
