@@ -91,6 +91,18 @@ namespace C5.Common.Client
         /// http即时通讯服务
         /// </summary>
         public const string HttpIMAddress = "HttpIMAddress";
+
+        /// <summary>
+        /// 基础资料发布服务(MdmPublishService)地址
+        /// </summary>
+        public const string AUTH_SERVICE_URL = "AUTH_SERVICE_URL";
+
+        /// <summary>
+        /// 平台接口配置的三个地址(UcMdmBasicDataConfig)
+        /// </summary>
+        public const string MdmServiceAddress = "MdmServiceAddress";
+        public const string JGExpressAddress = "JGExpressAddress";
+        public const string JGOrderAddress = "JGOrderAddress";
     }
 
     /// <summary>
@@ -128,7 +140,11 @@ namespace C5.Common.Client
                 {BaseRegularSettingKeys.HttpServiceAddress,"http://localhost:5555/W_FrontQueryService.svc/"}, 
                 {BaseRegularSettingKeys.HttpReceiveService,"http://receivelocalhost/ReceiveQueryHttpService.svc/"}, 
                 {BaseRegularSettingKeys.HttpIssueServiceAddress,"http://localhost:4444/W_FrontQueryService.svc/"}, 
-                {BaseRegularSettingKeys.HttpIMAddress,"http://localhost:5555/W_FrontQueryService.svc/"}
+                {BaseRegularSettingKeys.HttpIMAddress,"http://localhost:5555/W_FrontQueryService.svc/"},
+                {BaseRegularSettingKeys.AUTH_SERVICE_URL,"http://127.0.0.1:8090/"},
+                {BaseRegularSettingKeys.MdmServiceAddress,""},
+                {BaseRegularSettingKeys.JGExpressAddress,""},
+                {BaseRegularSettingKeys.JGOrderAddress,""}
             };
         }
         /// <summary>

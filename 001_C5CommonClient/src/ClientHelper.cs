@@ -1,17 +1,10 @@
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraTab;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Client.CoreManager.BaseForm;
 using NORRAREL.Framework.Client.DataAccess;
-using NORRAREL.Framework.Core.Common;
-using NORRAREL.Framework.Core.Common.Interfaces;
-using NORRAREL.SecurityCenter.Core.Model;
-using NORRAREL.SecurityCenter.Core.Service;
-using NORRAREL.SecurityCenter.Core.Common;
 using Newtonsoft.Json;
 
 

@@ -28,11 +28,11 @@ namespace C5.Common.Client
             // The reads are skipped while the form is open in the designer.
             if (!this.DesignMode)
             {
-                this.txtBack8.Text = SystemControlSettings.Instance().GetString(SystemControlConfigKeys.Back8);
-                this.txtBack9.Text = SystemControlSettings.Instance().GetString(SystemControlConfigKeys.Back9);
-                this.txtBack10.Text = SystemControlSettings.Instance().GetString(SystemControlConfigKeys.Back10);
-                this.txtBack11.Text = SystemControlSettings.Instance().GetString(SystemControlConfigKeys.Back11);
-                this.txtBack12.Text = SystemControlSettings.Instance().GetString(SystemControlConfigKeys.Back12);
+                this.txtBack8.Text = SystemControlSettings.Instance().GetString(SystemControlSettingsKeys.SystemBack8);
+                this.txtBack9.Text = SystemControlSettings.Instance().GetString(SystemControlSettingsKeys.SystemBack9);
+                this.txtBack10.Text = SystemControlSettings.Instance().GetString(SystemControlSettingsKeys.SystemBack10);
+                this.txtBack11.Text = SystemControlSettings.Instance().GetString(SystemControlSettingsKeys.SystemBack11);
+                this.txtBack12.Text = SystemControlSettings.Instance().GetString(SystemControlSettingsKeys.SystemBack12);
             }
         }
 
@@ -46,11 +46,11 @@ namespace C5.Common.Client
                 // Only trailing whitespace is removed, so leading spaces are saved, and an empty
                 // box saves an empty string. The keys are set one after another, so if a later
                 // SetValue throws, the keys before it are already changed.
-                SystemControlSettings.Instance().SetValue(SystemControlConfigKeys.Back8, this.txtBack8.Text.TrimEnd());
-                SystemControlSettings.Instance().SetValue(SystemControlConfigKeys.Back9, this.txtBack9.Text.TrimEnd());
-                SystemControlSettings.Instance().SetValue(SystemControlConfigKeys.Back10, this.txtBack10.Text.TrimEnd());
-                SystemControlSettings.Instance().SetValue(SystemControlConfigKeys.Back11, this.txtBack11.Text.TrimEnd());
-                SystemControlSettings.Instance().SetValue(SystemControlConfigKeys.Back12, this.txtBack12.Text.TrimEnd());
+                SystemControlSettings.Instance().SetValue(SystemControlSettingsKeys.SystemBack8, this.txtBack8.Text.TrimEnd());
+                SystemControlSettings.Instance().SetValue(SystemControlSettingsKeys.SystemBack9, this.txtBack9.Text.TrimEnd());
+                SystemControlSettings.Instance().SetValue(SystemControlSettingsKeys.SystemBack10, this.txtBack10.Text.TrimEnd());
+                SystemControlSettings.Instance().SetValue(SystemControlSettingsKeys.SystemBack11, this.txtBack11.Text.TrimEnd());
+                SystemControlSettings.Instance().SetValue(SystemControlSettingsKeys.SystemBack12, this.txtBack12.Text.TrimEnd());
                 // This notice appears only after all five values have been set.
                 CommonUI.ShowNoticeMessageBox("保存成功，重启服务生效!");
             }

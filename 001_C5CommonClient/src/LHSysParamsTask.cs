@@ -95,7 +95,7 @@ namespace C5.Common.Client
             {
                 // This also runs when the fetch failed, so it reads the earlier list. The ?.
                 // operator leaves Address null when no matching parameter is found.
-                SystemProblem.Address = LHSystemData.SingleParamsByRange(LHSystemData.ArhatOtherService)?.Par_value;
+                SystemProblem.Address = LHSystemData.SingleParamsByRange(SystemData.ArhatOtherService)?.Par_value;
             }
         }
 

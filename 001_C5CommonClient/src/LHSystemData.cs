@@ -203,10 +203,10 @@ namespace C5.Common.Client
                 // local range applies. Only the presence of the key is checked, not its value.
                 if (GetSystemParamInfo(CommonKeyDefine.UseLogin) != null)
                 {
-                     return SysParams.Where(w => w.User_range == NORRAREL.Framework.Client.CoreManager.SystemData.SysParamRange).ToList();
+                     return SysParams.Where(w => w.User_range == SystemData.SysParamRange).ToList();
                 }
 
-                return SysParams.Where(w => w.User_range == NORRAREL.Framework.Client.CoreManager.SystemData.LocalSysParamRange).ToList();
+                return SysParams.Where(w => w.User_range == SystemData.LocalSysParamRange).ToList();
             }
             // A null list means parameters were never loaded. Callers get an exception here
             // instead of an empty list, so range lookups fail loudly before startup has finished.

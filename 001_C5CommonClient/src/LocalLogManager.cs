@@ -25,9 +25,9 @@ namespace C5.Common.Client
         private string GetFilePath()
         {
             Assembly assembly = Assembly.GetExecutingAssembly();
-            // The path is cut after the last backslash, so the trailing backslash is kept. For
+            // The path is cut after the last directory separator, so the separator is kept. For
             // example, C:\App\bin\X.dll gives C:\App\bin\LOG.
-            string folderPath = assembly.Location.Substring(0, assembly.Location.LastIndexOf(@"\") + 1) + @"LOG";
+            string folderPath = assembly.Location.Substring(0, assembly.Location.LastIndexOf(Path.DirectorySeparatorChar) + 1) + @"LOG";
             return folderPath;
         }
 

@@ -64,6 +64,19 @@ namespace C5.Common.Client
         /// 增值其他服务
         /// </summary>
         public static string ArhatOtherService = "ArhatOtherService"; 
+
+        /// <summary>
+        /// 登录参数范围：试点用户取试点环境的参数，其余取生产环境的
+        /// </summary>
+        public static string SysParamRange
+        {
+            get { return AuthManager.AuthUserInfo != null && AuthManager.AuthUserInfo.PilotCode ? LHSystemData.PilotUse : LHSystemData.ProduceUse; }
+        }
+
+        /// <summary>
+        /// 本地参数范围
+        /// </summary>
+        public static string LocalSysParamRange = LHSystemData.ProduceUse;
         #endregion 属性
 
         #region 方法

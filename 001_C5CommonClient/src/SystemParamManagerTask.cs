@@ -67,7 +67,7 @@ namespace C5.Common.Client
             try
             {
                 string uri = ServiceConfigs.GetServiceElement(ClientCode.C5CServer).ServiceAddress + "api/SysParam/List";
-                var root = BNetHttpHelper.OpenHttpRequest<BodyRespData<SystemParamInfo>, LoginUserInfo>(
+                var root = BNetHttpHelper.OpenHttpRequest<NORRAREL.SecurityCenter.Core.StationManger.BodyRespData<SystemParamInfo>, LoginUserInfo>(
                   uri, new LoginUserInfo()
                   {
                       ServiceTime = DateTime.Now,

@@ -203,7 +203,7 @@ namespace C5.ET.Client.ElectronicTicket
                                     ucSendTicket1.RadioGroup.Properties.Items[ucSendTicket1.RadioGroup.SelectedIndex].Description.
                                         Replace("元", "").Trim()),
                             TicketCode = bb,
-                            TicketCodeEncrypt = SecurityHelpers.EncryptMd5Utf8(bb),
+                            TicketCodeEncrypt = SecurityHelper.EncryptMd5Utf8(bb),
                             TicketStatus = TicketStatusEnum.NeverUsed.GetHashCode().ToString(),
                             MessageStatus = MessageSendStatusEnum.NeverSend.GetHashCode().ToString(),
                             TicketCreateTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
@@ -387,7 +387,7 @@ namespace C5.ET.Client.ElectronicTicket
                             TicketAmountId = ((object[])e.Argument)[0].ToString(),
                             Amount = (double)((object[])e.Argument)[1],
                             TicketCode = bb,
-                            TicketCodeEncrypt = SecurityHelpers.EncryptMd5Utf8(bb),
+                            TicketCodeEncrypt = SecurityHelper.EncryptMd5Utf8(bb),
                             TicketStatus = TicketStatusEnum.NeverUsed.GetHashCode().ToString(),
                             MessageStatus = MessageSendStatusEnum.NeverSend.GetHashCode().ToString(),
                             TicketCreateTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),

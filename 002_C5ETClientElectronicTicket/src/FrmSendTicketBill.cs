@@ -75,7 +75,7 @@ namespace C5.ET.Client.ElectronicTicket
                 this.tiketSourceService = ServiceProxyFactory.Create<ITiketSourceService>("CRM");
 
                 ucSendTicketBill1.GridView.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(this.CustomDrawRowIndicator);
-                ucSendTicketBill1.PagerControl.LoadData += new PagerControl.LoadDataEventHandler(this.pageQuery_LoadData);
+                ucSendTicketBill1.PagerControl.LoadData += new NewPagerControl.LoadDataEventHandler(this.pageQuery_LoadData);
                 ucSendTicketBill1.btnExprotClick += this.btnExprot_Click;
                 ucSendTicketBill1.btnSelectClick += this.btnSelect_Click;
                 ucSendTicketBill1.GridView.IndicatorWidth = 40;

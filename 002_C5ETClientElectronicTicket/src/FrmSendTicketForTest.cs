@@ -12,7 +12,6 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Data.Model;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.Framework.Client.CoreManager.Control;
 using C5.ET.Service.ElectronicTicket.Contract.IService;
 using C5.ET.Service.ElectronicTicket.Contract.Model;
 using NORRAREL.Framework.Client.FileHelper;
@@ -51,7 +50,7 @@ namespace C5.ET.Client.ElectronicTicket
         {
             this.tiketSourceService = ServiceProxyFactory.Create<ITiketSourceService>("CRM");
             this.ucSendTicket1.btnQueryClick += new Action<object, EventArgs>(this.btnQueryClick);
-            this.ucSendTicket1.PagerControl.LoadData += new PagerControl.LoadDataEventHandler(this.PagerControl_LoadData);
+            this.ucSendTicket1.PagerControl.LoadData += new NewPagerControl.LoadDataEventHandler(this.PagerControl_LoadData);
             this.ucSendTicket1.btnSendTicketClick += new Action<object, EventArgs>(this.btnSendTicketClick);
             this.ucSendTicket1.btnBatchSendTicketClick += new Action<object, EventArgs>(this.btnBatchSendTicketClick);
             this.ucSendTicket1.GridView.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(this.GridViewOnCustomDrawRowIndicator);
@@ -137,7 +136,7 @@ namespace C5.ET.Client.ElectronicTicket
                             TicketAmountId = this.ucSendTicket1.RadioGroup.Properties.Items[ucSendTicket1.RadioGroup.SelectedIndex].Value.ToString(),
                             Amount = Convert.ToDouble(this.ucSendTicket1.RadioGroup.Properties.Items[ucSendTicket1.RadioGroup.SelectedIndex].Description.Replace("元", "").Trim()),
                             TicketCode = code,
-                            TicketCodeEncrypt = SecurityHelpers.EncryptMd5Utf8(code),
+                            TicketCodeEncrypt = SecurityHelper.EncryptMd5Utf8(code),
                             TicketStatus = Convert.ToString((int)ExcuteStatus.Waitting),
                             TicketCreateUserCode = AuthManager.AuthUserInfo.LoginName,
                             TicketCreateUserName = AuthManager.AuthUserInfo.UserName,
@@ -334,7 +333,7 @@ namespace C5.ET.Client.ElectronicTicket
                     OrderField = "CONFIRM_DATE",
                     OrderType = OrderType.Desc
                 };
-                PageData<TicketCustomerDetailInfo> pd = this.tiketSourceService.TicketCustomerFindPage(pc);
+                NORRAREL.Framework.Data.Model.PageData<TicketCustomerDetailInfo> pd = this.tiketSourceService.TicketCustomerFindPage(pc);
                 totalRecords = pd.TotalRecords;
                 return pd.DataBody;
             }

@@ -66,19 +66,19 @@ namespace C5.ET.Client.ElectronicTicket
                 hssfworkbook.CreateSheet("抵用券数据").CreateRow(0);
                 ExcelImportExportBiz.indexColumn = 0;
                 ExcelImportExportBiz.CreateCell(hssfworkbook, "运单号");
-                ExcelImportExportBiz.CreateCell(hssfworkbook, "寄件人", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                ExcelImportExportBiz.CreateCell(hssfworkbook, "联系电话", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                HSSFSheet hssfsheet = hssfworkbook.CreateSheet("重要提示");
-                HSSFRow hssfrow = hssfsheet.CreateRow(0);
-                HSSFCellStyle hssfcellstyle = hssfworkbook.CreateCellStyle();
+                ExcelImportExportBiz.CreateCell(hssfworkbook, "寄件人", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                ExcelImportExportBiz.CreateCell(hssfworkbook, "联系电话", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                HSSFSheet hssfsheet = (HSSFSheet)hssfworkbook.CreateSheet("重要提示");
+                HSSFRow hssfrow = (HSSFRow)hssfsheet.CreateRow(0);
+                HSSFCellStyle hssfcellstyle = (HSSFCellStyle)hssfworkbook.CreateCellStyle();
                 //填充项的颜色
-                hssfcellstyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.YELLOW.index;
+                hssfcellstyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Yellow.Index;
                 //填充项的样式
-                hssfcellstyle.FillPattern = NPOI.HSSF.UserModel.HSSFCellStyle.SOLID_FOREGROUND;
+                hssfcellstyle.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
                 //字体
-                NPOI.HSSF.UserModel.HSSFFont font = hssfworkbook.CreateFont();
+                NPOI.HSSF.UserModel.HSSFFont font = (NPOI.HSSF.UserModel.HSSFFont)hssfworkbook.CreateFont();
                 //颜色
-                font.Color = NPOI.HSSF.Util.HSSFColor.BLACK.index;
+                font.Color = NPOI.HSSF.Util.HSSFColor.Black.Index;
                 //字体大小
                 font.FontHeightInPoints = 11;
                 hssfcellstyle.SetFont(font);

@@ -29,7 +29,7 @@ namespace C5.ET.Client.ElectronicTicket
             tiketSourceService = ServiceProxyFactory.Create<ITiketSourceService>("CRM");
             ucUseTicektBillForStation1.btnExportClick += new Action<object, EventArgs>(btnExport_Click);
             ucUseTicektBillForStation1.btnQueryClick += new Action<object, EventArgs>(btnQuery_Click);
-            ucUseTicektBillForStation1.PagerControl.LoadData += new PagerControl.LoadDataEventHandler(pageQuery_LoadData);
+            ucUseTicektBillForStation1.PagerControl.LoadData += new NewPagerControl.LoadDataEventHandler(pageQuery_LoadData);
             ucUseTicektBillForStation1.GridView.CustomDrawRowIndicator += new RowIndicatorCustomDrawEventHandler(CustomDrawRowIndicator);
             ucUseTicektBillForStation1.GridView.IndicatorWidth = 40;
         }

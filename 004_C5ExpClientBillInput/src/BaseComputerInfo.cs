@@ -1,7 +1,6 @@
 using C5.Exp.Service.Contract;
 using NORRAREL.Framework.Client.BaseConfig;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Net;
 
 namespace C5.Exp.Client.BillInput
 {

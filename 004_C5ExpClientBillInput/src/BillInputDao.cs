@@ -7,12 +7,10 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using NORRAREL.Framework.Client.CoreDomain;
 using C5.Mdm.Client.Service;
-using C5.Mdm.DomainModel;
 using C5.Mdm.Service.Contract;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Core;
-using C5.Mdm.Service.Contract.Basic;
 using NORRAREL.SecurityCenter.Core; // 引用账户信息
 
 using Microsoft.VisualBasic;
@@ -36,6 +34,21 @@ public BillInputDao()
             foreignJingangUrlCreate = CommonModule.SystemData.GetStringValue("ExpHosts_OutGongJin", "CreateUrl");
             foreignJingangUrlUpdate = CommonModule.SystemData.GetStringValue("ExpHosts_OutGongJin", "UpdateUrl");
             foreignJingangUrlGet = CommonModule.SystemData.GetStringValue("ExpHosts_OutGongJin", "GetUrl");
+        }
+
+        /// <summary>
+        /// 简繁转换；Mono 上 VB 的转换不可用（依赖 Windows），此时原文照用
+        /// </summary>
+        private static string StrConv(string text, VbStrConv conversion, int localeId)
+        {
+            try
+            {
+                return Strings.StrConv(text, conversion, localeId);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                return text;
+            }
         }
 
         /// <summary>
@@ -107,7 +120,7 @@ public int CheckInput(string waybillNo, ref WaybillInputInfo inputInfo)
             if (submitInfo.Consignee.Province.Contains("台湾") || submitInfo.Consignee.Province.Contains("香港") || submitInfo.Consignee.City.Contains("香港"))
             {
                 Convertstatus = JsonConvert.SerializeObject(submitInfo);//港台字转化
-                Convertstatus = Strings.StrConv(Convertstatus, VbStrConv.TraditionalChinese, 0);
+                Convertstatus = StrConv(Convertstatus, VbStrConv.TraditionalChinese, 0);
             }
             else
                Convertstatus = JsonConvert.SerializeObject(submitInfo);
@@ -235,7 +248,7 @@ public int InsertBillCheckAgain(WaybillInputInfo inputInfo, ref string mssage)
                 if (submitInfo.Consignee.City.Contains("台湾") || submitInfo.Consignee.Province.Contains("香港") || submitInfo.Consignee.Province.Contains("台湾"))
                 {
                     Convertstatus = JsonConvert.SerializeObject(submitInfo);//港台字转化
-                    Convertstatus = Strings.StrConv(Convertstatus, VbStrConv.TraditionalChinese, 0);
+                    Convertstatus = StrConv(Convertstatus, VbStrConv.TraditionalChinese, 0);
                 }
                 else
                     Convertstatus = JsonConvert.SerializeObject(submitInfo);
@@ -321,7 +334,7 @@ public int InsertBillCheckAgain(WaybillInputInfo inputInfo, ref string mssage)
         /// <param name="segmentflag"></param>
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public WaybillInputInfo GetServiceBillInfo(string wayBillNo, out WaybillInputInfo updataWaybillNo, out string errorMsg, bool segmentflag)
+        public WaybillInputInfo GetServiceBillInfo(string wayBillNo, out WaybillInputInfo updataWaybillNo, out string errorMsg, bool segmentflag = false)
         {
             updataWaybillNo = null;
             errorMsg = "";
@@ -429,7 +442,7 @@ public int InsertBillCheckAgain(WaybillInputInfo inputInfo, ref string mssage)
         public WaybillInputInfo GetForeignServiceBill(string wayBillNo, out string errorMsg)
         {
             string result = ForeignHttpHelper.OpenGetRequest(foreignJingangUrlGet, "?WaybillNo=" + wayBillNo);
-            ForeignOrderItemInfo Foreturn = JsonConvert.DeserializeObject<ForeignOrderItemInfo>(Strings.StrConv(result, VbStrConv.SimplifiedChinese, 0));
+            ForeignOrderItemInfo Foreturn = JsonConvert.DeserializeObject<ForeignOrderItemInfo>(StrConv(result, VbStrConv.SimplifiedChinese, 0));
             if (Foreturn.Success == "true")
             {
                 WaybillInputInfo wayBillInfo = BillInputModelChange.GetChinaBillInfo(Foreturn.OrderItem);
@@ -597,7 +610,7 @@ public bool UpdateToService(WaybillInputInfo billInfo, out string errorMsg)
             if (submitInfo.Consignee.Province.Contains("台湾") || submitInfo.Consignee.Province.Contains("香港") || submitInfo.Consignee.City.Contains("香港"))
             {
                 Convertstatus = JsonConvert.SerializeObject(submitInfo);
-                Convertstatus = Strings.StrConv(Convertstatus, VbStrConv.TraditionalChinese, 0);
+                Convertstatus = StrConv(Convertstatus, VbStrConv.TraditionalChinese, 0);
             }
             else
                 Convertstatus = JsonConvert.SerializeObject(submitInfo);

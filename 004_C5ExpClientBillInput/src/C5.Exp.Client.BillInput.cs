@@ -56,7 +56,7 @@ namespace C5.Exp.Client.BillInput
             // the row passes once a phone or tel is present.
             if (address != null)
             {
-                var srvarea = new AreaAutoCompleteGetData(AreaAutoCompleteGetData.SearchType.GetCountryWithPathByName);
+                var srvarea = new AreaAutoCompleteGetData(AreaAutoCompleteGetData.SearchType.Country);
                 var dv = (DataView)srvarea.GetDataSource(address);
                 DataTable k = dv.ToTable();
                 if (k.Rows.Count > 0)
@@ -151,7 +151,7 @@ namespace C5.Exp.Client.BillInput
 
                 // The service returns the material record as JSON; an empty reply means no
                 // material was issued for this number.
-                var message = ServiceInvoker.Invoke<IBillInputService, string>(f => f.GetMaterialByWaybillNo(billno));
+                var message = ServiceInvoker.Invoke<IBillInputService, string>(f => f.GetMaterialByWaybillNo(billno), C5.Common.ModuleName.CRM);
                 if (!string.IsNullOrEmpty(message))
                 {
                     var materialModel = JsonConvert.DeserializeObject<MaterialInfo>(message);
@@ -283,7 +283,7 @@ namespace C5.Exp.Client.BillInput
             }
 
             double paymentAmount, toPayUpper;
-            string postPaySpecialRemark;
+            string postPaySpecialRemark = string.Empty;
             //判断寄付权限
             string ispostpay = GetGridViewString(i, "IsPostPay"); //是否可以使用目的站点寄付功能
             // Any non-empty IsPostPay text triggers the post-pay checks, not only values IsYes
@@ -298,7 +298,7 @@ namespace C5.Exp.Client.BillInput
                 paymentAmount = GetGridViewDouble(i, "PaymentAmount");
                 // The station must accept the payment amount; on failure the returned upper limit
                 // and remark are formatted into the message.
-                if (!OrgDataService.CheckToPayAmt(desOrg, paymentAmount, out toPayUpper, out postPaySpecialRemark))
+                if (!OrgDataService.CheckToPayAmt(desOrg, paymentAmount, out toPayUpper))
                 {
                     AddListBoxItem(GetRowString(i) + string.Format(MessageData.MsgFormat, MessageData.DesOrg_ToPayUpper, toPayUpper, postPaySpecialRemark));
                     return false;
@@ -411,7 +411,7 @@ namespace C5.Exp.Client.BillInput
 
             //判断大包裹代收权限
             var isdbagcollection = GetGridViewString(i, "IsDBagCollection");
-            if (!string.IsNullOrEmpty(isdbagcollection) && DataConvert.IsYes(isdbagcollection))
+            if (!string.IsNullOrEmpty(isdbagcollection) && IsYes(isdbagcollection))
             {
                 //获取测拆费比例
                 var collectionFeerate = AppConfigList.Instance.CollectionFeeRate;
@@ -419,7 +419,7 @@ namespace C5.Exp.Client.BillInput
                 // divided by 100 and rounded up. For example, with amount 12345 and a rate of
                 // 0.01, the result is 12345 × 0.99 / 100 = 122.2155, which ceils to 123; that
                 // value, passed through FormatDouble, must equal PosCode as a string.
-                var poscode=(waybillEntity.CollectionAmount*(1-collectionFeerate))/100;
+                var poscode=(waybillEntity.CollectionAmt*(1-collectionFeerate))/100;
                 if (!string.Equals(Math.Ceiling(poscode).ToString().FormatDouble().ToString(),waybillEntity.PosCode))
                 {
                     AddListBoxItem(GetRowString(i) + MessageData.Waybill2000_PosCode);
@@ -428,7 +428,7 @@ namespace C5.Exp.Client.BillInput
             }
             var isbagcollection = GetGridViewString(i, "IsBagCollection");
             // A marked bag-collection row must carry an OriginalPosCode.
-            if (!string.IsNullOrEmpty(isbagcollection) && DataConvert.IsYes(isbagcollection))
+            if (!string.IsNullOrEmpty(isbagcollection) && IsYes(isbagcollection))
             {
                 if (string.IsNullOrEmpty(GetGridViewString(i, "OriginalPosCode")))
                 {
@@ -447,9 +447,9 @@ namespace C5.Exp.Client.BillInput
         {
             // Every call adds i to errorList, so a failing row gets the call exactly once, as the
             // message prefix. The number shown is shifted by successCount: i = 4 with successCount
-            // = 2 gives "第3条记录".
+            // = 2 gives "第【3】条记录", the form that lbl_ErrorList_DoubleClick reads back.
             errorList.Add(i);
-            return "第" + (i + 1 - successCount) + "条记录";
+            return "第【" + (i + 1 - successCount) + "】条记录";
         }
 
         private bool IsYes(string value)

@@ -1,4 +1,3 @@
-using NORRAREL.Net;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
@@ -22,5 +21,14 @@ namespace C5.Exp.Client.BillInput
         //在线/离线状态
         public static string OnLine = "0";
         public static string OffLine = "1";
+
+        //批量导入
+        public static string ImportWaybillIdPrefix = "IMP";
+        public static string AuxOpCode_Import = "1100";
+
+        //基础资料表的列名
+        public static string Column_Code = "CODE";
+        public static string Column_Name = "NAME";
+        public static string Column_ProvCode = "ParentCode1";
     }
 }

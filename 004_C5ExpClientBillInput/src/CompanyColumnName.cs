@@ -377,6 +377,11 @@ namespace C5.Exp.Client.BillInput
                     AddDictionary("发货方式", "bdd_send_mode");
                     AddDictionary("发货仓库", "bdd_send_warehouse");
                     AddDictionary("是否通知转托", "bdd_is_notice");
+                    // 导入校验按集成后的列名读取，以这些列名为表头的列即已集成
+                    foreach (string name in new[] { "WaybillNo", "TakeTime", "TakeUser", "ExpressContent", "EffectiveType", "DesOrgCode", "SendName", "SenderCustomerCode", "SendTel", "SendMobilePhone", "SendCity", "SendCounty", "SendCustomerAddress", "SendCompany", "ReceiveName", "ReceiveProvince", "ReceiveCustomerCode", "ReceiveMobilePhone", "ReceiveTel", "ReceiveCity", "ReceiveCounty", "ReceiveCustomerAddress", "ReceiveCompany", "Length", "Width", "Height", "Weight", "GoodsDescription", "Packages", "Remark", "PayType", "TransAmount", "PaymentAmount", "CollectionAmount", "DeclareValue", "GoodsName1", "GoodsCount1", "GoodsName2", "GoodsCount2", "GoodsName3", "GoodsCount3", "GoodsName4", "GoodsCount4", "IsPayed", "IsPreSale", "IsArrivalPay", "IsPostPay", "IsCollection", "IsDBagCollection", "IsBagCollection", "Waybill2000", "OriginalPosCode" })
+                    {
+                        AddDictionary(name, name);
+                    }
                 }
                 if (dictionary.ContainsKey(columnName))
                 {

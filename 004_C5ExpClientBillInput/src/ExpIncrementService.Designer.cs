@@ -269,11 +269,12 @@ namespace C5.Exp.Client.BillInput
 
     public class IncrementConst
     {
-        public static string KEEP_PRICE;
-        public static string PAY_ON_ARRIVE;
-        public static string COLLECT_MONEY;
-        public static string SIGN_TICKET;
-        public static string WAYBILL_ORG_CODE;
+        public static string KEEP_PRICE = "KEEP_PRICE";
+        public static string PAY_ON_ARRIVE = "PAY_ON_ARRIVE";
+        public static string COLLECT_MONEY = "COLLECT_MONEY";
+        public static string SIGN_TICKET = "SIGN_TICKET";
+        public static string WAYBILL_ORG_CODE = "WAYBILL_ORG_CODE";
+        public static string ACCOUNT_PERIOD = "ACCOUNT_PERIOD";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IncrementConst()

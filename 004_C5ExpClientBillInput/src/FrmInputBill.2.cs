@@ -33,7 +33,6 @@ using NPOI.HPSF;
 
 namespace C5.Exp.Client.BillInput
 {
-    [View("/BillInput/FrmInputBill")]
     public partial class FrmInputBill : FrmBase
     {
         /// <summary>

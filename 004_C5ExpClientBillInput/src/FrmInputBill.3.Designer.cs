@@ -60,6 +60,7 @@ namespace C5.Exp.Client.BillInput
             this.ucSelectServiceBill1.Name = "ucSelectServiceBill1";
             this.ucSelectServiceBill1.Size = new global::System.Drawing.Size(1227, 617);
             this.ucSelectServiceBill1.TabIndex = 0;
+            this.ucSelectServiceBill1.DoUpdateLoadBill += new global::System.Action<WaybillInputInfo>(this.ucSelectServiceBill1_DoUpdateLoadBill);
             // 
             // xtraTabPage4
             // 

@@ -29,27 +29,21 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Utility;
 using NORRAREL.SecurityCenter.Core;
-using NORRAREL.SecurityCenter.Core.Models;
 using C5.Common;
 using C5.Common.Client;
 using C5.CRM.Client.Service;
-using C5.CRM.Service.Contract;
 using C5.Exp.Service.Contract;
 using NORRAREL.Framework.Client.BaseConfig;
 using NORRAREL.Framework.Client.FileHelper;
 using C5.Mdm.Client.Service;
 using C5.Mdm.Client.Service.Controls;
 using C5.Mdm.Service.Contract;
-using C5.Mdm.Service.Contract.Request;
-using C5.Mdm.Service.Contract.Response;
-using C5.Mdm.Service.Contract.ServiceContracts;
 
 namespace C5.Exp.Client.BillInput
 {
     /// <summary>
     /// 功能：订单录入
     /// </summary>
-    [NORRAREL.Framework.Client.CoreManager.View("/BillInput/FrmInputBill")]
     public partial class FrmInputBill : NORRAREL.Framework.Client.CoreManager.FrmBase
     {
         /// <summary>
@@ -258,9 +252,9 @@ namespace C5.Exp.Client.BillInput
             waybillInputInfo.OpCode = (int)OrderStatus.订单录入;
             waybillInputInfo.TakingEmpCode = this.atxtTakeUserCode.Text;
             waybillInputInfo.TakingEmpName = this.atxtTakeUserName.Text.Trim();
-            // The date editor's text is joined directly to the current clock time formatted
-            // "HH:mm:ss"; no separator is added here.
-            waybillInputInfo.SendTime = this.detTakeDate.Text + CoreTime.SystemTime.ToString("HH:mm:ss");
+            // The date editor's text is joined to the current clock time, " HH:mm:ss" with its
+            // separating space, so that the send time parses as one date and time.
+            waybillInputInfo.SendTime = this.detTakeDate.Text + CoreTime.SystemTime.ToString(" HH:mm:ss");
             waybillInputInfo.SourceOrgCode = AuthManager.AuthUserInfo.StationId; //录入网点就是当前机构
             waybillInputInfo.ModifyTerminal = ComputerHelper.GetNetCardMac();
             waybillInputInfo.CpuId = ComputerHelper.GetOnlyCpuID();
@@ -426,7 +420,7 @@ namespace C5.Exp.Client.BillInput
             // The dialog is modal and is disposed by the using block. Only an OK result passes its
             // CustomerRow on, and it goes through the sender phone handler to fill the sender
             // fields.
-            using (UcBigCustomerList ucCustomerList = new UcBigCustomerList("1"))
+            using (UcCustomerBigList ucCustomerList = new UcCustomerBigList())
             {
                 ucCustomerList.ShowDialog();
                 if (ucCustomerList.DialogResult == DialogResult.OK)

@@ -76,7 +76,7 @@ namespace C5.Exp.Client.BillInput
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnSelectDesOrg_Click(object sender, EventArgs e)
         {
-            using (UcAllStationOneList ucAllOrg = new UcAllStationOneList())
+            using (UcDownStationOneList ucAllOrg = new UcDownStationOneList())
             {
                 ucAllOrg.ShowDialog();
                 if (ucAllOrg.DialogResult == DialogResult.OK)
@@ -672,7 +672,7 @@ namespace C5.Exp.Client.BillInput
                 if (!IsLanShow)
                 {
                     //查询物料是否已激活
-                    String jsonStr = ServiceInvoker.Invoke<C5.Exp.Service.Contract.IBillInputService, string>(v => v.GetActiveMaterialJsonStr(this.txtWaybillNo.Text?.Trim()));
+                    String jsonStr = ServiceInvoker.Invoke<C5.Exp.Service.Contract.IBillInputService, string>(v => v.GetActiveMaterialJsonStr(this.txtWaybillNo.Text?.Trim()), ModuleName.CRM);
                     // The service returns the activated material as JSON; an empty reply is
                     // treated as not activated. Otherwise the check passes only when the login
                     // station is the material's allot or subscribe organisation.

@@ -18,7 +18,6 @@ using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using C5.Common.Client;
-using C5.CRM.Service.Contract;
 using C5.Exp.Client.BillInput;
 using C5.Exp.Service.Contract;
 using C5.Mdm.Client.Service;
@@ -277,7 +276,7 @@ namespace C5.Exp.Client.BillInput
                     double warnRate = 0;
                     // OrgDataService decides whether the amount fits the destination's to-pay
                     // limit. It reports a rate through warnRate, which is appended to the message.
-                    if (!OrgDataService.CheckToPayAmt(orgCode, toPayAmt, ref warnRate))
+                    if (!OrgDataService.CheckToPayAmt(orgCode, toPayAmt, out warnRate))
                     {
                         SetMessage(MessageData.DesOrg_ToPayUpper + warnRate);
                         txtToPaymentAmt.Focus();
@@ -320,7 +319,7 @@ namespace C5.Exp.Client.BillInput
                     double warnRate = 0;
                     // The org-level collection limit is consulted only when no positive user limit
                     // exists, so the two caps never both apply.
-                    if ((GetAmountLimit <= 0) && (!OrgDataService.CheckCollectionAmt(orgCode, collectionAmt, ref warnRate)))
+                    if ((GetAmountLimit <= 0) && (!OrgDataService.CheckCollectionAmt(orgCode, collectionAmt, out warnRate)))
                     {
                         SetMessage(MessageData.DesOrg_ColectionUpper + warnRate);
                         txtCollectionAmt.Focus();

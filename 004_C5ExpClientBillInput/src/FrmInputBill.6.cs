@@ -4,7 +4,6 @@
  */
 namespace C5.Exp.Client.BillInput
 {
-    [NORRAREL.Framework.Client.CoreManager.View("/BillInput/FrmInputBill")]
     public partial class FrmInputBill : NORRAREL.Framework.Client.CoreManager.FrmBase
     {
         /// <summary>

@@ -4,26 +4,16 @@
  */
 using System.Collections.Generic;
 using System.Windows.Forms;
-using C5.Exp.Client;
 using C5.Exp.Service.Contract;
-using C5.Exp.Client.OrgHelper;
 using NORRAREL.Framework.Client.BaseConfig;
 using C5.CRM.Client.Service;
-using NORRAREL.Framework.Client.NetInterface;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Core.Log;
-using C5.Exp.Client.BillInput.Common;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Utility;
-using C5.Exp.Service.Contract.ToDesign;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using C5.Mdm.Service.Contract;
 using DevExpress.XtraEditors;
-using C5.Exp.Service.Contract.PdaInterface;
-using C5.Exp.Service.Contract.BillFlow;
-using C5.Exp.Client.Bill.Print;
-using C5.Exp.Client.BillInput.Vat;
 
 namespace C5.Exp.Client.BillInput
 {

@@ -5,7 +5,6 @@ namespace C5.Exp.Client.BillInput
     using System.ComponentModel;
     using NORRAREL.Framework.Client.CoreManager;
 
-    [View("/BillInput/FrmInputBill")]
     public partial class FrmInputBill : FrmBase
     {
         private void InitializeComponent()

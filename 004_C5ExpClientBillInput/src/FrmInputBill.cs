@@ -14,7 +14,6 @@ using C5.Exp.Service.Contract;
 using C5.Mdm.Client.Service;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
-using C5.Exp.Service.Contract.Wcf.Biz;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;

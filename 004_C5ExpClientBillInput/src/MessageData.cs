@@ -221,5 +221,155 @@ namespace C5.Exp.Client.BillInput
 		public static string Save_Print_Fast_Express = "示例国际快捷件单据保存成功，是否打印";
 
 		public static string Fast_Express_Waybill_Error = "电子运单号异常，没有维护编号规则";
+	
+
+		// 以下为调用方用到、原文件缺少的提示文字（按名称补写）
+		public static string AdditionalServiceCategory_Error = "附加服务类型超长，最多50个字符";
+
+		public static string AdditionalServiceCategory_Null = "附加服务类型不能为空";
+
+		public static string AdditionalServiceValue_Error = "附加服务值超长，最多50个字符";
+
+		public static string BigPackage_NoToPayPower = "该大包运单不支持到付";
+
+		public static string BillType_Error = "单据类型超长，最多20个字符";
+
+		public static string CollectionAmt_Error = "代收货款金额须在100至30000元之间";
+
+		public static string DeclareValue = "申报价值大于一百万，不予受理";
+
+		public static string Electronic_P_Information = "电子支付运单不能选择预售";
+
+		public static string Electronic_Pay_Information = "电子支付运单不能选择到付";
+
+		public static string GoodsDescription_Error = "物品描述不合法：";
+
+		public static string GoodsDescription_Max = "物品描述超长，最多255个字符";
+
+		public static string Goods_Count_NotInt = "件数一必须为数字";
+
+		public static string Goods_Count2_NotInt = "件数二必须为数字";
+
+		public static string Goods_Count3_NotInt = "件数三必须为数字";
+
+		public static string Goods_Count4_NotInt = "件数四必须为数字";
+
+		public static string ImportDataEmpty = "导入数据为空，请先导入Excel";
+
+		public static string Import_Success = "导入完成，成功";
+
+		public static string Import_Success_Mid = "条，失败";
+
+		public static string Import_Fail_End = "条。";
+
+		public static string Indian_NoToPayPower = "印度邮编运单不支持到付";
+
+		public static string InputFinanceAccount = "请输入财务帐号列。";
+
+		public static string Insure_Error = "保险金额超长，最多5个字符";
+
+		public static string Insure_FormatError = "保险金额格式不正确";
+
+		public static string Length_Seven = "长度不能超过7位";
+
+		public static string MsgFormat = "{0}{1}{2}";
+
+		public static string MustByOrg = "到付金额大于0时必须选择预售";
+
+		public static string MustInputCity = "请输入寄件客户城市列。";
+
+		public static string MustInputCodAmount = "请输入代收金额列。";
+
+		public static string MustInputEcEmail = "请输入寄件人邮箱列。";
+
+		public static string MustInputGoodsValue = "请输入物品价值列。";
+
+		public static string MustInputQuantity = "请输入包裹个数列。";
+
+		public static string MustInputReceiverAddress = "请输入寄件人地址列。";
+
+		public static string MustInputRecver = "请输入收件人列。";
+
+		public static string MustInputRecverPhone = "请输入收件人电话列。";
+
+		public static string MustInputSenderSinoName = "请输入寄件人列。";
+
+		public static string MustInputSenderSinoPhone = "请输入寄件人电话列。";
+
+		public static string MustInputWaybill = "请输入运单号列。";
+
+		public static string MustInputWeight = "请输入物品重量列。";
+
+		public static string PaymentAmount_And_CollectionAmount_All_Zero = "到付金额和代收货款不能同时为0";
+
+		public static string ReceiveAddress_Error = "收件人地址不合法：";
+
+		public static string ReceiveAddress_Max = "收件人地址超长，最多255个字符";
+
+		public static string ReceiveAddress_Over = "收件人地址超长，最多255个字符";
+
+		public static string ReceiveCompany2_Over = "收件公司超长，最多100个字符";
+
+		public static string ReceiveCompany_Error = "收件公司负责人超长，最多20个字符";
+
+		public static string ReceiveCompany_Max = "收件公司超长，最多50个字符";
+
+		public static string ReceiveCountryCode_Error = "收件国家代码格式不正确";
+
+		public static string ReceiveCountryCode_Null = "收件国家代码不能为空";
+
+		public static string ReceiveFaxZero_Over = "收件人传真超长，最多20个字符";
+
+		public static string ReceiveName_Max = "收件人姓名超长，最多100个字符";
+
+		public static string ReceiveName_Over = "收件人姓名超长，最多100个字符";
+
+		public static string ReceivePhone_Null = "收件人电话不能为空";
+
+		public static string ReceiveTel_Over = "收件人电话超长，最多20个字符";
+
+		public static string ReceiveZipCodeZero_Over = "收件人邮编超长，最多10个字符";
+
+		public static string ReceiveZipCode_Over = "收件人邮编超长，最多10个字符";
+
+		public static string ReceiverNation_Null = "收件国家不能为空";
+
+		public static string ReceiverZip_Null = "收件人邮编不能为空";
+
+		public static string Receiver_ContainsChinese = "国际运单收件人地址不能含中文";
+
+		public static string SaveData_Error = "保存失败：";
+
+		public static string SendAddress_Error = "寄件人地址不合法：";
+
+		public static string SendAddress_Max = "寄件人地址超长，最多255个字符";
+
+		public static string SendAddress_Over = "寄件人地址超长，最多255个字符";
+
+		public static string SendCode_Error = "寄件客户编码超长，最多20个字符";
+
+		public static string SendCode_Null = "寄件客户编码不能为空";
+
+		public static string SendCompany_Error = "寄件公司超长，最多100个字符";
+
+		public static string SendCompany_Max = "寄件公司超长，最多50个字符";
+
+		public static string SendName_Max = "寄件人姓名超长，最多100个字符";
+
+		public static string SendUser_Error = "寄件人电话超长，最多50个字符";
+
+		public static string SendUser_Null = "寄件人电话不能为空";
+
+		public static string SendZipCode_Over = "寄件人邮编超长，最多10个字符";
+
+		public static string UCINPUT_NOT_STATION_WAYBILLNO = "】不是本网点的运单，不能录入！";
+
+		public static string UCINPUT_RECEIVE_WAYBILLNO = "运单【";
+
+		public static string Unselected_ElectronicPay = "代收货款大于0时必须选择电子支付";
+
+		public static string Waybill2000_Empty = "原邮政编码不能为空";
+
+		public static string Waybill2000_PosCode = "原邮政编码与运单不符";
 	}
 }

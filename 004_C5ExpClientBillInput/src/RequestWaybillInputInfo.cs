@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using NORRAREL.ECP.Entity.BillCenter.BillInfoManagement;
-using NORRAREL.ECP.Entity.BillCenter;
 namespace C5.Exp.Client.BillInput
 {
     public class RequestWaybillInputInfo : BaseCreateInfo

@@ -1,4 +1,3 @@
-using C5.Common.Common;
 
 namespace C5.Exp.Client.BillInput
 {

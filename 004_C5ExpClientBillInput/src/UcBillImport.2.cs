@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using C5.Mdm.Service.Contract.DataStructs;
 using C5.Mdm.Client.Service.Common;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Core;
@@ -28,7 +27,6 @@ using C5.Mdm.Client.Service;
 using NORRAREL.Framework.Client.FileHelper;
 using NORRAREL.Framework.Utility;
 using C5.Exp.Service.Contract.DataStructs;
-using C5.Exp.Client.Service;
 
 namespace C5.Exp.Client.BillInput
 {

@@ -52,97 +52,97 @@ namespace C5.Exp.Client.BillInput
                 // Headers are passed in the fixed order shown by the trailing numbers, 0 to 73.
                 // Inserting, removing or moving one header shifts the position of every header
                 // after it.
-                ExcelImportExportBiz.CreateCell(wb, "*运单编号", HSSFColor.GREEN.index, HSSFColor.WHITE.index);//0
-                ExcelImportExportBiz.CreateCell(wb, "*订单号", HSSFColor.BLACK.index, HSSFColor.WHITE.index);//1
-                ExcelImportExportBiz.CreateCell(wb, "*订单日期", HSSFColor.GREEN.index, HSSFColor.BLACK.index);//2
-                ExcelImportExportBiz.CreateCell(wb, "*订单类型", HSSFColor.GREEN.index, HSSFColor.BLACK.index);//3
-                ExcelImportExportBiz.CreateCell(wb, "*付款类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index);//4
+                ExcelImportExportBiz.CreateCell(wb, "*运单编号", HSSFColor.Green.Index, HSSFColor.White.Index);//0
+                ExcelImportExportBiz.CreateCell(wb, "*订单号", HSSFColor.Black.Index, HSSFColor.White.Index);//1
+                ExcelImportExportBiz.CreateCell(wb, "*订单日期", HSSFColor.Green.Index, HSSFColor.Black.Index);//2
+                ExcelImportExportBiz.CreateCell(wb, "*订单类型", HSSFColor.Green.Index, HSSFColor.Black.Index);//3
+                ExcelImportExportBiz.CreateCell(wb, "*付款类型", HSSFColor.Black.Index, HSSFColor.White.Index);//4
                 // From here on a fifth argument is passed; the five headers above use the call
                 // without it.
-                ExcelImportExportBiz.CreateCell(wb, "*业务类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//5
-                ExcelImportExportBiz.CreateCell(wb, "入库日期", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//6
-                ExcelImportExportBiz.CreateCell(wb, "仓库编码", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 20);//7
-                ExcelImportExportBiz.CreateCell(wb, "仓库名称", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//8
-                ExcelImportExportBiz.CreateCell(wb, "*客户编码", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//9
-                ExcelImportExportBiz.CreateCell(wb, "合伙人编码", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//10
-                ExcelImportExportBiz.CreateCell(wb, "*子订单类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//11
-                ExcelImportExportBiz.CreateCell(wb, "*签约期限（月）", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 30);//12
-                ExcelImportExportBiz.CreateCell(wb, "*产品大类", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 20);//13
-                ExcelImportExportBiz.CreateCell(wb, "*实体物品类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//14
-                ExcelImportExportBiz.CreateCell(wb, "行邮详细类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//15
-                ExcelImportExportBiz.CreateCell(wb, "个人物品描述", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//16
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人姓名", HSSFColor.GREEN.index, HSSFColor.BLACK.index, 20);//17
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人邮编", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 30);//18
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人电话", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 30);//19
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在国家", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//20
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在省", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 10);//21
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在市", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//22
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在区（县）", HSSFColor.GREEN.index, HSSFColor.BLACK.index, 30);//23
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人详细地址", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//24
-                ExcelImportExportBiz.CreateCell(wb, "*寄件人身份证", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//25
-                ExcelImportExportBiz.CreateCell(wb, "收件人姓名", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//26
-                ExcelImportExportBiz.CreateCell(wb, "收件人电话", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 30);//27
-                ExcelImportExportBiz.CreateCell(wb, "*收件人手机", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//28
-                ExcelImportExportBiz.CreateCell(wb, "*收件人所在国家", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//29
-                ExcelImportExportBiz.CreateCell(wb, "*收件人所在省", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//30
-                ExcelImportExportBiz.CreateCell(wb, "*收件人所在市", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//31
-                ExcelImportExportBiz.CreateCell(wb, "*收件人所在区（县）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//32
-                ExcelImportExportBiz.CreateCell(wb, "*收件人详细地址", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//33
-                ExcelImportExportBiz.CreateCell(wb, "*货物名称", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//34
-                ExcelImportExportBiz.CreateCell(wb, "*保价金额（元）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//35
-                ExcelImportExportBiz.CreateCell(wb, "超长（米）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//36
-                ExcelImportExportBiz.CreateCell(wb, "超重（公斤）", HSSFColor.GREEN.index, HSSFColor.WHITE.index, 30);//37
-                ExcelImportExportBiz.CreateCell(wb, "超大（重量公斤）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//38
-                ExcelImportExportBiz.CreateCell(wb, "超大（超长米）", HSSFColor.GREEN.index, HSSFColor.BLACK.index, 30);//39
-                ExcelImportExportBiz.CreateCell(wb, "水果（品种）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//40
-                ExcelImportExportBiz.CreateCell(wb, "*物品数量", HSSFColor.GREEN.index, HSSFColor.BLACK.index, 10);//41
-                ExcelImportExportBiz.CreateCell(wb, "*物品重量（公斤）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//42
-                ExcelImportExportBiz.CreateCell(wb, "物品长度（厘米）", HSSFColor.GREEN.index, HSSFColor.BLACK.index, 10);//43
-                ExcelImportExportBiz.CreateCell(wb, "物品宽度（厘米）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//44
-                ExcelImportExportBiz.CreateCell(wb, "物品高度（厘米）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//45
-                ExcelImportExportBiz.CreateCell(wb, "*预估总重", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//46
-                ExcelImportExportBiz.CreateCell(wb, "预估总体积", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//47
-                ExcelImportExportBiz.CreateCell(wb, "保价费（元）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//48
-                ExcelImportExportBiz.CreateCell(wb, "预估运费（元）", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//49
-                ExcelImportExportBiz.CreateCell(wb, "*发货备注", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//50
-                ExcelImportExportBiz.CreateCell(wb, "*报关类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//51
-                ExcelImportExportBiz.CreateCell(wb, "原寄地海关", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//52
-                ExcelImportExportBiz.CreateCell(wb, "*行李（个人物品）申报模式", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//53
-                ExcelImportExportBiz.CreateCell(wb, "*总申报金额", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//54
-                ExcelImportExportBiz.CreateCell(wb, "企业申报币制", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//55
-                ExcelImportExportBiz.CreateCell(wb, "企业名称", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//56
-                ExcelImportExportBiz.CreateCell(wb, "企业备案编码", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//57
-                ExcelImportExportBiz.CreateCell(wb, "快件类型", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//58
-                ExcelImportExportBiz.CreateCell(wb, "是否保险", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//59
-                ExcelImportExportBiz.CreateCell(wb, "是否保价", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//60
-                ExcelImportExportBiz.CreateCell(wb, "是否回单", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//61
-                ExcelImportExportBiz.CreateCell(wb, "实际提货方式", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//62
-                ExcelImportExportBiz.CreateCell(wb, "期望提货日期", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//63
-                ExcelImportExportBiz.CreateCell(wb, "期望提货开始时间", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//64
-                ExcelImportExportBiz.CreateCell(wb, "期望提货结束时间", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//65
-                ExcelImportExportBiz.CreateCell(wb, "揽收网点编码", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//66
-                ExcelImportExportBiz.CreateCell(wb, "揽收网点名称", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//67
-                ExcelImportExportBiz.CreateCell(wb, "配送网点编码", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//68
-                ExcelImportExportBiz.CreateCell(wb, "配送网点名称", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//69
-                ExcelImportExportBiz.CreateCell(wb, "预约人", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//70
-                ExcelImportExportBiz.CreateCell(wb, "预约人电话", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 10);//71
-                ExcelImportExportBiz.CreateCell(wb, "操作人手机", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 20);//72
-                ExcelImportExportBiz.CreateCell(wb, "操作人OA", HSSFColor.BLACK.index, HSSFColor.WHITE.index, 30);//73
+                ExcelImportExportBiz.CreateCell(wb, "*业务类型", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//5
+                ExcelImportExportBiz.CreateCell(wb, "入库日期", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//6
+                ExcelImportExportBiz.CreateCell(wb, "仓库编码", HSSFColor.Green.Index, HSSFColor.White.Index, 20);//7
+                ExcelImportExportBiz.CreateCell(wb, "仓库名称", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//8
+                ExcelImportExportBiz.CreateCell(wb, "*客户编码", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//9
+                ExcelImportExportBiz.CreateCell(wb, "合伙人编码", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//10
+                ExcelImportExportBiz.CreateCell(wb, "*子订单类型", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//11
+                ExcelImportExportBiz.CreateCell(wb, "*签约期限（月）", HSSFColor.Green.Index, HSSFColor.White.Index, 30);//12
+                ExcelImportExportBiz.CreateCell(wb, "*产品大类", HSSFColor.Green.Index, HSSFColor.White.Index, 20);//13
+                ExcelImportExportBiz.CreateCell(wb, "*实体物品类型", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//14
+                ExcelImportExportBiz.CreateCell(wb, "行邮详细类型", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//15
+                ExcelImportExportBiz.CreateCell(wb, "个人物品描述", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//16
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人姓名", HSSFColor.Green.Index, HSSFColor.Black.Index, 20);//17
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人邮编", HSSFColor.Green.Index, HSSFColor.White.Index, 30);//18
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人电话", HSSFColor.Green.Index, HSSFColor.White.Index, 30);//19
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在国家", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//20
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在省", HSSFColor.Green.Index, HSSFColor.White.Index, 10);//21
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在市", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//22
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人所在区（县）", HSSFColor.Green.Index, HSSFColor.Black.Index, 30);//23
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人详细地址", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//24
+                ExcelImportExportBiz.CreateCell(wb, "*寄件人身份证", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//25
+                ExcelImportExportBiz.CreateCell(wb, "收件人姓名", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//26
+                ExcelImportExportBiz.CreateCell(wb, "收件人电话", HSSFColor.Green.Index, HSSFColor.White.Index, 30);//27
+                ExcelImportExportBiz.CreateCell(wb, "*收件人手机", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//28
+                ExcelImportExportBiz.CreateCell(wb, "*收件人所在国家", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//29
+                ExcelImportExportBiz.CreateCell(wb, "*收件人所在省", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//30
+                ExcelImportExportBiz.CreateCell(wb, "*收件人所在市", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//31
+                ExcelImportExportBiz.CreateCell(wb, "*收件人所在区（县）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//32
+                ExcelImportExportBiz.CreateCell(wb, "*收件人详细地址", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//33
+                ExcelImportExportBiz.CreateCell(wb, "*货物名称", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//34
+                ExcelImportExportBiz.CreateCell(wb, "*保价金额（元）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//35
+                ExcelImportExportBiz.CreateCell(wb, "超长（米）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//36
+                ExcelImportExportBiz.CreateCell(wb, "超重（公斤）", HSSFColor.Green.Index, HSSFColor.White.Index, 30);//37
+                ExcelImportExportBiz.CreateCell(wb, "超大（重量公斤）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//38
+                ExcelImportExportBiz.CreateCell(wb, "超大（超长米）", HSSFColor.Green.Index, HSSFColor.Black.Index, 30);//39
+                ExcelImportExportBiz.CreateCell(wb, "水果（品种）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//40
+                ExcelImportExportBiz.CreateCell(wb, "*物品数量", HSSFColor.Green.Index, HSSFColor.Black.Index, 10);//41
+                ExcelImportExportBiz.CreateCell(wb, "*物品重量（公斤）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//42
+                ExcelImportExportBiz.CreateCell(wb, "物品长度（厘米）", HSSFColor.Green.Index, HSSFColor.Black.Index, 10);//43
+                ExcelImportExportBiz.CreateCell(wb, "物品宽度（厘米）", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//44
+                ExcelImportExportBiz.CreateCell(wb, "物品高度（厘米）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//45
+                ExcelImportExportBiz.CreateCell(wb, "*预估总重", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//46
+                ExcelImportExportBiz.CreateCell(wb, "预估总体积", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//47
+                ExcelImportExportBiz.CreateCell(wb, "保价费（元）", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//48
+                ExcelImportExportBiz.CreateCell(wb, "预估运费（元）", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//49
+                ExcelImportExportBiz.CreateCell(wb, "*发货备注", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//50
+                ExcelImportExportBiz.CreateCell(wb, "*报关类型", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//51
+                ExcelImportExportBiz.CreateCell(wb, "原寄地海关", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//52
+                ExcelImportExportBiz.CreateCell(wb, "*行李（个人物品）申报模式", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//53
+                ExcelImportExportBiz.CreateCell(wb, "*总申报金额", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//54
+                ExcelImportExportBiz.CreateCell(wb, "企业申报币制", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//55
+                ExcelImportExportBiz.CreateCell(wb, "企业名称", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//56
+                ExcelImportExportBiz.CreateCell(wb, "企业备案编码", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//57
+                ExcelImportExportBiz.CreateCell(wb, "快件类型", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//58
+                ExcelImportExportBiz.CreateCell(wb, "是否保险", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//59
+                ExcelImportExportBiz.CreateCell(wb, "是否保价", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//60
+                ExcelImportExportBiz.CreateCell(wb, "是否回单", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//61
+                ExcelImportExportBiz.CreateCell(wb, "实际提货方式", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//62
+                ExcelImportExportBiz.CreateCell(wb, "期望提货日期", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//63
+                ExcelImportExportBiz.CreateCell(wb, "期望提货开始时间", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//64
+                ExcelImportExportBiz.CreateCell(wb, "期望提货结束时间", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//65
+                ExcelImportExportBiz.CreateCell(wb, "揽收网点编码", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//66
+                ExcelImportExportBiz.CreateCell(wb, "揽收网点名称", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//67
+                ExcelImportExportBiz.CreateCell(wb, "配送网点编码", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//68
+                ExcelImportExportBiz.CreateCell(wb, "配送网点名称", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//69
+                ExcelImportExportBiz.CreateCell(wb, "预约人", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//70
+                ExcelImportExportBiz.CreateCell(wb, "预约人电话", HSSFColor.Black.Index, HSSFColor.White.Index, 10);//71
+                ExcelImportExportBiz.CreateCell(wb, "操作人手机", HSSFColor.Black.Index, HSSFColor.White.Index, 20);//72
+                ExcelImportExportBiz.CreateCell(wb, "操作人OA", HSSFColor.Black.Index, HSSFColor.White.Index, 30);//73
                 // The second sheet holds a single yellow-filled cell with the notes on filling in
                 // the template.
-                HSSFSheet sheet = wb.CreateSheet("说明");
-                HSSFRow dataRow = sheet.CreateRow(0);
-                HSSFCellStyle fontStyle = wb.CreateCellStyle();
-                fontStyle.FillForegroundColor = HSSFColor.YELLOW.index;
+                HSSFSheet sheet = (HSSFSheet)wb.CreateSheet("说明");
+                HSSFRow dataRow = (HSSFRow)sheet.CreateRow(0);
+                HSSFCellStyle fontStyle = (HSSFCellStyle)wb.CreateCellStyle();
+                fontStyle.FillForegroundColor = HSSFColor.Yellow.Index;
                 // A solid fill pattern is needed for FillForegroundColor to show; with no pattern
                 // set, the cell has no background.
-                fontStyle.FillPattern = HSSFCellStyle.SOLID_FOREGROUND;
-                HSSFFont font = wb.CreateFont();
-                font.Color = HSSFColor.BLACK.index;
+                fontStyle.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
+                HSSFFont font = (HSSFFont)wb.CreateFont();
+                font.Color = HSSFColor.Black.Index;
                 // The font is black at 11 points. Only this cell uses it, through fontStyle.
                 font.FontHeightInPoints = 11;
                 fontStyle.SetFont(font);
-                HSSFCell row1 = dataRow.CreateCell(0);
+                HSSFCell row1 = (HSSFCell)dataRow.CreateCell(0);
                 // SetColumnWidth takes units of 1/256 of a character width, so 30 * 1024 = 30720
                 // makes column A about 120 characters wide for the long note.
                 sheet.SetColumnWidth(0, 30 * 1024);

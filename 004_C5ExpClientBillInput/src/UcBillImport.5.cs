@@ -10,28 +10,15 @@
 using System;
 using System.Windows.Forms;
 using C5.Common.Client;
-using C5.Exp.Client.BillCommon;
-using C5.Exp.Client.BillInput.Repository;
-using C5.Exp.Client.BillInput.Utility;
-using C5.Exp.Service.Contract.DataModel;
-using C5.Exp.Service.Contract.OrderModel;
 using DevExpress.XtraEditors.Controls;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using System.Linq;
 using DevExpress.XtraGrid.Views.Grid;
-using C5.Exp.Client.BillCommon.DataModel;
-using C5.Exp.Client.BillQuery.View;
-using C5.Exp.Service.Contract.Model.InputPriceModel;
 using NORRAREL.Framework.Client.FileHelper;
-using NORRAREL.Framework.Client.FileHelper.Eumn;
-using C5.Mdm.Client.Service.Service;
-using C5.Mdm.Service.Contract.DataModel;
-using C5.Exp.Client.BillInput.Facade;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using Microsoft.VisualBasic;
-using C5.Common.Client.MdmData;
 
 namespace C5.Exp.Client.BillInput
 {

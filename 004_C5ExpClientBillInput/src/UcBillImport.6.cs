@@ -20,12 +20,10 @@ using NORRAREL.Framework.Client.BaseConfig;
 
 using C5.Mdm.Client.Service;
 using C5.Mdm.Client.Service.Common;
-using C5.Mdm.Service.Contract.OperateOrg;
 using NORRAREL.Framework.Client.FileHelper;
 
 using DevExpress.XtraEditors;
 using Microsoft.VisualBasic;
-using C5.Mdm.Service.Contract.Common;
 using C5.Common.Client;
 using System.Runtime.InteropServices;
 

@@ -114,7 +114,7 @@ namespace C5.Exp.Client.BillInput
             {
                 // HSSFWorkbook writes the legacy binary .xls format.
                 NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
-                NPOI.HSSF.UserModel.HSSFSheet ss = workbook.CreateSheet("模板类型明细");
+                NPOI.HSSF.UserModel.HSSFSheet ss = (NPOI.HSSF.UserModel.HSSFSheet)workbook.CreateSheet("模板类型明细");
                 // Row 0 of the detail sheet is created before any header cell, since the header
                 // cells are added afterwards without a row argument.
                 ss.CreateRow(0);
@@ -123,48 +123,48 @@ namespace C5.Exp.Client.BillInput
                 // no sheet, row or column, so the header order is exactly the order of these
                 // calls, and moving one shifts every column after it.
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.indexColumn = 0;
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "行号", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "行号", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "客户订单号(*)", 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件省(*)", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件市", NPOI.HSSF.Util.HSSFColor.YELLOW.index, NPOI.HSSF.Util.HSSFColor.BLACK.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件区", NPOI.HSSF.Util.HSSFColor.YELLOW.index, NPOI.HSSF.Util.HSSFColor.BLACK.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件详细地址(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件邮编", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件手机/固定电话(*)", NPOI.HSSF.Util.HSSFColor.YELLOW.index, NPOI.HSSF.Util.HSSFColor.BLACK.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件公司", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 30);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件人姓名(*)", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件省(*)", NPOI.HSSF.Util.HSSFColor.YELLOW.index, NPOI.HSSF.Util.HSSFColor.BLACK.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件市", NPOI.HSSF.Util.HSSFColor.YELLOW.index, NPOI.HSSF.Util.HSSFColor.BLACK.index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件省(*)", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件市", NPOI.HSSF.Util.HSSFColor.Yellow.Index, NPOI.HSSF.Util.HSSFColor.Black.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件区", NPOI.HSSF.Util.HSSFColor.Yellow.Index, NPOI.HSSF.Util.HSSFColor.Black.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件详细地址(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件邮编", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件手机/固定电话(*)", NPOI.HSSF.Util.HSSFColor.Yellow.Index, NPOI.HSSF.Util.HSSFColor.Black.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件公司", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 30);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "寄件人姓名(*)", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件省(*)", NPOI.HSSF.Util.HSSFColor.Yellow.Index, NPOI.HSSF.Util.HSSFColor.Black.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件市", NPOI.HSSF.Util.HSSFColor.Yellow.Index, NPOI.HSSF.Util.HSSFColor.Black.Index);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件区", 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件详细地址(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件邮编", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件人手机/固定电话（*）", NPOI.HSSF.Util.HSSFColor.YELLOW.index, NPOI.HSSF.Util.HSSFColor.BLACK.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件公司", NPOI.HSSF.Util.HSSFColor.RED.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 30);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件人姓名(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "重量(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "体积", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "件数(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "计费重量", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件详细地址(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件邮编", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件人手机/固定电话（*）", NPOI.HSSF.Util.HSSFColor.Yellow.Index, NPOI.HSSF.Util.HSSFColor.Black.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件公司", NPOI.HSSF.Util.HSSFColor.Red.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 30);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "收件人姓名(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "重量(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "体积", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "件数(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "计费重量", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "订单类型(*)", 8);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "揽件类型(*)", 8);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "包装类型(*)", 8);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否自取(*)", 8);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否鲜活易腐(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否带电(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否带磁(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否内容违禁(*)", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "网点编号", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "EMAIL", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "产品类型", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index, 20);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "费用承担", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "预约类型", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否鲜活易腐(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否带电(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否带磁(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "是否内容违禁(*)", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "网点编号", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "EMAIL", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "产品类型", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index, 20);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "费用承担", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "预约类型", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
                 // These three captions must match, character for character, the column names
                 // GetSendSmsFlag passes to GetGridViewString.
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "短信通知交件", (short)25, NPOI.HSSF.Util.HSSFColor.BLACK.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "短信通知取件", (short)25, NPOI.HSSF.Util.HSSFColor.BLACK.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "短信通知派件", (short)25, NPOI.HSSF.Util.HSSFColor.BLACK.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "货物类型", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
-                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "派件方式", NPOI.HSSF.Util.HSSFColor.BLACK.index, NPOI.HSSF.Util.HSSFColor.WHITE.index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "短信通知交件", (short)25, NPOI.HSSF.Util.HSSFColor.Black.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "短信通知取件", (short)25, NPOI.HSSF.Util.HSSFColor.Black.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "短信通知派件", (short)25, NPOI.HSSF.Util.HSSFColor.Black.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "货物类型", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
+                NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "派件方式", NPOI.HSSF.Util.HSSFColor.Black.Index, NPOI.HSSF.Util.HSSFColor.White.Index);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "销售员工号 ", 15);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "账号");
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "网店ID");
@@ -172,18 +172,18 @@ namespace C5.Exp.Client.BillInput
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "客服工号");
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.CreateCell(workbook, "运单号");
                 // The second sheet holds a single cell, A1, describing the template-type block.
-                NPOI.HSSF.UserModel.HSSFSheet ss1 = workbook.CreateSheet("模板类型汇总");
-                NPOI.HSSF.UserModel.HSSFRow rt = ss1.CreateRow(0);
-                NPOI.HSSF.UserModel.HSSFCellStyle hs = workbook.CreateCellStyle();
-                hs.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.YELLOW.index;
+                NPOI.HSSF.UserModel.HSSFSheet ss1 = (NPOI.HSSF.UserModel.HSSFSheet)workbook.CreateSheet("模板类型汇总");
+                NPOI.HSSF.UserModel.HSSFRow rt = (NPOI.HSSF.UserModel.HSSFRow)ss1.CreateRow(0);
+                NPOI.HSSF.UserModel.HSSFCellStyle hs = (NPOI.HSSF.UserModel.HSSFCellStyle)workbook.CreateCellStyle();
+                hs.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Yellow.Index;
                 // The solid-foreground pattern is what makes the yellow FillForegroundColor show;
                 // without a fill pattern the colour is not drawn.
-                hs.FillPattern = NPOI.HSSF.UserModel.HSSFCellStyle.SOLID_FOREGROUND;
-                NPOI.HSSF.UserModel.HSSFFont fontStyle = workbook.CreateFont();
-                fontStyle.Color = NPOI.HSSF.Util.HSSFColor.BLACK.index;
+                hs.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
+                NPOI.HSSF.UserModel.HSSFFont fontStyle = (NPOI.HSSF.UserModel.HSSFFont)workbook.CreateFont();
+                fontStyle.Color = NPOI.HSSF.Util.HSSFColor.Black.Index;
                 fontStyle.FontHeightInPoints = 11;
                 hs.SetFont(fontStyle);
-                NPOI.HSSF.UserModel.HSSFCell cell1 = rt.CreateCell(0);
+                NPOI.HSSF.UserModel.HSSFCell cell1 = (NPOI.HSSF.UserModel.HSSFCell)rt.CreateCell(0);
                 // SetColumnWidth counts in 1/256 of a character width, so 30 * 1024 = 30720 units
                 // gives a column about 120 characters wide, enough for the multi-line text.
                 ss1.SetColumnWidth(0, 30 * 1024);

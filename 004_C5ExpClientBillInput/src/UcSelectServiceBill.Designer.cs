@@ -105,7 +105,7 @@ namespace C5.Exp.Client.BillInput
             this.gridColumn27 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumn66 = new DevExpress.XtraGrid.Columns.GridColumn();
             this.getFocusChangeColorProvider1 = new NORRAREL.Framework.Client.CoreManager.GetFocusChangeColorProvider(this.components);
-            this.pagerControl1 = new NORRAREL.Framework.Client.CoreManager.PagerControl();
+            this.pagerControl1 = new NORRAREL.Framework.Client.CoreManager.NewPagerControl();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).BeginInit();
             this.panelControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.chkIsPayment.Properties)).BeginInit();
@@ -981,7 +981,7 @@ namespace C5.Exp.Client.BillInput
         private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit gcbbDesOrg;
         private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit gcbbReceiveCity;
         private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit gcbbReceiveTown;
-        private NORRAREL.Framework.Client.CoreManager.PagerControl pagerControl1;
+        private NORRAREL.Framework.Client.CoreManager.NewPagerControl pagerControl1;
         private DevExpress.XtraEditors.LabelControl lblShowColose;
         private DevExpress.XtraEditors.CheckEdit chkIsPayment;
         private NORRAREL.Framework.Client.CoreManager.AutoCompleteTextBox atxtStationCode;

@@ -1003,5 +1003,15 @@ namespace C5.Exp.Client.BillInput
             set { postTypePackage = value; }
         }
         #endregion
+
+        /// <summary>
+        /// 目的国家代码
+        /// </summary>
+        public string DesCountryCode { get; set; }
+
+        /// <summary>
+        /// 大包裹代收的原邮政编码
+        /// </summary>
+        public string PosCode { get; set; }
     }
 }

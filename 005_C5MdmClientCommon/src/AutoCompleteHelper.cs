@@ -1,4 +1,4 @@
-using C5.Framework.Client.Controls.AutoComplete;
+using NORRAREL.Framework.Client.CoreManager;
 using System.Windows.Forms;
 using C5.Mdm.Client.Service.AutoCompleteData;
 

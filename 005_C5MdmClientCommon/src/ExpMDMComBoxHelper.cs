@@ -23,7 +23,7 @@ namespace C5.Mdm.Client.Common
             try
             {
                 lookUpEdit.NullText = string.Empty;
-                lookUpEdit.DataSource = CommonDataService.FindProvince();
+                lookUpEdit.DataSource = DistrictService.FindProvince();
                 lookUpEdit.ValueMember = "CODE";
                 lookUpEdit.DisplayMember = "NAME";
                 lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -42,7 +42,7 @@ namespace C5.Mdm.Client.Common
             try
             {
                 lookUpEdit.NullText = string.Empty;
-                lookUpEdit.DataSource = CommonDataService.FindCity();
+                lookUpEdit.DataSource = DistrictService.FindCity();
                 lookUpEdit.ValueMember = "CODE";
                 lookUpEdit.DisplayMember = "NAME";
                 lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -61,7 +61,7 @@ namespace C5.Mdm.Client.Common
             try
             {
                 lookUpEdit.NullText = string.Empty;
-                lookUpEdit.DataSource = CommonDataService.FindDistrict();
+                lookUpEdit.DataSource = DistrictService.FindDistrict();
                 lookUpEdit.ValueMember = "CODE";
                 lookUpEdit.DisplayMember = "NAME";
                 lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "区/县"));
@@ -81,7 +81,7 @@ namespace C5.Mdm.Client.Common
             lookUpEdit.Properties.NullText = string.Empty;
             try
             {
-                DataTable dt = CommonDataService.FindProvince();
+                DataTable dt = DistrictService.FindProvince();
                 if (dt != null)
                 {
                     if (isAddAll)
@@ -116,7 +116,7 @@ namespace C5.Mdm.Client.Common
             lookUpEdit.Properties.NullText = string.Empty;
             try
             {
-                DataTable dt = CommonDataService.FindCity();
+                DataTable dt = DistrictService.FindCity();
                 DataView dataView = new DataView(dt);
                 dataView.RowFilter = "  PARENT_CODE like '%" + (parentCode ?? string.Empty).Replace("'", "''") + "%'";
 
@@ -155,7 +155,7 @@ namespace C5.Mdm.Client.Common
             lookUpEdit.Properties.NullText = string.Empty;
             try
             {
-                DataTable dt = CommonDataService.FindDistrict();
+                DataTable dt = DistrictService.FindDistrict();
                 DataView dataView = new DataView(dt);
                 dataView.RowFilter = "  PARENT_CODE like '%" + (parentCode ?? string.Empty).Replace("'", "''") + "%'";
 

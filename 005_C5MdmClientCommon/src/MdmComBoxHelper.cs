@@ -22,7 +22,7 @@ namespace C5.Mdm.Client.Common
            {
 
                lookUpEdit.NullText = string.Empty;
-               lookUpEdit.DataSource = CommonDataService.FindProvince();
+               lookUpEdit.DataSource = DistrictService.FindProvince();
                lookUpEdit.ValueMember = "ID";
                lookUpEdit.DisplayMember = "NAME";
                lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -46,7 +46,7 @@ namespace C5.Mdm.Client.Common
                try
                {
                    lookUpEdit.NullText = string.Empty;
-                   lookUpEdit.DataSource = CommonDataService.FindProvince();
+                   lookUpEdit.DataSource = DistrictService.FindProvince();
                    lookUpEdit.ValueMember = "CODE";
                    lookUpEdit.DisplayMember = "NAME";
                    lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -68,7 +68,7 @@ namespace C5.Mdm.Client.Common
            try
            {
                lookUpEdit.NullText = string.Empty;
-               lookUpEdit.DataSource = CommonDataService.FindCity();
+               lookUpEdit.DataSource = DistrictService.FindCity();
                lookUpEdit.ValueMember = "ID";
                lookUpEdit.DisplayMember = "NAME";
                lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -91,7 +91,7 @@ namespace C5.Mdm.Client.Common
             try
                {
                  lookUpEdit.NullText = string.Empty;
-                   lookUpEdit.DataSource = CommonDataService.FindCity();
+                   lookUpEdit.DataSource = DistrictService.FindCity();
                    lookUpEdit.ValueMember ="CODE";
                    lookUpEdit.DisplayMember ="NAME";
                    lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -113,7 +113,7 @@ namespace C5.Mdm.Client.Common
            try
            {
                lookUpEdit.NullText = string.Empty;
-               lookUpEdit.DataSource = CommonDataService.FindDistrict();
+               lookUpEdit.DataSource = DistrictService.FindDistrict();
                lookUpEdit.ValueMember = "ID";
                lookUpEdit.DisplayMember = "NAME";
                lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "区/县"));
@@ -137,7 +137,7 @@ namespace C5.Mdm.Client.Common
            {
 
                lookUpEdit.NullText = string.Empty;
-               lookUpEdit.DataSource = CommonDataService.FindDistrict();
+               lookUpEdit.DataSource = DistrictService.FindDistrict();
                lookUpEdit.ValueMember = "CODE";
                lookUpEdit.DisplayMember = "NAME";
                lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "区/县"));
@@ -180,7 +180,7 @@ namespace C5.Mdm.Client.Common
            try
            {
                lookUpEdit.NullText = string.Empty;
-               lookUpEdit.DataSource = CommonDataService.FindProvince();
+               lookUpEdit.DataSource = DistrictService.FindProvince();
                lookUpEdit.ValueMember = "CODE";
                lookUpEdit.DisplayMember = "NAME";              
                lookUpEdit.Columns.Add(new LookUpColumnInfo("NAME", "行政区域"));
@@ -379,11 +379,11 @@ namespace C5.Mdm.Client.Common
            {
                if (isAddAll)
                {
-                   dataSource = CommonDataService.FindProvince().Copy();
+                   dataSource = DistrictService.FindProvince().Copy();
                }
                else
                {
-                   dataSource = CommonDataService.FindProvince();
+                   dataSource = DistrictService.FindProvince();
                }
 
                if (dataSource != null)
@@ -426,7 +426,7 @@ namespace C5.Mdm.Client.Common
            DataView dv = null;
            try
            {
-               DataTable dt = CommonDataService.FindCity();
+               DataTable dt = DistrictService.FindCity();
                DataView myview = new DataView(dt);
                myview.RowFilter = "  PARENT_ID like '%" + parentId + "%'";
                dv = myview;
@@ -474,7 +474,7 @@ namespace C5.Mdm.Client.Common
            DataView dv = null;
            try
            {
-               DataTable dt = CommonDataService.FindDistrict();
+               DataTable dt = DistrictService.FindDistrict();
                DataView myview = new DataView(dt);
                myview.RowFilter = "  PARENT_ID like '%" + parentId + "%'";
                dv = myview;
@@ -524,11 +524,11 @@ namespace C5.Mdm.Client.Common
            {
                if (isAddAll)
                {
-                   dataSource = CommonDataService.FindProvince().Copy();
+                   dataSource = DistrictService.FindProvince().Copy();
                }
                else
                {
-                   dataSource = CommonDataService.FindProvince();
+                   dataSource = DistrictService.FindProvince();
                }
 
                if (dataSource != null)
@@ -571,7 +571,7 @@ namespace C5.Mdm.Client.Common
            DataView dv = null;
            try
            {
-               DataTable dt = CommonDataService.FindCity();
+               DataTable dt = DistrictService.FindCity();
                DataView myview = new DataView(dt);
                myview.RowFilter = "  PARENT_ID like '%" + parentId + "%'";
                dv = myview;
@@ -619,7 +619,7 @@ namespace C5.Mdm.Client.Common
            DataView dv = null;
            try
            {
-               DataTable dt = CommonDataService.FindDistrict();
+               DataTable dt = DistrictService.FindDistrict();
                DataView myview = new DataView(dt);
                myview.RowFilter = "  PARENT_ID like '%" + parentId + "%'";
                dv = myview;

@@ -15,6 +15,7 @@ namespace C5.Mdm.Service.Contract
     [EnumDescription("内部通讯")]
     NETEASE_IM = 0x3ef,
     [EnumDescription("数据分析")]
-    DATA_ANALYSIS = 0x3f0
+    DATA_ANALYSIS = 0x3f0,
+    order = ORDER
   }
 }

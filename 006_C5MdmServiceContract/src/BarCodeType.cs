@@ -83,5 +83,43 @@ namespace C5.Mdm.Service.Contract
         /// 未知
         /// </summary>
         Unknow,
+
+        // 条码规则识别出的类型(BarcodeHelper 与录单使用)
+        Waybill,
+        Subpackage,
+        VasProduct,
+        BarCode,
+        Envelope,
+        Box,
+        Bucket,
+        PackingMachine,
+        UnloadArea,
+        ReturnToScanCode,
+        PostPayScanCode,
+        CustomScanCode,
+        EmployeeScanCode,
+        NoRules,
+        BillBarCode,
+        CodeBill,
+        Express,
+        NorrarelWayBill,
+        MailWaybill,
+        ForeignWayBill,
+        AbroadlInternational,
+        NoWayBill,
+        ICProductCode,
+        ProductBarCode,
+        DBill,
+        MHBill,
+        // 运单录入(004)用到的类型
+        BarCode7,
+        子单号,
+        备用单号,
+        // 运单录入(004)对条码规则识别出的普通运单(Waybill)的几种叫法
+        NoType = Waybill,
+        WayBill = Waybill,
+        NormalWaybill = Waybill,
+        BarCode10 = Waybill,
+        单号 = Waybill,
     }
 }

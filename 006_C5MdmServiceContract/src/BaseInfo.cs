@@ -13,5 +13,13 @@ namespace C5.Mdm.Service.Contract
             get;
             set;
         }
+
+        /// <summary>
+        /// 初始化基础信息(版本号从0起)
+        /// </summary>
+        protected void InitBaseInfo()
+        {
+            VersionNo = 0;
+        }
     }
 }

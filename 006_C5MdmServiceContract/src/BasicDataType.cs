@@ -52,6 +52,19 @@ namespace C5.Mdm.Service.Contract
         /// 物料
         /// </summary>
         [EnumDescription("物料")]
-        MATERIEL = 8
+        MATERIEL = 8,
+
+        /// <summary>
+        /// 客户(即 CUS；JGZXKH 为客户资料的下载模块)
+        /// </summary>
+        Customer = CUS,
+        JGZXKH = CUS,
+
+        [EnumDescription("运单办理")]
+        WaybillTransact = 9,
+        [EnumDescription("运单到件")]
+        WaybillCome = 10,
+        [EnumDescription("运单扫描")]
+        WaybillScium = 11
     }
 }

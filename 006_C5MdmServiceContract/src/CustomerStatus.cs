@@ -9,6 +9,8 @@ namespace C5.Mdm.Service.Contract
         [EnumDescription("上传成功")]
         UploadSuccess=1,
         [EnumDescription("上传失败")]
-        UploadError=2
+        UploadError=2,
+        [EnumDescription("已审核")]
+        Checked = 1
     }
 }

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using NORRAREL.Framework.Wcf.Client;
 using Newtonsoft.Json.Linq;
 using NORRAREL.Framework.Utility;
 

@@ -1,5 +1,4 @@
 using System;
-using NORRAREL.Framework.Wcf.Client;
 
 
 namespace C5.Mdm.Service.Contract

@@ -341,5 +341,10 @@ namespace C5.Mdm.Service.Contract
         [EnumDescription("海关扣件扫描")]
         海关扣件扫描=960,
         #endregion
+
+        // 轨迹比对使用的英文名
+        ARRIVED_SCAN = 到车扫描,
+        ISSUS_INFO = 问题件发布扫描,
+        Sz = 问题件发布扫描,
     }
 }

@@ -1,12 +1,8 @@
 using System.ServiceModel;
-using NORRAREL.Framework.Wcf.Contract;
 using C5.Mdm.Service.Contract;
-using NORRAREL.Framework.Utility.Util.Common;
 using C5.Mdm.Service.Contract;
 using NORRAREL.Framework.Client;
 using Newtonsoft.Json;
-using NORRAREL.Framework.Utility.Util.Generic;
-using NORRAREL.SecurityCenter.Core.Models;
 
 
 namespace C5.Mdm.Service.Contract

@@ -1,5 +1,4 @@
 using System;
-using NORRAREL.Framework.DataContract;
 
 namespace C5.Mdm.Service.Contract
 {

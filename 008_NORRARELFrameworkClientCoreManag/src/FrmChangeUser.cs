@@ -474,8 +474,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                 Assembly asmMdm = Assembly.LoadFrom("C5.Mdm.Client.Service.dll");
                 InitTaskBase initConcentratAreaTask = asmMdm.CreateInstance("C5.Mdm.Client.Service.InitConcentratAreaTask") as InitTaskBase;
 
-                Assembly asmCRM = Assembly.LoadFrom("C5.CRM.Client.Common.dll");
-                InitTaskBase initCefDll = asmCRM.CreateInstance("C5.CRM.Client.Common.CefDownLoadTask") as InitTaskBase;
+                // The CRM assembly with the browser download task may be absent: then only its task is left out.
+                Assembly asmCRM = System.IO.File.Exists("C5.CRM.Client.Common.dll") ? Assembly.LoadFrom("C5.CRM.Client.Common.dll") : null;
+                InitTaskBase initCefDll = asmCRM?.CreateInstance("C5.CRM.Client.Common.CefDownLoadTask") as InitTaskBase;
 
                 // The tasks are passed to taskManager.AddJob in this order, each ahead of the core
                 // tasks.

@@ -298,15 +298,15 @@ namespace NORRAREL.Framework.Client.CoreManager
             if (this.xtraTabControlLogin.SelectedTabPage == this.xtrTabPassword)
             {
                 this.xtraTabControlLogin.SelectedTabPage = this.xtraTabQR;
-                this.picLogin.Image = Properties.Resources.login_pc;
-                this.picLoginTip.Image = Properties.Resources.login_psw;
+                this.picLogin.Image = Resources.login_pc;
+                this.picLoginTip.Image = Resources.login_psw;
                 this.lblNotify.Visible = false;
             }
             else if (this.xtraTabControlLogin.SelectedTabPage == this.xtraTabQR)
             {
                 this.xtraTabControlLogin.SelectedTabPage = this.xtrTabPassword;
-                this.picLogin.Image = Properties.Resources.login_qrcode;
-                this.picLoginTip.Image = Properties.Resources.login_qr;
+                this.picLogin.Image = Resources.login_qrcode;
+                this.picLoginTip.Image = Resources.login_qr;
                 // The notice is shown only when CheckParams returned false at load.
                 if (!this.enbaleMsg)
                 {
@@ -323,11 +323,11 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             if (this.xtraTabControlLogin.SelectedTabPage == this.xtrTabPassword)
             {
-                this.picLoginTip.Image = Properties.Resources.login_qr;
+                this.picLoginTip.Image = Resources.login_qr;
             }
             else if (this.xtraTabControlLogin.SelectedTabPage == this.xtraTabQR)
             {
-                this.picLoginTip.Image = Properties.Resources.login_psw;
+                this.picLoginTip.Image = Resources.login_psw;
             }
             this.picLoginTip.Visible = true;
         }
@@ -545,16 +545,16 @@ namespace NORRAREL.Framework.Client.CoreManager
             if (control == null) return;
             if (control.SelectedTabPage == this.xtrTabPassword)
             {
-                this.picLogin.Image = Properties.Resources.login_qrcode;
-                this.picLoginTip.Image = Properties.Resources.login_qr;
+                this.picLogin.Image = Resources.login_qrcode;
+                this.picLoginTip.Image = Resources.login_qr;
                 // "1" for the SMS page and "2" for QR; the APP download page leaves the last value
                 // in place.
                 LoginAuthInfo.AuthInfo.msgOrQRcode = "1";
             }
             else if (control.SelectedTabPage == this.xtraTabQR)
             {
-                this.picLogin.Image = Properties.Resources.login_pc;
-                this.picLoginTip.Image = Properties.Resources.login_psw;
+                this.picLogin.Image = Resources.login_pc;
+                this.picLoginTip.Image = Resources.login_psw;
                 LoginAuthInfo.AuthInfo.msgOrQRcode = "2";
             }
         }
@@ -624,7 +624,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             if (!base.DesignMode)
             {
                 // "C5System" chooses the C5 logo and hides the QR caption.
-                this.pLogo.Image = ChooseSystem.SystemName == "C5System" ? Properties.Resources.login_logo_c5_new : Properties.Resources.login_logo_new;
+                this.pLogo.Image = ChooseSystem.SystemName == "C5System" ? Resources.login_logo_c5_new : Resources.login_logo_new;
 
                 //获取是否启用短信或扫码登陆
                 enbaleMsg = GetServerHelper.CheckParams();

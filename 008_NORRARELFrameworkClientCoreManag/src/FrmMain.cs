@@ -2118,6 +2118,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             try
             {
+                object nimLogin = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.IM.exe").CreateInstance("NORRAREL.Framework.Client.IM.NimLogin");
+                AddEvent(nimLogin, "LoginComplete", "NIM_LoginComplete");
+                AddEvent(nimLogin, "LoginError", "NIM_LoginError");
+                DoEvent(nimLogin, "LoginNim");
             }
             catch (Exception ex)
             {
@@ -2181,7 +2185,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 string path = AppDomain.CurrentDomain.BaseDirectory;
-                Assembly cefAss = Assembly.LoadFile( path + "NORRAREL.Framework.Client.WebIM.dll" );
+                Assembly cefAss = Assembly.LoadFile( path + "NORRAREL.Framework.Client.IM.exe" );
                 //关闭容器中的IM主窗体
                 if (FrmMainParent.GetFrmIM != null)
                 {
@@ -2191,7 +2195,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 closeIMView();
                 //关闭容器中IM
                 this._imform = null;
-                _imform = cefAss.CreateInstance( "NORRAREL.Framework.Client.WebIM.IMMainForm", true, BindingFlags.Default, null, null, null, null ) as Form;
+                _imform = cefAss.CreateInstance( "NORRAREL.Framework.Client.IM.IMMainForm", true, BindingFlags.Default, null, null, null, null ) as Form;
                 AddEvent( _imform, "ReceiveNotify", "NIM_ReceiveNotify" );
                 FrmMainParent.GetFrmIM = _imform;
                 if ( FrmMainParent.PopUPIM )
@@ -2203,7 +2207,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 else
                 {
-                    LoadView( _imform, "圆钉", "/WebIM/IMMainForm" );
+                    _imform.MdiParent = this;
+                    _imform.Text = "圆钉";
+                    _imform.Show();
                 }
 
                 // The home page is reselected only on the first IM load, so later reloads keep the
@@ -2799,7 +2805,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         this.FrmBase.OnExecuteScript("deactive","");
                 }
                 //如果SelectedPage不为空，那么进行判断
-                if ( this.mdiManager.SelectedPage?.MdiChild != null )
+                if ( this.mdiManager.SelectedPage?.MdiChild is FrmBase )
                 {
                     bool IsEffect = false;
                     if (CurrentView != null)
@@ -3583,7 +3589,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 return;
 
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            Assembly config = Assembly.LoadFrom(baseDir + "C5.CRM.Client.Config.dll");
+            Assembly config = Assembly.LoadFrom(baseDir + "C5.CRM.dll");
             Settings CrmSetiny = config.CreateInstance("C5.CRM.Client.Config.CRMSettings") as Settings;
             AutoAddIssue = CrmSetiny.GetString("CallCenterType");
             if (string.IsNullOrEmpty(AutoAddIssue) || AutoAddIssue == "0")

@@ -205,9 +205,9 @@ namespace NORRAREL.Framework.Client.CoreManager
 
             /// <summary>
             /// The download runs only for a non-empty address that is well formed after unescaping.
-            /// An empty address gets Properties.Resources.HeadImage, a malformed one leaves the current
+            /// An empty address gets Resources.HeadImage, a malformed one leaves the current
             /// picture unchanged, and any exception during the request or image decoding also falls
-            /// back to Properties.Resources.HeadImage.
+            /// back to Resources.HeadImage.
             /// </summary>
             internal void Load()
             {
@@ -231,7 +231,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     }
                     catch (Exception)
                     {
-                        this.owner.picHead.BackgroundImage = Properties.Resources.HeadImage;
+                        this.owner.picHead.BackgroundImage = Resources.HeadImage;
                         return;
                     }
                     finally
@@ -249,7 +249,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         }
                     }
                 }
-                this.owner.picHead.BackgroundImage = Properties.Resources.HeadImage;
+                this.owner.picHead.BackgroundImage = Resources.HeadImage;
             }
         }
     }

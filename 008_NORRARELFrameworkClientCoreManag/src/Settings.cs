@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace NORRAREL.Framework.Client.CoreManager
 {
-    public abstract class Settings
+    public abstract partial class Settings
     {
         public string ConfigName { get; set; }
 
@@ -271,7 +271,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             var ass = System.Reflection.Assembly.GetExecutingAssembly();
 
-            return ass.Location.Substring(0, ass.Location.LastIndexOf("\\", System.StringComparison.Ordinal) + 1) +
+            return ass.Location.Substring(0, ass.Location.LastIndexOf(Path.DirectorySeparatorChar) + 1) +
                    "\\config\\" + ConfigName;
         }
     }

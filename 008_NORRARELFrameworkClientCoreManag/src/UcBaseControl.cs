@@ -11,7 +11,7 @@ namespace NORRAREL.Framework.Client.CoreManager
     /// <summary>
     /// 用户控件基类
     /// </summary>
-    public class UcBaseControl : XtraUserControl
+    public partial class UcBaseControl : XtraUserControl
     {
         private bool isSplashFormVisible;
 

@@ -15,7 +15,7 @@ namespace NORRAREL.Framework.Client.CoreManager
     /// <summary>
     /// 公共辅助类层
     /// </summary>
-    public static class UtilityHelper
+    public static partial class UtilityHelper
     {
         #region 检查输入的运单号格式是否正确
 

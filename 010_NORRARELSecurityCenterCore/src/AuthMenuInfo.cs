@@ -3,6 +3,11 @@ namespace NORRAREL.SecurityCenter.Core
     public class AuthMenuInfo
     {
         /// <summary>
+        /// 菜单编号
+        /// </summary>
+        public string Code { get; set; }
+
+        /// <summary>
         /// 页面Url
         /// </summary>
         public string Url { get; set; }

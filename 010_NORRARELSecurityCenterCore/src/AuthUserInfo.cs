@@ -35,6 +35,16 @@ namespace NORRAREL.SecurityCenter.Core
         }
 
         /// <summary>
+        /// 所属机构编号
+        /// </summary>
+        public string OrgCode { get; set; }
+
+        /// <summary>
+        /// 登录站点所属中心
+        /// </summary>
+        public string StationOfLoginCenter { get; set; }
+
+        /// <summary>
         /// 用户工号
         /// </summary>
         public string UserCode

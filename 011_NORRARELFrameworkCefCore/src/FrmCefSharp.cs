@@ -20,6 +20,8 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.SecurityCenter.Core.StationManger;
+using BodyRequest = NORRAREL.SecurityCenter.Core.StationManger.BodyRequest;
+using KeyboardHandler = NORRAREL.Framework.Cef.Core.Handlers.KeyboardHandler;
 
 namespace NORRAREL.Framework.Cef.Core
 {

@@ -23,6 +23,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using NORRAREL.Framework.Cef.Core.RequestEventHandler.EventArgs;
+using KeyboardHandler = NORRAREL.Framework.Cef.Core.Handlers.KeyboardHandler;
 
 namespace NORRAREL.Framework.Cef.Core
 {

@@ -40,6 +40,8 @@ namespace C5.Common
     {
         Normal = 0,  //正常
         Delete = 1,  //删除
+        Activity = Normal,  //有效
+        Deleted = Delete,   //已删除
     }
 
     /// <summary>

@@ -3,7 +3,6 @@ using C5.Common;
 using C5.Mdm.Client.Service.IDao;
 using C5.Mdm.Service.Contract;
 using C5.Mdm.Service.Contract.BasicData.DownLoadInfo;
-using C5.SecurityCenter.Core;
 using NORRAREL.Framework.Core;
 using NORRAREL.Framework.Utility;
 using NORRAREL.SecurityCenter.Core;
@@ -13,7 +12,6 @@ using System.Data;
 using System.Linq;
 using NORRAREL.Framework.Client.Net;
 using Newtonsoft.Json;
-using NORRAREL.Framework.Client.Station.Mdm.Activity;
 using Uploader.Common;
 
 namespace C5.Mdm.Client.Service
@@ -535,6 +533,7 @@ namespace C5.Mdm.Client.Service
                         return null;
                     }
                 }
+                return null;
             }
             catch (Exception)
             {

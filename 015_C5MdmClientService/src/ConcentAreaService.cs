@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using NORRAREL.Framework.Core;
-using NORRAREL.SecurityCenter.Core.AuthManager;
+using static NORRAREL.SecurityCenter.Core.AuthManager;
 using C5.Mdm.Service.Contract.BasicData.DownLoadInfo;
 
 namespace C5.Mdm.Client.Service {

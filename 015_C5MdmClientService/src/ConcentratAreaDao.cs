@@ -1,13 +1,10 @@
 using C5.Mdm.Service.Contract.BasicData.DownLoadInfo;
-using C5.Mdm.Service.Contract.InfoService;
 using C5.Mdm.Service.Contract;
 using Newtonsoft.Json;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.Data;
 using NORRAREL.Framework.Client.DataAccess;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Core.CoreAccess;
-using NORRAREL.Framework.Core.Exceptions;
 using NORRAREL.Framework.Utility;
 using System;
 using System.Collections.Generic;

@@ -20,7 +20,7 @@ namespace C5.Mdm.Client.Service
         public static Boolean CheckIsConcentratArea()
         {
 
-            if (AuthManager.AuthUserInfo.StationType == Common.StationType.BRANCH)
+            if (AuthManager.AuthUserInfo.StationType == C5.Common.StationType.BRANCH)
             {
                 if (ConcentratAreaCache.StationCentralDistrict.Values.Cast<NetworkInfo>().ToList().Count > 0)
                 {

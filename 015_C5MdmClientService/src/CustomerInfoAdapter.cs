@@ -1,10 +1,6 @@
-using C5.CustomerService.Contract;
-using C5.CustomerService.Contract.Core;
 using C5.Mdm.Service.Contract;
 using System.Collections.Generic;
 using NORRAREL.Framework.Client.Net;
-using C5.CustomerService.Contract.DTO;
-using C5.CustomerService.Contract.Convert;
 using System;
 
 namespace C5.Mdm.Client.Service
@@ -55,13 +51,13 @@ namespace C5.Mdm.Client.Service
         /// </summary>
         /// <param name="address"></param>
         /// <returns></returns>
-        public static List<C5.CustomerService.Contract.SolrCustomerInfo> GetCustomerInfoByAddress(string address)
+        public static List<C5.Mdm.Service.Contract.SolrCustomerInfo> GetCustomerInfoByAddress(string address)
         {
             if (!string.IsNullOrEmpty(address))
             {
                 return customerService.FindCustomerInfosByAddress(address);
             }
-            return new List<C5.CustomerService.Contract.SolrCustomerInfo>();
+            return new List<C5.Mdm.Service.Contract.SolrCustomerInfo>();
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Net;
 using System.Text;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.SecurityCenter.Core;
+using BodyRequest = NORRAREL.Framework.Client.Net.BodyRequest;
 using System.Runtime.CompilerServices;
 
 namespace C5.Mdm.Client.Service

@@ -18,6 +18,8 @@ namespace C5.Mdm.Client.Service
             this.OnMessage("正在初始化基础资料数据...");
             try
             {
+                //本地主数据库的表
+                CrmSchema.Create();
                 //添加组织机构缓存
                 try
                 {
@@ -41,5 +43,12 @@ namespace C5.Mdm.Client.Service
                 this.OnMessage("初始化基础资料数据失败...");
             }
         }
+    }
+
+    /// <summary>
+    /// 初始化集散地任务(切换用户时按此名称加载)：即初始化基础资料任务
+    /// </summary>
+    public class InitConcentratAreaTask : InitMdmBasicDataTask
+    {
     }
 }

@@ -9,7 +9,6 @@ using C5.Mdm.Client.Service.AutoCompleteData;
 
 using System.Windows.Forms;
 
-using C5.Mdm.Client.Service.Core;
 
 
 

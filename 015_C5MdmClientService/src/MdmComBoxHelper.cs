@@ -737,13 +737,13 @@ namespace C5.Mdm.Client.Service
                 DataTable dtPriority = OrgDataService.GetStationType().Copy();
 
                 lookUpEdit.Properties.DataSource = dtPriority;
-                lookUpEdit.Properties.ValueMember = "F_CODE";
-                lookUpEdit.Properties.DisplayMember = "F_NAME";
-                lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", string.Empty));
+                lookUpEdit.Properties.ValueMember = "StationType_Code";
+                lookUpEdit.Properties.DisplayMember = "StationType_Name";
+                lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("StationType_Name", string.Empty));
                 
                 if (dtPriority.Rows.Count > 0)
                 {
-                    lookUpEdit.EditValue = dtPriority.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = dtPriority.Rows[0]["StationType_Code"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }

@@ -1,6 +1,3 @@
-using C5.Mdm.Client.DataService;
-using C5.Mdm.Client.DataService.POrders;
-using C5.Mdm.Service.Contract.Response;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

@@ -1,4 +1,3 @@
-using C5.Mdm.Client.DataService;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 

@@ -2,7 +2,6 @@ using System;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.SecurityCenter.Core;
 using NORRAREL.Framework.Client.CoreManager;
-using C5.Mdm.Service.Contract.ErrorHandler;
 
 namespace C5.Mdm.Client.Service
 {

@@ -657,7 +657,7 @@ namespace C5.Mdm.Client.Service
                 if (dt != null)
                 {
                     DataView dataView = new DataView(dt);
-                    dataView.RowFilter = "station_type_id <> '" + StationId.HEADOFFICE + "' and station_Type_Id <> '" + StationType.TRANSFER_CENTER + "' and is_valid = 'Y' ";
+                    dataView.RowFilter = "station_type_id <> '" + StationType.HEAD + "' and station_Type_Id <> '" + StationType.TRANSFER_CENTER + "' and is_valid = 'Y' ";
                     if (dataView.Count > 0 && dataView.ToTable().Rows.Count > 0)
                     {
                         return dataView.ToTable();

@@ -22,13 +22,13 @@ namespace NORRAREL.Framework.Client.BaseConfig
         /// Caches created panels under the assembly name joined to the control type name, so each
         /// pair is loaded and instantiated at most once per form.
         /// </summary>
-        private readonly Dictionary<string, UserControl> _dictionary = new Dictionary<string, UserControl>();
+        private readonly Dictionary<string, Control> _dictionary = new Dictionary<string, Control>();
         public FrmInConfig()
         {
             InitializeComponent();
         }
 
-        private UserControl _currentUserControl;
+        private Control _currentUserControl;
 
         private void navBarControl1_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
@@ -47,10 +47,16 @@ namespace NORRAREL.Framework.Client.BaseConfig
                 {
                     // First click for this pair: the assembly is loaded from the path given in the
                     // XML, and the control is created by its full type name. If the type is not
-                    // found or is not a UserControl, the result is null and nothing is added or
-                    // cached.
+                    // found or is not a control, the result is null and nothing is added or
+                    // cached. A form is shown inside the panel, without its border.
                     var assembly = Assembly.LoadFrom(config.AssemblyName);
-                    var userControl = assembly.CreateInstance(config.UserControlsName) as UserControl;
+                    var userControl = assembly.CreateInstance(config.UserControlsName) as Control;
+                    if (userControl is Form form)
+                    {
+                        form.TopLevel = false;
+                        form.FormBorderStyle = FormBorderStyle.None;
+                        form.Visible = true;
+                    }
                     if (userControl != null)
                     {
                         userControl.Dock = DockStyle.Fill;

@@ -7,6 +7,7 @@ using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.Framework.Core;
 using Smart.Data;
 using Smart.Data.DbConfig;
 using Smart.Data.DbUtilities;

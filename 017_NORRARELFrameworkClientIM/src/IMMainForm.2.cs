@@ -14,14 +14,11 @@ using System.Text.RegularExpressions;
 using NORRAREL.Framework.Core;
 using System.Drawing;
 using CCWin.SkinControl;
-using NORRAREL.Framework.Client.IM.MsgTemplate;
 using NIM;
 using NORRAREL.Framework.Client.IM.Properties;
-using NORRAREL.Framework.Client.IM.Windows;
-using NIM.Cache;
 using System.Reflection;
-using NORRAREL.Framework.Client.IM.Windows.CCSkinWindow;
 using DevExpress.XtraEditors;
+using C5.CRM.Service.Contract.Model;
 
 namespace NORRAREL.Framework.Client.IM
 {
@@ -316,6 +313,7 @@ namespace NORRAREL.Framework.Client.IM
                             }
                             break;
                         default:
+                            DealRecentEventMessage(args);
                             break;
                     }
                 }
@@ -882,7 +880,7 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
                                 }
                                 OrgInfoStr = OrgInfoStr.Length > 0 ? OrgInfoStr.Substring(0, OrgInfoStr.Length - 1) : "";
                                 string strStations = "";
-                                List<HttpStationOnlneRespInfo> stationUserLists = this.getStationUser(OrgInfo);
+                                List<HttpOnlineStatusRespInfo> stationUserLists = this.getStationUser(OrgInfo);
                                 if (card != null)
                                 {
                                     if (card.Mobile != "0")
@@ -927,11 +925,11 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<HttpStationOnlneRespInfo> getStationUser(Dictionary<string, string> orgInfo)
+        private List<HttpOnlineStatusRespInfo> getStationUser(Dictionary<string, string> orgInfo)
         {
             try
             {
-                List<HttpStationOnlneRespInfo> totalUser = new List<HttpStationOnlneRespInfo>();
+                List<HttpOnlineStatusRespInfo> totalUser = new List<HttpOnlineStatusRespInfo>();
                 System.Reflection.Assembly ass = System.Reflection.Assembly.LoadFrom("IM\\NORRAREL.Framework.Client.IM.exe");
                 Type t = ass.GetType("NORRAREL.Framework.Client.IM.IMFormUtils");
                 foreach (var item in orgInfo)
@@ -951,7 +949,7 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<StationOnlineStates> GetStationOnlineStatus(string stationCodes1, string stationCodes2)
+        private List<OnlineStatus> GetStationOnlineStatus(string stationCodes1, string stationCodes2)
         {
             try
             {
@@ -960,7 +958,7 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
                 HttpStationOnlneReqsInfo pPar = new HttpStationOnlneReqsInfo();
                 pPar.StationCodes[0] = stationCodes1;
                 pPar.StationCodes[1] = stationCodes2;
-                BodyResponse<HttpStationOnlneRespInfo> _result = EncryptHttpHelper.OpenHttpRequest<HttpStationOnlneRespInfo, HttpStationOnlneReqsInfo>(webUrl, pPar);
+                BodyResponse<HttpOnlineStatusRespInfo> _result = EncryptHttpHelper.OpenHttpRequest<HttpOnlineStatusRespInfo, HttpStationOnlneReqsInfo>(webUrl, pPar);
                 if (_result != null && _result.status != null && _result.status == "1" && _result.Data != null && _result.Data.OnlineStates != null)
                 {
                     return _result.Data.OnlineStates;

@@ -7,14 +7,8 @@ using NIM;
 using NIM.User;
 using NIM.Friend;
 using NIM.Session;
-using static NIM.Session.SessionHelper;
 using NIM.Team;
-using NIM.NIMSubscribeApi;
-using NIM.Talk;
-using NimAudio;
 using ESBasic;
-using ESBasic.Security;
-using ESBasic.Network.Http;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Core;
 using CCWin;
@@ -22,21 +16,15 @@ using CCWin.SkinControl;
 using System.Diagnostics;
 using System.IO;
 using NORRAREL.SecurityCenter.Core;
-using MessagePackage = NORRAREL.Framework.Core.MessagePackage;
-using NORRAREL.Framework.Client.IM.Business;
 using System.Drawing;
 using Newtonsoft.Json;
 using System.Reflection.Emit;
 using Convert = System.Convert;
-using NORRAREL.Framework.Client.IM.Forms;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using NORRAREL.Framework.Cef.Core;
-using NORRAREL.Framework.Cef.Core.IPCUtils;
 using CefSharp;
 using CefSharp.WinForms;
-using CefSharp.Internals;
-using NORRAREL.Framework.Client.IM.CEF;
 
 namespace NORRAREL.Framework.Client.IM
 {

@@ -3,7 +3,6 @@
 using CCWin;
 using CCWin.SkinClass;
 using CCWin.SkinControl;
-using NORRAREL.Framework.Client.IM.TwinkleForm;
 
 #endregion
 
@@ -449,12 +448,6 @@ namespace NORRAREL.Framework.Client.IM
             // 
             this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(Protection.StringTable.Get(18600))));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, Protection.StringTable.Get(24180));
-            this.imageList.Images.SetKeyName(1, Protection.StringTable.Get(24236));
-            this.imageList.Images.SetKeyName(2, Protection.StringTable.Get(24286));
-            this.imageList.Images.SetKeyName(3, Protection.StringTable.Get(24334));
-            this.imageList.Images.SetKeyName(4, Protection.StringTable.Get(24360));
-            this.imageList.Images.SetKeyName(5, Protection.StringTable.Get(24388));
             // 
             // pnlTx
             // 

@@ -11,10 +11,7 @@ using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.IM.Properties;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Client.Net.Clients;
 using NORRAREL.Framework.Core;
-using NORRAREL.Framework.Core.Auth;
-using NORRAREL.Framework.Core.UiTemplate;
 using NORRAREL.SecurityCenter.Core;
 
 namespace NORRAREL.Framework.Client.IM

@@ -11,22 +11,13 @@ using NIM;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Core;
 using NORRAREL.SecurityCenter.Core;
-using DevExpress.Utils.Menu;
 using NIM.Session;
 using NIM.User;
-using NIM.Msglog;
 using Newtonsoft.Json;
 using NIM.Friend;
 using NIM.Team;
 using DevExpress.Utils;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Client.IM.DB;
-using NORRAREL.Framework.Client.IM.MessageControls;
-using NORRAREL.Framework.Client.IM.Service;
-using NORRAREL.Framework.Client.IM.Setting;
-using NORRAREL.Framework.Client.IM.Tools;
-using NORRAREL.Framework.Client.Net.Dtos;
-using NORRAREL.SecurityCenter.Core.Constant;
 
 namespace NORRAREL.Framework.Client.IM
 {
@@ -181,7 +172,34 @@ namespace NORRAREL.Framework.Client.IM
             if (session == null || session.SessionList == null) return;
             _actionWrapper.InvokeAction(() =>
             {
-    
+                int userIndex = 0, groupIndex = 0;
+                foreach (SessionInfo info in session.SessionList)
+                {
+                    if (info.Type == NIMSessionType.kNIMSessionTypeP2P)
+                    {
+                        if (_RecentList.ContainsKey(info.Id)) continue;
+                        _RecentList.Add(info.Id, new NorrarelUser { UserID = info.Id, NicName = info.Id, DisplayName = info.Id });
+                        AddEmptyUser(chatListHistory, info.Id, userIndex++, 0);
+                        UserAPI.QueryUserNameCardOnline(new List<string> { info.Id }, (UserNameCard[] cards) => _actionWrapper.InvokeAction(() =>
+                        {
+                            foreach (var card in cards)
+                            {
+                                _RecentList[card.AccountId] = new NorrarelUser(card);
+                                UpdateRecentUser(chatListHistory, _RecentList[card.AccountId]);
+                            }
+                        }));
+                    }
+                    else if (!_GroupList.ContainsKey(info.Id))
+                    {
+                        AddEmptyUser(chatListHistory, info.Id, groupIndex++, 1);
+                        TeamAPI.QueryTeamInfoOnline(info.Id, OnQueryTeamListInfo);
+                    }
+                }
+                if (!IsInit)
+                {
+                    IsInit = true;
+                    this.Location = ChatBaseSettings.Singleton.MainFormLocation;
+                }
             });
             
         }
@@ -241,7 +259,9 @@ namespace NORRAREL.Framework.Client.IM
             userTeamList.Add(data.TeamEvent.TeamInfo);
             _actionWrapper.InvokeAction(() =>
             {
-                
+                UpdateTeamList(new List<NIMTeamInfo> { data.TeamEvent.TeamInfo });
+                UpdateTeamInfo(chatListHistory, _GroupList[data.TeamEvent.TeamInfo.TeamId]);
+                TeamAPI.QueryTeamMembersInfo(data.TeamEvent.TeamInfo.TeamId, OnQueryAllTeamMembersInfo);
             });
         }
         private void OnQueryTeamInfo(NIM.Team.NIMTeamEventData data)
@@ -252,6 +272,12 @@ namespace NORRAREL.Framework.Client.IM
             }
             _actionWrapper.InvokeAction(() =>
             {
+                UpdateTeamList(new List<NIMTeamInfo> { data.TeamEvent.TeamInfo });
+                NorrarelGroup group = _GroupList[data.TeamEvent.TeamInfo.TeamId];
+                LastWordChanged(chatListHistory, group);
+                AfterUpdateTeamInfo(chatListHistory, group);
+                TeamAPI.QueryTeamMembersInfo(group.GroupID, OnQueryAllTeamMembersInfo);
+                GetMergeForm(group.GroupID);
             });
         }
 
@@ -294,6 +320,29 @@ namespace NORRAREL.Framework.Client.IM
             List<string> listmember = new List<string>();
             Action action = delegate
             {
+                foreach (var teamMemberInfo in infoList)
+                {
+                    listmember.Add(teamMemberInfo.AccountId);
+                }
+                UserAPI.QueryUserNameCardOnline(listmember, (UserNameCard[] cards) => _actionWrapper.InvokeAction(() =>
+                {
+                    List<NorrarelUser> users = cards.Select(card => new NorrarelUser(card)).ToList();
+                    lock (locklist)
+                    {
+                        _chatGroupuser[tid] = users;
+                    }
+                    NorrarelGroup group;
+                    if (_GroupList.TryGetValue(tid, out group))
+                    {
+                        group.UserCount = users.Count;
+                        AfterUpdateTeamInfo(chatListHistory, group);
+                    }
+                    ChatFormMerge mergeForm = GetExistedMergeForm(tid);
+                    if (mergeForm != null)
+                    {
+                        mergeForm.UpdateGroupMembers(tid, users);
+                    }
+                }));
             };
             Invoke(action);
 
@@ -600,7 +649,7 @@ namespace NORRAREL.Framework.Client.IM
         private void timNotify_Tick(object value)
         {
             timNotify.Change(-1, -1);
-            Action action = ShowSysinfo;
+            Action action = NotifyQueue;
             _actionWrapper.InvokeAction(action);
         }
         private void AddInformationHasRead(GetSysInformation info, List<HasReadRequst> listhasread)

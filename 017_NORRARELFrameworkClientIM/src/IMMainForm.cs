@@ -23,13 +23,8 @@ using NORRAREL.Framework.Client.Net;
 using NORRAREL.SecurityCenter.Core;
 using System.Net.NetworkInformation;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Client.NIMControl;
 using NORRAREL.Framework.Client.Net.WebApi;
 using System.Threading;
-using NORRAREL.SecurityCenter.Framework;
-using NORRAREL.Framework.Client.CoreManager.Reponse.SecurityCenter;
-using NORRAREL.Framework.Client.CoreManager.Request.SecurityCenterRequest;
-using NORRAREL.Framework.Client.UserControl;
 
 namespace NORRAREL.Framework.Client.IM
 {
@@ -530,7 +525,7 @@ namespace NORRAREL.Framework.Client.IM
         private void RegisterConnectCallback()
         {
             NIM.ClientAPI.RegDisconnectedCb(() => { OnIMDisconnected(); });
-            NIM.ClientAPI.RegKickoutCb(new NIM.ClientAPI.KickoutResultHandler(OnKickout));
+            NIM.ClientAPI.RegKickoutCb(new NIM.ClientAPI.KickoutResultHandler(OnKickoutCallback));
             NIM.ClientAPI.RegAutoReloginCb(new NIM.ClientAPI.LoginResultDelegate((loginRes, msg) =>
             {
                 OnAutoReloginFinished(loginRes);

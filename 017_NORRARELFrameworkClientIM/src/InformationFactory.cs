@@ -86,7 +86,7 @@ namespace NORRAREL.Framework.Client.IM {
 								} while (havenext);
 								stream.Close();
 							}
-							UnZip.UnZipFiles(desPath, queryCriterion.filNamePath, null);
+							ZipHelper.UnZip(desPath, queryCriterion.filNamePath);
 							if (File.Exists(desPath))
 							{
 								//解压后删除ZIP压缩文件

@@ -10,8 +10,8 @@ using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using ESBasic.ObjectManagement.Forms;
 using System.Text.RegularExpressions;
-using NORRAREL.SecurityCenter.Core.Models;
 using System.Reflection;
+using C5.CRM.Service.Contract.Model;
 namespace NORRAREL.Framework.Client.IM
 {
     public partial class InviteGroupForm : CCWin.CCSkinMain, IManagedForm<string>
@@ -616,14 +616,14 @@ namespace NORRAREL.Framework.Client.IM
                     if (selectform == null)
                     {
                         selectform = new SelectUserForm(e.SelectSubItem.NicName, html,"");
-                        selectform.selectWaybillno += new Action<List<StationOnlineStates>>(Selectform_selectWaybillno);
+                        selectform.selectWaybillno += new Action<List<OnlineStatus>>(Selectform_selectWaybillno);
                         
                         selectform.Show();
                     }
                     else if (selectform.IsDisposed)
                     {
                         selectform = new SelectUserForm(e.SelectSubItem.NicName, html, "");
-                        selectform.selectWaybillno += new Action<List<StationOnlineStates>>(Selectform_selectWaybillno);
+                        selectform.selectWaybillno += new Action<List<OnlineStatus>>(Selectform_selectWaybillno);
                         
                         selectform.Show();
                     }
@@ -661,7 +661,7 @@ namespace NORRAREL.Framework.Client.IM
         /// 选择用户
         /// </summary>
         /// <param name="listinfo"></param>
-        private void Selectform_selectWaybillno(List<StationOnlineStates> listinfo)
+        private void Selectform_selectWaybillno(List<OnlineStatus> listinfo)
         {
             foreach (var item in listinfo)
             {

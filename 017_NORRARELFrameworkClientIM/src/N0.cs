@@ -258,5 +258,11 @@ namespace NORRAREL.Framework.Client.IM
         /// </summary>
         [JsonProperty("merge")]
         public bool merge { get; set; }
+
+        /// <summary>
+        /// 消息大类（与通知的 msgType 对应）
+        /// </summary>
+        [JsonProperty("type")]
+        public string type { get; set; }
     }
 }

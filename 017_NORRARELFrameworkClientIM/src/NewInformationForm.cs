@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Linq;
 using CCWin.SkinControl;
 using ESBasic.ObjectManagement.Forms;
+using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Net;
 using NORRAREL.Framework.Client.Notification;
 using NORRAREL.Framework.Core;

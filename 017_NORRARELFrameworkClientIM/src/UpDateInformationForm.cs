@@ -11,7 +11,6 @@ using System.Threading;
 using ESBasic;
 using ESBasic.ObjectManagement.Forms;
 using NIM;
-using NIM.Talk;
 using NIM.Team;
 using NIM.Session;
 using NIM.User;

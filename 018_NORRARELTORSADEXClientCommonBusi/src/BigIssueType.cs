@@ -44,5 +44,41 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// </summary>
         [JsonProperty("versionNo")]
         public string VersionNo { get; set; }
+
+        /// <summary>
+        /// 是否停用（T/F）
+        /// </summary>
+        [JsonProperty("isDisable")]
+        public string IsDisable { get; set; }
+
+        /// <summary>
+        /// 是否显示（T/F）
+        /// </summary>
+        [JsonProperty("isShow")]
+        public string IsShow { get; set; }
+
+        /// <summary>
+        /// 大类编码
+        /// </summary>
+        [JsonIgnore]
+        public string BigTypeCode { get { return BigCode; } set { BigCode = value; } }
+
+        /// <summary>
+        /// 大类名称
+        /// </summary>
+        [JsonIgnore]
+        public string BigTypeName { get { return BigName; } set { BigName = value; } }
+
+        /// <summary>
+        /// 下拉框显示的文字（大类名称）
+        /// </summary>
+        [JsonIgnore]
+        public string Key { get { return BigName; } set { BigName = value; } }
+
+        /// <summary>
+        /// 下拉框的值（大类编码）
+        /// </summary>
+        [JsonIgnore]
+        public string Value { get { return BigCode; } set { BigCode = value; } }
     }
 }

@@ -95,6 +95,11 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// </summary>
         [EnumDescription("取消")]
         PD40 = 3,
+        /// <summary>
+        /// 结案
+        /// </summary>
+        [EnumDescription("结案")]
+        PD50 = 4,
     }
 
     /// <summary>
@@ -368,5 +373,31 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// </summary>
         [EnumDescription("车")]
         Car = 40,
+    }
+
+    /// <summary>
+    /// 运单查询的公共常量
+    /// </summary>
+    public static class Common
+    {
+        /// <summary>
+        /// 信息查询接口成功的状态码
+        /// </summary>
+        public const string REQUESTSUCCESS = "200";
+
+        /// <summary>
+        /// 详情界面查询（高级别）的操作类型
+        /// </summary>
+        public const string OpertypeSearchPopupHw = "searchPopupHw";
+
+        /// <summary>
+        /// 非详情界面查询（低级别）的操作类型
+        /// </summary>
+        public const string OpertypeSearchPopupLw = "searchPopupLw";
+
+        /// <summary>
+        /// 页面样式缓存（BaseRegularSettings 的键）
+        /// </summary>
+        public const string WebStyleCache = "WebStyleCache";
     }
 }

@@ -4,7 +4,6 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
     using C5.CRM.Service.Contract.Model;
     using C5.Mdm.Client.Service;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.ViewInfo;
     using DevExpress.XtraLayout;
     using DevExpress.XtraLayout.Utils;
     using Newtonsoft.Json;
@@ -485,7 +484,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         private void PorccessPhone(string contentMsg)
         {
             Regex regex = new Regex(@"1[0-9]{10}");
-            Regex regex2 = new Regex(@"(\d{7,4}-?)?(\d{8,7}-?)?\d{4}");
+            Regex regex2 = new Regex(@"(\d{4,7}-?)?(\d{7,8}-?)?\d{4}");
             MatchCollection matchs = regex.Matches(contentMsg);
             foreach (var item in matchs)
             {

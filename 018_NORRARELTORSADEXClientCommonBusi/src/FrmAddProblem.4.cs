@@ -1,21 +1,14 @@
 using C5.Common.Client;
-using C5.CRM.Client.Common.Model;
 using C5.CRM.Client.Service;
 using C5.CRM.Resources;
 using CRM.Service.ArbitrationOffice.Contract;
-using CRM.Service.ArbitrationOffice.Contract.Model;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Core.Log;
-using NORRAREL.Framework.Core.Log.Model;
 using NORRAREL.Framework.Utility;
-using NORRAREL.TORSADEX.Client.CommonBusiness.Model;
-using NORRAREL.TORSADEX.Client.MyCustomer.Model;
-using NORRAREL.TORSADEX.Client.MyCustomerService.Model;
 
 namespace NORRAREL.TORSADEX.Client.CommonBusiness
 {

@@ -515,7 +515,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 s_acp_city.Text = first[MdmAutoCompleteConst.AreaDataAreaName] as string;
                 s_acp_city.Tag = first[MdmAutoCompleteConst.AreaDataAreaCode] as string;
                 //设置区域自动补充数据源
-                s_acp_area.AutoCompleteGetData = new AreaAutoCompleteGetData(AreaAutoCompleteGetData.SearchType.Area, first[MdmAutoCompleteConst.AreaDataParentCode] as string);
+                s_acp_area.AutoCompleteGetData = new AreaAutoCompleteGetData(AreaAutoCompleteGetData.SearchType.Town, first[MdmAutoCompleteConst.AreaDataParentCode] as string);
 
                 JumpFocus(s_acp_area);
             }

@@ -12,8 +12,6 @@ using C5.CRM.Service.Contract.Model;
 using C5.CRM.Client.Service;
 using System.Text.RegularExpressions;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Core.DataAccess.Client;
-using NORRAREL.Framework.Core.DataAccess;
 using C5.Common.Client;
 using C5.CRM.Client.Common;
 using NORRAREL.SecurityCenter.Core;
@@ -462,7 +460,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         {
             string resPath = "NORRAREL.TORSADEX.Client.CommonBusiness.Properties.Resources";
             System.Resources.ResourceManager resMan = new System.Resources.ResourceManager(resPath,
-                typeof(C5.CRM.Client.Common.FrmChatList).Assembly);
+                typeof(FrmChatList).Assembly);
 
             System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)resMan.GetObject("xx");
             return waybillNoBiz.ImgToBase64String(bmp);

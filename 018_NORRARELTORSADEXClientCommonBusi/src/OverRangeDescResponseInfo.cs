@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace NORRAREL.TORSADEX.Client.CommonBusiness
 {
-    public class OverRangeDescResponseInfo
+    public partial class OverRangeDescResponseInfo
     {
         // Properties
 

@@ -6,11 +6,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
     using System;
     using System.Collections.Generic;
     using NORRAREL.SecurityCenter.Core;
-    using NORRAREL.TORSADEX.Client.Common;
     using NORRAREL.Framework.Client.Net;
     using NORRAREL.Framework.Client.CoreManager;
-    using NORRAREL.TORSADEX.Client.Common.TransferRequestInfo;
-    using NORRAREL.TORSADEX.Client.Common.TransferResponseInfo;
 
     /// <summary>
     /// 投件箱帮助类

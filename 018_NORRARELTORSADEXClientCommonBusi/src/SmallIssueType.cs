@@ -86,5 +86,38 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// </summary>
         [JsonProperty("problemReplyType")]
         public string problemReplyType { get; set; }
+
+        /// <summary>
+        ///     问题件小类名称
+        /// </summary>
+        [JsonProperty("smallName")]
+        public string smallName { get; set; }
+
+        [JsonIgnore]
+        public string bigCode { get { return BigCode; } set { BigCode = value; } }
+
+        /// <summary>
+        ///     下拉框显示的文字（小类名称）
+        /// </summary>
+        [JsonIgnore]
+        public string Code { get { return smallName; } set { smallName = value; } }
+
+        /// <summary>
+        ///     下拉框的值（小类编码）
+        /// </summary>
+        [JsonIgnore]
+        public string CodeName { get { return SmallCode; } set { SmallCode = value; } }
+
+        [JsonIgnore]
+        public string code { get { return SmallCode; } set { SmallCode = value; } }
+
+        [JsonIgnore]
+        public string codeName { get { return smallName; } set { smallName = value; } }
+
+        /// <summary>
+        ///     问题件小类（上报时的 IssueSmallType）
+        /// </summary>
+        [JsonIgnore]
+        public string problemType { get { return SmallCode; } set { SmallCode = value; } }
     }
 }

@@ -640,11 +640,6 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 return "";
             }
         }
-
-        private static string EncodeHtmlText(object value)
-        {
-            return System.Net.WebUtility.HtmlEncode(Convert.ToString(value));
-        }
         #endregion
 
     }

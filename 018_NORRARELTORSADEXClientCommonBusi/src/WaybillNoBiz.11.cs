@@ -23,7 +23,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
     /// <summary>
     /// 运单号相关业务
     /// </summary>
-    public class WaybillNoBiz
+    public partial class WaybillNoBiz
     {
         /// <summary>
         /// 点击问题件手机号，打开拨打号码页面之前的缓存

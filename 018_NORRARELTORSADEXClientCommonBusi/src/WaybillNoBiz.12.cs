@@ -16,7 +16,6 @@ using Newtonsoft.Json;
 using System.Text;
 using C5.Common;
 using C5.Common.Client;
-using CRM.Service.ArbitrationOffice.Contract.Model;
 using CRM.Service.ArbitrationOffice.Contract;
 using System.Text.RegularExpressions;
 using DevExpress.XtraBars;
@@ -147,12 +146,6 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
             ResourceManager manger = new ResourceManager(resourcePart, typeof(FrmChatList).Assembly);
             return ImgToBase64String((Bitmap)manger.GetObject("closeBtn"));
-        }
-
-        //HTML文本编码
-        private static string EncodeHtmlText(object value)
-        {
-            return value == null ? "" : System.Net.WebUtility.HtmlEncode(value.ToString());
         }
 
         //脚本字符串参数编码

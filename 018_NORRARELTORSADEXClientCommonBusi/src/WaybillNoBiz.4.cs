@@ -199,10 +199,5 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             stb.Append("</tr></table>");
             return stb.ToString();
         }
-
-        private static string HtmlText(object value)
-        {
-            return System.Net.WebUtility.HtmlEncode(Convert.ToString(value));
-        }
     }
 }

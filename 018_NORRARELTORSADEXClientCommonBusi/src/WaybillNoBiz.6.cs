@@ -6,8 +6,6 @@ using System.Text;
 using C5.CRM.Service.Contract.Model;
 using System.Data;
 using C5.CRM.Client.Common;
-using C5.CRM.Service.Contract.Request;
-using C5.CRM.Service.Contract.Response;
 using C5.CRM.Client.Service;
 using C5.Common;
 using C5.Common.Client;

@@ -13,11 +13,8 @@ using NORRAREL.SecurityCenter.Core;
 using C5.Common;
 using C5.CRM.Client.Common;
 using C5.CRM.Service.Contract.Model;
-using C5.CRM.Service.Contract.Service;
 using C5.Mdm.Client.Service;
 using NORRAREL.Framework.Client.DataAccess;
-using NORRAREL.TORSADEX.Client.AssessOrMessage;
-using CRM.Service.ArbitrationOffice.Contract.Model;
 using C5.CRM.Client.Config;
 namespace NORRAREL.TORSADEX.Client.CommonBusiness
 {

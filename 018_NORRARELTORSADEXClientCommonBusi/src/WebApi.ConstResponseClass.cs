@@ -51,7 +51,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
     /// <summary>
     /// 查询区域网点变更记录上下文
     /// </summary>
-    public class OverRangeDescResponseInfo
+    public partial class OverRangeDescResponseInfo
     {
         /// <summary>
         ///城市编码

@@ -1,5 +1,5 @@
-// Stand-in for the NIM SDK: the small enums of the NIM namespace (result codes, message kinds and states,
-// login steps, logout kinds, link notices, team event kinds).
+// Stand-in for the NIM SDK: the small enums of the NIM namespace (result codes, kResSuccess being success under
+// another name; message kinds and states, login steps, logout kinds, link notices, team event kinds).
 namespace NIM
 {
     public enum ResponseCode
@@ -16,7 +16,8 @@ namespace NIM
         kNIMResTooBuzy = 416,
         kNIMResExist = 417,
         kNIMResTeamErrType = 802,
-        kNIMResTeamEnterError = 803
+        kNIMResTeamEnterError = 803,
+        kResSuccess = kNIMResSuccess
     }
 
     public enum NIMResCode

@@ -104,6 +104,21 @@ namespace StandIn.Server
 
         public void Start()
         {
+            // Mono adds pool threads slowly and each WCF host keeps some waiting: without spare ones the first
+            // requests wait many seconds for a thread. Mono's pool takes a new minimum only when it next adjusts
+            // its size, after work items complete: hence the short items after it.
+            int workers, ports;
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, 128), Math.Max(ports, 128));
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (workers < 128 && clock.ElapsedMilliseconds < 250)
+            {
+                using (var done = new CountdownEvent(32))
+                {
+                    for (int i = 0; i < 32; i++) ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(1); done.Signal(); });
+                    done.Wait(1000);
+                }
+            }
             foreach (var type in typeof(StandInServer).Assembly.GetTypes()
                          .Where(t => typeof(IPartHandler).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface)
                          .OrderBy(t => t.FullName))

@@ -1,6 +1,6 @@
-// Stand-in for the obfuscator's string table Resources.StringTable (not in the first commit):
+// Stand-in for the obfuscator's string table Resources.StringTable that 016 reads (not in the first commit):
 // the text of a number is hidden and is not decoded here, so it is empty.
-namespace Resources
+namespace NORRAREL.Framework.Client.BaseConfig.Resources
 {
     public static class StringTable
     {

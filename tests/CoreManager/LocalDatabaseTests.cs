@@ -34,6 +34,8 @@ namespace C5Client.Tests.CoreManager
                 if (File.Exists(path)) File.Delete(path);
             }
             var messages = new List<string>();
+            // Mono's WCF host of an earlier test can leave a completed ambient transaction on this pool thread.
+            using var noAmbient = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress);
             var task = new InitDbScriptTask();
             task.Message += (msg, stop) => messages.Add(msg);
 

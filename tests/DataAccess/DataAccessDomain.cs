@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using NORRAREL.Framework.Client.DataAccess;
 using NORRAREL.Framework.Data.DataAccess;
 using StandIn.Server;
@@ -18,7 +16,6 @@ namespace C5Client.Tests.DataAccess
     /// </summary>
     public sealed class DataAccessDomain : IDisposable
     {
-        private readonly AppDomain domain;
         private readonly string configFile = Path.Combine(Path.GetTempPath(), "c5data-" + Guid.NewGuid().ToString("N") + ".config");
         public readonly Remote Inside;
         public readonly string Table = "t_dataaccess_" + Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -35,18 +32,9 @@ namespace C5Client.Tests.DataAccess
                              append=""NORRAREL.Framework.Client.DataAccess.SqlMap.config,NORRAREL.Framework.Client.DataAccess.dll"" />
   </dataAccessSettings>
 </configuration>");
-            domain = AppDomain.CreateDomain("dataaccess", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile });
+            AppDomain domain = AppDomain.CreateDomain("dataaccess", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile });
             Inside = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
             Inside.Execute("create table " + Table + " (id int primary key, name varchar(20))");
-        }
-
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         public void Dispose()
@@ -55,7 +43,8 @@ namespace C5Client.Tests.DataAccess
             finally
             {
                 Inside.StopServer();
-                AppDomain.Unload(domain);
+                // The domain stays loaded: Mono at times crashed (SIGSEGV) some time after unloading a domain whose
+                // HTTP or WCF threads were still winding down. Each test makes a domain of its own.
                 File.Delete(configFile);
             }
         }
@@ -89,6 +78,7 @@ namespace C5Client.Tests.DataAccess
             /// <summary>Starts the stand-in server here, so that its DataAccessService uses this domain's config.</summary>
             public void StartServer(int httpPort, int wcfPort)
             {
+                ServerThreads.Ready();
                 server = new StandInServer(httpPort, wcfPort, new[] { "ServerData", "data" }.Select(d => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d)).First(Directory.Exists));
                 server.Start();
             }

@@ -39,10 +39,10 @@ namespace C5Client.Tests.DataAccess
         [Fact]
         public void DataAccessServiceAnswersThroughWcf()
         {
-            int port = DataAccessDomain.FreePort();
+            int port = Net.NetServerFixture.FreePort();
             using (var db = new DataAccessDomain())
             {
-                db.Inside.StartServer(DataAccessDomain.FreePort(), port);
+                db.Inside.StartServer(Net.NetServerFixture.FreePort(), port);
                 var factory = new ChannelFactory<IDataAccessService>(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
                     "http://127.0.0.1:" + port + "/DataAccessService");
                 try

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
-namespace C5Client.Tests.DevExpress
+namespace C5Client.Tests.DevExpressStandIn
 {
     /// <summary>The grid and the lookup editor of the DevExpress stand-in, on a form as the screens hold them.</summary>
     public class DevExpressStandInTests

@@ -15,13 +15,22 @@ namespace C5Client.Tests.Net
             Server.Start();
         }
 
+        private static readonly System.Collections.Generic.HashSet<int> handedOut = new System.Collections.Generic.HashSet<int>();
+
+        /// <summary>A free port that this test run has not handed out before (Mono keeps a closed listener's prefix).</summary>
         public static int FreePort()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            lock (handedOut)
+            {
+                while (true)
+                {
+                    var listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    if (handedOut.Add(port)) return port;
+                }
+            }
         }
 
         public void Dispose()

@@ -19,6 +19,7 @@ namespace C5Client.Tests.Stubs
     /// process), login 1002 speaks the server's protocol directly; each one's message reaches the other, and the
     /// message log of 1001 holds both.
     /// </summary>
+    [Collection("NIM stand-in")]
     public class NimMessagingTests : IDisposable
     {
         private readonly StandInServer server;

@@ -39,6 +39,8 @@ namespace C5Client.Tests.Stubs
         [Fact]
         public void PatchScriptCreatesItsTableAndTheVersionIsRaised()
         {
+            // Mono's WCF host of an earlier test can leave a completed ambient transaction on this pool thread.
+            using var noAmbient = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress);
             using (SqlSugarClient client = Db())
             {
                 client.Ado.ExecuteCommand("create table if not exists [DbVersionInfo](VersionNo varchar(20),ExctueTime DateTime)");

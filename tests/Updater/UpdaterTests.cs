@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using C5.Framework.Client.Updater;
 using C5.Framework.Client.Updater.AppLoading;
@@ -33,14 +32,7 @@ namespace C5Client.Tests.Updater
             Server.Start();
         }
 
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
+        public static int FreePort() => Net.NetServerFixture.FreePort();
 
         public void Dispose()
         {
@@ -213,7 +205,7 @@ namespace C5Client.Tests.Updater
             try
             {
                 Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false }).WaitForExit(30000);
-                for (int i = 0; i < 300 && !File.Exists(marker); i++) Thread.Sleep(100);
+                for (int i = 0; i < 300 && !(File.Exists(marker) && new FileInfo(marker).Length > 0); i++) Thread.Sleep(100);
                 Assert.True(File.Exists(marker));
                 Assert.StartsWith("sign-", File.ReadAllText(marker));
             }

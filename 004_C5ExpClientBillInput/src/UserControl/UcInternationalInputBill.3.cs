@@ -5,15 +5,12 @@ using System.Data;
 using System.Text;     
 using System.Windows.Forms;    
 using C5.Common.Client;     
-using C5.Exp.Client.BillInput.Business;
 using C5.Exp.Service.Contract;
 using C5.Mdm.Client.Service;
 using NORRAREL.Framework.Client.CoreManager;
 using C5.Common;
 
 using C5.Mdm.Service.Contract;
-using C5.Exp.Service.Contract.ExpParametersDetail;
-using C5.Exp.Service.Controls;
 using C5.Mdm.Client.Service.Controls;
 using C5.CRM.Service.Contract.Model;
 using C5.CRM.Service.Contract.IService;
@@ -22,8 +19,6 @@ using NORRAREL.Framework.Core;
 using System.Linq;
 using NORRAREL.Framework.Client.BaseConfig;
 using NORRAREL.Framework.Client.Net;
-using C5.Exp.Service.Contract.ParameterModels.Search;
-using C5.Exp.Service.Contract.ParameterModels;
 
 namespace C5.Exp.Client.BillInput.UserControl
 {
@@ -149,7 +144,7 @@ namespace C5.Exp.Client.BillInput.UserControl
 
         private void btnSelectSendCustomer_Click(object sender, EventArgs e)
         {
-            using (UcBigCustomerList frm = new UcBigCustomerList(""))
+            using (UcCustomerBigList frm = new UcCustomerBigList())
             {
                 frm.ShowDialog();
                 if (frm.DialogResult == DialogResult.OK)
@@ -346,7 +341,7 @@ namespace C5.Exp.Client.BillInput.UserControl
 
         private void btnSelectDesOrg_Click(object sender, EventArgs e)
         {
-            using (UcAllStationOneList frm = new UcAllStationOneList())
+            using (UcDownStationOneList frm = new UcDownStationOneList())
             {
                 frm.ShowDialog();
                 if (frm.DialogResult == DialogResult.OK)

@@ -5,11 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using C5.CRM.Client.Service;
-using C5.CRM.Service.Contract;
-using C5.Exp.Client.Auidt;
-using C5.Exp.Client.BillInput.Component;
-using C5.Exp.Client.BillInput.Control;
-using C5.Exp.Client.BillInput.UserControl.InternationalBill;
 using C5.Exp.Service.Contract;
 using C5.Mdm.Client.Service;
 using C5.Mdm.Service.Contract;
@@ -17,7 +12,6 @@ using Newtonsoft.Json;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.BaseConfig;
 using C5.Common.Client;
-using C5.Exp.Client.BillInput.Code;
 using C5.Common;
 
 namespace C5.Exp.Client.BillInput.UserControl

@@ -209,7 +209,7 @@ namespace C5.Mdm.Client.Service.Controls
         /// <param name="textBox"></param>
         public static void ShowStation(AutoCompleteTextBox textBox)
         {
-            using (var frmDialog = new UcBigCustomerList("A"))
+            using (var frmDialog = new UcCustomerBigList())
             {
                 frmDialog.ShowDialog();
                 if (frmDialog.DialogResult == global::System.Windows.Forms.DialogResult.OK)
@@ -226,7 +226,7 @@ namespace C5.Mdm.Client.Service.Controls
         /// <param name="textEdit"></param>
         public static void ShowStation(global::DevExpress.XtraEditors.TextEdit textEdit)
         {
-            using (var frmDialog = new UcBigCustomerList("A"))
+            using (var frmDialog = new UcCustomerBigList())
             {
                 frmDialog.ShowDialog();
                 if (frmDialog.DialogResult == global::System.Windows.Forms.DialogResult.OK)

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using C5.Mdm.Client.Service.Share;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.Framework.Core.Logging;
 using DevExpress.XtraGrid.Columns;
 using System.Resources;
 using C5.Mdm.Service.Contract;
@@ -55,7 +54,7 @@ namespace C5.Mdm.Client.Service.Controls
             // 依次设置整体样式↓
             if (DesignMode) return;
 
-            gridView1.Readonly();
+            GridViewHelper.Readonly(gridView1);
             gridView1.OptionsView.EnableAppearanceEvenRow = false;
             gridView1.OptionsView.EnableAppearanceOddRow = false;
 
@@ -380,7 +379,7 @@ namespace C5.Mdm.Client.Service.Controls
 
         public static void ShowAreaStation(DevExpress.XtraEditors.MemoEdit memoEdit)
         {
-            using (UcAreaDownStationList frmOrg = new UcAreaDownStationList())          //调用实体类界面，这里有using的话，调用完就会自动释放资源，资源使用方式不同的话导致效率不同
+            using (UcDownStationInnerList frmOrg = new UcDownStationInnerList())          //调用实体类界面，这里有using的话，调用完就会自动释放资源，资源使用方式不同的话导致效率不同
             {
                 frmOrg.ShowDialog();                                                      //显示这个页面，让用户选择查询条件
                 if (frmOrg.DialogResult == System.Windows.Forms.DialogResult.OK)

@@ -59,7 +59,7 @@ namespace C5.Mdm.Client.Service.Dao
         {
             var param = new DynamicParameters();
 
-            param.Add("fid", obj.Id);
+            param.Add("FID", obj.Id);
             param.Add("fcustomerId", obj.CustomerId);
             param.Add("faddress", obj.Address);
             param.Add("fpostalcode", obj.PostalCode);

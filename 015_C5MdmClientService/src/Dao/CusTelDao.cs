@@ -63,8 +63,9 @@ namespace C5.Mdm.Client.Service.Dao
             param.Add("fcustomerId", customerContact.CustomerId);
             param.Add("fstatus", string.IsNullOrEmpty(customerContact.Status) ? "1" : customerContact.Status);
             param.Add("fEnglishName", customerContact.EnglishName);
-            param.Add("fFax", customerContact.Fax);
-
+            param.Add("FFax", customerContact.Fax);
+            // SQLite 的参数名区分大小写，插入与更新语句写法不同：再以大写名各给一份
+            foreach (var name in param.ParameterNames.ToList()) param.Add(name.ToUpper(), param.Get<object>(name));
             return param;
         }
 

@@ -11,13 +11,11 @@ using C5.Common;
 using C5.Common.Client;
 using System.Text;
 using NORRAREL.Framework.Client.CoreManager;
-using NORRAREL.SecurityCenter.Core.AuthManager;
+using static NORRAREL.SecurityCenter.Core.AuthManager;
 using C5.Mdm.Client.Model;
 using C5.Mdm.Client.Service.IDao;
-using C5.CustomerService.Contract;
 using NORRAREL.Framework.Utility;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.Framework.Core.Configuration;
 
 namespace C5.Mdm.Client.Service.Dao
 {
@@ -702,6 +700,14 @@ namespace C5.Mdm.Client.Service.Dao
             parameter.Add("ISAUDITPASSNAME", obj.IsAuditPassName);
             parameter.Add("CODCUSTOMERFLAG", obj.CodCustomerFlag);
             parameter.Add("AMOUNTLIMIT", obj.AmountLimit);
+            // 客户表的地址字段取自客户的第一个地址
+            var address = obj.CustomerAddresses != null && obj.CustomerAddresses.Count > 0 ? obj.CustomerAddresses[0] : new CustomerAddressInfo();
+            parameter.Add("NATIONID", address.NationId);
+            parameter.Add("PROVID", address.ProvinceId);
+            parameter.Add("CITYID", address.CityId);
+            parameter.Add("COUNTID", address.CountId);
+            parameter.Add("ADDRESS", address.Address);
+            parameter.Add("POSTCODE", address.PostalCode);
             return parameter;
         }
         #endregion

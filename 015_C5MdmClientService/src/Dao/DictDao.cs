@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using NORRAREL.Framework.Core;
 using NORRAREL.Framework.Utility;
 using Dapper;
-using Arhat.Entity.BigData;
 using NORRAREL.Framework.Client.Net;
 using System.Diagnostics;
 using C5.Common.Client;
@@ -28,6 +27,10 @@ namespace C5.Mdm.Client.Service.Dao
         public DictDao()
         {
             baseURL = SystemData.GetStringValue("MdmClientUrl");
+        }
+
+        public void Store(List<DictInfo> obj)
+        {
         }
 
         public DataTable NewFindAll()

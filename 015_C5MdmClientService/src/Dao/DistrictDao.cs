@@ -7,7 +7,6 @@ using NORRAREL.Framework.Client.DataAccess;
 using Dapper;
 using C5.Mdm.Service.Contract;
 using Arhat.Entity;
-using Arhat.Entity.BigData;
 using Newtonsoft.Json;
 using NORRAREL.Framework.Utility;
 using System.Diagnostics;

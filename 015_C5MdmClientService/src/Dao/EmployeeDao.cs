@@ -1,21 +1,14 @@
 using C5.Mdm.Client.Service.IDao;
 using C5.Mdm.Service.Contract;
-using C5.Mdm.Service.Contract.DataEntity;
-using C5.Mdm.Service.Contract.Parameter;
-using C5.Mdm.Service.Contract.ServiceContract;
-using C5.Newtonsoft.Json;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
-using NORRAREL.Arhat.Cache;
-using NORRAREL.Arhat.Exception;
 using NORRAREL.Framework.Core;
-using NORRAREL.Arhat.WCF;
 using NORRAREL.Framework.Client.DataAccess;
 using NORRAREL.Framework.Client.Net;
-using NORRAREL.SecurityCenter.Core.AuthManager;
+using static NORRAREL.SecurityCenter.Core.AuthManager;
 namespace C5.Mdm.Client.Service.Dao
 {
     public class EmployeeDao :IEmployeeDao

@@ -1,12 +1,7 @@
 using C5.Mdm.Client.Service.IDao;
 using C5.Mdm.Service.Contract;
-using C5.Mdm.Service.Contract.DataEntity;
-using C5.Mdm.Service.Contract.Parameter;
-using C5.Mdm.Service.Contract.ServiceContract;
 using System.Collections.Generic;
 using System.Data;
-using NORRAREL.Arhat.Cache;
-using NORRAREL.Arhat.WCF;
 
 namespace C5.Mdm.Client.Service.Dao
 {
@@ -29,6 +24,11 @@ namespace C5.Mdm.Client.Service.Dao
             dtReturn.Columns.Add("ParentId", typeof(string));
             dtReturn.Columns.Add("Grade", typeof(string));
             dtReturn.Columns.Add("IsActive", typeof(string));
+            // the names its readers use: CODE/NAME (CommonDataService), ECValue/ECName (the radio groups)
+            dtReturn.Columns.Add("CODE", typeof(string), "ExpressContentId");
+            dtReturn.Columns.Add("NAME", typeof(string), "ExpressContentName");
+            dtReturn.Columns.Add("ECValue", typeof(string), "ExpressContentId");
+            dtReturn.Columns.Add("ECName", typeof(string), "ExpressContentName");
             dtReturn.Rows.Add(new object[] { "800010", "民用", "民用", "", null, 1, 1 });
             dtReturn.Rows.Add(new object[] { "800020", "生物品", "生物品", "", null, 1, 1 });
             DataCache.SetData("NORRAREL.Mdm.FindExpressContent", dtReturn);

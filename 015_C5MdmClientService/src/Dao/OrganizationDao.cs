@@ -289,7 +289,7 @@ namespace C5.Mdm.Client.Service.Dao
                 {
                     return mdmOrgList;
                 }
-                BodyResponse<BodyRespData<ShareOrgInfo>> resData = BNetHttpHelper.OpenHttpRequest<BodyRespData<ShareOrgInfo>, object>(baseURL + "/api/v1/organization/queryFullByCenterCode", new Dictionary<string, object>() 
+                BodyResponse<NORRAREL.SecurityCenter.Core.StationManger.BodyRespData<ShareOrgInfo>> resData = BNetHttpHelper.OpenHttpRequest<NORRAREL.SecurityCenter.Core.StationManger.BodyRespData<ShareOrgInfo>, object>(baseURL + "/api/v1/organization/queryFullByCenterCode", new Dictionary<string, object>() 
                 {
                     {"centerCode",centerCode},
                     {"pageSize",int.MaxValue},{"organizationTypeId",1}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using C5.Common;
 using C5.Common.Client.Log;
-using C5.Common.Client.Manager;
 using C5.Mdm.Service.Contract;
 using Dapper;
 using Dapper.Data;
@@ -272,7 +271,7 @@ namespace C5.Mdm.Client.Service.Dao
                 DynamicParameters param = new DynamicParameters();
                 param.Add(DataColumnName.F_DataModule, mdmVersionInfo.BasicDataType);
                 param.Add(DataColumnName.F_DataModuleBelong, mdmVersionInfo.BelongModule);
-                param.Add(DataColumnName.F_LocalMaxVer, mdmVersionInfo.Version);
+                param.Add("latestUpdateVersion", mdmVersionInfo.Version);
                 param.Add(DataColumnName.F_StationCode, mdmVersionInfo.StationCode);
                 conn.Execute(_Sql, param);
                 transaction.Commit();

@@ -106,5 +106,104 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///    快运出库扫描服务（ServiceSettings 中的服务名）
+        /// </summary>
+        public static string KYSCANOUTSTOCKSERVICECODE {
+            get {
+                return ResourceManager.GetString("KYSCANOUTSTOCKSERVICECODE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    快运出库扫描界面
+        /// </summary>
+        public static string KYSCANOUTSTOCKVIEW {
+            get {
+                return ResourceManager.GetString("KYSCANOUTSTOCKVIEW", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    快运入库扫描程序集
+        /// </summary>
+        public static string KYSCANINSTOCKDLLNAME {
+            get {
+                return ResourceManager.GetString("KYSCANINSTOCKDLLNAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    快运入库扫描界面类
+        /// </summary>
+        public static string KYSCANINSTOCKDLLEXE {
+            get {
+                return ResourceManager.GetString("KYSCANINSTOCKDLLEXE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    没有处理菜单时的提示
+        /// </summary>
+        public static string NoProcessingMenuTips {
+            get {
+                return ResourceManager.GetString("NoProcessingMenuTips", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    理赔申报程序集
+        /// </summary>
+        public static string RECLAIMREPORTDLL {
+            get {
+                return ResourceManager.GetString("RECLAIMREPORTDLL", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    理赔申报界面类
+        /// </summary>
+        public static string RECLAIMREPORTEXE {
+            get {
+                return ResourceManager.GetString("RECLAIMREPORTEXE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    理赔申报界面
+        /// </summary>
+        public static string RECLAIMREPORTVIEW {
+            get {
+                return ResourceManager.GetString("RECLAIMREPORTVIEW", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    理赔申报审核程序集
+        /// </summary>
+        public static string RECLAIMREPORTDLL1 {
+            get {
+                return ResourceManager.GetString("RECLAIMREPORTDLL1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    理赔申报审核界面类
+        /// </summary>
+        public static string RECLAIMREPORTEXE1 {
+            get {
+                return ResourceManager.GetString("RECLAIMREPORTEXE1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    理赔申报审核界面
+        /// </summary>
+        public static string RECLAIMREPORTVIEW1 {
+            get {
+                return ResourceManager.GetString("RECLAIMREPORTVIEW1", resourceCulture);
+            }
+        }
     }
 }

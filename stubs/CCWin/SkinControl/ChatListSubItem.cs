@@ -1,4 +1,5 @@
-// Stand-in for CCWin: ChatListSubItem, one contact or group of a ChatListBox item.
+// Stand-in for CCWin: ChatListSubItem, one contact or group of a ChatListBox item (UserStatus.OffLine is Offline
+// under another name).
 using System;
 using System.Drawing;
 
@@ -12,7 +13,8 @@ namespace CCWin.SkinControl
             Away,
             Busy,
             Offline,
-            Group
+            Group,
+            OffLine = Offline
         }
 
         private string displayName;

@@ -88,7 +88,8 @@ namespace DevExpress.XtraEditors
         {
             base.ReadOnly = fProperties.ReadOnly;
             var a = fProperties.Appearance;
-            if (a.Options.UseBackColor && !a.BackColor.IsEmpty) BackColor = a.BackColor;
+            // a WinForms TextBox takes no transparent back colour: such an appearance keeps the editor's own
+            if (a.Options.UseBackColor && !a.BackColor.IsEmpty && a.BackColor.A == 255) BackColor = a.BackColor;
             if (a.Options.UseForeColor && !a.ForeColor.IsEmpty) ForeColor = a.ForeColor;
             if (a.Options.UseFont && a.Font != null) Font = a.Font;
             if (fProperties is RepositoryItemTextEdit t)

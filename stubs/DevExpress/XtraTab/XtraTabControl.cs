@@ -24,7 +24,16 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get => SelectedTab as XtraTabPage;
-            set => SelectedTab = value;
+            set { requested = TabPages.Contains(value) ? null : value; SelectedTab = value; }
+        }
+
+        /// <summary>A page chosen before it was added (as designers do): selected when it is added.</summary>
+        XtraTabPage requested;
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control == requested) { requested = null; SelectedTab = (TabPage)e.Control; }
         }
 
         public DefaultBoolean ShowTabHeader

@@ -1,5 +1,4 @@
 using System;
-using IxviRex.Utility;
 
 namespace C5.Mdm.Service.Contract.BasicData.DownLoadInfo
 {

@@ -35,7 +35,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int IndicatorWidth
         {
             get => indicatorWidth;
-            set { indicatorWidth = value; ApplyOptions(); }
+            set { if (indicatorWidth == value) return; indicatorWidth = value; ApplyOptions(); }
         }
 
         public int RowHeight

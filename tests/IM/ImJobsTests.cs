@@ -1,0 +1,211 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using StandIn.Server;
+using Xunit;
+
+namespace C5Client.Tests.IM
+{
+    /// <summary>
+    /// The IM jobs as a user does them: 1001 signs in on a client (ImClient) and works in the IM window; 1002 is a
+    /// second login that speaks the stand-in server's NIM protocol directly.
+    /// </summary>
+    [Collection("NIM stand-in")]
+    public class ImJobsTests : IDisposable
+    {
+        private readonly StandInServer server;
+        private readonly int port = FreePort();
+
+        public ImJobsTests()
+        {
+            string dataDir = new[] { "ServerData", "data" }.Select(d => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d)).First(Directory.Exists);
+            server = new StandInServer(port, FreePort(), dataDir);
+            server.Start();
+            Environment.SetEnvironmentVariable("NIM_SERVER_ADDRESS", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("NIM_SERVER_ADDRESS", null);
+            server.Dispose();
+            SecurityCenter.SignInClient.ForgetOfflineData();
+        }
+
+        private ImClient SignIn1001()
+        {
+            return ImClient.SignIn(port, "1001", "c5-1001", "ST0001");
+        }
+
+        [Fact]
+        public void AfterLoginTheWindowShowsMeAndTheRecentSessions()
+        {
+            var other = new OtherLogin(server.BaseUrl, "1002");
+            other.Send(0, "1001", "请确认运单W100");
+            other.Send(1, "10001", "今天的件已到");
+
+            using (ImClient client = SignIn1001())
+            {
+                // a contact shows under the name of its station
+                string[] sessions = ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("本地网点") && s.Contains("本地网点群"));
+                Assert.Contains("本地网点", sessions);
+                Assert.Contains("本地网点群", sessions);
+                Assert.Equal("网点操作员", client.Ui.MyName());
+            }
+        }
+
+        [Fact]
+        public void AfterAnAccountSwitchTheWindowShowsTheNewUser()
+        {
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.MyName, n => n == "网点操作员");
+                client.Ui.SwitchUser("1002", "c5-1002", "ST0001");
+                Assert.Equal("网点查询员", ImClient.WaitFor(client.Ui.MyName, n => n == "网点查询员"));
+            }
+        }
+
+        [Fact]
+        public void AMessageSentInAChatReachesTheOtherLoginAndStaysInTheHistory()
+        {
+            var other = new OtherLogin(server.BaseUrl, "1002");
+            other.Send(0, "1001", "在吗");
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("本地网点"));
+                other.Send(0, "1001", "请确认运单W200");
+                client.Ui.OpenSession("本地网点");
+                Assert.Contains("请确认运单W200", ImClient.WaitFor(client.Ui.ChatText, t => t.Contains("请确认运单W200")));
+
+                client.Ui.Send("运单W200已签收");
+                JObject received = other.WaitFor(e => (string)e["type"] == "msg" && (string)e["msg"]["SenderID"] == "1001");
+                Assert.Equal("运单W200已签收", (string)received["msg"]["TextContent"]);
+                Assert.Contains(other.History("1001"), m => (string)m["TextContent"] == "运单W200已签收");
+
+                string record = client.Ui.RecordText();
+                Assert.Contains("请确认运单W200", record);
+                Assert.Contains("运单W200已签收", record);
+            }
+        }
+
+        [Fact]
+        public void ATeamIsCreatedWithAnInvitedMember()
+        {
+            var other = new OtherLogin(server.BaseUrl, "1002");
+            other.Send(0, "1001", "拉个群");
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("本地网点"));
+                client.Ui.CreateTeam("对账群", "网点查询员");
+
+                Assert.Contains("对账群", ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("对账群")));
+                Assert.Equal(new[] { "网点操作员", "网点查询员" }, ImClient.WaitFor(client.Ui.TeamMembers, m => m.Length == 2).OrderBy(n => n));
+                JObject invited = other.WaitFor(e => (string)e["type"] == "team" && (string)e["team"]["TeamInfo"]["Name"] == "对账群");
+                Assert.Contains("1002", invited["team"]["IdCollection"].Values<string>());
+            }
+        }
+
+        [Fact]
+        public void ASystemNoticePopsUpAndIsMarkedReadWhenViewed()
+        {
+            using (ImClient client = SignIn1001())
+            {
+                var notice = new JObject
+                {
+                    ["msgId"] = "N-20260101", ["msgType"] = "notice", ["subType"] = "NOTICE-STATION",
+                    ["title"] = "网点公告", ["secTitle"] = "", ["content"] = "本周六盘点，请提前安排",
+                    ["forwardType"] = "3", ["forwardValue"] = "http://127.0.0.1:" + port + "/notice/1|网点公告",
+                    ["notify4PC"] = true, ["offMode"] = 1, ["timestamp"] = "1767225600000"
+                };
+                Assert.Equal(200, (int)OtherLogin.Post(server.BaseUrl, "sysmsg", new JObject { ["to"] = "1001", ["attach"] = notice.ToString() })["code"]);
+
+                Assert.Equal("网点公告|本周六盘点，请提前安排", ImClient.WaitFor(client.Ui.NoticeTitle, t => t != null));
+                Assert.False(ImHandler.HasRead("N-20260101"));
+                Assert.Equal("http://127.0.0.1:" + port + "/notice/1|网点公告", client.Ui.ViewNotice());
+                Assert.True(ImHandler.HasRead("N-20260101"));
+            }
+        }
+
+        [Fact]
+        public void LoggingOutEndsTheImLogin()
+        {
+            var other = new OtherLogin(server.BaseUrl, "1002");
+            ImClient client = SignIn1001();
+            try
+            {
+                JObject state = (JObject)OtherLogin.Post(server.BaseUrl, "subscribe", new JObject { ["sid"] = other.Sid, ["ids"] = new JArray("1001") })["events"][0];
+                Assert.Equal(1, (int)state["Value"]);
+
+                client.Ui.Exit();
+
+                JObject offline = other.WaitFor(e => (string)e["type"] == "online" && (string)e["event"]["PublisherID"] == "1001");
+                Assert.Equal(2, (int)offline["event"]["Value"]);
+            }
+            finally
+            {
+                client.Dispose();
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int free = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return free;
+        }
+
+        /// <summary>The second login: the other account speaking the stand-in server's NIM protocol.</summary>
+        private sealed class OtherLogin
+        {
+            private readonly string baseUrl;
+            public readonly string Sid;
+
+            public OtherLogin(string baseUrl, string accid)
+            {
+                this.baseUrl = baseUrl;
+                string token = (string)Post(baseUrl, "user/token", new JObject { ["accid"] = accid })["token"];
+                Sid = (string)Post(baseUrl, "login", new JObject { ["accid"] = accid, ["token"] = token })["sid"];
+            }
+
+            public void Send(int sessionType, string to, string text)
+            {
+                Assert.Equal(200, (int)Post(baseUrl, "send", new JObject
+                {
+                    ["sid"] = Sid,
+                    ["msg"] = new JObject { ["SessionType"] = sessionType, ["MessageType"] = 0, ["ReceiverID"] = to, ["TextContent"] = text, ["ClientMsgID"] = Guid.NewGuid().ToString("N") }
+                })["code"]);
+            }
+
+            public JObject[] History(string with)
+            {
+                return Post(baseUrl, "history", new JObject { ["sid"] = Sid, ["id"] = with, ["type"] = 0, ["limit"] = 20, ["end"] = 0 })["msgs"].Children<JObject>().ToArray();
+            }
+
+            /// <summary>Polls until an event the condition picks arrives.</summary>
+            public JObject WaitFor(Func<JObject, bool> pick)
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (DateTime.Now < end)
+                {
+                    JObject found = Post(baseUrl, "poll", new JObject { ["sid"] = Sid })["events"].Children<JObject>().FirstOrDefault(pick);
+                    if (found != null) return found;
+                }
+                throw new TimeoutException("no such event for the other login");
+            }
+
+            public static JObject Post(string baseUrl, string path, JObject body)
+            {
+                using (var web = new WebClient { Encoding = Encoding.UTF8 })
+                {
+                    web.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
+                    return JObject.Parse(web.UploadString(baseUrl + "nim/" + path, body.ToString()));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using C5.Common.Client;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace C5Client.Tests.MasterData
+{
+    /// <summary>The master-data jobs (001, 005, 006, 015), run as the client runs them against the stand-in server.</summary>
+    public class MasterDataTests
+    {
+        [Fact]
+        public void AfterLogin_TheSystemParametersAreLoaded_AndSystemDataReturnsThem()
+        {
+            using (var client = new MdmClient())
+            {
+                string[] values = client.Inside.LoadParameters();
+
+                Assert.Equal("15", values[0]);
+                Assert.Equal("10", values[1]);
+                // the error address comes from the range that the login decides (a produce user)
+                Assert.Equal("http://127.0.0.1:8090/problem", values[2]);
+                Assert.True(DateTime.Now - Convert.ToDateTime(values[3]) < TimeSpan.FromMinutes(1));
+            }
+        }
+
+        [Fact]
+        public void CustomerDownload_FillsTheLocalDatabase_AndASecondRunFetchesOnlyNewerRows()
+        {
+            using (var client = new MdmClient())
+            {
+                client.Inside.Download();
+                Assert.Equal(new[] { "KH001 杭州丝绸有限公司", "KH002 滨江电子商行", "KH003 西湖茶庄" }, client.Inside.LocalCustomers());
+                Assert.Equal(3, client.Inside.LocalVersion());
+
+                string file = Path.Combine(client.ServerData, "mdm_customers.json");
+                var customers = JArray.Parse(File.ReadAllText(file));
+                customers.Add(new JObject { ["Id"] = "C004", ["Code"] = "KH004", ["Name"] = "新客户", ["Status"] = "1", ["Used"] = "1", ["VersionNo"] = 4 });
+                // a customer the client already has, changed on the server without a newer version: not fetched again
+                customers[0]["Name"] = "改名未升版本";
+                File.WriteAllText(file, customers.ToString());
+
+                client.Inside.Download();
+                Assert.Equal(new[] { "KH001 杭州丝绸有限公司", "KH002 滨江电子商行", "KH003 西湖茶庄", "KH004 新客户" }, client.Inside.LocalCustomers());
+                Assert.Equal(4, client.Inside.LocalVersion());
+            }
+        }
+
+        [Fact]
+        public void ProvinceDropDown_IsFilledFromMasterData()
+        {
+            using (var client = new MdmClient())
+            {
+                Assert.Equal(new[] { "浙江省", "江苏省" }, client.Inside.Provinces());
+            }
+        }
+
+        [Fact]
+        public void StationAutoComplete_OffersTheMatchesAsOneTypes_AndFillsTheChosenOne()
+        {
+            using (var client = new MdmClient())
+            {
+                string[] result = client.Inside.TypeIntoStationBox("西湖");
+
+                Assert.Equal("1", result[0]);
+                Assert.Equal("ST0002", result[1]);
+            }
+        }
+
+        [Fact]
+        public void StationPicker_ReturnsTheChosenStation()
+        {
+            using (var client = new MdmClient())
+            {
+                Assert.Equal(new[] { "OK", "总公司/城东集散中心/西湖网点", "ST0002" }, client.Inside.PickStation("ST0002"));
+            }
+        }
+
+        [Fact]
+        public void ACustomerIsFoundByPhone()
+        {
+            using (var client = new MdmClient())
+            {
+                Assert.Equal(new[] { "滨江电子商行", "杭州市滨江区江南大道2号", "杭州市" }, client.Inside.SenderByPhone("88880002"));
+            }
+        }
+
+        [Fact]
+        public void DownloadSettingsScreen_SavesAndReadsBack()
+        {
+            using (var form = new FrmDownControlConfig())
+            {
+                form.Show();
+                form.Controls.Find("txtBack1", true).Single().Text = "7";
+                CloseNotices(() => ((Button)form.Controls.Find("btnSave", true).Single()).PerformClick());
+            }
+            SystemControlSettings.Instance().Read();
+            using (var form = new FrmDownControlConfig())
+            {
+                form.Show();
+                Assert.Equal("7", form.Controls.Find("txtBack1", true).Single().Text);
+            }
+        }
+
+        [Fact]
+        public void OldLogs_AreDeleted()
+        {
+            string logs = Path.Combine(Path.GetDirectoryName(typeof(DeleteOldLogTask).Assembly.Location), "LOG");
+            Directory.CreateDirectory(logs);
+            string old = Path.Combine(logs, "old.log"), recent = Path.Combine(logs, "recent.log");
+            File.WriteAllText(old, "old");
+            File.WriteAllText(recent, "recent");
+            File.SetCreationTime(old, DateTime.Now.AddDays(-10));
+            File.SetLastWriteTime(old, DateTime.Now.AddDays(-10));
+
+            // the clock that the parameter tasks start before this task runs
+            NORRAREL.Framework.Client.CoreManager.CoreTime.Start(DateTime.Now);
+            new DeleteOldLogTask().Do();
+
+            Assert.False(File.Exists(old));
+            Assert.True(File.Exists(recent));
+        }
+
+        /// <summary>Runs the action, closing the notice boxes that it shows.</summary>
+        private static void CloseNotices(Action action)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "系统提示").ToList()) f.Close();
+                };
+                timer.Start();
+                action();
+            }
+        }
+    }
+}

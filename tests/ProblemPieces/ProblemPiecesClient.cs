@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using C5.Common.Client;
+using C5.CRM.Service.Contract.Model;
+using NORRAREL.SecurityCenter.Core;
+using NORRAREL.TORSADEX.Client.CommonBusiness;
+using StandIn.Server;
+
+namespace C5Client.Tests.ProblemPieces
+{
+    /// <summary>
+    /// The stand-in server on free ports with a copy of its data,
+    /// and the client in an AppDomain of its own: the program's sign-in settings and ServiceSettings.xml pointed at the server,
+    /// the user 1001 of station ST0001 signed in and the system parameters loaded by their start-up task.
+    /// </summary>
+    public sealed class ProblemPiecesClient : IDisposable
+    {
+        public readonly StandInServer Server;
+        public readonly Remote Inside;
+        public readonly int Port;
+        private readonly string folder;
+
+        public ProblemPiecesClient()
+        {
+            folder = Path.Combine(Path.GetTempPath(), "c5crm-" + Guid.NewGuid().ToString("N"));
+            string serverData = Path.Combine(folder, "ServerData");
+            Directory.CreateDirectory(serverData);
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(Path.Combine(baseDir, "ServerData"), "*.json"))
+                File.Copy(file, Path.Combine(serverData, Path.GetFileName(file)));
+            Port = Net.NetServerFixture.FreePort();
+            // the system parameter naming the subscription service, pointed at this server
+            string paramsFile = Path.Combine(serverData, "mdm_params.json");
+            File.WriteAllText(paramsFile, File.ReadAllText(paramsFile).Replace("http://127.0.0.1:8090/crm", "http://127.0.0.1:" + Port + "/crm"));
+            Server = new StandInServer(Port, Net.NetServerFixture.FreePort(), serverData);
+            DataAccess.ServerThreads.Ready();
+            Server.Start();
+            File.WriteAllText(Path.Combine(folder, "ServiceSettings.xml"),
+                File.ReadAllText(Path.Combine(baseDir, "ServiceSettings.xml")).Replace("http://127.0.0.1:8090", "http://127.0.0.1:" + Port));
+            File.WriteAllText(Path.Combine(folder, "client.config"), @"<?xml version=""1.0""?>
+<configuration>
+  <configSections>
+    <sectionGroup name=""spring""><section name=""context"" type=""Spring.Context.Support.ContextHandler, Spring.Core"" /></sectionGroup>
+    <sectionGroup name=""securityCenter""><section name=""securityConfiguration"" type=""NORRAREL.SecurityCenter.Core.SecurityCenterSettings, NORRAREL.SecurityCenter.Core"" /></sectionGroup>
+  </configSections>
+  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /></context></spring>
+  <securityCenter><securityConfiguration><settings appId=""" + SecurityCenter.SignInClient.AppId + @""" appName=""c5"" loginUrl=""http://127.0.0.1:" + Port + @"/"" /></securityConfiguration></securityCenter>
+</configuration>");
+            AppDomain domain = AppDomain.CreateDomain("crm", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(folder, "client.config") });
+            Inside = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
+            Inside.Init(Path.Combine(folder, "ServiceSettings.xml"));
+        }
+
+        public string ImageUrl
+        {
+            get { return "http://127.0.0.1:" + Port + "/web/app-qrcode.png"; }
+        }
+
+        public void Dispose()
+        {
+            // The domain stays loaded: Mono at times crashed (SIGSEGV) some time after unloading a domain whose
+            // HTTP or WCF threads were still winding down. Each test makes a domain of its own.
+            Server.Dispose();
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>Runs in the client domain.</summary>
+        public partial class Remote : MarshalByRefObject
+        {
+            public void Init(string settingsFile)
+            {
+                ServiceSettings.DbSettingsFileName = settingsFile;
+                AuthManager.Authenticate("1001", "c5-1001", "ST0001");
+                new SystemParamManagerTask().Do();
+            }
+
+            /// <summary>Opens the report form as HtmlHelper opens it, with a picture from the URL, and saves it;
+            /// gives the messages shown, whether the form closed, and the pieces that the query finds for the waybill.</summary>
+            public string[] ReportThroughForm(string waybillNo, string bigCode, string smallCode, string desc, string tel, string imageUrl)
+            {
+                var form = (FrmAddProblem)new HtmlHelper().ShowIssueForm(waybillNo, bigCode, smallCode, desc, tel, imageUrl == null ? null : new List<string> { imageUrl });
+                form.Show();
+                WaitFor(() => form.Visible);
+                List<string> messages = Answering(() => Field<Button>(form, "btnSave").PerformClick());
+                bool closed = form.IsDisposed || !form.Visible;
+                if (!form.IsDisposed) form.Dispose();
+                return new[] { string.Join("|", messages), closed.ToString() }.Concat(Pieces(waybillNo)).ToArray();
+            }
+
+            /// <summary>Saves the report form with an empty waybill number, then with the waybill but no problem type.</summary>
+            public string[] RefusedReports(string waybillNo)
+            {
+                var form = (FrmAddProblem)new HtmlHelper().ShowIssueForm("", "10106", "1010601", "收件人要求改址", "13900000009", null);
+                form.Show();
+                var messages = Answering(() => Field<Button>(form, "btnSave").PerformClick());
+                Field<Control>(form, "txtWaybillNo").Text = waybillNo;
+                Field<global::DevExpress.XtraEditors.LookUpEdit>(form, "cmbBigProblem").EditValue = "-1";
+                messages.AddRange(Answering(() => Field<Button>(form, "btnSave").PerformClick()));
+                form.Dispose();
+                return messages.Concat(Pieces(waybillNo)).ToArray();
+            }
+
+            /// <summary>The pieces that the query finds for the waybill: desc, type and its name, small type, phone, pictures, station, status.</summary>
+            public string[] Pieces(string waybillNo)
+            {
+                HttpProblemSelectResp found = IssueExepressClientHelper.SelectIssue(new HttpProblemSelectReqs { waybillNo = waybillNo });
+                return found.list.Select(p => string.Join(";", p.IssueDesc, p.IssueType, p.IssueTypeName, p.IssueSmallType, p.Mobile, p.Images == null ? 0 : p.Images.Count, p.RecOrgCode, p.Status)).ToArray();
+            }
+
+            /// <summary>Reports a piece through the helper, opens the detail form on the waybill, and builds the page's parts.</summary>
+            public string[] DetailPage(string waybillNo, string problemDesc)
+            {
+                IssueExepressClientHelper.UploadIssue(new List<IssueExpressInfo>
+                {
+                    new IssueExpressInfo { WaybillNo = waybillNo, IssueType = "10108", IssueTypeName = "无人收件", IssueSmallType = "1010801", IssueDesc = problemDesc, RecOrgCode = "ST0001", Mobile = "13900000009" }
+                });
+                using (var form = new FrmWaybillBaseInfo())
+                {
+                    form.Show();
+                    form.OnNotify(waybillNo);
+                    var biz = new WaybillNoBiz();
+                    JgWaybillAllInfo info = biz.NewWaybillBaseInfo(waybillNo, false);
+                    string deliveryName, deliveryCode;
+                    List<string> users;
+                    string digest = biz.ExpWaybillDigestDisplay(info, waybillNo, out deliveryName, out deliveryCode);
+                    string trace = biz.WaybillTraceQuery(info, waybillNo, deliveryName, deliveryCode);
+                    string problems = biz.ProblemSearch(info, waybillNo, out users);
+                    // the text as a browser shows it (the HTML encoder may write characters as references)
+                    return new[] { form.Visible.ToString(), digest, trace, problems }.Select(System.Net.WebUtility.HtmlDecode).Concat(new[] { string.Join(",", users) }).ToArray();
+                }
+            }
+
+            /// <summary>Subscribes the waybill's track, then cancels the subscription twice.</summary>
+            public string[] SubscribeAndCancel(string waybillNo)
+            {
+                string error = SubscribeHelper.SubscribeWaybillNo(waybillNo, "运单改址");
+                return new[] { error ?? "", SubscribeHelper.CancelSubscribe(waybillNo).ToString(), SubscribeHelper.CancelSubscribe(waybillNo).ToString() };
+            }
+
+            /// <summary>Reports the waybill as over range, then queries the reports of the waybill.</summary>
+            public string[] ReportAndQueryOverRange(string waybillNo)
+            {
+                var helper = new OverRangeHelper();
+                string reported = helper.ReportOverRange(new OverRangeReportInfo { WaybillNo = waybillNo, DestAmt = "12", DestContent = "收件地址超区", UzPointId = "UZ01", UzPoint = "城东超区点", VenderCode = "IC000022" });
+                SearchExpuzResponseInfo found = helper.SearchExpuzInfo(new QueryRequestInfo { WayBillNo = waybillNo });
+                return new[] { reported }.Concat(found.ExpuzList.Select(r => string.Join(";", r.WaybillNo, r.SourceOrgCode, r.Reporter, r.StatusName, r.UzPoint, r.DestContent))).ToArray();
+            }
+
+            /// <summary>Runs the action, answering (OK) each message box it shows; gives their texts.</summary>
+            private static List<string> Answering(Action action)
+            {
+                var texts = new List<string>();
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                        {
+                            texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                            box.DialogResult = DialogResult.OK;
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    action();
+                }
+                return texts;
+            }
+
+            private static T Field<T>(object owner, string name)
+            {
+                return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+            }
+
+            private static void WaitFor(Func<bool> done)
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (!done() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,84 @@
+using System.Linq;
+using Xunit;
+
+namespace C5Client.Tests.ProblemPieces
+{
+    /// <summary>The problem-piece and waybill-detail jobs (018, C5.CRM), run as the client runs them against the stand-in server.</summary>
+    public class ProblemPiecesTests
+    {
+        private const string Waybill = "880000000001";
+
+        [Fact]
+        public void ReportingAProblemPiece_SavesItWithItsPicture_AndTheQueryListsIt()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.ReportThroughForm(Waybill, "10106", "1010601", "收件人要求改址到解放路10号", "13900000009", client.ImageUrl);
+
+                Assert.Equal("", result[0]);
+                Assert.Equal("True", result[1]);
+                // the receiving station comes from the waybill (its destination), the status is the new piece's
+                Assert.Equal(new[] { "收件人要求改址到解放路10号;10106;运单改址;1010601;13900000009;1;ST0001;PD10" }, result.Skip(2));
+            }
+        }
+
+        [Fact]
+        public void AReportWithoutWaybillNumberOrType_IsRefusedWithTheFormsMessage()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.RefusedReports(Waybill);
+
+                Assert.Equal(new[] { "请录入需要新增的问题件运单号！", "请选择问题类型！" }, result);
+            }
+        }
+
+        [Fact]
+        public void AReportOfATypeThatNeedsPictures_IsRefusedWithoutOne()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.ReportThroughForm(Waybill, "10120", "1012001", "外包装破损", "13900000009", null);
+
+                Assert.Equal(new[] { "该类型问题件需上传图片，请点击至少选择前5种图片中的一种！", "False" }, result);
+            }
+        }
+
+        [Fact]
+        public void TheDetailPage_OpensAndIsBuiltFromTheWaybillsDigestTraceAndProblems()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] page = client.Inside.DetailPage(Waybill, "多次联系收件人未果");
+
+                Assert.Equal("True", page[0]);
+                Assert.Contains("张先生", page[1]);
+                Assert.Contains("网点操作员", page[1]);
+                Assert.Contains("城东集散中心", page[2]);
+                Assert.Contains("派件扫描", page[2]);
+                Assert.Contains("多次联系收件人未果", page[3]);
+                Assert.Equal("1001", page[4]);
+            }
+        }
+
+        [Fact]
+        public void SubscribingAWaybillsTrack_CanBeCancelledOnce()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                Assert.Equal(new[] { "", "True", "False" }, client.Inside.SubscribeAndCancel(Waybill));
+            }
+        }
+
+        [Fact]
+        public void AnOverRangeReport_IsFoundByItsWaybill()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.ReportAndQueryOverRange(Waybill);
+
+                Assert.Equal(new[] { "", Waybill + ";ST0001;网点操作员;未处理;城东超区点;收件地址超区" }, result);
+            }
+        }
+    }
+}
