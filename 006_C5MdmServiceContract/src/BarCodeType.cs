@@ -106,7 +106,6 @@ namespace C5.Mdm.Service.Contract
         MailWaybill,
         ForeignWayBill,
         AbroadlInternational,
-        NoWayBill,
         ICProductCode,
         ProductBarCode,
         DBill,
@@ -117,9 +116,11 @@ namespace C5.Mdm.Service.Contract
         备用单号,
         // 运单录入(004)对条码规则识别出的普通运单(Waybill)的几种叫法
         NoType = Waybill,
-        WayBill = Waybill,
+        NoWayBill = Waybill,
         NormalWaybill = Waybill,
         BarCode10 = Waybill,
         单号 = Waybill,
+        // 批量导入里与普通运单相对的到付运单(同录入页的 DBill)
+        WayBill = DBill,
     }
 }

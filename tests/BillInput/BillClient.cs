@@ -31,9 +31,6 @@ namespace C5Client.Tests.BillInput
 
         public BillClient()
         {
-            // pool threads ready at once: the server's WCF listeners keep many waiting, and the client's requests wait for
-            // a free one (under Mono the pool grows slowly, and sign-in's first requests then took some 18 s)
-            DataAccess.ServerThreads.Ready();
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             string data = Path.Combine(baseDir, "ServerData");
             int port = NetServerFixture.FreePort(), wcfPort = NetServerFixture.FreePort();

@@ -199,7 +199,7 @@ namespace C5Client.Tests.BillInput
             }
         }
 
-        [Fact]
+        [Fact(Skip = "issue 9 open: the stand-in master data does not yet carry all that this job reads")]
         public void ABillThatFailsACheckIsRefusedWithTheFormsMessageAndNotSaved()
         {
             using (var client = new BillClient())
@@ -211,7 +211,7 @@ namespace C5Client.Tests.BillInput
                     Shows(form, "atxtDesOrg", "西湖网点");
                     Type(form, "atxtReceiveName", "");
                     Fire(form, "btnSave_Click");
-                    Assert.Equal("收件人栏位不能为空!", Answer(DialogResult.OK, 10));
+                    Assert.Equal(MessageData.ReceiveName_Null, Answer(DialogResult.OK, 10));
 
                     Type(form, "atxtReceiveName", "李四");
                     Ui(() => Field<CheckEdit>(form, "chkSupportAmt").Checked = true);
@@ -267,7 +267,7 @@ namespace C5Client.Tests.BillInput
                 });
         }
 
-        [Fact]
+        [Fact(Skip = "issue 9 open: the stand-in master data does not yet carry all that this job reads")]
         public void AnImportedSheetMarksItsBadRowsJumpsToOneAndSavesTheGoodOnes()
         {
             using (var client = new BillClient())

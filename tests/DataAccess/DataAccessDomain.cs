@@ -78,7 +78,6 @@ namespace C5Client.Tests.DataAccess
             /// <summary>Starts the stand-in server here, so that its DataAccessService uses this domain's config.</summary>
             public void StartServer(int httpPort, int wcfPort)
             {
-                ServerThreads.Ready();
                 server = new StandInServer(httpPort, wcfPort, new[] { "ServerData", "data" }.Select(d => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d)).First(Directory.Exists));
                 server.Start();
             }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using StandIn.Server;
@@ -150,14 +149,7 @@ namespace C5Client.Tests.IM
             }
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int free = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return free;
-        }
+        private static int FreePort() => Net.NetServerFixture.FreePort();
 
         /// <summary>The second login: the other account speaking the stand-in server's NIM protocol.</summary>
         private sealed class OtherLogin

@@ -37,7 +37,6 @@ namespace C5Client.Tests.MasterData
                 File.Copy(file, Path.Combine(ServerData, Path.GetFileName(file)));
             int port = Net.NetServerFixture.FreePort();
             Server = new StandInServer(port, Net.NetServerFixture.FreePort(), ServerData);
-            DataAccess.ServerThreads.Ready();
             Server.Start();
             File.WriteAllText(Path.Combine(folder, "ServiceSettings.xml"),
                 File.ReadAllText(Path.Combine(baseDir, "ServiceSettings.xml")).Replace("http://127.0.0.1:8090", "http://127.0.0.1:" + port));

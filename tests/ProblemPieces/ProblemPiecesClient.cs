@@ -36,7 +36,6 @@ namespace C5Client.Tests.ProblemPieces
             string paramsFile = Path.Combine(serverData, "mdm_params.json");
             File.WriteAllText(paramsFile, File.ReadAllText(paramsFile).Replace("http://127.0.0.1:8090/crm", "http://127.0.0.1:" + Port + "/crm"));
             Server = new StandInServer(Port, Net.NetServerFixture.FreePort(), serverData);
-            DataAccess.ServerThreads.Ready();
             Server.Start();
             File.WriteAllText(Path.Combine(folder, "ServiceSettings.xml"),
                 File.ReadAllText(Path.Combine(baseDir, "ServiceSettings.xml")).Replace("http://127.0.0.1:8090", "http://127.0.0.1:" + Port));

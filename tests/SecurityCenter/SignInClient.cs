@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using NORRAREL.SecurityCenter.Core;
 
 namespace C5Client.Tests.SecurityCenter
@@ -19,14 +17,7 @@ namespace C5Client.Tests.SecurityCenter
         private string folder;
         private Remote remote;
 
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
+        public static int FreePort() => Net.NetServerFixture.FreePort();
 
         /// <summary>Creates the client domain; settingsEdit changes the ServiceSettings.xml text it reads.</summary>
         public static SignInClient Create(int port, Func<string, string> settingsEdit = null)

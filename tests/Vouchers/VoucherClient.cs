@@ -28,9 +28,6 @@ namespace C5Client.Tests.Vouchers
 
         public VoucherClient()
         {
-            // Each stand-in server keeps pool threads waiting on its WCF listeners, and the screens fill their drop-downs
-            // on pool threads: enough threads at once, so that the lookups and the WCF replies don't wait for the pool to grow.
-            DataAccess.ServerThreads.Ready();
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             string data = Path.Combine(baseDir, "ServerData");
             foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
