@@ -37,7 +37,10 @@ namespace NORRAREL.Framework.WcfExtensions
                 ReceiveTimeout = TimeSpan.FromMinutes(10)
             };
             SetQuotas(binding.ReaderQuotas);
-            return binding;
+            // 每次调用新建连接，不复用服务端可能已关闭的长连接
+            var custom = new CustomBinding(binding);
+            custom.Elements.Find<HttpTransportBindingElement>().KeepAliveEnabled = false;
+            return custom;
         }
 
         private static void SetQuotas(System.Xml.XmlDictionaryReaderQuotas quotas)
