@@ -57,9 +57,10 @@ namespace C5.Exp.Client.BillInput
             if (address != null)
             {
                 var srvarea = new AreaAutoCompleteGetData(AreaAutoCompleteGetData.SearchType.Country);
+                // GetDataSource gives no view for a name in Chinese (it searches codes and spellings): no row found
                 var dv = (DataView)srvarea.GetDataSource(address);
-                DataTable k = dv.ToTable();
-                if (k.Rows.Count > 0)
+                DataTable k = dv?.ToTable();
+                if (k?.Rows.Count > 0)
                 {
                     // Column 6 of the first matched row is tested against the area list. A country
                     // not in the list must give a mobile number that passes IsMobilePhone. A

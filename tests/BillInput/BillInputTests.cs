@@ -70,6 +70,8 @@ namespace C5Client.Tests.BillInput
         {
             MethodInfo method = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .First(m => m.Name == handler && m.GetParameters().Length == (args.Length == 0 ? 2 : args.Length));
+            // as a user clicks only when the last box's call has returned (until then the screen shows no other box)
+            WaitFor(() => !Ui(() => NORRAREL.Framework.Client.CoreManager.CommonUI.IsShowMessageBox));
             Click(() =>
             {
                 try
@@ -199,7 +201,7 @@ namespace C5Client.Tests.BillInput
             }
         }
 
-        [Fact(Skip = "issue 9 open: the stand-in master data does not yet carry all that this job reads")]
+        [Fact]
         public void ABillThatFailsACheckIsRefusedWithTheFormsMessageAndNotSaved()
         {
             using (var client = new BillClient())
@@ -207,7 +209,8 @@ namespace C5Client.Tests.BillInput
                 client.Run(() =>
                 {
                     var form = OpenForm();
-                    KeyBill(form, "1000000600");
+                    // a declared value is taken only on a number picked up at the station: 1000000100 of the pickups
+                    KeyBill(form, "1000000100");
                     Shows(form, "atxtDesOrg", "西湖网点");
                     Type(form, "atxtReceiveName", "");
                     Fire(form, "btnSave_Click");
@@ -225,7 +228,7 @@ namespace C5Client.Tests.BillInput
                     Assert.Equal(MessageData.Error_Bill, Answer(DialogResult.OK, 10));
                     Assert.Equal("0", Text(form, "lblTotalCount"));
                 });
-                Assert.DoesNotContain("1000000600", client.ServerFile("bill_waybills.json"));
+                Assert.DoesNotContain("1000000100", client.ServerFile("bill_waybills.json"));
             }
         }
 
@@ -257,7 +260,7 @@ namespace C5Client.Tests.BillInput
                     ChooseFile(domestic);
                     Fire(import, "btnForeignExport_Click");
                     ChooseFile(international);
-                    WaitFor(() => File.Exists(domestic) && File.Exists(international));
+                    WaitFor(() => Written(domestic) && Written(international));
                     ISheet sheet = new HSSFWorkbook(File.OpenRead(domestic)).GetSheet("模板类型明细");
                     Assert.Equal(new[] { "行号", "客户订单号(*)", "寄件省(*)" }, sheet.GetRow(0).Cells.Take(3).Select(c => c.StringCellValue));
                     Assert.Equal("运单号", sheet.GetRow(0).Cells.Last().StringCellValue);
@@ -267,7 +270,7 @@ namespace C5Client.Tests.BillInput
                 });
         }
 
-        [Fact(Skip = "issue 9 open: the stand-in master data does not yet carry all that this job reads")]
+        [Fact]
         public void AnImportedSheetMarksItsBadRowsJumpsToOneAndSavesTheGoodOnes()
         {
             using (var client = new BillClient())
@@ -282,7 +285,7 @@ namespace C5Client.Tests.BillInput
                     string[][] rows =
                     {
                         new[] { "1000000801", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "2", "800010", "", "1", "ST0002" },
-                        new[] { "1000000802", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "two", "800010", "", "1", "ST0002" },
+                        new[] { "1000000802", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "中国古典四大名著精装珍藏版全套共二十一本书", "2", "800010", "", "1", "ST0002" },
                         new[] { "123", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "1", "800010", "", "1", "ST0002" },
                     };
                     for (int r = 0; r <= rows.Length; r++)
@@ -305,7 +308,7 @@ namespace C5Client.Tests.BillInput
                     var errors = Field<ListBoxControl>(import, "lbl_ErrorList");
                     string[] listed = Ui(() => errors.Items.Cast<object>().Select(i => i.ToString()).ToArray());
                     Assert.True(summary == "导入完成，成功1条，失败2条。", summary + " | " + string.Join(" | ", listed));
-                    Assert.Contains("第【1】条记录件数一必须为数字", listed);
+                    Assert.Contains("第【1】条记录" + MessageData.Goods_Content_TooLong, listed);
                     Assert.Contains("第【2】条记录" + MessageData.Error_Bill, listed);
                     Assert.Equal(2, Ui(() => grid.RowCount));
                     Ui(() => errors.SelectedIndex = Array.IndexOf(listed, "第【2】条记录" + MessageData.Error_Bill));

@@ -205,6 +205,20 @@ namespace C5Client.Tests.Vouchers
             return text;
         }
 
+        /// <summary>Whether the file that a screen saves is there and closed (the screen holds it open while it writes).</summary>
+        public static bool Written(string path)
+        {
+            try
+            {
+                File.OpenRead(path).Dispose();
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>Waits for the save or open file dialog, enters the path and accepts it.</summary>
         public static void ChooseFile(string path)
         {

@@ -182,7 +182,7 @@ namespace C5Client.Tests.Vouchers
                     var uc = Field<UcTicketImportBill>(form, "ucTicketImportBill1");
                     Click(() => Field<SimpleButton>(uc, "btnExport").PerformClick());
                     ChooseFile(Path.Combine(Folder, "template.xls"));
-                    WaitFor(() => File.Exists(Path.Combine(Folder, "template.xls")));
+                    WaitFor(() => Written(Path.Combine(Folder, "template.xls")));
 
                     string bad = Template("bad.xls", new[]
                     {
