@@ -70,8 +70,6 @@ namespace C5Client.Tests.BillInput
         {
             MethodInfo method = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .First(m => m.Name == handler && m.GetParameters().Length == (args.Length == 0 ? 2 : args.Length));
-            // as a user clicks only when the last box's call has returned (until then the screen shows no other box)
-            WaitFor(() => !Ui(() => NORRAREL.Framework.Client.CoreManager.CommonUI.IsShowMessageBox));
             Click(() =>
             {
                 try

@@ -145,6 +145,8 @@ namespace C5Client.Tests.Vouchers
         /// <summary>Does it on the UI thread without waiting, as a click that may open a modal box.</summary>
         public static void Click(Action act)
         {
+            // as a user clicks only when the last box's call has returned (until then the screen shows no other box)
+            WaitFor(() => !Ui(() => NORRAREL.Framework.Client.CoreManager.CommonUI.IsShowMessageBox));
             Host.BeginInvoke(act);
         }
 
