@@ -17,12 +17,12 @@ namespace C5Client.Tests.IM
     public class ImJobsTests : IDisposable
     {
         private readonly StandInServer server;
-        private readonly int port = FreePort();
+        private readonly int port = Net.NetServerFixture.FreePort();
 
         public ImJobsTests()
         {
             string dataDir = new[] { "ServerData", "data" }.Select(d => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d)).First(Directory.Exists);
-            server = new StandInServer(port, FreePort(), dataDir);
+            server = new StandInServer(port, Net.NetServerFixture.FreePort(), dataDir);
             server.Start();
             Environment.SetEnvironmentVariable("NIM_SERVER_ADDRESS", server.BaseUrl);
         }
@@ -148,8 +148,6 @@ namespace C5Client.Tests.IM
                 client.Dispose();
             }
         }
-
-        private static int FreePort() => Net.NetServerFixture.FreePort();
 
         /// <summary>The second login: the other account speaking the stand-in server's NIM protocol.</summary>
         private sealed class OtherLogin

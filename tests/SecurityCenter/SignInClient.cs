@@ -17,8 +17,6 @@ namespace C5Client.Tests.SecurityCenter
         private string folder;
         private Remote remote;
 
-        public static int FreePort() => Net.NetServerFixture.FreePort();
-
         /// <summary>Creates the client domain; settingsEdit changes the ServiceSettings.xml text it reads.</summary>
         public static SignInClient Create(int port, Func<string, string> settingsEdit = null)
         {

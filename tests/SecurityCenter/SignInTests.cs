@@ -11,7 +11,7 @@ namespace C5Client.Tests.SecurityCenter
     /// </summary>
     public class SignInTests : IDisposable
     {
-        private readonly int port = SignInClient.FreePort();
+        private readonly int port = Net.NetServerFixture.FreePort();
         private StandInServer server;
 
         public SignInTests()
@@ -21,7 +21,7 @@ namespace C5Client.Tests.SecurityCenter
 
         private void StartServer()
         {
-            server = new StandInServer(port, SignInClient.FreePort(), SignInClient.ServerDataDir);
+            server = new StandInServer(port, Net.NetServerFixture.FreePort(), SignInClient.ServerDataDir);
             server.Start();
         }
 

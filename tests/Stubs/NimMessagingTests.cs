@@ -27,7 +27,7 @@ namespace C5Client.Tests.Stubs
         public NimMessagingTests()
         {
             string dataDir = new[] { "ServerData", "data" }.Select(d => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d)).FirstOrDefault(Directory.Exists);
-            server = new StandInServer(FreePort(), FreePort(), dataDir);
+            server = new StandInServer(Net.NetServerFixture.FreePort(), Net.NetServerFixture.FreePort(), dataDir);
             server.Start();
             baseUrl = server.BaseUrl;
             Environment.SetEnvironmentVariable("NIM_SERVER_ADDRESS", baseUrl);
@@ -102,7 +102,5 @@ namespace C5Client.Tests.Stubs
                 return JObject.Parse(client.UploadString(baseUrl + "nim/" + path, body.ToString()));
             }
         }
-
-        private static int FreePort() => Net.NetServerFixture.FreePort();
     }
 }

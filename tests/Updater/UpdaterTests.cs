@@ -28,11 +28,9 @@ namespace C5Client.Tests.Updater
             string salt = Config.AuthSalt;
             Directory.CreateDirectory(Path.Combine(Root, "server", "update"));
             File.WriteAllText(Path.Combine(Root, "server", "update.ini"), "[setting]\nUpdateConfigFileName=" + Config.UpdateConfigFileName + "\nAuthSalt=" + salt + "\n");
-            Server = new StandInServer(FreePort(), FreePort(), Path.Combine(Root, "server"));
+            Server = new StandInServer(Net.NetServerFixture.FreePort(), Net.NetServerFixture.FreePort(), Path.Combine(Root, "server"));
             Server.Start();
         }
-
-        public static int FreePort() => Net.NetServerFixture.FreePort();
 
         public void Dispose()
         {
@@ -111,7 +109,7 @@ namespace C5Client.Tests.Updater
             Assert.Throws<FileNotFoundException>(() => new AppUpdatePresenter().IsNeedUpdate());
 
             File.WriteAllText(Path.Combine(appDir, "Config.xml"), "<UpdateInfo />");
-            Config.DownloadUrl = "http://127.0.0.1:" + UpdateServerFixture.FreePort() + "/";
+            Config.DownloadUrl = "http://127.0.0.1:" + Net.NetServerFixture.FreePort() + "/";
             var error = Assert.Throws<Exception>(() => new AppUpdatePresenter().IsNeedUpdate());
             Assert.StartsWith("下载服务端配置文件时出现异常", error.Message);
         }
