@@ -122,6 +122,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <returns></returns>
         public static BodyResponse<TReturn> OpenHttpRequest<TReturn>(string posturl, string fieldname, List<string> pathlist)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             //随机分割符
             string boundary = string.Format("----{0}", DateTime.Now.Ticks.ToString("x"));
 
@@ -233,6 +234,7 @@ namespace NORRAREL.Framework.Client.Net
         public static BodyResponse<TReturn> OpenHttpRequest<TReturn, TQuery, TPost>(string posturl, TQuery querydata, TPost postdata, string type = "POST")
             where TReturn : class where TQuery : class
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             Stream responsestream = null;
             StreamReader streamreader = null;
             HttpWebResponse response = null;
@@ -380,6 +382,7 @@ namespace NORRAREL.Framework.Client.Net
         public static BodyResponse<TReturn> OpenHttpRequest<TReturn, TQuery, TPost>(string posturl, TQuery querydata, TPost postdata, int timeout, string type = "POST")
             where TReturn : class where TQuery : class
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             Stream responsestream = null;
             StreamReader streamreader = null;
             HttpWebResponse response = null;
@@ -528,6 +531,7 @@ namespace NORRAREL.Framework.Client.Net
         public static BodyResponse<TReturn> OpenHttpRequest<TReturn, TQuery, TPost>(string posturl, TQuery querydata, TPost postdata, bool needToken, string type = "POST")
             where TReturn : class where TQuery : class
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             Stream responsestream = null;
             StreamReader streamreader = null;
             HttpWebResponse response = null;
@@ -680,6 +684,7 @@ namespace NORRAREL.Framework.Client.Net
         public static BodyResponse<TReturn> OpenHttpRequest<TReturn, TQuery, TPost>(string posturl, TQuery querydata, TPost postdata, Dictionary<string, string> head, string type = "POST")
             where TReturn : class where TQuery : class
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             Stream responsestream = null;
             StreamReader streamreader = null;
             HttpWebResponse response = null;

@@ -65,6 +65,7 @@ namespace NORRAREL.Framework.Client.Net
         }
         public static string OpenRequest(string posturl, string postData, int timeout)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
 
             Stream outstream = null;
             string returnValue = null;

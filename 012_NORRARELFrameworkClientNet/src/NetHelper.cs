@@ -104,6 +104,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <returns>返回访问资源后的响应正文</returns>
         public static string OpenRequestForSearch(string posturl, string postData, int timeout)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             Stream outstream = null;
             string result = null;
             Stream instream = null;
@@ -290,6 +291,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <returns>返回访问资源后的响应正文</returns>
         public static string OpenRequestForUpload(string posturl, string postData, int timeout, System.Collections.Generic.Dictionary<string, string> headers)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             Stream outstream = null;
             string result = null;
             Stream instream = null;
@@ -532,6 +534,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <returns></returns>
         public static string PostJson(string postUrl, string postData, int timeout)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             // Failures never reach ExceptionHelper. The return value is either the response body
             // or a Chinese error text holding the exception details, so callers must tell the two
             // apart by content. Error statuses arrive as a WebException from GetResponse and end

@@ -59,6 +59,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <param name="proxy"></param>
         public static void Invoke<TChannel>(Action<TChannel> action, TChannel proxy)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             ICommunicationObject channel = proxy as ICommunicationObject;
             if (channel == null)
             {
@@ -94,6 +95,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <returns></returns>
         public static TResult Invoke<TChannel, TResult>(Func<TChannel, TResult> function, TChannel proxy)
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             ICommunicationObject channel = proxy as ICommunicationObject;
             if (channel == null)
             {

@@ -25,12 +25,8 @@ namespace NORRAREL.Framework.Client.Net
 
             try
             {
-                // The call waits here: Mono's HTTP client would post its completions to this thread's context and never finish
-                System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
-                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                 object retVal;
-                try { retVal = methodCallMessage.MethodBase.Invoke(channel, args); }
-                finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
+                using (new WithoutSynchronizationContext()) retVal = methodCallMessage.MethodBase.Invoke(channel, args);
                 methodReturnMessage = new ReturnMessage(retVal, args, args.Length, methodCallMessage.LogicalCallContext, methodCallMessage);
                 (channel as System.ServiceModel.ICommunicationObject).Close();
             }

@@ -20,6 +20,7 @@ namespace C5.Mdm.Client.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static BodyResponse<TReturn> doPost<TReturn, TPost>(string posturl, TPost postdata,bool needToken) where TReturn : class
         {
+            using var noContext = new WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             HttpWebResponse response = null;
             HttpWebRequest httpRequest = null;
 

@@ -268,7 +268,7 @@ namespace C5Client.Tests.BillInput
                 });
         }
 
-        [Fact(Skip = "issue 9 open: under Mono one of the many HTTP calls that the import makes on the UI thread can hang (README, Mono)")]
+        [Fact]
         public void AnImportedSheetMarksItsBadRowsJumpsToOneAndSavesTheGoodOnes()
         {
             using (var client = new BillClient())

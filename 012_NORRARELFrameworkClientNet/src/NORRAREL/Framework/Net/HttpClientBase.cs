@@ -33,6 +33,7 @@ namespace NORRAREL.Framework.Net
         /// <returns>响应对象</returns>
         public BodyResponse<TReturn> SendResut<TReturn, TPost>(string posturl, TPost postdata, string token = null, string method = "POST") where TReturn : class where TPost : class
         {
+            using var noContext = new NORRAREL.Framework.Client.Net.WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             try
             {
                 // A non-HTTP URL makes this cast yield null, and the exception that RequestBefore
