@@ -1,5 +1,7 @@
 // Stand-in for DevExpress: DevExpress.XtraGrid.GridControl, a WinForms DataGridView that shows its data source through its
-// MainView (a GridView made on first need). Setting DataSource binds the DataGridView with the view's columns.
+// MainView (a GridView made on first need). Setting DataSource binds the DataGridView with the view's columns, and binds
+// it again when the items' fields change (Mono's DataGridView maps its columns to the fields only as it is bound).
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
@@ -55,7 +57,9 @@ namespace DevExpress.XtraGrid
             get => dataSource;
             set
             {
+                if (dataSource is IBindingList old) old.ListChanged -= DataSource_ListChanged;
                 dataSource = value;
+                if (value is IBindingList list) list.ListChanged += DataSource_ListChanged;
                 if (mainView == null) MainView = new GridView(this);
                 Bind();
             }
@@ -66,6 +70,13 @@ namespace DevExpress.XtraGrid
             mainView.OnDataSourceChanging(dataSource);
             base.DataSource = dataSource;
             mainView.OnDataSourceChanged();
+        }
+
+        /// <summary>A list given rows of another kind (a BindingSource given its data) is bound again, so that the cells
+        /// show the new fields.</summary>
+        void DataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded) RebindData();
         }
 
         /// <summary>Binds the data source again, so that a list without change notification shows its rows as they are now.</summary>
