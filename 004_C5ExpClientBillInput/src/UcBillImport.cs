@@ -532,7 +532,7 @@ namespace C5.Exp.Client.BillInput
         /// <summary>
         /// Three outcomes: "" when the column is not mapped or the cell is blank, null when the
         /// text is not a date, and otherwise the formatted date followed by the current system time
-        /// as HH:mm:ss.
+        /// after a space, as HH:mm:ss.
         /// </summary>
         private string GetGridViewDate(int i, string headName)
         {
@@ -546,7 +546,7 @@ namespace C5.Exp.Client.BillInput
                     {
                         if (UtilityHelper.IsDateTime(dateString))
                         {
-                            return CoreTime.FormatDate(Convert.ToDateTime(dateString)) + CoreTime.SystemTime.ToString("HH:mm:ss");
+                            return CoreTime.FormatDate(Convert.ToDateTime(dateString)) + CoreTime.SystemTime.ToString(" HH:mm:ss");
                         }
                         else
                         {

@@ -9,6 +9,7 @@
 //     Submit/UpdateExpInfo         replaces a waybill's data, or keeps the details of a picked-up one
 //   international order system (ExpHosts_OutGongJin = /jingang/order): GET ?WaybillNo= an order of bill_foreign.json,
 //     POST an order, kept by its OrderNo (created, or updated when it exists); {"Success","Message",...}
+//   its sales products (FOREIGNSALENEWAPIURL = /jingang/products): GET {"Success","Code","ProductList"} of bill_products.json
 //   WCF: IBillInputService (materials of bill_materials.json: number ranges issued to stations, active or not;
 //     the stations' pay and collection rights of bill_stations.json), IJingangOrderService.GetIsPostGis (the station whose
 //     area name the address contains, the one it names last (the most specific: a county after its city), from bill_stations.json).
@@ -50,6 +51,10 @@ namespace StandIn.Server
                 return path.StartsWith(Api) && apiRoutes.TryGetValue(path.Substring(Api.Length), out handler) ? handler(req) : null;
             });
             server.Map("/jingang/order", ForeignOrder);
+            server.Map("/jingang/products", req => Response.Text(new JObject
+            {
+                ["Success"] = "true", ["Code"] = "200", ["ProductList"] = new JArray(Rows("bill_products.json"))
+            }.ToString(Formatting.None)));
             server.Host(typeof(IBillInputService), new BillInputService(this), "BillInputService");
             server.Host(typeof(IJingangOrderService), new JingangOrderService(this), "JingangOrderService");
         }

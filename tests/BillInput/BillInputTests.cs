@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using C5.Exp.Client.BillInput;
 using C5.Exp.Client.BillInput.UserControl;
 using C5.Mdm.Client.Service;
+using C5.Mdm.Service.Contract;
 using C5Client.Tests.Shell;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -279,10 +281,10 @@ namespace C5Client.Tests.BillInput
                     var book = new HSSFWorkbook();
                     ISheet sheet = book.CreateSheet("运单");
                     string[] head = { "WaybillNo", "TakeUser", "SendName", "SendMobilePhone", "SendCustomerAddress", "ReceiveName", "ReceiveMobilePhone",
-                        "ReceiveProvince", "ReceiveCity", "ReceiveCustomerAddress", "GoodsName1", "GoodsCount1", "ExpressContent", "Weight", "EffectiveType", "DesOrgCode" };
+                        "ReceiveProvince", "ReceiveCity", "ReceiveCustomerAddress", "GoodsName1", "GoodsCount1", "ExpressContent", "Weight", "EffectiveType", "DesOrgCode", "TakeTime" };
                     string[][] rows =
                     {
-                        new[] { "1000000801", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "2", "800010", "", "1", "ST0002" },
+                        new[] { "1000000801", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "2", "800010", "", "1", "ST0002", "2024-03-05" },
                         new[] { "1000000802", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "中国古典四大名著精装珍藏版全套共二十一本书", "2", "800010", "", "1", "ST0002" },
                         new[] { "123", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "1", "800010", "", "1", "ST0002" },
                     };
@@ -315,6 +317,8 @@ namespace C5Client.Tests.BillInput
                 });
                 Assert.Contains("\"1000000801\"", client.ServerFile("bill_waybills.json"));
                 Assert.DoesNotContain("1000000802", client.ServerFile("bill_waybills.json"));
+                // the pickup date of the sheet, at the time of the save
+                Assert.Matches(@"""SendTime"": ""2024-03-05 \d\d:\d\d:\d\d""", client.ServerFile("bill_waybills.json"));
             }
         }
 
@@ -341,6 +345,20 @@ namespace C5Client.Tests.BillInput
                     Assert.Equal("1000000001", Ui(() => ((WaybillInputInfo)grid.GetRow(0)).WaybillNo));
                 });
             }
+        }
+
+        [Fact]
+        public void TheInternationalTabListsTheForeignSalesProducts()
+        {
+            using (var client = new BillClient())
+                client.Run(() =>
+                {
+                    var international = Tab<UcInternationalInputBill>(OpenForm(), "xtraTabPage4", "ucInternationalInputBill1");
+                    var product = Field<LookUpEdit>(international, "cbbForeignProduct");
+                    WaitFor(() => Ui(() => product.Properties.DataSource) != null, 20);
+                    Assert.Equal(new[] { "INTL 国际快递", "INTLPKT 国际小包" },
+                        Ui(() => ((IList<ProductInfo>)product.Properties.DataSource).Select(p => p.Code + " " + p.Name).ToArray()));
+                });
         }
 
         [Fact]
