@@ -822,9 +822,9 @@ namespace C5.Mdm.Client.Service
                                                                              if (list != null && list.Count > 0)
                                                                              {
                                                                                  lookUpEdit.Properties.DataSource = list;
-                                                                                 lookUpEdit.Properties.ValueMember = "PRODUCTMETHODCODE";
-                                                                                 lookUpEdit.Properties.DisplayMember = "PRODUCTMETHODNAME";
-                                                                                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("PRODUCTMETHODNAME", "标签类型"));
+                                                                                 lookUpEdit.Properties.ValueMember = "Code";
+                                                                                 lookUpEdit.Properties.DisplayMember = "Name";
+                                                                                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("Name", "标签类型"));
                                                                                  lookUpEdit.ItemIndex = 0;
                                                                              }
                                                                          }));

@@ -358,6 +358,8 @@ namespace C5Client.Tests.BillInput
                     WaitFor(() => Ui(() => product.Properties.DataSource) != null, 20);
                     Assert.Equal(new[] { "INTL 国际快递", "INTLPKT 国际小包" },
                         Ui(() => ((IList<ProductInfo>)product.Properties.DataSource).Select(p => p.Code + " " + p.Name).ToArray()));
+                    // the first product is chosen, shown by its name, and its code is the value that a save takes
+                    Assert.Equal(new object[] { "INTL", "国际快递" }, Ui(() => new[] { product.EditValue, product.Text }));
                 });
         }
 
