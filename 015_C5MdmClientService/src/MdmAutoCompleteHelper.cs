@@ -47,9 +47,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("LOGINUSERID", "登录帐号", 100, 0));
+            ces.Add(new ColumnEntry("登录帐号", "LOGINUSERID", 100, 0));
 
-            ces.Add(new ColumnEntry("EMPNAME", "网点资源名称", 120, 1));
+            ces.Add(new ColumnEntry("网点资源名称", "EMPNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -78,9 +78,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("LOGINUSERID", "登录帐号", 100, 0));
+            ces.Add(new ColumnEntry("登录帐号", "LOGINUSERID", 100, 0));
 
-            ces.Add(new ColumnEntry("EMPNAME", "员工姓名", 120, 1));
+            ces.Add(new ColumnEntry("员工姓名", "EMPNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -101,9 +101,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("LOGINUSERID", "登录帐号", 100, 0));
+            ces.Add(new ColumnEntry("登录帐号", "LOGINUSERID", 100, 0));
 
-            ces.Add(new ColumnEntry("EMPNAME", "员工姓名", 120, 1));
+            ces.Add(new ColumnEntry("员工姓名", "EMPNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -130,9 +130,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("LOGINUSERID", "登录帐号", 100, 0));
+            ces.Add(new ColumnEntry("登录帐号", "LOGINUSERID", 100, 0));
 
-            ces.Add(new ColumnEntry("EMPNAME", "员工姓名", 120, 1));
+            ces.Add(new ColumnEntry("员工姓名", "EMPNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -161,9 +161,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("LOGINUSERID", "账户帐号", 100, 0));
+            ces.Add(new ColumnEntry("账户帐号", "LOGINUSERID", 100, 0));
 
-            ces.Add(new ColumnEntry("EMPNAME", "员工姓名", 120, 1));
+            ces.Add(new ColumnEntry("员工姓名", "EMPNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -190,9 +190,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -219,9 +219,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -246,9 +246,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -273,9 +273,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -301,9 +301,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -328,9 +328,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -356,9 +356,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -384,9 +384,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -412,9 +412,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -445,7 +445,7 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("COUNTRY", "国家名称(中文)", 220, 0));
+            ces.Add(new ColumnEntry("国家名称(中文)", "COUNTRY", 220, 0));
 
             textBox.Columns = ces;
 
@@ -470,7 +470,7 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("PROVINCE", "国内省份名称", 220, 0));
+            ces.Add(new ColumnEntry("国内省份名称", "PROVINCE", 220, 0));
 
             textBox.Columns = ces;
 
@@ -495,9 +495,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("PROVINCE_CODE", "省份编码", 100, 0));
+            ces.Add(new ColumnEntry("省份编码", "PROVINCE_CODE", 100, 0));
 
-            ces.Add(new ColumnEntry("PROVINCE", "国内省份名称", 220, 0));
+            ces.Add(new ColumnEntry("国内省份名称", "PROVINCE", 220, 0));
 
             textBox.Columns = ces;
 
@@ -524,7 +524,7 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("CITY", "国内城市", 220, 0));
+            ces.Add(new ColumnEntry("国内城市", "CITY", 220, 0));
 
             textBox.Columns = ces;
 
@@ -551,7 +551,7 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("COUNTRY", "国内区", 220, 0));
+            ces.Add(new ColumnEntry("国内区", "COUNTRY", 220, 0));
 
             textBox.Columns = ces;
 
@@ -576,7 +576,7 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("CITY", "城市名称", 220, 0));
+            ces.Add(new ColumnEntry("城市名称", "CITY", 220, 0));
 
             textBox.Columns = ces;
 
@@ -601,9 +601,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("PROVINCE", "国内省份", 220, 0));
+            ces.Add(new ColumnEntry("国内省份", "PROVINCE", 220, 0));
 
-            ces.Add(new ColumnEntry("CITY", "国内城市", 220, 0));
+            ces.Add(new ColumnEntry("国内城市", "CITY", 220, 0));
 
             textBox.Columns = ces;
 
@@ -628,9 +628,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("CITY", "城市名称", 220, 0));
+            ces.Add(new ColumnEntry("城市名称", "CITY", 220, 0));
 
-            ces.Add(new ColumnEntry("COUNTRY", "国家名称(中文)", 220, 0));
+            ces.Add(new ColumnEntry("国家名称(中文)", "COUNTRY", 220, 0));
 
             textBox.Columns = ces;
 
@@ -655,9 +655,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("AREACODE", "区县/镇/街道", 220, 0));
+            ces.Add(new ColumnEntry("区县/镇/街道", "AREACODE", 220, 0));
 
-            ces.Add(new ColumnEntry("CITY", "城市名称", 220, 0));
+            ces.Add(new ColumnEntry("城市名称", "CITY", 220, 0));
 
             textBox.PopupWidth = 480;
             textBox.Columns = ces;
@@ -752,9 +752,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("CUSTOMERCODE", "客户编码", 220, 0));
+            ces.Add(new ColumnEntry("客户编码", "CUSTOMERCODE", 220, 0));
 
-            ces.Add(new ColumnEntry("CUSTOMERNAME", "客户名称", 220, 0));
+            ces.Add(new ColumnEntry("客户名称", "CUSTOMERNAME", 220, 0));
             textBox.PopupWidth = 480;
             textBox.Columns = ces;
 
@@ -781,9 +781,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -814,9 +814,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -843,11 +843,11 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("C_COUNTRY_CODE", "国家代码", 100, 0));
+            ces.Add(new ColumnEntry("国家代码", "C_COUNTRY_CODE", 100, 0));
 
-            ces.Add(new ColumnEntry("VC_COUNTRY", "国家名称(中文)", 220, 0));
+            ces.Add(new ColumnEntry("国家名称(中文)", "VC_COUNTRY", 220, 0));
 
-            ces.Add(new ColumnEntry("VC_COUNTRY_E", "国家名称(英文)", 220, 0));
+            ces.Add(new ColumnEntry("国家名称(英文)", "VC_COUNTRY_E", 220, 0));
 
             textBox.Columns = ces;
 
@@ -874,11 +874,11 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("C_PROVINCE_CODE", "省份代码", 150, 0));
+            ces.Add(new ColumnEntry("省份代码", "C_PROVINCE_CODE", 150, 0));
 
-            ces.Add(new ColumnEntry("VC_PROVINCE", "国内省份名称", 220, 0));
+            ces.Add(new ColumnEntry("国内省份名称", "VC_PROVINCE", 220, 0));
 
-            ces.Add(new ColumnEntry("VC_PROVINCE_E", "国内省份名称", 220, 0));
+            ces.Add(new ColumnEntry("国内省份名称", "VC_PROVINCE_E", 220, 0));
 
             textBox.Columns = ces;
 
@@ -907,11 +907,11 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("CITY", "城市", 150, 0));
+            ces.Add(new ColumnEntry("城市", "CITY", 150, 0));
 
-            ces.Add(new ColumnEntry("VC_CITY", "国内城市", 220, 0));
+            ces.Add(new ColumnEntry("国内城市", "VC_CITY", 220, 0));
 
-            ces.Add(new ColumnEntry("VC_CITY_E", "国外城市", 220, 0));
+            ces.Add(new ColumnEntry("国外城市", "VC_CITY_E", 220, 0));
 
             textBox.Columns = ces;
 
@@ -940,9 +940,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("AREACODE", "区县/镇", 150, 0));
+            ces.Add(new ColumnEntry("区县/镇", "AREACODE", 150, 0));
 
-            ces.Add(new ColumnEntry("VC_AREA", "区县/镇", 220, 0));
+            ces.Add(new ColumnEntry("区县/镇", "VC_AREA", 220, 0));
 
             textBox.Columns = ces;
 
@@ -967,9 +967,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("DEPARTNAME", "部门名称", 220, 1));
+            ces.Add(new ColumnEntry("部门名称", "DEPARTNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -994,9 +994,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("DEPARTNAME", "部门名称", 220, 1));
+            ces.Add(new ColumnEntry("部门名称", "DEPARTNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1021,9 +1021,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1058,9 +1058,9 @@ namespace C5.Mdm.Client.Service
 
 
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1093,9 +1093,9 @@ namespace C5.Mdm.Client.Service
 
 
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1124,9 +1124,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1153,9 +1153,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1184,9 +1184,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("ORGNAME", "网点名称", 220, 1));
+            ces.Add(new ColumnEntry("网点名称", "ORGNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1211,9 +1211,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("LOGINUSERID", "登录帐号", 100, 0));
+            ces.Add(new ColumnEntry("登录帐号", "LOGINUSERID", 100, 0));
 
-            ces.Add(new ColumnEntry("EMPNAME", "员工姓名", 120, 1));
+            ces.Add(new ColumnEntry("员工姓名", "EMPNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -1238,9 +1238,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("CUSTOMERCODE", "客户编码", 100, 0));
+            ces.Add(new ColumnEntry("客户编码", "CUSTOMERCODE", 100, 0));
 
-            ces.Add(new ColumnEntry("CUSTOMERNAME", "客户名称", 120, 1));
+            ces.Add(new ColumnEntry("客户名称", "CUSTOMERNAME", 120, 1));
 
             textBox.Columns = ces;
 
@@ -1265,9 +1265,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("DEPARTNAME", "部门名称", 220, 1));
+            ces.Add(new ColumnEntry("部门名称", "DEPARTNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1292,9 +1292,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("DEPARTNAME", "部门名称", 220, 1));
+            ces.Add(new ColumnEntry("部门名称", "DEPARTNAME", 220, 1));
 
             textBox.Columns = ces;
 
@@ -1321,7 +1321,7 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("PRINTER", "打印机", 220, 0));
+            ces.Add(new ColumnEntry("打印机", "PRINTER", 220, 0));
 
             textBox.Columns = ces;
 
@@ -1346,9 +1346,9 @@ namespace C5.Mdm.Client.Service
 
             ColumnEntryCollection ces = new ColumnEntryCollection();
 
-            ces.Add(new ColumnEntry("ORGCODE", "网点代码", 80, 0));
+            ces.Add(new ColumnEntry("网点代码", "ORGCODE", 80, 0));
 
-            ces.Add(new ColumnEntry("DEPARTNAME", "部门名称", 220, 1));
+            ces.Add(new ColumnEntry("部门名称", "DEPARTNAME", 220, 1));
 
             textBox.Columns = ces;
 

@@ -1,10 +1,21 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using C5.Common.Client;
+using C5.Exp.Client.BillInput;
+using C5.Mdm.Client.Service.Controls;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
 using Newtonsoft.Json.Linq;
+using NORRAREL.Framework.Client.CoreManager;
 using Xunit;
+using static C5Client.Tests.Vouchers.Screens;
 
 namespace C5Client.Tests.MasterData
 {
@@ -49,12 +60,70 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
-        public void ProvinceDropDown_IsFilledFromMasterData()
+        public void ProvinceCityAndDistrictDropDowns_AreFilledFromMasterData()
         {
             using (var client = new MdmClient())
             {
-                Assert.Equal(new[] { "浙江省", "江苏省" }, client.Inside.Provinces());
+                string[][] lists = client.Inside.Districts("330000", "330100");
+                Assert.Equal(new[] { "浙江省", "江苏省" }, lists[0]);
+                Assert.Equal(new[] { "杭州市" }, lists[1]);
+                Assert.Equal(new[] { "西湖区", "滨江区" }, lists[2]);
             }
+        }
+
+        [Fact]
+        public void WaybillScreen_PayTypesStationBoxesAndStationPicker_OfferTheMasterData()
+        {
+            using (var client = new BillInput.BillClient())
+            {
+                client.Run(() =>
+                {
+                    var form = Open<FrmInputBill>();
+                    Assert.Equal(new object[] { "01", "02" }, Ui(() => Field<RadioGroup>(form, "rgPayType").Properties.Items.Cast<RadioGroupItem>().Select(i => i.Value).ToArray()));
+
+                    var desOrg = Field<AutoCompleteTextBox>(form, "atxtDesOrg");
+                    Assert.Equal(new[] { "ST0002 西湖网点" }, Offered(desOrg, "西湖"));
+                    Ui(() => desOrg.SelectCurrentItem());
+                    Assert.Equal("西湖网点 ST0002", Ui(() => desOrg.Text + " " + desOrg.Tag));
+
+                    // the picker by the destination box: the stations under the user's station, found by code and by name
+                    Click(() => typeof(FrmInputBill).GetMethod("btnSelectDesOrg_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty }));
+                    Form picker = null;
+                    WaitFor(() => (picker = Ui(() => Application.OpenForms.OfType<UcDownStationOneList>().FirstOrDefault())) != null);
+                    var view = Field<GridView>(picker, "gridView1");
+                    Func<string, string[]> listed = key => Ui(() =>
+                    {
+                        if (key != null) Field<TextEdit>(picker, "txtSelectKey").Text = key;
+                        return Enumerable.Range(0, view.RowCount).Select(r => view.GetRowCellDisplayText(r, "orgCode") + " " + view.GetRowCellDisplayText(r, "orgName")).ToArray();
+                    });
+                    Assert.Equal(new[] { "ST0011 文三分部", "ST0012 古荡分部" }, listed(null));
+                    Assert.Equal(new[] { "ST0012 古荡分部" }, listed("ST0012"));
+                    Assert.Equal(new[] { "ST0011 文三分部" }, listed("文三"));
+                    Ui(() =>
+                    {
+                        view.FocusedRowHandle = 0;
+                        Field<Button>(picker, "btnSure").PerformClick();
+                        picker.Close();
+                    });
+                    WaitFor(() => Ui(() => desOrg.Text + " " + desOrg.Tag) == "文三分部 ST0011");
+
+                    Ui(() => Field<XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = Field<XtraTabPage>(form, "xtraTabPage2"));
+                    Assert.Equal(new[] { "ST0011 文三分部", "ST0012 古荡分部" }, Offered(Field<AutoCompleteTextBox>(form, "ucSelectServiceBill1.atxtStationCode"), "ST00"));
+                });
+            }
+        }
+
+        /// <summary>Types the text into the auto-complete box as the keyboard does, and gives the rows that its list offers.</summary>
+        private static string[] Offered(AutoCompleteTextBox box, string text)
+        {
+            return Ui(() =>
+            {
+                box.Focus();
+                box.SelectedText = text;
+                var view = (GridView)box.Popup.Controls.OfType<GridControl>().Single().MainView;
+                return Enumerable.Range(0, view.RowCount)
+                    .Select(r => string.Join(" ", view.Columns.Cast<GridColumn>().Select(c => view.GetRowCellDisplayText(r, c)))).ToArray();
+            });
         }
 
         [Fact]

@@ -111,12 +111,15 @@ namespace C5Client.Tests.MasterData
                 finally { factory.Release(conn); }
             }
 
-            /// <summary>The province drop-down of 005, as a screen fills it.</summary>
-            public string[] Provinces()
+            /// <summary>The province drop-down of 005, then its city drop-down of the province and district drop-down of the
+            /// city, as a screen fills them.</summary>
+            public string[][] Districts(string province, string city)
             {
-                var edit = new LookUpEdit();
-                C5.Mdm.Client.Common.MdmComBoxHelper.InitProvince(edit, false);
-                return ((DataTable)edit.Properties.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["NAME"]).ToArray();
+                var edits = new[] { new LookUpEdit(), new LookUpEdit(), new LookUpEdit() };
+                C5.Mdm.Client.Common.MdmComBoxHelper.InitProvince(edits[0], false);
+                C5.Mdm.Client.Common.MdmComBoxHelper.InitCity(edits[1], province, false);
+                C5.Mdm.Client.Common.MdmComBoxHelper.InitTown(edits[2], city, false);
+                return edits.Select(e => ((DataTable)e.Properties.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["NAME"]).ToArray()).ToArray();
             }
 
             /// <summary>Types into a station auto-complete box, then takes the first match as Enter does.</summary>
