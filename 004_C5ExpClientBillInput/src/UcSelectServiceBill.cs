@@ -442,8 +442,8 @@ namespace C5.Exp.Client.BillInput
             {
                 this.atxtStationCode.TriggersEnabled = false;
                 DataRowView rowDatail = obj as DataRowView;
-                this.atxtStationCode.Text = rowDatail["code"].ToString();
-                this.atxtStationCode.Tag = rowDatail["name"].ToString();
+                this.atxtStationCode.Text = rowDatail["name"].ToString();
+                this.atxtStationCode.Tag = rowDatail["code"].ToString();
                 this.atxtSelectTakeUserCode.Focus();
                 this.atxtSelectTakeUserCode.SelectAll();
                 this.atxtStationCode.TriggersEnabled = true;

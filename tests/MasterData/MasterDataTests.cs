@@ -108,7 +108,11 @@ namespace C5Client.Tests.MasterData
                     WaitFor(() => Ui(() => desOrg.Text + " " + desOrg.Tag) == "文三分部 ST0011");
 
                     Ui(() => Field<XtraTabControl>(form, "xtraTabControl1").SelectedTabPage = Field<XtraTabPage>(form, "xtraTabPage2"));
-                    Assert.Equal(new[] { "ST0011 文三分部", "ST0012 古荡分部" }, Offered(Field<AutoCompleteTextBox>(form, "ucSelectServiceBill1.atxtStationCode"), "ST00"));
+                    var station = Field<AutoCompleteTextBox>(form, "ucSelectServiceBill1.atxtStationCode");
+                    Assert.Equal(new[] { "ST0011 文三分部", "ST0012 古荡分部" }, Offered(station, "ST00"));
+                    // the chosen station shows its name and keeps its code, which the query sends as OrgCode
+                    Ui(() => station.SelectCurrentItem());
+                    Assert.Equal("文三分部 ST0011", Ui(() => station.Text + " " + station.Tag));
                 });
             }
         }
