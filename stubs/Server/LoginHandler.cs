@@ -6,6 +6,7 @@
 // data/login_menus.json that the user's rights allow (web menus and folders are open to all). The SMS stand-in sends
 // no message: it prints the user's code on the console. The web pages that the client's browser forms show
 // (navigation, menus, search, switch-user, QR login, the web menus) are served under /web/ from data/login_web/.
+// The tickets it gives are good at the security center's stand-in too (SecurityCenterHandler): one sign-in.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,6 +27,7 @@ namespace StandIn.Server
         private readonly object sync = new object();
         private readonly HashSet<string> smsSent = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> switchTokens = new Dictionary<string, string>();
+        private static readonly Dictionary<string, JObject> tickets = new Dictionary<string, JObject>();
         private StandInServer server;
 
         public void Register(StandInServer server)
@@ -103,6 +105,15 @@ namespace StandIn.Server
             return Result(UserInfo(toAccount, User(toAccount)));
         }
 
+        /// <summary>The user of data/users.json that this ticket was given to at sign-in, or null: one sign-in, so the
+        /// security center's stand-in accepts these tickets too.</summary>
+        public static JObject UserOfTicket(string ticket)
+        {
+            JObject user;
+            lock (tickets) tickets.TryGetValue(ticket ?? "", out user);
+            return user;
+        }
+
         private Response WithAccount(Request req, Func<JObject, Response> answer)
         {
             JObject account = Account(JObject.Parse(req.Body).Value<string>("userCode"));
@@ -123,9 +134,11 @@ namespace StandIn.Server
                     ["switchStatus"] = 1
                 });
             }
+            string ticket = Guid.NewGuid().ToString("N");
+            lock (tickets) tickets[ticket] = user;
             return new JObject
             {
-                ["authTicket"] = Guid.NewGuid().ToString("N"),
+                ["authTicket"] = ticket,
                 ["userId"] = user["userId"],
                 ["userCode"] = workNumber,
                 ["loginName"] = workNumber,

@@ -1,7 +1,8 @@
 // Stand-in for the security center's sign-in service (a sign-in service is not rebuilt): the REST endpoints that
 // 010 (NORRAREL.SecurityCenter.Core) calls under loginURL, /v1/Auth/...: password, QR and SMS-code sign-in, and the
 // menus, function rights and applications of the signed-in user. It accepts the users of data/users.json and
-// returns the applications and menus of data/menus.json that the user's rights allow.
+// returns the applications and menus of data/menus.json that the user's rights allow. One sign-in, as the real back
+// end has: a ticket of the client's sign-in service (LoginHandler) stands for its user here too.
 // The envelope is the client's own: the body {"secret": base64 of 3DES-CBC(json)}, the reply base64 of 3DES-CBC(json),
 // headers nonce/curTime/checkSum (SHA1 of secret+nonce+curTime) and digest (MD5 of the json) with accessToken
 // (RestHttpUtil), or the same as Nonce/CurTime/CheckSum/Remark/Access-Token (StationManger.RestHttpHelper).
@@ -92,7 +93,9 @@ namespace StandIn.Server
         private object WithUser(Request req, Func<JObject, object> answer)
         {
             JObject user;
-            lock (sessions) sessions.TryGetValue(req.Header(IsStation(req) ? "Access-Token" : "accessToken") ?? "", out user);
+            string ticket = req.Header(IsStation(req) ? "Access-Token" : "accessToken") ?? "";
+            lock (sessions) sessions.TryGetValue(ticket, out user);
+            user = user ?? LoginHandler.UserOfTicket(ticket);
             return user == null ? "你尚未登录或登录已经超时，请重新登录！" : answer(user);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.SecurityCenter.Core;
 
 namespace C5Client.Tests.SecurityCenter
@@ -52,6 +53,20 @@ namespace C5Client.Tests.SecurityCenter
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, OfflineConst.SavedFileName));
         }
 
+        /// <summary>
+        /// Signs in as the client does (008's LoginTask over LHLoginTool, the sign-in service's password login, as the
+        /// re-login form runs it), in the calling domain: the user's login name is then the work number.
+        /// </summary>
+        public static void RunClientSignIn(string workNumber, string password)
+        {
+            string refused = null;
+            var task = new LoginTask(() => new[] { workNumber, password, "" });
+            task.Message += (message, stop) => refused = stop ? message : refused;
+            task.Do();
+            if (refused != null) throw new Exception(refused);
+        }
+
+        public void SignInAtClient(string workNumber, string password) { remote.SignInAtClient(workNumber, password); }
         public string SignIn(string loginName, string password, string stationId) { return remote.SignIn(loginName, password, stationId); }
         public string SignInByMobile(string loginName, string mobile, string code) { return remote.SignInByMobile(loginName, mobile, code); }
         public string UserName { get { return remote.UserName; } }
@@ -71,6 +86,11 @@ namespace C5Client.Tests.SecurityCenter
             public void Init(string settingsFile)
             {
                 ServiceSettings.DbSettingsFileName = settingsFile;
+            }
+
+            public void SignInAtClient(string workNumber, string password)
+            {
+                RunClientSignIn(workNumber, password);
             }
 
             public string SignIn(string loginName, string password, string stationId)

@@ -56,17 +56,20 @@ namespace C5Client.Tests.SecurityCenter
         }
 
         [Fact]
-        public void FunctionRightsComeFromTheSignedInUsersRights()
+        public void FunctionRightsAfterAReLoginInTheClientComeFromTheSignedInUsersRights()
         {
             StartServer();
+            // the client's sign-in (by work number) first, then 010's password sign-in: one sign-in at the back end
             using (var client = SignInClient.Create(port))
             {
+                client.SignInAtClient("20001001", "c5-1001");
                 client.SignIn("1001", "c5-1001", "ST0001");
                 Assert.True(client.HasFunctionRight("/BillInput/FrmInputBill", "save"));
                 Assert.False(client.HasFunctionRight("/BillInput/FrmInputBill", "delete"));
             }
             using (var client = SignInClient.Create(port))
             {
+                client.SignInAtClient("20001002", "c5-1002");
                 client.SignIn("1002", "c5-1002", "ST0001");
                 Assert.False(client.HasFunctionRight("/BillInput/FrmInputBill", "save"));
             }
