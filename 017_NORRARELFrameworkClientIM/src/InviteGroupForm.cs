@@ -608,7 +608,7 @@ namespace NORRAREL.Framework.Client.IM
             {
                 try
                 {
-                    Assembly assembly = Assembly.LoadFrom("Framework.Cef.Core.dll");
+                    Assembly assembly = Assembly.LoadFrom("NORRAREL.Framework.Cef.Core.dll");
                     var ob = assembly.GetType("NORRAREL.Framework.Cef.Core.CefHelper");
                     object[] param = new object[] { e.SelectSubItem.NicName, "" };
                     string html = (string)ob.InvokeMember("GetPostionDetailsUrl", System.Reflection.BindingFlags.InvokeMethod, null, null, param);

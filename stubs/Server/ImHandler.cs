@@ -1,8 +1,9 @@
 // Stand-in back end, part 017 (NORRAREL.Framework.Client.IM): the IM's HTTP services under /im/ (the IM service,
 // CommonService, SC.WebService and the message services of ServiceSettings.xml all point there). A user's IM token
 // (users/getToken, the NIM account's, see NimHandler.TokenFor) and sign-out (users/logout), user and station search
-// over data/users.json and data/nim_users.json, the push settings of data/im_message_settings.json, the online state
-// of a station's users (online = has an IM token and hasn't signed out since), and read receipts of system notices.
+// over data/users.json and data/nim_users.json (a user under the work number of data/login.json, the IM account that
+// sign-in gives), the push settings of data/im_message_settings.json, the online state of a station's users (online =
+// has an IM token and hasn't signed out since), and read receipts of system notices.
 // The envelope is EncryptHttpHelper's: the body {"secret": base64 of 3DES-CBC(json)}, the reply
 // {"data", "status", "message", "time"} encrypted the same way, with the key of ServiceSettings.xml beside the server.
 using System;
@@ -102,22 +103,24 @@ namespace StandIn.Server
             };
         }
 
-        /// <summary>The users of data/users.json with their role from their IM name card.</summary>
+        /// <summary>The accounts of data/login.json under their work number (the IM account that sign-in gives), with
+        /// the user of data/users.json behind each and their role from their IM name card.</summary>
         private List<JObject> Users()
         {
             var roles = ReadArray("nim_users.json").Cast<JObject>().ToDictionary(
                 c => (string)c["AccountId"],
                 c => string.IsNullOrEmpty((string)c["ExpandedData"]) ? null : (string)JObject.Parse((string)c["ExpandedData"])["role"],
                 StringComparer.OrdinalIgnoreCase);
-            JObject data = JObject.Parse(File.ReadAllText(server.DataFile("users.json")));
-            return data["users"].Select(u => new JObject
-            {
-                ["userCode"] = u["loginName"],
-                ["userName"] = u["userName"],
-                ["stationCode"] = u["stationId"],
-                ["stationName"] = u["stationName"],
-                ["role"] = roles.ContainsKey((string)u["loginName"]) ? roles[(string)u["loginName"]] : null
-            }).ToList();
+            var users = JObject.Parse(File.ReadAllText(server.DataFile("users.json")))["users"].ToDictionary(u => (string)u["loginName"]);
+            return JObject.Parse(File.ReadAllText(server.DataFile("login.json")))["accounts"].Select(a => new { Code = (string)a["workNumber"], User = users[(string)a["loginName"]] })
+                .Select(a => new JObject
+                {
+                    ["userCode"] = a.Code,
+                    ["userName"] = a.User["userName"],
+                    ["stationCode"] = a.User["stationId"],
+                    ["stationName"] = a.User["stationName"],
+                    ["role"] = roles.ContainsKey(a.Code) ? roles[a.Code] : null
+                }).ToList();
         }
 
         private JArray ReadArray(string name)

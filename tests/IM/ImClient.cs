@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CCWin.SkinControl;
+using Newtonsoft.Json.Linq;
+using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.IM;
 using NORRAREL.SecurityCenter.Core;
 
@@ -13,7 +15,7 @@ namespace C5Client.Tests.IM
 {
     /// <summary>
     /// One signed-in client in an AppDomain of its own (AuthManager and the NIM stand-in keep their state in statics):
-    /// it signs in through AuthManager against the stand-in server, logs into IM as the client does (NimLogin), and
+    /// it signs in by work number as the client does (SignInClient.RunClientSignIn), logs into IM (NimLogin), and
     /// opens IMMainForm on a UI thread of its own. The IM screens are driven as a user would, through their handlers.
     /// </summary>
     public sealed class ImClient : IDisposable
@@ -22,7 +24,7 @@ namespace C5Client.Tests.IM
         private string folder;
         public Remote Ui { get; private set; }
 
-        public static ImClient SignIn(int port, string loginName, string password, string stationId)
+        public static ImClient SignIn(int port, string workNumber, string password)
         {
             string folder = Path.Combine(Path.GetTempPath(), "c5im-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -45,10 +47,10 @@ namespace C5Client.Tests.IM
   <securityCenter><securityConfiguration><settings appId=""6f1c8f4e-2b7a-4c55-9d0e-3a1f5b7c9e21"" appName=""c5"" loginUrl=""http://127.0.0.1:" + port + @"/"" /></securityConfiguration></securityCenter>
 </x>").Elements());
             config.Save(Path.Combine(folder, "client.config"));
-            var domain = AppDomain.CreateDomain("im-" + loginName, null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(folder, "client.config") });
+            var domain = AppDomain.CreateDomain("im-" + workNumber, null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(folder, "client.config") });
             var remote = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
             var client = new ImClient { domain = domain, folder = folder, Ui = remote };
-            remote.Start(Path.Combine(folder, "ServiceSettings.xml"), loginName, password, stationId);
+            remote.Start(Path.Combine(folder, "ServiceSettings.xml"), workNumber, password);
             return client;
         }
 
@@ -83,10 +85,10 @@ namespace C5Client.Tests.IM
                 return null;
             }
 
-            public void Start(string settingsFile, string loginName, string password, string stationId)
+            public void Start(string settingsFile, string workNumber, string password)
             {
                 ServiceSettings.DbSettingsFileName = settingsFile;
-                AuthManager.Authenticate(loginName, password, stationId);
+                SecurityCenter.SignInClient.RunClientSignIn(workNumber, password);
                 var ready = new ManualResetEvent(false);
                 var thread = new Thread(() =>
                 {
@@ -158,6 +160,19 @@ namespace C5Client.Tests.IM
                 return OnUi(() => ((Control)Field(main, "labelName")).Text);
             }
 
+            /// <summary>Searches the keyword in the IM window and double-clicks the user found under that name.</summary>
+            public void OpenFromSearch(string keyword, string userName)
+            {
+                OnUi(() =>
+                {
+                    ((Control)Field(main, "txtSearch")).Text = keyword;
+                    Click(main, "btnSearch_Click");
+                    var list = (ChatListBox)Field(main, "chatListUser");
+                    ChatListSubItem item = list.Items[0].SubItems.Cast<ChatListSubItem>().First(s => s.NicName.StartsWith(userName));
+                    Call(main, "chatListUser_DoubleClickSubItem", list, new ChatListEventArgs(item, item), new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                });
+            }
+
             /// <summary>Double-clicks the session of that name in the session list.</summary>
             public void OpenSession(string displayName)
             {
@@ -183,6 +198,16 @@ namespace C5Client.Tests.IM
                     Control chat = CurrentChat();
                     ((RichTextBox)Field(chat, "chatBoxSend")).Text = text;
                     Click(chat, "btnSend_Click");
+                });
+            }
+
+            /// <summary>The heading of the open chat, or null.</summary>
+            public string ChatTitle()
+            {
+                return OnUi(() =>
+                {
+                    Control chat = CurrentChat();
+                    return chat == null ? null : ((Control)Field(chat, "lblChatName")).Text;
                 });
             }
 
@@ -263,11 +288,12 @@ namespace C5Client.Tests.IM
                 });
             }
 
-            /// <summary>Switches the account as the main window does: a new sign-in, the IM login of the new user
-            /// (InitIM), then refreshIM on the IM window.</summary>
-            public void SwitchUser(string loginName, string password, string stationId)
+            /// <summary>Switches to the signed-in person's other post as the main window does: the switch of the
+            /// sign-in (LHLoginTool.ChangeUser), the IM login of the new user (InitIM), then refreshIM on the IM window.</summary>
+            public void SwitchUser()
             {
-                AuthManager.Authenticate(loginName, password, stationId);
+                JObject post = (JObject)JArray.Parse(AuthManager.AuthUserInfo.Extend09)[0];
+                LHLoginTool.ChangeUser((string)post["fromUserCodeEncrypt"], (string)post["toUserCodeEncrypt"]);
                 var loggedIn = new ManualResetEvent(false);
                 var login = new NimLogin();
                 login.LoginComplete += () => loggedIn.Set();

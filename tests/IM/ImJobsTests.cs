@@ -10,8 +10,8 @@ using Xunit;
 namespace C5Client.Tests.IM
 {
     /// <summary>
-    /// The IM jobs as a user does them: 1001 signs in on a client (ImClient) and works in the IM window; 1002 is a
-    /// second login that speaks the stand-in server's NIM protocol directly.
+    /// The IM jobs as a user does them: 20001001 signs in on a client (ImClient) and works in the IM window; 20001002
+    /// is a second login that speaks the stand-in server's NIM protocol directly.
     /// </summary>
     [Collection("NIM stand-in")]
     public class ImJobsTests : IDisposable
@@ -36,14 +36,14 @@ namespace C5Client.Tests.IM
 
         private ImClient SignIn1001()
         {
-            return ImClient.SignIn(port, "1001", "c5-1001", "ST0001");
+            return ImClient.SignIn(port, "20001001", "c5-1001");
         }
 
         [Fact]
         public void AfterLoginTheWindowShowsMeAndTheRecentSessions()
         {
-            var other = new OtherLogin(server.BaseUrl, "1002");
-            other.Send(0, "1001", "请确认运单W100");
+            var other = new OtherLogin(server.BaseUrl, "20001002");
+            other.Send(0, "20001001", "请确认运单W100");
             other.Send(1, "10001", "今天的件已到");
 
             using (ImClient client = SignIn1001())
@@ -53,6 +53,9 @@ namespace C5Client.Tests.IM
                 Assert.Contains("本地网点", sessions);
                 Assert.Contains("本地网点群", sessions);
                 Assert.Equal("网点操作员", client.Ui.MyName());
+                // the team of the stand-in's data opens with its members
+                client.Ui.OpenSession("本地网点群");
+                Assert.Equal(new[] { "网点操作员", "网点查询员" }, ImClient.WaitFor(client.Ui.TeamMembers, m => m.Length == 2).OrderBy(n => n));
             }
         }
 
@@ -62,28 +65,28 @@ namespace C5Client.Tests.IM
             using (ImClient client = SignIn1001())
             {
                 ImClient.WaitFor(client.Ui.MyName, n => n == "网点操作员");
-                client.Ui.SwitchUser("1002", "c5-1002", "ST0001");
+                client.Ui.SwitchUser();
                 Assert.Equal("网点查询员", ImClient.WaitFor(client.Ui.MyName, n => n == "网点查询员"));
             }
         }
 
         [Fact]
-        public void AMessageSentInAChatReachesTheOtherLoginAndStaysInTheHistory()
+        public void AMessageSentInAChatOpenedFromTheSearchReachesTheOtherLoginAndStaysInBothHistories()
         {
-            var other = new OtherLogin(server.BaseUrl, "1002");
-            other.Send(0, "1001", "在吗");
+            var other = new OtherLogin(server.BaseUrl, "20001002");
             using (ImClient client = SignIn1001())
             {
-                ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("本地网点"));
-                other.Send(0, "1001", "请确认运单W200");
-                client.Ui.OpenSession("本地网点");
-                Assert.Contains("请确认运单W200", ImClient.WaitFor(client.Ui.ChatText, t => t.Contains("请确认运单W200")));
-
+                ImClient.WaitFor(client.Ui.MyName, n => n == "网点操作员");
+                client.Ui.OpenFromSearch("网点查询员", "网点查询员");
+                // the chat's heading: station and name from the other's name card
+                Assert.Equal("本地网点-网点查询员", ImClient.WaitFor(client.Ui.ChatTitle, t => t != null));
                 client.Ui.Send("运单W200已签收");
-                JObject received = other.WaitFor(e => (string)e["type"] == "msg" && (string)e["msg"]["SenderID"] == "1001");
+                JObject received = other.WaitFor(e => (string)e["type"] == "msg" && (string)e["msg"]["SenderID"] == "20001001");
                 Assert.Equal("运单W200已签收", (string)received["msg"]["TextContent"]);
-                Assert.Contains(other.History("1001"), m => (string)m["TextContent"] == "运单W200已签收");
+                Assert.Contains(other.History("20001001"), m => (string)m["TextContent"] == "运单W200已签收");
 
+                other.Send(0, "20001001", "请确认运单W200");
+                Assert.Contains("请确认运单W200", ImClient.WaitFor(client.Ui.ChatText, t => t.Contains("请确认运单W200")));
                 string record = client.Ui.RecordText();
                 Assert.Contains("请确认运单W200", record);
                 Assert.Contains("运单W200已签收", record);
@@ -93,8 +96,8 @@ namespace C5Client.Tests.IM
         [Fact]
         public void ATeamIsCreatedWithAnInvitedMember()
         {
-            var other = new OtherLogin(server.BaseUrl, "1002");
-            other.Send(0, "1001", "拉个群");
+            var other = new OtherLogin(server.BaseUrl, "20001002");
+            other.Send(0, "20001001", "拉个群");
             using (ImClient client = SignIn1001())
             {
                 ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("本地网点"));
@@ -103,7 +106,7 @@ namespace C5Client.Tests.IM
                 Assert.Contains("对账群", ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("对账群")));
                 Assert.Equal(new[] { "网点操作员", "网点查询员" }, ImClient.WaitFor(client.Ui.TeamMembers, m => m.Length == 2).OrderBy(n => n));
                 JObject invited = other.WaitFor(e => (string)e["type"] == "team" && (string)e["team"]["TeamInfo"]["Name"] == "对账群");
-                Assert.Contains("1002", invited["team"]["IdCollection"].Values<string>());
+                Assert.Contains("20001002", invited["team"]["IdCollection"].Values<string>());
             }
         }
 
@@ -119,7 +122,7 @@ namespace C5Client.Tests.IM
                     ["forwardType"] = "3", ["forwardValue"] = "http://127.0.0.1:" + port + "/notice/1|网点公告",
                     ["notify4PC"] = true, ["offMode"] = 1, ["timestamp"] = "1767225600000"
                 };
-                Assert.Equal(200, (int)OtherLogin.Post(server.BaseUrl, "sysmsg", new JObject { ["to"] = "1001", ["attach"] = notice.ToString() })["code"]);
+                Assert.Equal(200, (int)OtherLogin.Post(server.BaseUrl, "sysmsg", new JObject { ["to"] = "20001001", ["attach"] = notice.ToString() })["code"]);
 
                 Assert.Equal("网点公告|本周六盘点，请提前安排", ImClient.WaitFor(client.Ui.NoticeTitle, t => t != null));
                 Assert.False(ImHandler.HasRead("N-20260101"));
@@ -131,16 +134,16 @@ namespace C5Client.Tests.IM
         [Fact]
         public void LoggingOutEndsTheImLogin()
         {
-            var other = new OtherLogin(server.BaseUrl, "1002");
+            var other = new OtherLogin(server.BaseUrl, "20001002");
             ImClient client = SignIn1001();
             try
             {
-                JObject state = (JObject)OtherLogin.Post(server.BaseUrl, "subscribe", new JObject { ["sid"] = other.Sid, ["ids"] = new JArray("1001") })["events"][0];
+                JObject state = (JObject)OtherLogin.Post(server.BaseUrl, "subscribe", new JObject { ["sid"] = other.Sid, ["ids"] = new JArray("20001001") })["events"][0];
                 Assert.Equal(1, (int)state["Value"]);
 
                 client.Ui.Exit();
 
-                JObject offline = other.WaitFor(e => (string)e["type"] == "online" && (string)e["event"]["PublisherID"] == "1001");
+                JObject offline = other.WaitFor(e => (string)e["type"] == "online" && (string)e["event"]["PublisherID"] == "20001001");
                 Assert.Equal(2, (int)offline["event"]["Value"]);
             }
             finally
