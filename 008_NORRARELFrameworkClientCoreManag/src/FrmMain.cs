@@ -2119,9 +2119,13 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 object nimLogin = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.IM.exe").CreateInstance("NORRAREL.Framework.Client.IM.NimLogin");
-                AddEvent(nimLogin, "LoginComplete", "NIM_LoginComplete");
+                // Load opens the IM window (NIM_LoginComplete) and a switch of user refreshes it in place: the login ends first.
+                var ended = new ManualResetEvent(false);
+                nimLogin.GetType().GetEvent("LoginComplete").AddEventHandler(nimLogin, new Action(() => ended.Set()));
+                nimLogin.GetType().GetEvent("LoginError").AddEventHandler(nimLogin, new Action<string>(code => ended.Set()));
                 AddEvent(nimLogin, "LoginError", "NIM_LoginError");
                 DoEvent(nimLogin, "LoginNim");
+                ended.WaitOne(TimeSpan.FromSeconds(30));
             }
             catch (Exception ex)
             {
@@ -3193,7 +3197,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         foreach (var item in pages)
                         {
                             // The IM tab is kept. It was refreshed in place above.
-                            if (item.MdiChild.Name == "IMMainForm")
+                            if (item.MdiChild == _imform)
                             {
                                 continue; ;
                             }

@@ -8,8 +8,8 @@ using Xunit;
 namespace C5Client.Tests.CoreManager
 {
     /// <summary>
-    /// The local databases at start-up: InitDbScriptTask creates SubSystemOP.db with its tables, then runs the
-    /// patch scripts of both databases and stores the newest script version in DbVersionInfo.
+    /// The local databases at start-up: InitDbScriptTask creates SubSystemOP.db with its tables and SubSystem.db's base
+    /// tables, then runs the patch scripts of both databases and stores the newest script version in DbVersionInfo.
     /// </summary>
     public class LocalDatabaseTests
     {

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using NORRAREL.Framework.Client.CoreManager;
 using NORRAREL.Framework.Client.Start;
 using NORRAREL.SecurityCenter.Core;
@@ -87,6 +88,13 @@ namespace C5Client.Tests.Shell
                             Assert.True(Convert.ToInt32(tables) > 5);
                             Assert.NotNull(new SQLiteCommand("SELECT VersionNo FROM DbVersionInfo", connection).ExecuteScalar());
                         }
+                    // SubSystem.db's base tables, with the columns that its patch scripts add
+                    using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(baseDir, "DB", "SubSystem.db")))
+                    {
+                        connection.Open();
+                        foreach (string[] column in new[] { new[] { "DATAVERSION", "DOWNLOADTIME" }, new[] { "OrgBusinessRule", "Status" }, new[] { "BagRule", "PackageType" }, new[] { "EMPLOYEE", "INSERVICE" } })
+                            Assert.Equal(1L, new SQLiteCommand("SELECT count(*) FROM pragma_table_info('" + column[0] + "') WHERE name='" + column[1] + "'", connection).ExecuteScalar());
+                    }
                     // the master data downloaded into the local database, its version kept
                     using (var connection = new SQLiteConnection("Data Source=" + Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "CRM.db")))
                     {
@@ -99,6 +107,18 @@ namespace C5Client.Tests.Shell
                     string menus = Client.PageObject(Client.Main, "webBrowser").initmenu();
                     Assert.Contains("\"Url\":\"/System/ConfigAndMaintain\"", menus);
                     Assert.Contains("/web/station", menus);
+
+                    // one IM window, after the IM has logged in; a system notice posted to the signed-in account shows once
+                    using (var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                        web.UploadString(ServiceConfigs.GetServiceElement("default").ServiceAddress + "nim/sysmsg", new JObject
+                        {
+                            ["to"] = AuthManager.AuthUserInfo.LoginName,
+                            ["attach"] = "{\"msgId\":\"N-1\",\"msgType\":\"notice\",\"subType\":\"NOTICE-STATION\",\"title\":\"网点公告\",\"content\":\"盘点\",\"forwardType\":\"3\",\"notify4PC\":true,\"offMode\":1,\"timestamp\":\"1767225600000\"}"
+                        }.ToString());
+                    Client.WaitFor(() => Client.Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "NewInformationForm")));
+                    Assert.Single(Client.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "NewInformationForm").ToList()));
+                    Assert.Single(Client.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "IMMainForm").ToList()));
+                    Assert.Single(Client.Field<DevExpress.XtraTabbedMdi.XtraTabbedMdiManager>(Client.Main, "mdiManager").Pages, p => p.MdiChild.GetType().Name == "IMMainForm");
                 });
         }
 
@@ -128,6 +148,8 @@ namespace C5Client.Tests.Shell
 
                     navigation.openMenu("C41");
                     Client.WaitFor(() => Client.Ui(() => Client.Main.MdiChildren.Any(f => f.GetType().Name == "FrmInConfig" && f.Text == "配置与维护")));
+                    // the menu hit, kept by the stand-in
+                    Client.WaitFor(() => Kept("menuHits").Any(h => (string)h["thiMenuId"] == "C41" && (string)h["firMenuName"] == "系统"));
                     navigation.openMenu("C42");
                     Client.WaitFor(() => Client.Ui(() => Client.Main.MdiChildren.OfType<FrmBase>().Any(f => f.GetType().Name == "FrmCefSharp" && f.Url.EndsWith("/web/station"))));
                     var tab = Client.Ui(() => Client.Main.MdiChildren.Single(f => f.GetType().Name == "FrmCefSharp"));
@@ -150,6 +172,7 @@ namespace C5Client.Tests.Shell
                     Client.Ui(() => typeof(UcSearchTextbox).GetMethod("TxtSearch_KeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Invoke(search, new object[] { null, new KeyEventArgs(Keys.Enter) }));
                     Client.WaitFor(() => Client.Ui(() => Client.Main.MdiChildren.Any(f => f.Text == "网点信息")));
+                    Client.WaitFor(() => Kept("searchHistory").Any(h => (string)h["name"] == "网点信息"));
 
                     Client.Ui(() => Client.Press(Client.Field<Label>(Client.Main, "lblEmp")));
                     var posts = Newtonsoft.Json.Linq.JArray.Parse(AuthManager.AuthUserInfo.Extend09);
@@ -210,6 +233,19 @@ namespace C5Client.Tests.Shell
                     download = Settings.Open(navigation, "下载控制配置");
                     Assert.Equal(back1, Client.Ui(() => Client.Field<Control>(download, "txtBack1").Text));
                 });
+        }
+
+        /// <summary>What the stand-in keeps of the main window's services (its data folder's main_window.json), by list.</summary>
+        private static IEnumerable<JToken> Kept(string list)
+        {
+            try
+            {
+                return JObject.Parse(File.ReadAllText(Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "ServerData", "main_window.json")))[list] ?? new JArray();
+            }
+            catch (Exception ex) when (ex is IOException || ex is Newtonsoft.Json.JsonException)
+            {
+                return new JArray(); // not written yet, or being written
+            }
         }
 
         /// <summary>The settings window (/System/ConfigAndMaintain) opened from its menu, and its side menu.</summary>
