@@ -574,8 +574,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             base.OnLostFocus(e);
             // The popup stays open while focus moves into the popup or the list; it closes only
-            // when focus leaves all three.
-            if (!EditorContainsFocus && !Popup.Focused && !AutoComplete.Focused)
+            // when focus leaves all three. ContainsFocus asks the window system where the focus is,
+            // so a popup whose list is just taking the focus as it opens counts as focused.
+            if (!EditorContainsFocus && !Popup.ContainsFocus && !AutoComplete.Focused)
             {
                 HideList();
                 if (noSelectClear)

@@ -83,6 +83,7 @@ namespace C5Client.Tests.MasterData
 
                     var desOrg = Field<AutoCompleteTextBox>(form, "atxtDesOrg");
                     Assert.Equal(new[] { "ST0002 西湖网点" }, Offered(desOrg, "西湖"));
+                    Assert.True(Ui(() => desOrg.Popup.Visible), "the popup stays up while one types");
                     Ui(() => desOrg.SelectCurrentItem());
                     Assert.Equal("西湖网点 ST0002", Ui(() => desOrg.Text + " " + desOrg.Tag));
 
