@@ -9,7 +9,7 @@ namespace C5.Exp.Service.Contract
         public static string ChineseName = "Name";
         /// <summary>区域编码</summary>
         public static string SubId = "Code";
-        /// <summary>上级（省）编码</summary>
+        /// <summary>上级编码（区县的市，市的省）</summary>
         public static string ParentId = "ParentCode1";
         /// <summary>所属省编码</summary>
         public static string ParentProvCode = "ParentCode1";
