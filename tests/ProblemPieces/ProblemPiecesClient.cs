@@ -109,7 +109,8 @@ namespace C5Client.Tests.ProblemPieces
                 return found.list.Select(p => string.Join(";", p.IssueDesc, p.IssueType, p.IssueTypeName, p.IssueSmallType, p.Mobile, p.Images == null ? 0 : p.Images.Count, p.RecOrgCode, p.Status)).ToArray();
             }
 
-            /// <summary>Reports a piece through the helper, opens the detail form on the waybill, and builds the page's parts.</summary>
+            /// <summary>Reports a piece through the helper, opens the detail form on the waybill, and builds the page's parts;
+            /// last the page's HTML as BillBaseInfors puts it together (Mono's WebBrowser keeps no page to read back).</summary>
             public string[] DetailPage(string waybillNo, string problemDesc)
             {
                 IssueExepressClientHelper.UploadIssue(new List<IssueExpressInfo>
@@ -127,8 +128,9 @@ namespace C5Client.Tests.ProblemPieces
                     string digest = biz.ExpWaybillDigestDisplay(info, waybillNo, out deliveryName, out deliveryCode);
                     string trace = biz.WaybillTraceQuery(info, waybillNo, deliveryName, deliveryCode);
                     string problems = biz.ProblemSearch(info, waybillNo, out users);
+                    string page = C5.CRM.Client.Common.WebBrowseStyleHelper.GetHtmlHead(new List<string> { "swbilldetail" }) + digest + trace + problems + biz.ExpuzSearch(info, waybillNo);
                     // the text as a browser shows it (the HTML encoder may write characters as references)
-                    return new[] { form.Visible.ToString(), digest, trace, problems }.Select(System.Net.WebUtility.HtmlDecode).Concat(new[] { string.Join(",", users) }).ToArray();
+                    return new[] { form.Visible.ToString(), digest, trace, problems }.Select(System.Net.WebUtility.HtmlDecode).Concat(new[] { string.Join(",", users), page }).ToArray();
                 }
             }
 

@@ -1,4 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using NORRAREL.TORSADEX.Client.CommonBusiness;
 using Xunit;
 
 namespace C5Client.Tests.ProblemPieces
@@ -58,7 +64,29 @@ namespace C5Client.Tests.ProblemPieces
                 Assert.Contains("派件扫描", page[2]);
                 Assert.Contains("多次联系收件人未果", page[3]);
                 Assert.Equal("1001", page[4]);
+                // each function that the page's elements call is defined in the script that it links (Resource/js under
+                // the program's folder), and each call of the script through window.external names a public method of the
+                // form, its ObjectForScripting, with as many arguments
+                string script = File.ReadAllText(new Uri(Regex.Match(page[5], "<script[^>]* src='([^']*)'").Groups[1].Value).LocalPath);
+                string[] called = HandlerCalls(page[5]);
+                Assert.Contains("getOperateSiteInfo", called);
+                Assert.Contains("showTel", called);
+                Assert.All(called, name => Assert.Matches(name.Contains(".") ? Regex.Escape(name) + @"\s*=\s*function" : @"function\s+" + name + @"\s*\(", script));
+                var methods = typeof(FrmWaybillBaseInfo).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                MatchCollection external = Regex.Matches(script, @"window\.external\.(\w+)\(([^)]*)\)");
+                Assert.NotEmpty(external);
+                Assert.All(external.Cast<Match>(), call => Assert.Contains(methods, m => m.Name == call.Groups[1].Value
+                    && m.GetParameters().Length == (call.Groups[2].Value.Trim() == "" ? 0 : call.Groups[2].Value.Split(',').Length)));
             }
+        }
+
+        /// <summary>The functions that the page's event attributes and javascript: links call, the browser's own aside.</summary>
+        private static string[] HandlerCalls(string html)
+        {
+            return Regex.Matches(html, @"\s(on\w+|href)\s*=\s*(?:""([^""]*)""|'([^']*)')").Cast<Match>()
+                .Select(m => WebUtility.HtmlDecode(m.Groups[2].Value + m.Groups[3].Value))
+                .SelectMany(code => Regex.Matches(code, @"(?<![\w.$])([A-Za-z_$][\w$]*(?:\.[A-Za-z_$][\w$]*)*)\s*\(").Cast<Match>())
+                .Select(call => call.Groups[1].Value).Where(name => name != "void" && !name.StartsWith("window.")).Distinct().ToArray();
         }
 
         [Fact]
