@@ -402,7 +402,9 @@ namespace StandIn.Server
             return Ok("");
         }
 
-        private static JObject ParseAddress(string text)
+        /// <summary>The name, phone, province, city, county and the rest of an address text; the codes of the province, city
+        /// and county are those of the rows of data/mdm_districts.json with these names (each under the one before, when found).</summary>
+        private JObject ParseAddress(string text)
         {
             text = text ?? "";
             var phone = Regex.Match(text, @"1\d{10}");
@@ -412,10 +414,16 @@ namespace StandIn.Server
             if (name != null) parts.Remove(name);
             string address = string.Concat(parts);
             var area = Regex.Match(address, @"^(?<p>[^省]+省)?(?<c>[^市]+市)?(?<t>[^区县]+[区县])?(?<d>.*)$");
+            string path = server.DataFile("mdm_districts.json");
+            var districts = File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).OfType<JObject>().ToList() : new List<JObject>();
+            Func<string, string, string> code = (group, parent) => (string)districts.FirstOrDefault(d =>
+                (string)d["Name"] == area.Groups[group].Value && (parent == null || (string)d["PCODE"] == parent))?["Code"];
+            string provinceCode = code("p", null), cityCode = code("c", provinceCode), countyCode = code("t", cityCode);
             return new JObject
             {
                 ["name"] = name, ["phone"] = phone.Success ? phone.Value : null,
                 ["province"] = area.Groups["p"].Value, ["city"] = area.Groups["c"].Value, ["county"] = area.Groups["t"].Value,
+                ["provinceCode"] = provinceCode, ["cityCode"] = cityCode, ["countyCode"] = countyCode,
                 ["detail"] = area.Groups["d"].Value
             };
         }

@@ -14,7 +14,7 @@ namespace C5Client.Tests.ProblemPieces
     /// <summary>
     /// The stand-in server on free ports with a copy of its data,
     /// and the client in an AppDomain of its own: the program's sign-in settings and ServiceSettings.xml pointed at the server,
-    /// the user 1001 of station ST0001 signed in and the system parameters loaded by their start-up task.
+    /// the user 1001 of station ST0001 signed in and the system parameters loaded by their start-up task; the master data of Mdm.objects.xml.
     /// </summary>
     public sealed class ProblemPiecesClient : IDisposable
     {
@@ -45,7 +45,7 @@ namespace C5Client.Tests.ProblemPieces
     <sectionGroup name=""spring""><section name=""context"" type=""Spring.Context.Support.ContextHandler, Spring.Core"" /></sectionGroup>
     <sectionGroup name=""securityCenter""><section name=""securityConfiguration"" type=""NORRAREL.SecurityCenter.Core.SecurityCenterSettings, NORRAREL.SecurityCenter.Core"" /></sectionGroup>
   </configSections>
-  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /></context></spring>
+  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /><resource uri=""file://~/Mdm.objects.xml"" /></context></spring>
   <securityCenter><securityConfiguration><settings appId=""" + SecurityCenter.SignInClient.AppId + @""" appName=""c5"" loginUrl=""http://127.0.0.1:" + Port + @"/"" /></securityConfiguration></securityCenter>
 </configuration>");
             AppDomain domain = AppDomain.CreateDomain("crm", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(folder, "client.config") });
@@ -87,6 +87,41 @@ namespace C5Client.Tests.ProblemPieces
                 bool closed = form.IsDisposed || !form.Visible;
                 if (!form.IsDisposed) form.Dispose();
                 return new[] { string.Join("|", messages), closed.ToString() }.Concat(Pieces(waybillNo)).ToArray();
+            }
+
+            /// <summary>Opens the report form for 无人收件 and types into the new receiver's province, city and county boxes (the city
+            /// also '3201', of another province), choosing the first row offered; then 解析 the text, and 解析 with the text box emptied.
+            /// Gives the rows offered, each box's name and code after a choice, and the boxes after each 解析.</summary>
+            public string[] NewReceiverBoxes(string waybillNo, string text)
+            {
+                using (var form = (FrmAddProblem)new HtmlHelper().ShowIssueForm(waybillNo, "10108", "1010801", "", "13900000009", null))
+                {
+                    form.Show();
+                    WaitFor(() => form.Visible);
+                    Func<string, NORRAREL.Framework.Client.CoreManager.AutoCompleteTextBox> box = name => Field<NORRAREL.Framework.Client.CoreManager.AutoCompleteTextBox>(form, name);
+                    Func<string, string> choose = name => { box(name).SelectCurrentItem(); return box(name).Text + " " + box(name).Tag; };
+                    var seen = new List<string> { Offered(box("s_acp_prov"), "33"), choose("s_acp_prov"), Offered(box("s_acp_city"), "3201"), Offered(box("s_acp_city"), "3301"),
+                        choose("s_acp_city"), Offered(box("s_acp_area"), "3301"), choose("s_acp_area") };
+                    Func<string> boxes = () => string.Join(" ", new[] { "txtNewPerson", "txtNewPhone", "s_acp_prov", "s_acp_city", "s_acp_area" }
+                        .SelectMany(name => new[] { Field<Control>(form, name).Text, Field<Control>(form, name).Tag as string }).Where(v => v != null).Concat(new[] { Field<Control>(form, "txtAddress").Text }));
+                    foreach (string memo in new[] { text, "" })
+                    {
+                        Field<Control>(form, "MemoNewInfo").Text = memo;
+                        Field<Button>(form, "btnAnalysis").PerformClick();
+                        seen.Add(boxes());
+                    }
+                    return seen.ToArray();
+                }
+            }
+
+            /// <summary>Types the text into the auto-complete box in place of its text, as the keyboard does; gives the rows that its list offers ('|' between rows).</summary>
+            private static string Offered(NORRAREL.Framework.Client.CoreManager.AutoCompleteTextBox box, string text)
+            {
+                box.Focus();
+                box.SelectAll();
+                box.SelectedText = text;
+                var view = (global::DevExpress.XtraGrid.Views.Grid.GridView)box.Popup.Controls.OfType<global::DevExpress.XtraGrid.GridControl>().Single().MainView;
+                return string.Join("|", Enumerable.Range(0, view.RowCount).Select(r => string.Join(" ", view.Columns.Cast<global::DevExpress.XtraGrid.Columns.GridColumn>().Select(c => view.GetRowCellDisplayText(r, c)))));
             }
 
             /// <summary>Saves the report form with an empty waybill number, then with the waybill but no problem type.</summary>

@@ -45,6 +45,21 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void TheNewReceiversBoxes_OfferTheDistrictsUnderTheChosenOne_AndAnalysisFillsTheirCodes()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] seen = client.Inside.NewReceiverBoxes(Waybill, "王小明 13912345678 江苏省南京市玄武区中山路18号");
+
+                // typed, then chosen: the province by its code, the cities under it only, the counties under the city only
+                Assert.Equal(new[] { "浙江省", "浙江省 330000", "", "杭州市", "杭州市 330100", "西湖区 杭州市|滨江区 杭州市", "西湖区 330106" }, seen.Take(7));
+                // 解析: the names and their codes in the boxes' Tags; with the text box empty, nothing changes
+                Assert.Equal(new[] { "王小明 13912345678 江苏省 320000 南京市 320100 玄武区 320102 中山路18号" }, seen.Skip(7).Distinct());
+                Assert.Equal(9, seen.Length);
+            }
+        }
+
+        [Fact]
         public void TheDetailPage_OpensAndIsBuiltFromTheWaybillsDigestTraceAndProblems()
         {
             using (var client = new ProblemPiecesClient())
