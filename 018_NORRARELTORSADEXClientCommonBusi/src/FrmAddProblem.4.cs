@@ -326,8 +326,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 // 屏蔽下拉数据选择事件
                 atxtAcceptStation.TriggersEnabled = false;
 
-                atxtAcceptStation.Text = row["TextField"] as string;
-                atxtAcceptStation.Tag = row["RelateID"] as string;
+                atxtAcceptStation.Text = row["ORGNAME"] as string;
+                atxtAcceptStation.Tag = row["ORGCODE"] as string;
 
                 // 恢复下拉数据选择事件
                 atxtAcceptStation.TriggersEnabled = true;
@@ -346,8 +346,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 // 屏蔽下拉数据选择事件
                 atxtAcceptStation2.TriggersEnabled = false;
 
-                atxtAcceptStation2.Text = row["TextField"] as string;
-                atxtAcceptStation2.Tag = row["RelateID"] as string;
+                atxtAcceptStation2.Text = row["ORGNAME"] as string;
+                atxtAcceptStation2.Tag = row["ORGCODE"] as string;
 
                 // 恢复下拉数据选择事件
                 atxtAcceptStation2.TriggersEnabled = true;

@@ -76,17 +76,26 @@ namespace C5Client.Tests.ProblemPieces
                 new SystemParamManagerTask().Do();
             }
 
-            /// <summary>Opens the report form as HtmlHelper opens it, with a picture from the URL, and saves it;
-            /// gives the messages shown, whether the form closed, and the pieces that the query finds for the waybill.</summary>
-            public string[] ReportThroughForm(string waybillNo, string bigCode, string smallCode, string desc, string tel, string imageUrl)
+            /// <summary>Opens the report form as HtmlHelper opens it, with a picture from the URL, types the station (if any) into
+            /// 受理网点 and chooses the row offered, and saves it; gives the messages shown, whether the form closed, the rows offered
+            /// and the box's name and code (if a station is typed), and the pieces that the query finds for the waybill.</summary>
+            public string[] ReportThroughForm(string waybillNo, string bigCode, string smallCode, string desc, string tel, string imageUrl, string station = null)
             {
                 var form = (FrmAddProblem)new HtmlHelper().ShowIssueForm(waybillNo, bigCode, smallCode, desc, tel, imageUrl == null ? null : new List<string> { imageUrl });
                 form.Show();
                 WaitFor(() => form.Visible);
+                var chosen = new List<string>();
+                if (station != null)
+                {
+                    var box = Field<NORRAREL.Framework.Client.CoreManager.AutoCompleteTextBox>(form, "atxtAcceptStation");
+                    chosen.Add(Offered(box, station));
+                    box.SelectCurrentItem();
+                    chosen.Add(box.Text + " " + box.Tag);
+                }
                 List<string> messages = Answering(() => Field<Button>(form, "btnSave").PerformClick());
                 bool closed = form.IsDisposed || !form.Visible;
                 if (!form.IsDisposed) form.Dispose();
-                return new[] { string.Join("|", messages), closed.ToString() }.Concat(Pieces(waybillNo)).ToArray();
+                return new[] { string.Join("|", messages), closed.ToString() }.Concat(chosen).Concat(Pieces(waybillNo)).ToArray();
             }
 
             /// <summary>Opens the report form for 无人收件 and types into the new receiver's province, city and county boxes (the city

@@ -23,6 +23,17 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void AStationChosenInTheAcceptingStationBox_IsTheStationThatTheReportIsStoredWith()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.ReportThroughForm(Waybill, "10111", "1011101", "整件遗失", "13900000009", null, "ST0003");
+
+                Assert.Equal(new[] { "", "True", "ST0003 滨江网点", "滨江网点 ST0003", "整件遗失;10111;运单遗失;1011101;13900000009;0;ST0003;PD10" }, result);
+            }
+        }
+
+        [Fact]
         public void AReportWithoutWaybillNumberOrType_IsRefusedWithTheFormsMessage()
         {
             using (var client = new ProblemPiecesClient())
