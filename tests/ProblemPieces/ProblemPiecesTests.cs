@@ -29,6 +29,17 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void AStationChosenInTheAcceptingStationBox_IsTheStationThatTheReportIsStoredWith()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.ReportThroughForm(Waybill, "10111", "1011101", "整件遗失", "13900000009", null, "ST0003");
+
+                Assert.Equal(new[] { "", "True", "ST0003 滨江网点", "滨江网点 ST0003", "整件遗失;10111;运单遗失;1011101;13900000009;0;ST0003;PD10" }, result);
+            }
+        }
+
+        [Fact]
         public void AReportWithoutWaybillNumberOrType_IsRefusedWithTheFormsMessage()
         {
             using (var client = new ProblemPiecesClient())
@@ -47,6 +58,21 @@ namespace C5Client.Tests.ProblemPieces
                 string[] result = client.Inside.ReportThroughForm(Waybill, "10120", "1012001", "外包装破损", "13900000009", null);
 
                 Assert.Equal(new[] { "该类型问题件需上传图片，请点击至少选择前5种图片中的一种！", "False" }, result);
+            }
+        }
+
+        [Fact]
+        public void TheNewReceiversBoxes_OfferTheDistrictsUnderTheChosenOne_AndAnalysisFillsTheirCodes()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] seen = client.Inside.NewReceiverBoxes(Waybill, "王小明 13912345678 江苏省南京市玄武区中山路18号");
+
+                // typed, then chosen: the province by its code, the cities under it only, the counties under the city only
+                Assert.Equal(new[] { "浙江省", "浙江省 330000", "", "杭州市", "杭州市 330100", "西湖区 杭州市|滨江区 杭州市", "西湖区 330106" }, seen.Take(7));
+                // 解析: the names and their codes in the boxes' Tags; with the text box empty, nothing changes
+                Assert.Equal(new[] { "王小明 13912345678 江苏省 320000 南京市 320100 玄武区 320102 中山路18号" }, seen.Skip(7).Distinct());
+                Assert.Equal(9, seen.Length);
             }
         }
 
