@@ -633,7 +633,7 @@ public bool UpdateToService(WaybillInputInfo billInfo, out string errorMsg)
         }
 
         /// <summary>
-        /// 更新服务器（未完成，暂无效果）
+        /// 从服务器删除运单
         /// </summary>
         /// <param name="billInfo"></param>
         /// <param name="errorMsg"></param>
@@ -645,11 +645,25 @@ public bool UpdateToService(WaybillInputInfo billInfo, out string errorMsg)
             errorMsg = "";
             try
             {
-                throw new Exception("未完成");
+                var response = ExpNetHelper.DeleteExpInfo(new RequestWaybillInputInfo
+                {
+                    Id = billInfo.Id,
+                    WaybillNo = billInfo.WaybillNo,
+                    SourceOrgCode = billInfo.SourceOrgCode
+                });
+                //删除成功
+                if (response.RetVal == (int)NORRAREL.Framework.Client.CoreDomain.RetVal.SUCCESS)
+                {
+                    errorMsg = null;
+                    return true;
+                }
+                //删除失败
+                errorMsg = "删除运单【" + billInfo.WaybillNo + "】失败：" + response.FailMessage;
             }
             catch (Exception e)
             {
-                Logger.Write(String.Format("更新运单失败，{0}", e));
+                errorMsg = string.Format("删除运单失败，{0}", e.Message);
+                Logger.Write(String.Format("删除运单失败，{0}", e));
             }
             return false;
         }

@@ -770,10 +770,9 @@ namespace C5.Exp.Client.BillInput
                 BillInputDao inputDao = new BillInputDao();
 
                 string error;
-                // Only when UpdateToService returns true with a non-empty error text is the update
-                // treated as a success. In that case the form is cleared and UpdateWaybillNoInfo
-                // is dropped, so the next save inserts.
-                if (inputDao.UpdateToService(waybillInputInfo, out error) && (!string.IsNullOrEmpty(error)))
+                // When UpdateToService returns true the update succeeded: the form is cleared and
+                // UpdateWaybillNoInfo is dropped, so the next save inserts.
+                if (inputDao.UpdateToService(waybillInputInfo, out error))
                 {
                     isCanUpdateInsured = true;
                     SetMessage(MessageData.Update_Success, true);

@@ -191,6 +191,7 @@ namespace C5.Exp.Client.BillInput
             this.lblShowColose.Name = "lblShowColose";
             this.lblShowColose.Size = new System.Drawing.Size(204, 19);
             this.lblShowColose.TabIndex = 43;
+            this.lblShowColose.Text = "未启用自动入库，不能选取运单录入";
             this.lblShowColose.Visible = false;
             // 
             // atxtStationCode
@@ -219,6 +220,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl2.Name = "labelControl2";
             this.labelControl2.Size = new System.Drawing.Size(48, 14);
             this.labelControl2.TabIndex = 27;
+            this.labelControl2.Text = "所属网点";
             // 
             // btnUpdate
             // 
@@ -226,6 +228,7 @@ namespace C5.Exp.Client.BillInput
             this.btnUpdate.Name = "btnUpdate";
             this.btnUpdate.Size = new System.Drawing.Size(65, 21);
             this.btnUpdate.TabIndex = 22;
+            this.btnUpdate.Text = "修改";
             this.btnUpdate.TabStop = false;
             this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
             // 
@@ -235,6 +238,7 @@ namespace C5.Exp.Client.BillInput
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Size = new System.Drawing.Size(65, 21);
             this.btnDelete.TabIndex = 23;
+            this.btnDelete.Text = "删除";
             this.btnDelete.TabStop = false;
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
@@ -248,8 +252,8 @@ namespace C5.Exp.Client.BillInput
             this.rgInputType.Properties.Appearance.Options.UseBackColor = true;
             this.rgInputType.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.rgInputType.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem { Value = "0" },
-            new DevExpress.XtraEditors.Controls.RadioGroupItem { Value = "1" }});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem { Value = "0", Description = "未录入" },
+            new DevExpress.XtraEditors.Controls.RadioGroupItem { Value = "1", Description = "已录入" }});
             this.rgInputType.Size = new System.Drawing.Size(115, 22);
             this.rgInputType.TabIndex = 14;
             this.rgInputType.TabStop = false;
@@ -260,6 +264,7 @@ namespace C5.Exp.Client.BillInput
             this.btnSelectReset.Name = "btnSelectReset";
             this.btnSelectReset.Size = new System.Drawing.Size(65, 21);
             this.btnSelectReset.TabIndex = 16;
+            this.btnSelectReset.Text = "重置";
             this.btnSelectReset.Click += new System.EventHandler(this.btnSelectReset_Click);
             // 
             // btnSelectBill
@@ -268,6 +273,7 @@ namespace C5.Exp.Client.BillInput
             this.btnSelectBill.Name = "btnSelectBill";
             this.btnSelectBill.Size = new System.Drawing.Size(65, 21);
             this.btnSelectBill.TabIndex = 15;
+            this.btnSelectBill.Text = "查询";
             this.btnSelectBill.Click += new System.EventHandler(this.btnSelectBill_Click);
             // 
             // labelControl7
@@ -276,6 +282,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl7.Name = "labelControl7";
             this.labelControl7.Size = new System.Drawing.Size(60, 14);
             this.labelControl7.TabIndex = 12;
+            this.labelControl7.Text = "录入状态";
             // 
             // detEndTime
             // 
@@ -358,6 +365,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl6.Name = "labelControl6";
             this.labelControl6.Size = new System.Drawing.Size(60, 14);
             this.labelControl6.TabIndex = 6;
+            this.labelControl6.Text = "寄件人手机";
             // 
             // labelControl12
             // 
@@ -365,6 +373,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl12.Name = "labelControl12";
             this.labelControl12.Size = new System.Drawing.Size(36, 14);
             this.labelControl12.TabIndex = 5;
+            this.labelControl12.Text = "寄件人";
             // 
             // labelControl13
             // 
@@ -373,6 +382,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl13.Name = "labelControl13";
             this.labelControl13.Size = new System.Drawing.Size(12, 14);
             this.labelControl13.TabIndex = 4;
+            this.labelControl13.Text = "至";
             // 
             // labelControl14
             // 
@@ -381,6 +391,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl14.Name = "labelControl14";
             this.labelControl14.Size = new System.Drawing.Size(36, 14);
             this.labelControl14.TabIndex = 3;
+            this.labelControl14.Text = "业务员";
             // 
             // detBeginTime
             // 
@@ -409,6 +420,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl15.Name = "labelControl15";
             this.labelControl15.Size = new System.Drawing.Size(48, 14);
             this.labelControl15.TabIndex = 1;
+            this.labelControl15.Text = "开始时间";
             // 
             // labelControl16
             // 
@@ -417,6 +429,7 @@ namespace C5.Exp.Client.BillInput
             this.labelControl16.Name = "labelControl16";
             this.labelControl16.Size = new System.Drawing.Size(48, 14);
             this.labelControl16.TabIndex = 0;
+            this.labelControl16.Text = "运单编号";
             // 
             // gridControl1
             // 
@@ -501,6 +514,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gridColumn1
             // 
+            this.gridColumn1.Caption = "运单号";
+            this.gridColumn1.FieldName = "WaybillNo";
             this.gridColumn1.Name = "gridColumn1";
             this.gridColumn1.Visible = true;
             this.gridColumn1.VisibleIndex = 0;
@@ -509,6 +524,8 @@ namespace C5.Exp.Client.BillInput
             // gridColumn28
             // 
             this.gridColumn28.ColumnEdit = this.gcbbExpressType;
+            this.gridColumn28.Caption = "时效类型";
+            this.gridColumn28.FieldName = "EffectiveTypeCode";
             this.gridColumn28.Name = "gridColumn28";
             this.gridColumn28.Visible = true;
             this.gridColumn28.VisibleIndex = 2;
@@ -532,6 +549,8 @@ namespace C5.Exp.Client.BillInput
             // gridColumn29
             // 
             this.gridColumn29.ColumnEdit = this.gcbbExpressContent;
+            this.gridColumn29.Caption = "内件类型";
+            this.gridColumn29.FieldName = "ExpressContentCode";
             this.gridColumn29.Name = "gridColumn29";
             this.gridColumn29.Visible = true;
             this.gridColumn29.VisibleIndex = 3;
@@ -546,6 +565,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gridColumn4
             // 
+            this.gridColumn4.Caption = "重量";
+            this.gridColumn4.FieldName = "InputWeight";
             this.gridColumn4.Name = "gridColumn4";
             this.gridColumn4.Visible = true;
             this.gridColumn4.VisibleIndex = 4;
@@ -554,6 +575,8 @@ namespace C5.Exp.Client.BillInput
             // gridColumn5
             // 
             this.gridColumn5.ColumnEdit = this.gcbbDesOrg;
+            this.gridColumn5.Caption = "目的网点";
+            this.gridColumn5.FieldName = "DesOrgCode";
             this.gridColumn5.Name = "gridColumn5";
             this.gridColumn5.Visible = true;
             this.gridColumn5.VisibleIndex = 5;
@@ -573,6 +596,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcSenderName
             // 
+            this.gcSenderName.Caption = "寄件人";
+            this.gcSenderName.FieldName = "SenderName";
             this.gcSenderName.Name = "gcSenderName";
             this.gcSenderName.Visible = true;
             this.gcSenderName.VisibleIndex = 6;
@@ -581,6 +606,8 @@ namespace C5.Exp.Client.BillInput
             // gcSenderProv
             // 
             this.gcSenderProv.ColumnEdit = this.gcbbSendProv;
+            this.gcSenderProv.Caption = "寄件省";
+            this.gcSenderProv.FieldName = "SenderProv";
             this.gcSenderProv.Name = "gcSenderProv";
             this.gcSenderProv.Visible = true;
             this.gcSenderProv.VisibleIndex = 7;
@@ -596,6 +623,8 @@ namespace C5.Exp.Client.BillInput
             // gcSenderCity
             // 
             this.gcSenderCity.ColumnEdit = this.gcbbSendCity;
+            this.gcSenderCity.Caption = "寄件市";
+            this.gcSenderCity.FieldName = "SenderCity";
             this.gcSenderCity.Name = "gcSenderCity";
             this.gcSenderCity.Visible = true;
             this.gcSenderCity.VisibleIndex = 8;
@@ -611,6 +640,8 @@ namespace C5.Exp.Client.BillInput
             // gcSenderTown
             // 
             this.gcSenderTown.ColumnEdit = this.gcbbSendTown;
+            this.gcSenderTown.Caption = "寄件区县";
+            this.gcSenderTown.FieldName = "SenderTown";
             this.gcSenderTown.Name = "gcSenderTown";
             this.gcSenderTown.Visible = true;
             this.gcSenderTown.VisibleIndex = 9;
@@ -625,6 +656,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcSenderApp
             // 
+            this.gcSenderApp.Caption = "寄件地址";
+            this.gcSenderApp.FieldName = "SenderApp";
             this.gcSenderApp.Name = "gcSenderApp";
             this.gcSenderApp.Visible = true;
             this.gcSenderApp.VisibleIndex = 12;
@@ -632,6 +665,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcSenderMobilePhone
             // 
+            this.gcSenderMobilePhone.Caption = "寄件人手机";
+            this.gcSenderMobilePhone.FieldName = "SenderMobilePhone";
             this.gcSenderMobilePhone.Name = "gcSenderMobilePhone";
             this.gcSenderMobilePhone.Visible = true;
             this.gcSenderMobilePhone.VisibleIndex = 10;
@@ -639,6 +674,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcSenderTel
             // 
+            this.gcSenderTel.Caption = "寄件人电话";
+            this.gcSenderTel.FieldName = "SenderTel";
             this.gcSenderTel.Name = "gcSenderTel";
             this.gcSenderTel.Visible = true;
             this.gcSenderTel.VisibleIndex = 11;
@@ -646,6 +683,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcReceiverName
             // 
+            this.gcReceiverName.Caption = "收件人";
+            this.gcReceiverName.FieldName = "ReceiverName";
             this.gcReceiverName.Name = "gcReceiverName";
             this.gcReceiverName.Visible = true;
             this.gcReceiverName.VisibleIndex = 13;
@@ -654,6 +693,8 @@ namespace C5.Exp.Client.BillInput
             // gcReceiverProv
             // 
             this.gcReceiverProv.ColumnEdit = this.gcbbReceiveProv;
+            this.gcReceiverProv.Caption = "收件省";
+            this.gcReceiverProv.FieldName = "ReceiverProv";
             this.gcReceiverProv.Name = "gcReceiverProv";
             this.gcReceiverProv.Visible = true;
             this.gcReceiverProv.VisibleIndex = 14;
@@ -669,6 +710,8 @@ namespace C5.Exp.Client.BillInput
             // gcReceiverCity
             // 
             this.gcReceiverCity.ColumnEdit = this.gcbbReceiveCity;
+            this.gcReceiverCity.Caption = "收件市";
+            this.gcReceiverCity.FieldName = "ReceiverCity";
             this.gcReceiverCity.Name = "gcReceiverCity";
             this.gcReceiverCity.Visible = true;
             this.gcReceiverCity.VisibleIndex = 15;
@@ -684,6 +727,8 @@ namespace C5.Exp.Client.BillInput
             // gcReceiverTown
             // 
             this.gcReceiverTown.ColumnEdit = this.gcbbReceiveTown;
+            this.gcReceiverTown.Caption = "收件区县";
+            this.gcReceiverTown.FieldName = "ReceiverTown";
             this.gcReceiverTown.Name = "gcReceiverTown";
             this.gcReceiverTown.Visible = true;
             this.gcReceiverTown.VisibleIndex = 16;
@@ -698,6 +743,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcReceiverApp
             // 
+            this.gcReceiverApp.Caption = "收件地址";
+            this.gcReceiverApp.FieldName = "ReceiverApp";
             this.gcReceiverApp.Name = "gcReceiverApp";
             this.gcReceiverApp.Visible = true;
             this.gcReceiverApp.VisibleIndex = 19;
@@ -705,6 +752,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcReceiverMobilePhone
             // 
+            this.gcReceiverMobilePhone.Caption = "收件人手机";
+            this.gcReceiverMobilePhone.FieldName = "ReceiverMobilePhone";
             this.gcReceiverMobilePhone.Name = "gcReceiverMobilePhone";
             this.gcReceiverMobilePhone.Visible = true;
             this.gcReceiverMobilePhone.VisibleIndex = 17;
@@ -712,6 +761,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcReceiverTel
             // 
+            this.gcReceiverTel.Caption = "收件人电话";
+            this.gcReceiverTel.FieldName = "ReceiverTel";
             this.gcReceiverTel.Name = "gcReceiverTel";
             this.gcReceiverTel.Visible = true;
             this.gcReceiverTel.VisibleIndex = 18;
@@ -758,6 +809,8 @@ namespace C5.Exp.Client.BillInput
             // gridColumn42
             // 
             this.gridColumn42.ColumnEdit = this.gcbbPayType;
+            this.gridColumn42.Caption = "付款方式";
+            this.gridColumn42.FieldName = "PayType";
             this.gridColumn42.Name = "gridColumn42";
             this.gridColumn42.Visible = true;
             this.gridColumn42.VisibleIndex = 26;
@@ -790,6 +843,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcCreateUserName
             // 
+            this.gcCreateUserName.Caption = "录入人";
+            this.gcCreateUserName.FieldName = "CreateUserName";
             this.gcCreateUserName.Name = "gcCreateUserName";
             this.gcCreateUserName.Visible = true;
             this.gcCreateUserName.VisibleIndex = 30;
@@ -797,6 +852,8 @@ namespace C5.Exp.Client.BillInput
             // 
             // gcCreateTime
             // 
+            this.gcCreateTime.Caption = "录入时间";
+            this.gcCreateTime.FieldName = "CreateTime";
             this.gcCreateTime.Name = "gcCreateTime";
             this.gcCreateTime.Visible = true;
             this.gcCreateTime.VisibleIndex = 31;

@@ -7,6 +7,7 @@
 //     Request/WaybillForInsideInfo the pickups (bill_takings.json) of a number at a station
 //     Submit/InsertExpInfo         keeps a new waybill (bill_waybills.json); refused when another station entered it
 //     Submit/UpdateExpInfo         replaces a waybill's data, or keeps the details of a picked-up one
+//     Submit/DeleteExpInfo         removes a waybill that it keeps; refused when it keeps none of that number
 //   international order system (ExpHosts_OutGongJin = /jingang/order): GET ?WaybillNo= an order of bill_foreign.json,
 //     POST an order, kept by its OrderNo (created, or updated when it exists); {"Success","Message",...}
 //   its sales products (FOREIGNSALENEWAPIURL = /jingang/products): GET {"Success","Code","ProductList"} of bill_products.json
@@ -41,6 +42,7 @@ namespace StandIn.Server
             apiRoutes["request/waybillforinsideinfo"] = FindTakings;
             apiRoutes["submit/insertexpinfo"] = InsertWaybill;
             apiRoutes["submit/updateexpinfo"] = UpdateWaybill;
+            apiRoutes["submit/deleteexpinfo"] = DeleteWaybill;
             foreach (var route in apiRoutes)
                 server.Map(Api + route.Key, route.Value);
             // The client joins some routes to the base address with a second slash (".../expapi//Submit/...").
@@ -186,6 +188,19 @@ namespace StandIn.Server
                     waybills.Add(bill);
                 Save("bill_waybills.json", waybills);
                 return Reply(req, RetVal.SUCCESS, null, new[] { bill });
+            }
+        }
+
+        private Response DeleteWaybill(Request req)
+        {
+            string number = Text(Envelope.Body(req), "WaybillNo");
+            lock (gate)
+            {
+                List<JObject> waybills = Rows("bill_waybills.json");
+                if (waybills.RemoveAll(w => Same(Text(w, "WaybillNo"), number)) == 0)
+                    return Reply(req, RetVal.FAIL, "运单不存在", null);
+                Save("bill_waybills.json", waybills);
+                return Reply(req, RetVal.SUCCESS, null, null);
             }
         }
 

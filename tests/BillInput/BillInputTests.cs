@@ -343,7 +343,46 @@ namespace C5Client.Tests.BillInput
                     var grid = Field<GridView>(query, "gridView1");
                     WaitFor(() => Ui(() => grid.RowCount) == 15);
                     Assert.Equal("1000000001", Ui(() => ((WaybillInputInfo)grid.GetRow(0)).WaybillNo));
+                    // the receiver's city column shows the city's name
+                    Assert.Equal("南京市", Ui(() => grid.GetRowCellDisplayText(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(query, "gcReceiverCity"))));
+
+                    // 删除 of the focused row, answered Yes: the row goes
+                    Fire(query, "btnDelete_Click");
+                    Assert.Equal("确定删除运单编码为:【1000000001】的记录吗?", Answer(DialogResult.Yes, 10));
+                    Assert.Equal("删除成功！", Answer(DialogResult.OK, 10));
+                    Assert.Equal(14, Ui(() => grid.RowCount));
+                    // a pickup not yet entered: the stand-in keeps no such waybill and refuses
+                    Ui(() => Field<RadioGroup>(query, "rgInputType").SelectedIndex = 0);
+                    Fire(query, "btnSelectBill_Click");
+                    WaitFor(() => Ui(() => grid.RowCount) == 1);
+                    Fire(query, "btnDelete_Click");
+                    Answer(DialogResult.Yes, 10);
+                    Assert.Equal("删除运单【1000000100】失败：运单不存在", Answer(DialogResult.OK, 10));
                 });
+                Assert.DoesNotContain("\"1000000001\"", client.ServerFile("bill_waybills.json"));
+            }
+        }
+
+        [Fact]
+        public void AnEnteredBillChosenOnTheQueryTabIsChangedAndSaved()
+        {
+            using (var client = new BillClient())
+            {
+                client.Run(() =>
+                {
+                    var form = OpenForm();
+                    var query = Tab<UcSelectServiceBill>(form, "xtraTabPage2", "ucSelectServiceBill1");
+                    Type(query, "txtSelectWaybillNo", "1000000001");
+                    Fire(query, "btnSelectBill_Click");
+                    WaitFor(() => Ui(() => Field<GridView>(query, "gridView1").RowCount) == 1);
+                    Fire(query, "btnUpdate_Click");
+                    Shows(form, "atxtReceiveName", "陈女士");
+                    Type(form, "atxtReceiveName", "王五");
+                    Fire(form, "btnSave_Click");
+                    Shows(form, "lblSuccessMsg", MessageData.Update_Success);
+                    Assert.Equal("", Text(form, "txtWaybillNo"));
+                });
+                Assert.Contains("\"王五\"", client.ServerFile("bill_waybills.json"));
             }
         }
 
