@@ -4,7 +4,13 @@
 //   /crm/TORSADEX_*          problem pieces: type lists, add or update, query and page, details, phones, replies
 //   /crm/SFWDBaseAddress_*   receiving station of waybills; /crm/getbyeno the station's service code
 //   /crm/dt/information/new  a waybill's digest, trace, material, problems and difficult-piece report
-//   /crm/app/im/sm/queryWaybillRoute  the trace of a waybill
+//   /crm/app/im/sm/queryWaybillRoute  the trace of a waybill (status "0"); /crm/app/im/sm/queryGpsLatest the last
+//                            position of a waybill's container (its "gps" list)
+//   /crm/TORSADEX_QueryPhoneList  the full numbers of a problem piece; for a waybill marked "fullPhoneBySms" the look-up
+//                            answers -2 and sends the user's SMS code (users.json, the one of sign-in), and
+//                            /crm/TORSADEX_VerifySMS gives the numbers for that code
+//   /crm/SQRCheck            the QR confirmation: the signed-in user's QR token gives a check token, which /crm/wayBillInImage
+//                            (header synchronizedkey) asks for to give a waybill's signed-receipt image ("receiptImage")
 //   /crm/overrange/*         over-range (difficult piece) reports, their descriptions and points (status "00")
 //   /crm/v1/test/subscribe/* subscribing a waybill's track and revoking it (plain JSON)
 //   WCF "InformationSearchService" (IInformationSearchService), "ComplaintConsultService" (IComplaintConsultService)
@@ -36,6 +42,8 @@ namespace StandIn.Server
         private readonly List<JObject> descs = new List<JObject>();
         private readonly List<JObject> wanted = new List<JObject>();
         private readonly Dictionary<string, JObject> subscriptions = new Dictionary<string, JObject>();
+        private readonly HashSet<string> smsSent = new HashSet<string>();
+        private readonly Dictionary<string, string> checkTokens = new Dictionary<string, string>();
         private int nextId = 1;
 
         public void Register(StandInServer server)
@@ -65,7 +73,8 @@ namespace StandIn.Server
             {
                 ["Mobile"] = p["mobile"], ["Mobile2"] = p["mobile2"], ["Mobile3"] = p["mobile3"], ["Mobile4"] = p["mobile4"]
             })));
-            Map("TORSADEX_QueryPhoneList", Phones);
+            Map("TORSADEX_QueryPhoneList", (body, user) => (bool?)Waybill((string)body["waybillNo"])?["fullPhoneBySms"] == true ? SendSms(user) : Phones(body, user));
+            Map("TORSADEX_VerifySMS", VerifySms);
             Map("TORSADEX_QueryPhoneAndIdList", Phones);
             Map("TORSADEX_QueryTakerPhone", (body, user) => Ok(new JObject { ["Mobile"] = body["takerPhone"], ["MobileList"] = new JArray(body["takerPhone"]) }));
             Map("TORSADEX_QueryTimingPhoto", (body, user) => WithProblem(new JObject { ["id"] = body }, p => Ok(new JArray(((JArray)p["mediaList"]).Select(m => m["contentAddress"])))));
@@ -81,7 +90,10 @@ namespace StandIn.Server
             Map("SFWDBaseAddress_CenterInquiry", ReceiveOrg);
             Map("getbyeno", (body, user) => Ok(new JObject { ["kf_sitecode"] = data["serviceCodes"]?[(string)body["stationcode"] ?? ""] }));
             Map("dt/information/new", (body, user) => Ok(JObject.FromObject(WaybillAllInfo((string)body["waybillNo"]))));
-            Map("app/im/sm/queryWaybillRoute", (body, user) => Ok(Route(body)));
+            Map("app/im/sm/queryWaybillRoute", (body, user) => new Answer { Status = "0", Data = Route(body) });
+            Map("app/im/sm/queryGpsLatest", (body, user) => new Answer { Status = "0", Data = new JObject { ["data"] = LastPosition((string)body["waybillNo"], (string)body["containerNo"]) } });
+            Map("SQRCheck", QrCheck);
+            server.Map("crm/wayBillInImage", req => Envelope(req, (body, user) => ReceiptImage(body, user, req.Header("synchronizedkey"))));
 
             MapOverRange("OverRangeReport", (body, user) => { Report(body, user); return Ok00(""); });
             MapOverRange("BatchOverRangeReport", BatchReport);
@@ -221,11 +233,14 @@ namespace StandIn.Server
             return Items("waybills").FirstOrDefault(w => (string)w["waybillNo"] == waybillNo);
         }
 
-        /// <summary>The user of users.json with this login name, or an empty object.</summary>
+        /// <summary>The user of users.json with this login name, or of this work number (login.json), or an empty object.</summary>
         private JObject User(string loginName)
         {
-            string path = server.DataFile("users.json");
+            string path = server.DataFile("users.json"), logins = server.DataFile("login.json");
             JObject users = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
+            JObject account = File.Exists(logins) ? (JObject.Parse(File.ReadAllText(logins))["accounts"] as JArray ?? new JArray()).OfType<JObject>()
+                .FirstOrDefault(a => (string)a["workNumber"] == loginName) : null;
+            if (account != null) loginName = (string)account["loginName"];
             return (users["users"] as JArray ?? new JArray()).OfType<JObject>().FirstOrDefault(u => (string)u["loginName"] == loginName) ?? new JObject();
         }
 
@@ -371,12 +386,34 @@ namespace StandIn.Server
 
         private Answer Phones(JToken body, JObject user)
         {
+            return Ok(new JObject { ["MobileList"] = new JArray(FullNumbers(body)), ["CopyMobileId"] = NewId("M"), ["Status"] = 0 });
+        }
+
+        /// <summary>The numbers of the problem piece asked for (those named in mobileList, or all), or those named.</summary>
+        private List<string> FullNumbers(JToken body)
+        {
             JObject problem = problems.FirstOrDefault(p => (string)p["id"] == (string)body["id"]);
             var asked = (body["mobileList"] as JArray ?? new JArray()).Select(m => (string)m).ToList();
-            var full = problem == null
+            return problem == null
                 ? asked
                 : new[] { "mobile", "mobile2", "mobile3", "mobile4" }.Select(f => (string)problem[f]).Where(m => !string.IsNullOrEmpty(m) && (asked.Count == 0 || asked.Contains(m))).ToList();
-            return Ok(new JObject { ["MobileList"] = new JArray(full), ["CopyMobileId"] = NewId("M"), ["Status"] = 0 });
+        }
+
+        /// <summary>Sends the user's SMS code (printed, as the sign-in's stand-in does): the look-up answers -2.</summary>
+        private Answer SendSms(JObject user)
+        {
+            smsSent.Add((string)user["loginName"] ?? "");
+            Console.WriteLine("SMS to " + user["mobile"] + ": 验证码 " + user["smsCode"]);
+            return Ok(new JObject { ["Status"] = -2, ["msg"] = "限制用户开启获取完整手机号功能，验证码已发送至" + user["mobile"], ["mobile"] = user["mobile"] });
+        }
+
+        /// <summary>The full numbers for the SMS code that was sent to the user (good once), else 409001.</summary>
+        private Answer VerifySms(JToken body, JObject user)
+        {
+            user = User((string)body["empCode"]);
+            if (string.IsNullOrEmpty((string)user["smsCode"]) || (string)user["smsCode"] != (string)body["smsCode"] || !smsSent.Remove((string)user["loginName"]))
+                return Fail("409001", "验证码错误");
+            return Ok(new JObject { ["mobileList"] = new JArray(FullNumbers(body)) });
         }
 
         /// <summary>GET /crm/issueimage/{id}/{n}: the n-th image (base64 in "files") of a problem piece.</summary>
@@ -517,6 +554,34 @@ namespace StandIn.Server
                     CreateTime = (DateTime)d["createTime"], DealPictureList = new List<string>()
                 }).ToList()
             };
+        }
+
+        /// <summary>The latest of the waybill's positions (of the container asked for, if any), as JSON text, or null.</summary>
+        private string LastPosition(string waybillNo, string containerNo)
+        {
+            JObject last = (Waybill(waybillNo)?["gps"] as JArray ?? new JArray()).OfType<JObject>()
+                .Where(g => string.IsNullOrEmpty(containerNo) || (string)g["containerNo"] == containerNo)
+                .OrderByDescending(g => (long)g["gpsTime"]).FirstOrDefault();
+            return last == null ? null : last.ToString(Formatting.None);
+        }
+
+        /// <summary>The QR confirmation's check: the signed-in user's own QR token gives a check token for that user.</summary>
+        private Answer QrCheck(JToken body, JObject user)
+        {
+            if (string.IsNullOrEmpty((string)user["qrToken"]) || (string)user["qrToken"] != (string)body["jzToken"])
+                return Fail("1", "二维码校验失败");
+            string token = Guid.NewGuid().ToString("N");
+            checkTokens[token] = (string)user["loginName"];
+            return new Answer { Status = "0", Data = new JObject { ["result"] = token } };
+        }
+
+        /// <summary>The waybill's signed-receipt image for a check token given to this user, else 2001.</summary>
+        private Answer ReceiptImage(JToken body, JObject user, string token)
+        {
+            string owner;
+            if (!checkTokens.TryGetValue(token ?? "", out owner) || owner != (string)user["loginName"])
+                return Fail("2001", "token check invalid.");
+            return new Answer { Status = "0", Data = new JObject { ["Image"] = Waybill((string)body["WayBillNo"])?["receiptImage"] ?? "" } };
         }
 
         private JObject Route(JToken body)
@@ -702,7 +767,7 @@ namespace StandIn.Server
             {
                 string path = handler.server.DataFile("mdm_stations.json");
                 var station = File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).OfType<JObject>().FirstOrDefault(s => (string)s["CODE"] == stationCode) : null;
-                var infos = station == null ? new JArray() : new JArray(new JObject { ["QueryTel"] = station["TEL"] ?? station["PHONE"] ?? "" });
+                var infos = station == null ? null : new JArray(new JObject { ["QueryTel"] = station["TEL"] ?? station["PHONE"] ?? "" });
                 return new JObject { ["StationDataInfos"] = infos }.ToString(Formatting.None);
             }
         }

@@ -3,7 +3,8 @@
 // (users/getToken, the NIM account's, see NimHandler.TokenFor) and sign-out (users/logout), user and station search
 // over data/users.json and data/nim_users.json (a user under the work number of data/login.json, the IM account that
 // sign-in gives), the push settings of data/im_message_settings.json, the online state of a station's users (online =
-// has an IM token and hasn't signed out since), and read receipts of system notices.
+// has an IM token and hasn't signed out since; also of the users asked for, torsadex.service's GetOnlineStatus), and
+// read receipts of system notices.
 // The envelope is EncryptHttpHelper's: the body {"secret": base64 of 3DES-CBC(json)}, the reply
 // {"data", "status", "message", "time"} encrypted the same way, with the key of ServiceSettings.xml beside the server.
 using System;
@@ -47,6 +48,11 @@ namespace StandIn.Server
             Map("thc/queryAuthCenter/getStationOnlineStatus", body => Envelope("1", new JObject
             {
                 ["onlineStates"] = new JArray(Users().Where(u => Strings(body["stationCodes"]).Contains((string)u["stationCode"]))
+                    .Select(u => new JObject(u) { ["state"] = IsOnline((string)u["userCode"]) ? "在线" : "离线" }))
+            }));
+            Map("SecurityCenter/OperationLog/GetOnlineStatus", body => Envelope("0000", new JObject
+            {
+                ["onlineStates"] = new JArray(Users().Where(u => Strings(body["userCodes"]).Contains((string)u["userCode"]))
                     .Select(u => new JObject(u) { ["state"] = IsOnline((string)u["userCode"]) ? "在线" : "离线" }))
             }));
             Map("newmessapi/ReadMessage", MarkRead);

@@ -4,7 +4,7 @@
 //                       concentrated areas: the stations marked "CENTRAL" with the stations whose CENTER_CODE is theirs)
 //   mdm_districts.json  provinces, cities, counties (MdmClientUrl DistrictQuery/...)
 //   mdm_basic.json      dictionary, effective types, scan rules
-//   mdm_employees.json  employees (javaBaseURL /info/..., IMdmStationCodeAllUserService)
+//   mdm_employees.json  employees (javaBaseURL /info/..., IMdmStationCodeAllUserService), a worker's phone (/emp/info/getWorkerTel)
 //   mdm_customers.json  customers with their contacts, addresses and recipients; MdmPublishService.svc pages them by
 //                       version (VersionNo greater than the one asked for, in version order), and IMdmCustomerService,
 //                       /c5open/queryClientByPhone find them by phone, address or id.
@@ -56,6 +56,8 @@ namespace StandIn.Server
             server.Map("/emp/info/getEmployees", req => Envelope.Reply(req, "success", "200", Result(EmployeesLike(req), Envelope.Body(req)["codeOrName"] == null)));
             server.Map("/emp/info/getEmployeesGroup", req => Envelope.Reply(req, "success", "200",
                 Result(Rows("mdm_employees.json").Where(e => (string)e["OrgCode"] == (string)Envelope.Body(req)["stationCode"]), true)));
+            server.Map("/emp/info/getWorkerTel", req => Envelope.Reply(req, "success", "0", new JObject
+                { ["Telnum"] = Rows("mdm_employees.json").FirstOrDefault(e => (string)e["JobNumber"] == (string)Envelope.Body(req)["Usercode"])?["Mobile"] ?? "" }));
             // customers
             server.Map("/MdmPublishService.svc/GetAllServiceVersion", AllServiceVersion);
             server.Map("/MdmPublishService.svc/GetCustomerInfos", CustomerPage);
