@@ -45,12 +45,13 @@ namespace C5Client.Tests.ProblemPieces
     <sectionGroup name=""spring""><section name=""context"" type=""Spring.Context.Support.ContextHandler, Spring.Core"" /></sectionGroup>
     <sectionGroup name=""securityCenter""><section name=""securityConfiguration"" type=""NORRAREL.SecurityCenter.Core.SecurityCenterSettings, NORRAREL.SecurityCenter.Core"" /></sectionGroup>
   </configSections>
-  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /></context></spring>
+  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /><resource uri=""file://~/Mdm.objects.xml"" /></context></spring>
   <securityCenter><securityConfiguration><settings appId=""" + SecurityCenter.SignInClient.AppId + @""" appName=""c5"" loginUrl=""http://127.0.0.1:" + Port + @"/"" /></securityConfiguration></securityCenter>
 </configuration>");
             AppDomain domain = AppDomain.CreateDomain("crm", null, new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(folder, "client.config") });
             Inside = (Remote)domain.CreateInstanceAndUnwrap(typeof(Remote).Assembly.FullName, typeof(Remote).FullName);
             Inside.Init(Path.Combine(folder, "ServiceSettings.xml"));
+            Inside.PointWcfAt(Server.WcfPort);
         }
 
         public string ImageUrl
@@ -146,6 +147,107 @@ namespace C5Client.Tests.ProblemPieces
                 string reported = helper.ReportOverRange(new OverRangeReportInfo { WaybillNo = waybillNo, DestAmt = "12", DestContent = "收件地址超区", UzPointId = "UZ01", UzPoint = "城东超区点", VenderCode = "IC000022" });
                 SearchExpuzResponseInfo found = helper.SearchExpuzInfo(new QueryRequestInfo { WayBillNo = waybillNo });
                 return new[] { reported }.Concat(found.ExpuzList.Select(r => string.Join(";", r.WaybillNo, r.SourceOrgCode, r.Reporter, r.StatusName, r.UzPoint, r.DestContent))).ToArray();
+            }
+
+            /// <summary>The WCF services of WcfConfig.xml at this server's port.</summary>
+            public void PointWcfAt(int wcfPort)
+            {
+                var configs = (System.Collections.IEnumerable)typeof(NORRAREL.Framework.Client.Net.ConfigBulider).GetField("WcfConfigs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                foreach (NORRAREL.Framework.Client.Net.ConfigBulider.WcfConfigInfo config in configs.Cast<NORRAREL.Framework.Client.Net.ConfigBulider.WcfConfigInfo>())
+                    config.Address = config.Address.Replace("http://127.0.0.1:8091", "http://127.0.0.1:" + wcfPort);
+            }
+
+            /// <summary>The detail page's look-ups as its script calls them: a station's phone, its manager's line, a 分部's
+            /// parent station, a worker's phone; then the station's phone, line and the worker's phone for unknown codes.</summary>
+            public string[] StationAndWorkerLookUps()
+            {
+                var biz = new WaybillNoBiz();
+                return new[]
+                {
+                    biz.GetOrgDetailInfo("ST0001"), WaybillDetailHtmlTag.OrgManagerInfo("ST0002"), ShowIMBiz.GetBranchStationCode("ST0011", ""),
+                    biz.GetWorkerTel("1001"), biz.GetOrgDetailInfo("ST9999"), WaybillDetailHtmlTag.OrgManagerInfo("ST9999"), biz.GetWorkerTel("9999")
+                };
+            }
+
+            /// <summary>The waybill's exception trace, its container's last position and a user's online state, then the
+            /// trace of an unknown waybill; the boxes shown come last.</summary>
+            public string[] TraceAndPosition(string waybillNo, string containerNo, string userCode)
+            {
+                var biz = new WaybillNoBiz();
+                var found = new List<string>();
+                List<string> boxes = Answering(() => found.AddRange(new[]
+                {
+                    biz.GetExceptInfo(waybillNo), biz.GetGPSInfo(waybillNo + "|" + containerNo),
+                    biz.GetOnlineStatusAsync(new List<string> { userCode }), biz.GetExceptInfo("889999999999")
+                }));
+                return found.Select(s => s == null ? null : System.Net.WebUtility.HtmlDecode(s)).Concat(boxes).ToArray();
+            }
+
+            /// <summary>Asks for the waybill's signed-receipt image: the QR confirmation opens; the app's answer with another
+            /// user's QR token, then with the user's own. Gives whether the first left it open, the image, and an unknown waybill's.</summary>
+            public string[] ReceiptImageAfterQrConfirmation(string waybillNo, string otherToken, string ownToken)
+            {
+                var biz = new WaybillNoBiz();
+                bool leftOpen = false;
+                int answers = 0;
+                string image;
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var open = Application.OpenForms.OfType<NORRAREL.Framework.Client.CoreManager.FrmQRSecret>().FirstOrDefault(f => f.Visible);
+                        if (open == null) return;
+                        // as the page's script hands on the app's answer
+                        NORRAREL.Framework.Client.CoreManager.LoginAuthInfo.AuthInfo.CheckByQRcode(0, answers++ == 0 ? otherToken : ownToken, "1001");
+                        leftOpen |= answers == 1 && open.Visible;
+                    };
+                    timer.Start();
+                    image = biz.GetReceiveInfo(waybillNo + "|ST0001|ST0001");
+                }
+                return new[] { leftOpen.ToString(), image, biz.GetReceiveInfo("889999999999|ST0001|ST0001") };
+            }
+
+            /// <summary>Reports a piece on the waybill and looks up its full numbers as the page does (GetAddProblemBatchTel),
+            /// answering the boxes and typing each code into the SMS check in turn; gives the boxes' texts and whether a
+            /// number was shown.</summary>
+            public string[] FullPhoneAfterSmsCheck(string waybillNo, params string[] codes)
+            {
+                IssueExepressClientHelper.UploadIssue(new List<IssueExpressInfo>
+                {
+                    new IssueExpressInfo { WaybillNo = waybillNo, IssueType = "10108", IssueTypeName = "无人收件", IssueSmallType = "1010801", IssueDesc = "电话不通", RecOrgCode = "ST0002", Mobile = "13900000009" }
+                });
+                var biz = new WaybillNoBiz();
+                List<string> users;
+                biz.ProblemSearch(biz.NewWaybillBaseInfo(waybillNo, false), waybillNo, out users);
+                string id = IssueExepressClientHelper.SelectIssue(new HttpProblemSelectReqs { waybillNo = waybillNo }).list[0].ID;
+                var texts = new List<string>();
+                var left = new Queue<string>(codes);
+                bool waiting = false;
+                string shown, copyId;
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                        if (box != null)
+                        {
+                            texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                            box.DialogResult = DialogResult.OK;
+                            box.Close();
+                            waiting = false;
+                            return;
+                        }
+                        var check = Application.OpenForms.OfType<FrmVerification>().FirstOrDefault(f => f.Visible);
+                        if (check == null || waiting) return;
+                        if (left.Count == 0) { check.Close(); return; }
+                        waiting = true;
+                        Field<TextBox>(check, "txtCode").Text = left.Dequeue();
+                        check.BeginInvoke((Action)Field<Button>(check, "btnOK").PerformClick);
+                    };
+                    timer.Start();
+                    shown = biz.GetAddProblemBatchTel(id + "|" + waybillNo, out copyId);
+                }
+                return texts.Concat(new[] { (!string.IsNullOrEmpty(shown)).ToString() }).ToArray();
             }
 
             /// <summary>Runs the action, answering (OK) each message box it shows; gives their texts.</summary>

@@ -80,5 +80,56 @@ namespace C5Client.Tests.ProblemPieces
                 Assert.Equal(new[] { "", Waybill + ";ST0001;网点操作员;未处理;城东超区点;收件地址超区" }, result);
             }
         }
+
+        [Fact]
+        public void TheDetailPagesStationAndWorkerLookUps_AnswerFromTheirData_AndNothingForUnknownCodes()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                // the station's phone; its name, phone, manager's mobile and id card; a 分部's parent; a worker's phone
+                Assert.Equal(new[] { "0571-88000001", "西湖网点 0571-88000002 13700000002 ", "ST0001", "13800001001", null, "", "" },
+                    client.Inside.StationAndWorkerLookUps());
+            }
+        }
+
+        [Fact]
+        public void TheDetailPagesTracePositionAndOnlineState_ComeWithoutABox()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.TraceAndPosition(Waybill, "集包信息B0001", "20001001");
+
+                Assert.Contains("网点名称：城东集散中心", result[0]);
+                Assert.Contains("扫描员名称：网点操作员", result[0]);
+                // the container's later position
+                Assert.Contains("\"address\":\"杭州市上城区城东集散中心\"", result[1]);
+                Assert.Equal("离线状态 : 离线(人员工号：20001001)<br />", result[2]);
+                Assert.Null(result[3]);
+                Assert.Equal(4, result.Length);
+            }
+        }
+
+        [Fact]
+        public void TheSignedReceiptImage_IsGivenAfterTheUsersOwnQrConfirmation()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.ReceiptImageAfterQrConfirmation(Waybill, "qr-1002", "qr-1001");
+
+                Assert.Equal("True", result[0]);
+                Assert.StartsWith("iVBORw0KGgo", result[1]);
+                Assert.Equal("", result[2]);
+            }
+        }
+
+        [Fact]
+        public void AFullPhoneOfAWaybillMarkedForTheSmsCheck_IsShownAfterTheSignInSmsCode()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                Assert.Equal(new[] { "限制用户开启获取完整手机号功能，验证码已发送至13800001001", "验证码错误", "True" },
+                    client.Inside.FullPhoneAfterSmsCheck("880000000002", "111111", "260101"));
+            }
+        }
     }
 }
