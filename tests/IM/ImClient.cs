@@ -201,6 +201,22 @@ namespace C5Client.Tests.IM
                 });
             }
 
+            /// <summary>Types the text into the open chat, chooses the picture (as the emoticon picker hands it on), types the
+            /// text after it and clicks send.</summary>
+            public void SendWithPicture(string before, string picture, string after)
+            {
+                OnUi(() =>
+                {
+                    Control chat = CurrentChat();
+                    var box = (RichTextBox)Field(chat, "chatBoxSend");
+                    box.Text = before;
+                    box.Select(box.TextLength, 0);
+                    Call(chat, "_faceForm_SelectFace", null, new SelectFaceArgs(new ImageEntity(picture)));
+                    box.AppendText(after);
+                    Click(chat, "btnSend_Click");
+                });
+            }
+
             /// <summary>The heading of the open chat, or null.</summary>
             public string ChatTitle()
             {

@@ -94,6 +94,26 @@ namespace C5Client.Tests.IM
         }
 
         [Fact]
+        public void AMessageWithAPictureAndATextAfterItReachTheOtherLoginAsSent()
+        {
+            var other = new OtherLogin(server.BaseUrl, "20001002");
+            string picture = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Client", "Resources", "IM", "Images", "face", "commonimg", "1.png");
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.MyName, n => n == "网点操作员");
+                client.Ui.OpenFromSearch("网点查询员", "网点查询员");
+                ImClient.WaitFor(client.Ui.ChatTitle, t => t != null);
+                client.Ui.SendWithPicture("AB", picture, "CD");
+                client.Ui.Send("ABCDEFGHIJ按钮发送");
+
+                // the text whole, the picture once (the kinds may arrive in any order)
+                JObject[] sent = ImClient.WaitFor(() => other.History("20001001"), h => h.Length >= 4 && h.Any(m => (string)m["TextContent"] == "ABCDEFGHIJ按钮发送"));
+                Assert.Equal(new[] { "", "AB", "ABCDEFGHIJ按钮发送", "CD" }, sent.Select(m => (string)m["TextContent"] ?? "").OrderBy(t => t, StringComparer.Ordinal));
+                Assert.Single(sent, m => (int)m["MessageType"] == 1);
+            }
+        }
+
+        [Fact]
         public void ATeamIsCreatedWithAnInvitedMember()
         {
             var other = new OtherLogin(server.BaseUrl, "20001002");

@@ -1,6 +1,7 @@
 // Stand-in for CCWin: SkinChatRichTextBox, the chat input and history box. A RichTextBox whose pictures
 // and inserted controls each take one placeholder character of the text and are shown as child controls
 // at that character; GetContent and AppendChatBoxContent move text and pictures in and out as ChatBoxContent.
+// Setting Text or Clear drops them, as the pictures are part of the text; a click on one is a click on the box.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -42,6 +43,17 @@ namespace CCWin.SkinControl
             get { return listControl; }
         }
 
+        /// <summary>The box's text; setting it drops the pictures and controls of the old text.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                DisposeControls();
+                base.Text = value;
+            }
+        }
+
         /// <summary>Keeps the emotion images by their index.</summary>
         public void Initialize(Dictionary<uint, Image> emotionDictionary)
         {
@@ -75,6 +87,7 @@ namespace CCWin.SkinControl
             if (!listControl.Contains(control))
             {
                 control.MouseDown += Hosted_MouseDown;
+                control.MouseClick += Hosted_MouseClick;
                 control.Disposed += Hosted_Disposed;
                 listControl.Add(control);
             }
@@ -141,10 +154,7 @@ namespace CCWin.SkinControl
 
         public new void Clear()
         {
-            foreach (Control control in listControl.ToArray())
-            {
-                control.Dispose();
-            }
+            DisposeControls();
             base.Clear();
         }
 
@@ -194,6 +204,14 @@ namespace CCWin.SkinControl
             }
         }
 
+        private void DisposeControls()
+        {
+            foreach (Control control in listControl.ToArray())
+            {
+                control.Dispose();
+            }
+        }
+
         private void ShiftAnchors(int from, int by)
         {
             foreach (Control control in new List<Control>(anchors.Keys))
@@ -222,6 +240,12 @@ namespace CCWin.SkinControl
             OnMouseDown(new HostedMouseEventArgs(e.Button, e.Clicks, control.Left + e.X, control.Top + e.Y, e.Delta));
         }
 
+        private void Hosted_MouseClick(object sender, MouseEventArgs e)
+        {
+            Control control = (Control)sender;
+            OnMouseClick(new HostedMouseEventArgs(e.Button, e.Clicks, control.Left + e.X, control.Top + e.Y, e.Delta));
+        }
+
         private void Hosted_Disposed(object sender, EventArgs e)
         {
             Control control = (Control)sender;
@@ -233,7 +257,7 @@ namespace CCWin.SkinControl
             }
         }
 
-        /// <summary>A mouse press on a hosted control, passed on to the box.</summary>
+        /// <summary>A mouse press or click on a hosted control, passed on to the box.</summary>
         private class HostedMouseEventArgs : MouseEventArgs
         {
             public HostedMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
