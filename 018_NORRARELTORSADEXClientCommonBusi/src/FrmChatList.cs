@@ -37,9 +37,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             foreach (string stationCode in new[] { stationCodes, branchStationCode })
             {
                 if (string.IsNullOrEmpty(stationCode)) continue;
-                DataTable users = UserDataService.FindUser(stationCode);
+                // each station's own users: UserDataService.FindUser keeps one station's users under one cache key
+                DataTable users = MdmDaoFactory.CreateInstance<C5.Mdm.Client.Service.IDao.IEmployeeDao>().FindAllUser(stationCode, false);
                 if (users == null) continue;
-                foreach (DataRow row in users.Rows)
+                foreach (DataRow row in users.Select("status=1"))
                 {
                     lstUsers.Items.Add(new ChatUser { Code = Convert.ToString(row["code"]), Text = stationCode + " " + row["code"] + " " + row["name"] });
                 }

@@ -203,14 +203,19 @@ namespace C5Client.Tests.ProblemPieces
                     config.Address = config.Address.Replace("http://127.0.0.1:8091", "http://127.0.0.1:" + wcfPort);
             }
 
-            /// <summary>The detail page's look-ups as its script calls them: a station's phone, its manager's line, a 分部's
-            /// parent station, a worker's phone; then the station's phone, line and the worker's phone for unknown codes.</summary>
+            /// <summary>The detail page's look-ups as its script calls them: a station's phone, its manager's line, the users that
+            /// the online chat list shows for a 分部 (and its parent station), a worker's phone; then the station's phone, line and
+            /// the worker's phone for unknown codes.</summary>
             public string[] StationAndWorkerLookUps()
             {
                 var biz = new WaybillNoBiz();
+                ShowIMBiz.ShowStationOnlineForm("ST0011", "880000000001");
+                var list = Field<ListBox>(Application.OpenForms.OfType<FrmChatList>().Single(), "lstUsers");
+                string chatUsers = string.Join(",", list.Items.Cast<object>().Select(list.GetItemText));
+                list.FindForm().Dispose();
                 return new[]
                 {
-                    biz.GetOrgDetailInfo("ST0001"), WaybillDetailHtmlTag.OrgManagerInfo("ST0002"), ShowIMBiz.GetBranchStationCode("ST0011", ""),
+                    biz.GetOrgDetailInfo("ST0001"), WaybillDetailHtmlTag.OrgManagerInfo("ST0002"), chatUsers,
                     biz.GetWorkerTel("1001"), biz.GetOrgDetailInfo("ST9999"), WaybillDetailHtmlTag.OrgManagerInfo("ST9999"), biz.GetWorkerTel("9999")
                 };
             }
