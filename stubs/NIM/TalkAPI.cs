@@ -18,7 +18,7 @@ namespace NIM
         /// <summary>Sends the message through the server; the send result comes through OnSendMessageCompleted.</summary>
         public static void SendMessage(NIMIMMessage message, ProgressResultHandler uploadProgress = null)
         {
-            NimLink.Run(() =>
+            NimLink.RunSend(() =>
             {
                 ResponseCode code = ResponseCode.kNIMResSuccess;
                 NIMMessageAttachment attachment = message.FileAttachmentOf();

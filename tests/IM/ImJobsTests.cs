@@ -106,10 +106,10 @@ namespace C5Client.Tests.IM
                 client.Ui.SendWithPicture("AB", picture, "CD");
                 client.Ui.Send("ABCDEFGHIJ按钮发送");
 
-                // the text whole, the picture once (the kinds may arrive in any order)
+                // in the order sent (the history gives the newest first): the text whole, the picture once
                 JObject[] sent = ImClient.WaitFor(() => other.History("20001001"), h => h.Length >= 4 && h.Any(m => (string)m["TextContent"] == "ABCDEFGHIJ按钮发送"));
-                Assert.Equal(new[] { "", "AB", "ABCDEFGHIJ按钮发送", "CD" }, sent.Select(m => (string)m["TextContent"] ?? "").OrderBy(t => t, StringComparer.Ordinal));
-                Assert.Single(sent, m => (int)m["MessageType"] == 1);
+                Assert.Equal(new[] { "ABCDEFGHIJ按钮发送", "CD", "", "AB" }, sent.Select(m => (string)m["TextContent"] ?? ""));
+                Assert.Equal(1, (int)sent[2]["MessageType"]);
             }
         }
 
