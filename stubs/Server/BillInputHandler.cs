@@ -63,8 +63,7 @@ namespace StandIn.Server
 
         internal List<JObject> Rows(string file)
         {
-            string path = server.DataFile(file);
-            return File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).Cast<JObject>().ToList() : new List<JObject>();
+            return server.Rows(file);
         }
 
         private void Save(string file, List<JObject> rows)

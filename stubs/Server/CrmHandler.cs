@@ -246,9 +246,8 @@ namespace StandIn.Server
 
         private string StationName(string code)
         {
-            string path = server.DataFile("mdm_stations.json");
-            if (string.IsNullOrEmpty(code) || !File.Exists(path)) return code;
-            var station = JArray.Parse(File.ReadAllText(path)).OfType<JObject>().FirstOrDefault(s => (string)s["CODE"] == code);
+            if (string.IsNullOrEmpty(code)) return code;
+            var station = server.Rows("mdm_stations.json").FirstOrDefault(s => (string)s["CODE"] == code);
             return station == null ? code : (string)station["NAME"];
         }
 
@@ -451,8 +450,7 @@ namespace StandIn.Server
             if (name != null) parts.Remove(name);
             string address = string.Concat(parts);
             var area = Regex.Match(address, @"^(?<p>[^省]+省)?(?<c>[^市]+市)?(?<t>[^区县]+[区县])?(?<d>.*)$");
-            string path = server.DataFile("mdm_districts.json");
-            var districts = File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).OfType<JObject>().ToList() : new List<JObject>();
+            List<JObject> districts = server.Rows("mdm_districts.json");
             Func<string, string, string> code = (group, parent) => (string)districts.FirstOrDefault(d =>
                 (string)d["Name"] == area.Groups[group].Value && (parent == null || (string)d["PCODE"] == parent))?["Code"];
             string provinceCode = code("p", null), cityCode = code("c", provinceCode), countyCode = code("t", cityCode);
@@ -773,8 +771,7 @@ namespace StandIn.Server
 
             public string GetStationDataInfoByStation(string stationCode)
             {
-                string path = handler.server.DataFile("mdm_stations.json");
-                var station = File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).OfType<JObject>().FirstOrDefault(s => (string)s["CODE"] == stationCode) : null;
+                var station = handler.server.Rows("mdm_stations.json").FirstOrDefault(s => (string)s["CODE"] == stationCode);
                 var infos = station == null ? null : new JArray(new JObject { ["QueryTel"] = station["TEL"] ?? station["PHONE"] ?? "" });
                 return new JObject { ["StationDataInfos"] = infos }.ToString(Formatting.None);
             }

@@ -45,16 +45,8 @@ namespace StandIn.Server
             });
             Map("userStationInfo/getSingleUserOrStationByCode", body => Envelope("0", Search(((string)body["keyWord"] ?? "").Trim())));
             Map("messageSettings/getMessageSettings", body => Envelope("200", new JObject { ["configs"] = ReadArray("im_message_settings.json") }));
-            Map("thc/queryAuthCenter/getStationOnlineStatus", body => Envelope("1", new JObject
-            {
-                ["onlineStates"] = new JArray(Users().Where(u => Strings(body["stationCodes"]).Contains((string)u["stationCode"]))
-                    .Select(u => new JObject(u) { ["state"] = IsOnline((string)u["userCode"]) ? "在线" : "离线" }))
-            }));
-            Map("SecurityCenter/OperationLog/GetOnlineStatus", body => Envelope("0000", new JObject
-            {
-                ["onlineStates"] = new JArray(Users().Where(u => Strings(body["userCodes"]).Contains((string)u["userCode"]))
-                    .Select(u => new JObject(u) { ["state"] = IsOnline((string)u["userCode"]) ? "在线" : "离线" }))
-            }));
+            Map("thc/queryAuthCenter/getStationOnlineStatus", body => Envelope("1", OnlineStates(u => Strings(body["stationCodes"]).Contains((string)u["stationCode"]))));
+            Map("SecurityCenter/OperationLog/GetOnlineStatus", body => Envelope("0000", OnlineStates(u => Strings(body["userCodes"]).Contains((string)u["userCode"]))));
             Map("newmessapi/ReadMessage", MarkRead);
             Map("ESWebApi/ReadRole", MarkRead);
         }
@@ -66,6 +58,15 @@ namespace StandIn.Server
             {
                 return current.readMessages.Contains(msgId);
             }
+        }
+
+        /// <summary>The users chosen, each with its state (在线 or 离线), as "onlineStates".</summary>
+        private JObject OnlineStates(Func<JObject, bool> chosen)
+        {
+            return new JObject
+            {
+                ["onlineStates"] = new JArray(Users().Where(chosen).Select(u => new JObject(u) { ["state"] = IsOnline((string)u["userCode"]) ? "在线" : "离线" }))
+            };
         }
 
         private bool IsOnline(string accid)

@@ -11,6 +11,7 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Text;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 
 namespace StandIn.Server
 {
@@ -100,6 +101,13 @@ namespace StandIn.Server
         public string DataFile(string name)
         {
             return Path.Combine(DataDir, name);
+        }
+
+        /// <summary>The rows of a data file that holds an array of objects; none when the file is missing.</summary>
+        public List<JObject> Rows(string file)
+        {
+            string path = DataFile(file);
+            return File.Exists(path) ? JArray.Parse(File.ReadAllText(path)).Cast<JObject>().ToList() : new List<JObject>();
         }
 
         public void Start()
