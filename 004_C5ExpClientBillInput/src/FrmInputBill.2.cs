@@ -528,6 +528,8 @@ namespace C5.Exp.Client.BillInput
                 {
                     atxtReceiveAddress.Text = billInfo.ReceiverApp;
                     atxtReceiveName.Text = billInfo.ReceiverName;
+                    atxtReceivePhone.Text = billInfo.ReceiverMobilePhone;
+                    atxtReceiveTel.Text = billInfo.ReceiverTel;
 
                     atxtReceiveCustomerName.Text = billInfo.ReceiverCorp;
                     // A destination org adds the org name and its permissions through

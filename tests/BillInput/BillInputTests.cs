@@ -377,12 +377,15 @@ namespace C5Client.Tests.BillInput
                     WaitFor(() => Ui(() => Field<GridView>(query, "gridView1").RowCount) == 1);
                     Fire(query, "btnUpdate_Click");
                     Shows(form, "atxtReceiveName", "陈女士");
+                    Assert.Equal("13900000004", Text(form, "atxtReceivePhone"));
                     Type(form, "atxtReceiveName", "王五");
                     Fire(form, "btnSave_Click");
                     Shows(form, "lblSuccessMsg", MessageData.Update_Success);
                     Assert.Equal("", Text(form, "txtWaybillNo"));
                 });
-                Assert.Contains("\"王五\"", client.ServerFile("bill_waybills.json"));
+                var stored = client.ServerFile("bill_waybills.json");
+                Assert.Contains("\"王五\"", stored);
+                Assert.Contains("\"13900000004\"", stored);
             }
         }
 
