@@ -26,17 +26,20 @@ namespace C5.Common.Client
             // Stays null when any step throws, so callers must check status or null before using
             // the result.
             Bitmap resizeImage = null;
+            Bitmap originalBM = null;
+            Bitmap dstImage = null;
+            Graphics dstGraphics = null;
             try
             {
-                Bitmap originalBM = new Bitmap(image);
+                originalBM = new Bitmap(image);
                 // Sizes come from the passed originalWidth and originalHeight, not from the image
                 // itself; e.g. 1000 x 800 at 0.1 gives 100 x 80. A result that rounds to zero
                 // makes new Bitmap throw and lands in the catch.
                 int width = Convert.ToInt32((decimal)originalWidth * multiple);
                 int height = Convert.ToInt32((decimal)originalHeight * multiple);
 
-                Bitmap dstImage = new Bitmap(width, height);
-                Graphics dstGraphics = Graphics.FromImage(dstImage);  //直接把处理后的图片放置到画板上
+                dstImage = new Bitmap(width, height);
+                dstGraphics = Graphics.FromImage(dstImage);  //直接把处理后的图片放置到画板上
 
                 dstGraphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
                 dstGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
@@ -71,6 +74,9 @@ namespace C5.Common.Client
             }
             finally
             {
+                if (dstGraphics != null) dstGraphics.Dispose();
+                if (dstImage != null) dstImage.Dispose();
+                if (originalBM != null) originalBM.Dispose();
                 // Runs on success and failure alike, forcing a full collection after every resize.
                 GC.Collect();
             }
@@ -105,18 +111,23 @@ namespace C5.Common.Client
                 iHeight = h - startY;
             }
 
+            Bitmap bmpOut = null;
+            Graphics g = null;
             try
             {
                 // Always 24-bit RGB, so any transparency in the source is lost.
-                Bitmap bmpOut = new Bitmap(iWidth, iHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                Graphics g = Graphics.FromImage(bmpOut);
+                bmpOut = new Bitmap(iWidth, iHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                g = Graphics.FromImage(bmpOut);
                 g.DrawImage(b, new Rectangle(0, 0, iWidth, iHeight), new Rectangle(startX, startY, iWidth, iHeight), GraphicsUnit.Pixel);
                 g.Dispose();
 
                 return bmpOut;
             }
-            catch
+            catch (Exception e)
             {
+                Logger.Write(e);
+                if (g != null) g.Dispose();
+                if (bmpOut != null) bmpOut.Dispose();
                 return null;
             }
         }
