@@ -33,8 +33,19 @@ namespace C5.Common.Client
             {
                 if (dr.RowState == DataRowState.Deleted)
                 {
-                    batchParamInfo.SqlString += dc.ColumnName + ",";
-                    strValue += sSeq + ",";
+                    // A deleted row's current values cannot be read, so its original values are
+                    // checked instead. Only the key column takes sSeq.
+                    if (sKey == dc.ColumnName)
+                    {
+                        batchParamInfo.SqlString += dc.ColumnName + ",";
+                        strValue += sSeq + ",";
+                    }
+                    else if (dr[dc.ColumnName, DataRowVersion.Original] != DBNull.Value)
+                    {
+                        batchParamInfo.SqlString += dc.ColumnName + ",";
+                        strValue += ":" + dc.ColumnName + ",";
+                        batchParamInfo.ParameterList.Add(new ParameterInfo() { Name = dc.ColumnName });
+                    }
                 }
                 else if (sKey != dc.ColumnName)
                 {
