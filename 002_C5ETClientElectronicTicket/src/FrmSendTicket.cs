@@ -173,6 +173,7 @@ namespace C5.ET.Client.ElectronicTicket
                     return;
                 }
                 ShowProgress();
+                var allSent = true;
                 foreach (var t in customerDetail)
                 {
                     flag = true;
@@ -234,6 +235,7 @@ namespace C5.ET.Client.ElectronicTicket
                         catch (Exception ex)
                         {
                             flag = false;
+                            allSent = false;
                             CommonUI.HandleUIException(ex);
                         }
 
@@ -253,18 +255,22 @@ namespace C5.ET.Client.ElectronicTicket
                         catch (Exception ex)
                         {
                             flag = false;
+                            allSent = false;
                             CommonUI.HandleUIException(ex);
                         }
                     }
 
                 }
                 HideProgress();
-                CommonUI.ShowMessageBox("发送成功!");
+                if (allSent)
+                {
+                    CommonUI.ShowMessageBox("发送成功!");
+                }
                 btnQueryClick(null, null);
             }
             catch (Exception ex)
             {
-
+                HideProgress();
                 CommonUI.HandleUIException(ex);
             }
         }
@@ -282,7 +288,7 @@ namespace C5.ET.Client.ElectronicTicket
             catch (Exception ex)
             {
                 CommonUI.HandleUIException(ex);
-
+                return;
             }
             using (FrmBatchSendTicektDialog dialog = new FrmBatchSendTicektDialog(totality, ucSendTicket1.TicketSource.EditValue.ToString()))
             {
@@ -367,8 +373,8 @@ namespace C5.ET.Client.ElectronicTicket
                     var detailCriterion = ucSendTicket1.TicketDetailCriterion;
                     detailCriterion.CustomerMobilePhone = customerDetail[i].CustomerMobilePhone;
 
-                    //判定覆盖次数，不得超过10次
-                    if (tiketSourceService.FindCountByMobiePhone(detailCriterion) < 10)
+                    //判定覆盖次数，不得超过配置次数
+                    if (tiketSourceService.FindCountByMobiePhone(detailCriterion) < SystemData.GetIntValue("TicketPhoneCount", 10))
                     {
                         int data;
                         string bb;
@@ -431,7 +437,7 @@ namespace C5.ET.Client.ElectronicTicket
             catch (Exception)
             {
 
-                throw new Exception();
+                throw;
             }
 
 
