@@ -109,6 +109,7 @@ namespace C5.ET.Client.ElectronicTicket
                 }
                 string code;
                 int num;
+                bool hasError = false;
                 TicketDetailInfo customerDetail;
                 this.ShowProgress();
                 foreach (TicketCustomerDetailInfo tcd in customlist)
@@ -163,6 +164,7 @@ namespace C5.ET.Client.ElectronicTicket
                         catch (Exception ex)
                         {
                             flag = false;
+                            hasError = true;
                             CommonUI.HandleUIException(ex);
                         }
                     }
@@ -176,16 +178,21 @@ namespace C5.ET.Client.ElectronicTicket
                         catch (Exception ex)
                         {
                             flag = false;
+                            hasError = true;
                             CommonUI.HandleUIException(ex);
                         }
                     }
                 }
                 this.HideProgress();
-                CommonUI.ShowMessageBox("发送成功!");
+                if (!hasError)
+                {
+                    CommonUI.ShowMessageBox("发送成功!");
+                }
                 this.btnQueryClick(null, null);
             }
             catch (Exception ex)
             {
+                this.HideProgress();
                 CommonUI.HandleUIException(ex);
             }
         }
@@ -198,6 +205,7 @@ namespace C5.ET.Client.ElectronicTicket
             catch (Exception ex)
             {
                 CommonUI.HandleUIException(ex);
+                return;
             }
 
             using (FrmBatchSendTicektDialog dialog = new FrmBatchSendTicektDialog(totality, this.ucSendTicket1.TicketSource.EditValue.ToString()))
@@ -281,7 +289,7 @@ namespace C5.ET.Client.ElectronicTicket
             }
             catch (Exception)
             {
-                throw new Exception();
+                throw;
             }
         }
 
