@@ -162,22 +162,26 @@ namespace C5.ET.Client.ElectronicTicket
                         }
                     }
                     Count++;
+                    double amount = Convert.ToDouble(this.ucTicketImportBill1.TxtAmount.Text);
+                    string ticketSourceId = ucTicketImportBill1.TicketSource.EditValue.ToString();
                     gridView1.OptionsBehavior.ReadOnly = true;
                     ucTicketImportBill1.BtnSave.Enabled = false;
                     ucTicketImportBill1.BtnImportExecl.Enabled = false;
                     Thread thread = new Thread(delegate()
                     {
+                        try
+                        {
 
                         for (int i = 0; i < countRows; i++)
                         {
 
                             isPort = false;
                             info = new TicketCustomerDetailInfo();
-                            info.Amount = Convert.ToDouble(this.ucTicketImportBill1.TxtAmount.Text);
+                            info.Amount = amount;
                             info.RewardWaybillNo = GetGridViewCellValue(i, "运单号");
                             info.CustomerName = GetGridViewCellValue(i, "寄件人");
                             info.CustomerMobilePhone = GetGridViewCellValue(i, "联系电话");
-                            info.TicketSourceId = ucTicketImportBill1.TicketSource.EditValue.ToString();
+                            info.TicketSourceId = ticketSourceId;
                             importList.Add(info);
                             if ((i + 1) % 50 == 0)
                             {
@@ -207,6 +211,17 @@ namespace C5.ET.Client.ElectronicTicket
                             gridView1.OptionsBehavior.ReadOnly = false;
                             CommonUI.ShowNoticeMessageBox("保存成功!");
                         }));
+                        }
+                        catch (Exception threadEx)
+                        {
+                            this.Invoke(new ThreadStart(delegate
+                            {
+                                ucTicketImportBill1.BtnSave.Enabled = true;
+                                ucTicketImportBill1.BtnImportExecl.Enabled = true;
+                                gridView1.OptionsBehavior.ReadOnly = false;
+                                CommonUI.HandleUIException(threadEx);
+                            }));
+                        }
                     });
                     thread.Start();
                 }
@@ -308,7 +323,7 @@ namespace C5.ET.Client.ElectronicTicket
         /// </summary>
         private bool ValidateData(TextEdit text)
         {
-            Regex regex = new Regex("^[0-9]+(.[0-9]{1,2})?$");
+            Regex regex = new Regex("^[0-9]+(\\.[0-9]{1,2})?$");
             return regex.IsMatch(text.Text);
         }
         private bool ValidatePhone(string phone)
