@@ -457,7 +457,7 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                             radioGroup.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem { Description = p.Amount + "元", Value = p.AmountId });
                         }
                     }
-                    radioGroup.SelectedIndex = 1;
+                    radioGroup.SelectedIndex = list.Count > 1 ? 1 : 0;
                     radioGroup.Width = 50 * list.Count;
                 });
             }, null);
