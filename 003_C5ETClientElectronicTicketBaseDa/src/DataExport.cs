@@ -59,9 +59,8 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                     sb = vals.Aggregate(sb, (current, s) => current + (s + '\t'));
                     try
                     {
-                        // Both labels are declared outside the loop, so a status other than "0",
-                        // "1" or "2" keeps the previous record's label, or stays empty if it is
-                        // the first record.
+                        // Both labels are declared outside the loop; a status other than "0",
+                        // "1" or "2" writes an empty label.
                         string ticketStatus = "";
                         string ticketSourceId = "";
                         sw.WriteLine(sb);
@@ -77,6 +76,9 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                                     break;
                                 case "2":
                                     ticketStatus = "重复未发送";
+                                    break;
+                                default:
+                                    ticketStatus = "";
                                     break;
                             }
 
@@ -284,9 +286,8 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                         sw.WriteLine(sb);
                         foreach (TicketDetailInfo info in dataSource)
                         {
-                            // Status codes "0" to "6" each map to a label; any other code keeps
-                            // the label from the previous record, because ticketStatus is declared
-                            // outside the loop.
+                            // Status codes "0" to "6" each map to a label; any other code writes
+                            // an empty label.
                             switch (info.TicketStatus)
                             {
                                 case "0":
@@ -309,6 +310,9 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                                     break;
                                 case "6":
                                     ticketStatus = "作废";
+                                    break;
+                                default:
+                                    ticketStatus = "";
                                     break;
                             }
                             string str = info.TicketSourceID;
