@@ -649,7 +649,7 @@ namespace C5.Exp.Client.BillInput
                     newObjField[i].SetValue(retVal, field.GetValue(this));
                 }
 
-                if (field.FieldType.GetInterface("IEnumerable", true) != null)
+                if (field.FieldType.GetInterface("IEnumerable", true) != null && field.GetValue(this) != null)
                 {
                     System.Collections.IEnumerable iEnum = (System.Collections.IEnumerable)field.GetValue(this);
                     Type ilistT = newObjField[i].FieldType.GetInterface("IList", true);
@@ -659,9 +659,16 @@ namespace C5.Exp.Client.BillInput
                     if (ilistT != null)
                     {
                         System.Collections.IList iList = (System.Collections.IList)newObjField[i].GetValue(retVal);
+                        if (object.ReferenceEquals(iList, iEnum))
+                        {
+                            iList = (System.Collections.IList)Activator.CreateInstance(iEnum.GetType());
+                            foreach (object iItem in iEnum)
+                                iList.Add(iItem);
+                            newObjField[i].SetValue(retVal, iList);
+                        }
                         foreach (object iObj in iEnum)
                         {
-                            if (iObj.GetType().GetInterface("ICloneable", true) != null)
+                            if (iObj != null && iObj.GetType().GetInterface("ICloneable", true) != null)
                             {
                                 ICloneable iClone = (ICloneable)iObj;
                                 iList[j] = iClone.Clone();
@@ -673,11 +680,18 @@ namespace C5.Exp.Client.BillInput
                     else if (idictionaryT != null)
                     {
                         System.Collections.IDictionary iDictionaryList = (System.Collections.IDictionary)newObjField[i].GetValue(retVal);
+                        if (object.ReferenceEquals(iDictionaryList, iEnum))
+                        {
+                            iDictionaryList = (System.Collections.IDictionary)Activator.CreateInstance(iEnum.GetType());
+                            foreach (System.Collections.DictionaryEntry entry in (System.Collections.IDictionary)iEnum)
+                                iDictionaryList.Add(entry.Key, entry.Value);
+                            newObjField[i].SetValue(retVal, iDictionaryList);
+                        }
 
                         j = 0;
-                        foreach (System.Collections.DictionaryEntry de in iEnum)
+                        foreach (System.Collections.DictionaryEntry de in (System.Collections.IDictionary)iEnum)
                         {
-                            if (de.Value.GetType().GetInterface("ICloneable", true) != null)
+                            if (de.Value != null && de.Value.GetType().GetInterface("ICloneable", true) != null)
                             {
                                 ICloneable iClone = (ICloneable)de.Value;
                                 iDictionaryList[de.Key] = iClone.Clone();
