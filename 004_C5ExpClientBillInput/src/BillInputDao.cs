@@ -203,6 +203,7 @@ public int InsertBillCheckAgain(WaybillInputInfo inputInfo, ref string mssage)
                 {
                     return 1;
                 }
+                mssage = errortemp;
                 return 0;
             }
             else
@@ -494,9 +495,9 @@ public int InsertBillCheckAgain(WaybillInputInfo inputInfo, ref string mssage)
                     throw new Exception("加载运单信息失败," + response.RetVal + ":" + response.FailMessage);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                errorMsg = "查询运单信息失败";
+                errorMsg = "查询运单信息失败," + ex.Message;
                 return null;
             }
         }
@@ -769,6 +770,7 @@ public bool UpdateToService(WaybillInputInfo billInfo, out string errorMsg)
         {
             if (!string.IsNullOrEmpty(DataCache.GetData<string>(inputInfo.WaybillNo + "1100")))
             {
+                message = string.Format("运单【{0}】正在修改", inputInfo.WaybillNo);
                 return 0;
             }
 
