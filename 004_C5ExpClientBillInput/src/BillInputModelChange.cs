@@ -209,9 +209,9 @@ namespace C5.Exp.Client.BillInput
                 StringBuilder goods = new StringBuilder();
                 foreach (InvoiceList invoice in aboardInputInfo.InvoiceList)
                 {
-                    // Each invoice is written as Sku/UnitPrice/SaleURL/Quantity/HSCode/Note, six
-                    // parts, and the entries are joined with commas.
-                    string good = string.Format("{0}/{1}/{2}/{3}/{4}/{5}", invoice.Sku, invoice.UnitPrice,
+                    // Each invoice is written as Sku//UnitPrice/SaleURL/Quantity/HSCode/Note, seven
+                    // parts with part 1 left empty, and the entries are joined with commas.
+                    string good = string.Format("{0}//{1}/{2}/{3}/{4}/{5}", invoice.Sku, invoice.UnitPrice,
                                                   invoice.SaleURL, invoice.Quantity, invoice.HSCode, invoice.Note);
                     goods.Append(good + ",");
                 }
