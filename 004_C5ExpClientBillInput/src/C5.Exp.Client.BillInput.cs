@@ -161,14 +161,14 @@ namespace C5.Exp.Client.BillInput
                     if (materialModel.AllotOrgCode != AuthManager.AuthUserInfo.StationId && materialModel.SubscribeOrgCode != AuthManager.AuthUserInfo.StationId)
                     {
                         //没有领用耗材信息
-                        AddListBoxItem(MessageData.No_Active_Materia);
+                        AddListBoxItem(GetRowString(i) + MessageData.No_Active_Materia);
                         return false;
                     }
                 }
                 else
                 {
                     //没有领用耗材信息
-                    AddListBoxItem(MessageData.No_Active_Materia);
+                    AddListBoxItem(GetRowString(i) + MessageData.No_Active_Materia);
                     return false;
                 }
             }
