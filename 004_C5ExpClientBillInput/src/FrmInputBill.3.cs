@@ -482,6 +482,7 @@ namespace C5.Exp.Client.BillInput
                     this.atxtSendName.Text = drv["NAME"] as string;
                 }
                 this.atxtSendStationCode.Text = drv["STATION_CODE"] as string;
+                SetTriggersState(true);
             }
 
         }
