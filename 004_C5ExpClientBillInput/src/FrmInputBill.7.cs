@@ -508,8 +508,8 @@ namespace C5.Exp.Client.BillInput
             this.layoutControlItem70.Control = this.txtCountOne;
             this.layoutControlItem70.CustomizationFormText = "件数一";
             this.layoutControlItem70.Location = new System.Drawing.Point(207, 0);
-            this.layoutControlItem70.MaxSize = new System.Drawing.Size(163, 24);
-            this.layoutControlItem70.MinSize = new System.Drawing.Size(163, 24);
+            this.layoutControlItem70.MaxSize = new System.Drawing.Size(312, 24);
+            this.layoutControlItem70.MinSize = new System.Drawing.Size(312, 24);
             this.layoutControlItem70.Name = "layoutControlItem70";
             this.layoutControlItem70.Size = new System.Drawing.Size(312, 24);
             this.layoutControlItem70.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
