@@ -330,11 +330,12 @@ namespace C5.Exp.Client.BillInput
                     // which pass a new EventArgs.
                     btnSearchDesCode_Click(null, null);
                     break;
-
+                default:
+                    return base.ProcessCmdKey(ref message, keyData);
             }
-            // The base result is returned even after a shortcut has run, so running a shortcut
-            // does not by itself mark the key as processed.
-            return base.ProcessCmdKey(ref message, keyData);
+            // A key that ran a shortcut is marked as processed, so it does not reach the
+            // focused control.
+            return true;
         }
 
         /// <summary>
