@@ -52,9 +52,11 @@ namespace C5.Exp.Client.BillInput
             // publickey must be a Base64 CSP key blob. Content is encrypted as UTF-8 bytes with
             // PKCS#1 v1.5 padding, so a 1024-bit key accepts at most 117 bytes and longer input
             // throws CryptographicException.
-            RSACryptoServiceProvider provider = new RSACryptoServiceProvider();
-            provider.ImportCspBlob(Convert.FromBase64String(publickey));
-            return Convert.ToBase64String(provider.Encrypt(Encoding.UTF8.GetBytes(content), false));
+            using (RSACryptoServiceProvider provider = new RSACryptoServiceProvider())
+            {
+                provider.ImportCspBlob(Convert.FromBase64String(publickey));
+                return Convert.ToBase64String(provider.Encrypt(Encoding.UTF8.GetBytes(content), false));
+            }
         }
         #endregion
     }
