@@ -14,13 +14,14 @@ namespace C5.Exp.Client.BillInput
             ASCIIEncoding ascii = new ASCIIEncoding();
             int tempLen = 0;
             byte[] s = ascii.GetBytes(str);
-            foreach (byte b in s)
+            foreach (char c in str)
             {
-                // ASCIIEncoding turns each non-ASCII character into '?' (63), so 'ab中' gives 1+1+3
-                // = 5. A literal '?' also counts 3, and null throws at the Length check.
-                if (b == 63)
+                // Each non-ASCII character counts 3, so 'ab中' gives 1+1+3
+                // = 5. A surrogate pair counts once, and null throws at the Length check.
+                if (c > 127)
                 {
-                    tempLen += 3;
+                    if (!char.IsLowSurrogate(c))
+                        tempLen += 3;
                 }
                 else
                 {
