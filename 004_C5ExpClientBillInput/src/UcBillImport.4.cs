@@ -183,10 +183,7 @@ namespace C5.Exp.Client.BillInput
             {
                 flag = false;
             }
-            // billInfo is assigned again from GetForeignWaybillInputInfo after every check has
-            // run, so the out value is whatever that method returns at this point, not the object
-            // the checks received.
-            billInfo = GetForeignWaybillInputInfo(i);
+            // billInfo keeps the object the checks received, so values they set are returned.
             return flag;
         }
 
@@ -511,12 +508,13 @@ namespace C5.Exp.Client.BillInput
             {
                 IsForeignBill = true;  //非国际件
             }
-            // When the category text matches a country name in DistrictService, that row's Code
-            // column becomes billInfo.ReceiverNation; with no match the field keeps its previous
-            // value.
-            if (!string.IsNullOrEmpty(GetGridViewString(i, "AdditionalServiceCategory")) && !string.IsNullOrEmpty(productType))
+            // When the receiver nation text matches a country name in DistrictService, that row's
+            // Code column becomes billInfo.ReceiverNation; with no match the field keeps its
+            // previous value.
+            string nationName = GetGridViewString(i, "ReceiverNation");
+            if (!string.IsNullOrEmpty(GetGridViewString(i, "AdditionalServiceCategory")) && !string.IsNullOrEmpty(nationName))
             {
-                System.Data.DataRow dr = DistrictService.FindCountryCodeByName(productType);
+                System.Data.DataRow dr = DistrictService.FindCountryCodeByName(nationName);
                 if (dr != null)
                 {
                     billInfo.ReceiverNation = dr["Code"] as string;
