@@ -129,10 +129,10 @@ namespace C5.Exp.Client.BillInput
             #region 判断是否为境外运单
             string RecCountyCode = GetGridViewString(i, "RecCountyCode");
             // A missing or empty country code counts as domestic. Otherwise the code is domestic
-            // when it contains "CHN" exactly as written, or contains "CN" after upper-casing. For
+            // when it contains "CHN" or "CN" after upper-casing. For
             // example, "cn" becomes "CN" and stays domestic, while "US" matches neither and is
             // treated as abroad.
-            if (!string.IsNullOrEmpty(RecCountyCode ?? string.Empty) && !RecCountyCode.Contains("CHN") && !RecCountyCode.ToUpper().Contains("CN"))
+            if (!string.IsNullOrEmpty(RecCountyCode ?? string.Empty) && !RecCountyCode.ToUpper().Contains("CHN") && !RecCountyCode.ToUpper().Contains("CN"))
             {
                 isInternational = true;
             }
