@@ -227,7 +227,7 @@ namespace C5.Exp.Client.BillInput
 				forenBillInputInfo.ReceiverCertificateTime = GetGridViewString(i, "RECV_SSNO").Trim();
 			}
 			///发件企业证件号码
-			if (!string.IsNullOrEmpty(GetGridViewString(i, "ISS_SSNO")))
+			if (!string.IsNullOrEmpty(GetGridViewString(i, "ISS_SSNO")) && string.IsNullOrEmpty(GetGridViewString(i, "RECV_SSNO")))
 			{
 				forenBillInputInfo.ReceiverCertificateTime = GetGridViewString(i, "ISS_SSNO").Trim();
 			}
