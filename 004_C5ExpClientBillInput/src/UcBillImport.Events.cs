@@ -220,15 +220,15 @@ namespace C5.Exp.Client.BillInput
             // Branch order matters. All-yes and all-no are tested first, so each pair test is
             // reached only when the third flag is not yes, and each single test only when exactly
             // one flag is yes. Example: 交件 yes, 取件 no, 派件 yes skips the first three branches and
-            // returns 不通知派件 from the pick-and-sign test. The result is the enum's integer value as
+            // returns 不通知取件 from the pick-and-sign test. The result is the enum's integer value as
             // a string.
             if (IsYes(pick) && IsYes(send) && IsYes(sign)) { return ((int)全通知标识.全通知).ToString(); }
             else if (!IsYes(pick) && !IsYes(send) && !IsYes(sign)) { return ((int)全通知标识.全部不通知).ToString(); }
-            else if (IsYes(pick) && IsYes(send)) { return ((int)全通知标识.不通知取件).ToString(); }
-            else if (IsYes(pick) && IsYes(sign)) { return ((int)全通知标识.不通知派件).ToString(); }
+            else if (IsYes(pick) && IsYes(send)) { return ((int)全通知标识.不通知派件).ToString(); }
+            else if (IsYes(pick) && IsYes(sign)) { return ((int)全通知标识.不通知取件).ToString(); }
             else if (IsYes(send) && IsYes(sign)) { return ((int)全通知标识.不通知交件).ToString(); }
-            else if (IsYes(pick)) { return ((int)全通知标识.只通知取件).ToString(); }
-            else if (IsYes(send)) { return ((int)全通知标识.只通知交件).ToString(); }
+            else if (IsYes(pick)) { return ((int)全通知标识.只通知交件).ToString(); }
+            else if (IsYes(send)) { return ((int)全通知标识.只通知取件).ToString(); }
             else if (IsYes(sign)) { return ((int)全通知标识.只通知派件).ToString(); }
             return null;
         }
