@@ -223,6 +223,7 @@ namespace C5.Exp.Client.BillInput
                 }
                 lbl_ErrorList.Items.Clear();
                 errorList = new List<int>();
+                dataTables = ((DataTable)gridControl1.DataSource).Copy();
                 #region 遍历grid中的数据
                 // Counters restart per click, and the summary message reports them.
                 successCount = 0;
@@ -253,6 +254,7 @@ namespace C5.Exp.Client.BillInput
                         if (!string.IsNullOrEmpty(billInfo.OrderNo)
                             &&billInfo.WaybillNo.ToUpper().StartsWith("R"))
                         {
+                            errorCount++;
                             AddListBoxItem(GetRowString(i) + MessageData.CodNo_Change);
                             continue;
                         }
@@ -260,6 +262,7 @@ namespace C5.Exp.Client.BillInput
                         // above zero.
                         if (IsBNet(billInfo.WaybillNo)&& billInfo.GoodsValue > 0)
                         {
+                            errorCount++;
                             AddListBoxItem(GetRowString(i) + "百世运单不允许保价，请修改后导入");
                             continue;
                         }
