@@ -182,17 +182,17 @@ namespace C5.Exp.Client.BillInput.UserControl
                     if (!string.IsNullOrEmpty(billInfo.ReceiverProv))
                     {
                         this.atxtReceiveProvice.Tag = billInfo.ReceiverProv;
-                        this.atxtReceiveProvice.Text = (country.Name.Contains("中国") || country.Name.Contains("hongkong") || country.Name.Contains("HONGKONG") || country.Name.Contains("Hongkong") ? DistrictService.GetProvinceByCode(billInfo.ReceiverProv, country.CityURL).Name : DistrictService.GetProvinceByCode(billInfo.ReceiverProv, country.CityURL).Ename);
+                        if (null != country) this.atxtReceiveProvice.Text = (country.Name.Contains("中国") || country.Name.Contains("hongkong") || country.Name.Contains("HONGKONG") || country.Name.Contains("Hongkong") ? DistrictService.GetProvinceByCode(billInfo.ReceiverProv, country.CityURL).Name : DistrictService.GetProvinceByCode(billInfo.ReceiverProv, country.CityURL).Ename);
                     }
                     if (!string.IsNullOrEmpty(billInfo.ReceiverCity))
                     {
                         this.atxtReceiveCity.Tag = billInfo.ReceiverCity;
-                        this.atxtReceiveCity.Text = (country.Name.Contains("中国") || country.Name.Contains("hongkong") || country.Name.Contains("HONGKONG") || country.Name.Contains("Hongkong") ? DistrictService.GetProvinceByCode(billInfo.ReceiverCity, country.CityURL).Name : DistrictService.GetProvinceByCode(billInfo.ReceiverCity, country.CityURL).Ename);
+                        if (null != country) this.atxtReceiveCity.Text = (country.Name.Contains("中国") || country.Name.Contains("hongkong") || country.Name.Contains("HONGKONG") || country.Name.Contains("Hongkong") ? DistrictService.GetProvinceByCode(billInfo.ReceiverCity, country.CityURL).Name : DistrictService.GetProvinceByCode(billInfo.ReceiverCity, country.CityURL).Ename);
                     }
                     if (!string.IsNullOrEmpty(billInfo.ReceiverTown))
                     {
                         this.atxtReceiveCounty.Tag = billInfo.ReceiverTown;
-                        this.atxtReceiveCounty.Text = (country.Name.Contains("中国") || country.Name.Contains("hongkong") || country.Name.Contains("HONGKONG") || country.Name.Contains("Hongkong") ? DistrictService.GetProvinceByCode(billInfo.ReceiverTown, country.CityURL).Name : DistrictService.GetProvinceByCode(billInfo.ReceiverTown, country.CityURL).Ename);
+                        if (null != country) this.atxtReceiveCounty.Text = (country.Name.Contains("中国") || country.Name.Contains("hongkong") || country.Name.Contains("HONGKONG") || country.Name.Contains("Hongkong") ? DistrictService.GetProvinceByCode(billInfo.ReceiverTown, country.CityURL).Name : DistrictService.GetProvinceByCode(billInfo.ReceiverTown, country.CityURL).Ename);
                     }
                     this.atxtReceivePhone.Text = billInfo.ReceiverMobilePhone;
                     this.atxtReceiveTel.Text = billInfo.ReceiverTel;
@@ -238,7 +238,7 @@ namespace C5.Exp.Client.BillInput.UserControl
 
                 // 取件员编码和姓名
                 atxtTakeUserCode.Text = billInfo.TakingEmpCode;
-                if (null != billInfo.TakingEmpName)
+                if (null != billInfo.TakingEmpName || !string.IsNullOrEmpty(billInfo.TakingEmpCode))
                 {
                     atxtTakeUserName.Text = billInfo.TakingEmpName;
                     if (!string.IsNullOrEmpty(billInfo.TakingEmpCode) && string.IsNullOrEmpty(billInfo.TakingEmpName))
