@@ -156,6 +156,7 @@ namespace C5.Exp.Client.BillInput.UserControl
                         this.atxtSendCustomerName.Text = customerRow["CustomerName"] as string;
                         this.atxtSendCustomerName.Tag = customerRow["CustomerCode"] as string;
                         this.atxtSendAddress.Focus();
+                        SetTriggersState(true);
                     }
                 }
             }
@@ -506,6 +507,7 @@ namespace C5.Exp.Client.BillInput.UserControl
                 this.atxtSendCustomerName.Text = rowView["CustomerName"] as string;
                 this.atxtSendCustomerName.Tag = rowView["CustomerCode"] as string;
                 this.atxtSendAddress.Focus();
+                SetTriggersState(true);
             }
         }
 
