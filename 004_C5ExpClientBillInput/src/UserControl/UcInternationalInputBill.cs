@@ -318,7 +318,7 @@ namespace C5.Exp.Client.BillInput.UserControl
 
                 atxtDesOrg.Tag = atxtReceiveCity.Tag = atxtReceiveCounty.Tag = atxtReceiveProvice.Tag = atxtReceiveCountry.Tag = null;
             }
-            txtWeight.Text = txtRemark.Text = txtContentOne.Text = txtCountOne.Text = txtPriceOne.Text = txtContentTwo.Text = txtCountTwo.Text = txtPriceTwo.Text = txtPriceThree.Text = txtCountThree.Text = txtContentFour.Text = txtPriceFour.Text = txtCountFour.Text = txtLong.Text = txtWidth.Text = txtHeight.Text = null;
+            txtWeight.Text = txtRemark.Text = txtContentOne.Text = txtCountOne.Text = txtPriceOne.Text = txtContentTwo.Text = txtCountTwo.Text = txtPriceTwo.Text = txtContentThree.Text = txtPriceThree.Text = txtCountThree.Text = txtContentFour.Text = txtPriceFour.Text = txtCountFour.Text = txtLong.Text = txtWidth.Text = txtHeight.Text = null;
         }
 
 
