@@ -111,7 +111,7 @@ namespace C5.Mdm.Client.Common
                 {
                   col = cv.Columns[fildname];
                     if (col == null)
-                        break;
+                        continue;
                     
                     cv.FocusedColumn = col;
                     cv.FocusedRowHandle = grdView.FocusedRowHandle;
