@@ -28,7 +28,7 @@ namespace C5.Mdm.Service.Contract.BasicData.DownLoadInfo
             {
                 return null;
             }
-            while (reader.Depth >= depth && reader.Read())
+            while (reader.Read() && !(reader.TokenType == JsonToken.EndObject && reader.Depth == depth))
             {
                 if (reader.Value != null && reader.Value.ToString() == "time")
                 {
