@@ -53,7 +53,7 @@ namespace C5.Mdm.Service.Contract
         {
             get
             {
-                if (string.IsNullOrEmpty(this.name))
+                if (string.IsNullOrEmpty(this.name) && this.Emp != null)
                 {
                     return this.Emp.Name;
                 }
@@ -81,7 +81,7 @@ namespace C5.Mdm.Service.Contract
         {
             get
             {
-                if (string.IsNullOrEmpty(this.code))
+                if (string.IsNullOrEmpty(this.code) && this.Emp != null)
                 {
                     return this.Emp.Code;
                 }
