@@ -66,21 +66,30 @@ namespace C5.Framework.Client.Updater.AppLoading
         /// </summary>
         private void ReleaseAndRunShell()
         {
-            Mutex mutex = new Mutex(false, _mainStartSign);
-            if (!mutex.WaitOne(0))
+            using (Mutex mutex = new Mutex(false, _mainStartSign))
             {
-                throw new SyncStateException("应用程序已经在运行");
+                if (!mutex.WaitOne(0))
+                {
+                    throw new SyncStateException("应用程序已经在运行");
+                }
+
+                try
+                {
+                    string shellPath = ReleaseShellExe();
+
+                    using (Process proc = new Process())
+                    {
+                        proc.StartInfo.FileName = shellPath;
+                        proc.StartInfo.UseShellExecute = false;
+                        proc.StartInfo.Arguments = String.Format("\"{0}\" {1} {2} {3}", _mainAppExePath, _mainStartSign, _timeout, "MITADOR.C5.AppLoading.MainAppWaitSignal");
+                        proc.Start();
+                    }
+                }
+                finally
+                {
+                    mutex.ReleaseMutex();
+                }
             }
-
-            string shellPath = ReleaseShellExe();
-
-            Process proc = new Process();
-            proc.StartInfo.FileName = shellPath;
-            proc.StartInfo.UseShellExecute = false;
-            proc.StartInfo.Arguments = String.Format("{0} {1} {2} {3}", _mainAppExePath, _mainStartSign, _timeout, "MITADOR.C5.AppLoading.MainAppWaitSignal");
-            proc.Start();
-
-            mutex.ReleaseMutex();
         }
 
         /// <summary>
