@@ -31,6 +31,7 @@ namespace C5.Framework.Client.Updater
             t.Interval = 3000;
             t.Tick += changeBackground;
             t.Start();
+            this.Disposed += (s, args) => { t.Stop(); t.Dispose(); };
             loadtime = new Timer();
             loadtime.Interval = 3000;
             loadtime.Tick += onloadfiles;
