@@ -57,8 +57,6 @@ namespace C5.Framework.Client.Updater
                     }
                 }
 
-                stream = ((HttpWebResponse) ((HttpWebRequest) WebRequest.Create(url.Replace("OSP_V3/slbg", "OSP-WEB") + "DownloadFile.ashx?path=" + reallyPath + fileName)).GetResponse()).GetResponseStream();
-
                 if (!Directory.Exists(localPath))
                 {
                     Directory.CreateDirectory(localPath);
@@ -70,9 +68,11 @@ namespace C5.Framework.Client.Updater
                     Directory.CreateDirectory(temp);
                 }
 
-                using (FileStream outStream = File.OpenWrite(target))
+                stream = ((HttpWebResponse) ((HttpWebRequest) WebRequest.Create(url.Replace("OSP_V3/slbg", "OSP-WEB") + "DownloadFile.ashx?path=" + reallyPath + fileName)).GetResponse()).GetResponseStream();
+
+                using (stream)
                 {
-                    using (stream)
+                    using (FileStream outStream = File.Create(target))
                     {
                         int length;
                         long totalSize = 0;
@@ -113,6 +113,13 @@ namespace C5.Framework.Client.Updater
                             NeedLoadUserCode = Config.NeedLoadUserCode
                         };
 
+                        string target = ResolveLocalFile(localPath, fileName);
+                        string temp = Path.GetDirectoryName(target);
+                        if (!Directory.Exists(temp))
+                        {
+                            Directory.CreateDirectory(temp);
+                        }
+
                         UpdateFileInfo fileInfo;
                         if (Config.Compress)
                         {
@@ -121,13 +128,6 @@ namespace C5.Framework.Client.Updater
                         else
                         {
                             fileInfo = service.GetFile(request);
-                        }
-
-                        string target = ResolveLocalFile(localPath, fileName);
-                        string temp = Path.GetDirectoryName(target);
-                        if (!Directory.Exists(temp))
-                        {
-                            Directory.CreateDirectory(temp);
                         }
 
 
@@ -141,9 +141,9 @@ namespace C5.Framework.Client.Updater
                             stream = fileInfo.Stream;
                         }
 
-                        using (FileStream outStream = File.OpenWrite(target))
+                        using (stream)
                         {
-                            using (stream)
+                            using (FileStream outStream = File.Create(target))
                             {
                                 int length;
                                 long totalSize = 0;
