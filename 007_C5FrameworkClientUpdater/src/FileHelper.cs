@@ -59,7 +59,7 @@ namespace C5.Framework.Client.Updater
 
             foreach (string sourceFile in Directory.GetFiles(sourceDirectory))
             {
-                if (!sourceFile.Equals(Config.UpdateConfigFileName))
+                if (!Path.GetFullPath(sourceFile).Equals(Path.GetFullPath(Path.Combine(Config.TempPath, Config.UpdateConfigFileName)), StringComparison.OrdinalIgnoreCase))
                 {
                     File.Copy(sourceFile, Path.Combine(destinationDirectory, Path.GetFileName(sourceFile)), overwrite);
                 }
