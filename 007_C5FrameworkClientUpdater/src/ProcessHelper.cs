@@ -34,7 +34,7 @@ namespace C5.Framework.Client.Updater
             if (File.Exists(Path.Combine(FileHelper.ApplicationRootPath, Config.AppName)))
             {
                 EventWaitHandle temp = new EventWaitHandle(false, EventResetMode.AutoReset, "CLIENT");
-                Process.Start(new ProcessStartInfo { FileName = Config.AppName });
+                Process.Start(new ProcessStartInfo { FileName = Path.Combine(FileHelper.ApplicationRootPath, Config.AppName), WorkingDirectory = FileHelper.ApplicationRootPath });
                 temp.WaitOne(1000);
                 Thread.Sleep(1000);
                 Environment.Exit(0);
