@@ -34,7 +34,7 @@ namespace C5.Framework.Client.Updater.Service
 
         public static ConfigOperaHelper Instance(ConfigFileType configFileType)
         {
-            if (_instance == null)
+            if ((_instance == null) || (_instance.configType != configFileType))
             {
                 _instance = new ConfigOperaHelper(configFileType);
             }
@@ -104,7 +104,8 @@ namespace C5.Framework.Client.Updater.Service
                 }
                 if (((XmlElement) this.node.SelectSingleNode("//add[@key='" + elementKey + "']")) != null)
                 {
-                    this.node.RemoveChild(this.node.SelectSingleNode("//add[@key='" + elementKey + "']"));
+                    XmlNode oldChild = this.node.SelectSingleNode("//add[@key='" + elementKey + "']");
+                    oldChild.ParentNode.RemoveChild(oldChild);
                     this.SaveConfigDoc(cfgDoc, this.docName);
                 }
             }
@@ -146,7 +147,12 @@ namespace C5.Framework.Client.Updater.Service
                     XmlElement newChild = cfgDoc.CreateElement("add");
                     newChild.SetAttribute("key", key);
                     newChild.SetAttribute("value", value);
-                    this.node.AppendChild(newChild);
+                    XmlNode appSettings = this.node.SelectSingleNode("appSettings");
+                    if (appSettings == null)
+                    {
+                        appSettings = this.node.AppendChild(cfgDoc.CreateElement("appSettings"));
+                    }
+                    appSettings.AppendChild(newChild);
                     this.SaveConfigDoc(cfgDoc, this.docName);
                 }
             }
