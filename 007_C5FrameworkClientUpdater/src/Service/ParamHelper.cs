@@ -81,7 +81,28 @@ namespace C5.Framework.Client.Updater.Service
 
         public static bool IsDisUpdate(string stationCode)
         {
-            return ((!string.IsNullOrEmpty(stationCodeList) && stationCodeList.Contains(stationCode)) || false);
+            return ((!string.IsNullOrEmpty(stationCodeList) && ContainsCode(stationCodeList, stationCode)) || false);
+        }
+
+        private static bool ContainsCode(string list, string code)
+        {
+            if (code.Length == 0)
+            {
+                return true;
+            }
+            int index = list.IndexOf(code, StringComparison.Ordinal);
+            while (index >= 0)
+            {
+                int end = index + code.Length;
+                bool startOk = index == 0 || !char.IsLetterOrDigit(list[index - 1]);
+                bool endOk = end >= list.Length || !char.IsLetterOrDigit(list[end]);
+                if (startOk && endOk)
+                {
+                    return true;
+                }
+                index = (index + 1 < list.Length) ? list.IndexOf(code, index + 1, StringComparison.Ordinal) : -1;
+            }
+            return false;
         }
     }
 }
