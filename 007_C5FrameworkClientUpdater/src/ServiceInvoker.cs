@@ -27,6 +27,7 @@ namespace C5.Framework.Client.Updater
 
             ChannelFactory<TChannel> factory = null;
 
+            lock (syncHelper)
             if (channelFactories.ContainsKey(key))
             {
                 factory = channelFactories[key] as ChannelFactory<TChannel>;
