@@ -178,11 +178,13 @@ namespace C5.Framework.Client.Updater
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DownloadComplete()
         {
+            bool isLast;
             lock (lockObj)
             {
                 this.threadCountComplete--;
+                isLast = this.threadCountComplete == 0;
             }
-            if (this.threadCountComplete == 0)
+            if (isLast)
             {
                 Downloading = false;
                 if (DownloadCompleteEventHandler != null)
