@@ -329,8 +329,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
             }
 
-            // Always true; callers must check error to learn of skipped pictures.
-            return true;
+            // False when any picture was skipped; error then lists the reasons.
+            return string.IsNullOrEmpty(error);
         }
 
         /// <summary>
@@ -423,15 +423,15 @@ namespace NORRAREL.Framework.Client.CoreManager
 
             try
             {
-                // An empty or reversed range is rejected, reusing the null-table message.
-                if (end <= start)
+                // A reversed range is rejected, reusing the null-table message.
+                if (end < start)
                 {
                     error = "DataTableToExcel:dataTable is null";
                     return false;
                 }
-                // Together with i = start - 1, start 1 exports from row 0, but start 3 becomes 2
-                // and exports from index 1, one row earlier than start 1 would suggest.
-                if (start > 1)
+                // start becomes a 0-based index, so with i = start, start 1 exports from row 0
+                // and start 3 from index 2.
+                if (start > 0)
                 {
                     start--;
                 }
@@ -457,7 +457,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 var m = 0;
                 // i walks the source rows while m counts sheet rows from 0, so the output always
                 // starts at the sheet's first row.
-                var i = start - 1;
+                var i = start;
                 while (i < end)
                 {
                     try
@@ -751,11 +751,14 @@ namespace NORRAREL.Framework.Client.CoreManager
             var pdc = System.ComponentModel.TypeDescriptor.GetProperties(type);
             for (var m = 0; m < lstT.Count; m++)
             {
+                var k = 0;
                 for (var j = 0; j < gridView.Columns.Count; j++)
                 {
                     if (gridView.Columns[j].Caption.Equals("Mark")) continue;
-                    // Data cells use j, the raw grid index, so after a skipped Mark column values
-                    // can sit one column right of their header.
+                    // Data cells use col, counted like the headers, so values stay under their
+                    // header past skipped Mark columns.
+                    var col = k++;
+                    if (string.IsNullOrEmpty(gridView.Columns[j].FieldName)) continue;
                     var value = pdc[gridView.Columns[j].FieldName].GetValue(lstT[m]);
                     // Null values leave their cell empty rather than writing text.
                     if (value == null)
@@ -770,13 +773,13 @@ namespace NORRAREL.Framework.Client.CoreManager
                             {
                                 // Dates are written as text in the current culture, not as Excel
                                 // dates.
-                                workbook.Worksheets[0].Cells[m + 1, j].PutValue(value.ToString());
+                                workbook.Worksheets[0].Cells[m + 1, col].PutValue(value.ToString());
                             }
                         }
                     }
                     else
                     {
-                        workbook.Worksheets[0].Cells[m + 1, j].PutValue(value.ToString());
+                        workbook.Worksheets[0].Cells[m + 1, col].PutValue(value.ToString());
                     }
                 }
             }
