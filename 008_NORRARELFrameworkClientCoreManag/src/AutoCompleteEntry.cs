@@ -42,11 +42,11 @@ namespace NORRAREL.Framework.Client.CoreManager
         public AutoCompleteEntry(string name, params string[] matchList)
         {
             this.displayName = name;
-            // With params, a call that passes only a name gets an empty array, not null, so the
-            // entry has no match strings and the prefix filter never returns it. For example, new
-            // AutoCompleteEntry("Apple") matches nothing, while new AutoCompleteEntry("Apple",
+            // With params, a call that passes only a name gets an empty array, not null. That empty
+            // array is stored as null, so MatchStrings falls back to the display name. For example,
+            // new AutoCompleteEntry("Apple") matches on "Apple", while new AutoCompleteEntry("Apple",
             // "APPLE") matches the key "AP".
-            this.matchStrings = matchList;
+            this.matchStrings = (matchList == null || matchList.Length == 0) ? null : matchList;
         }
 
         #region AutoCompleteEntry Members
