@@ -634,6 +634,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             // In grid mode this reads and resets the row that was clicked, if any, before falling
             // back to the focused row.
             _selectItem = this.AutoComplete.GetSelectItem();
+            object picked = _selectItem;
 
             
             if (ItemSelected != null)
@@ -641,6 +642,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 // Text is not changed here. The handler receives the picked item and decides what
                 // to write.
                 ItemSelected(_selectItem);
+                _selectItem = picked;
                
             }
 
