@@ -427,9 +427,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 // Triggers are off only during the assignment. OnTextChanged still clears the
                 // chosen item, but it neither runs the triggers nor refilters the list.
+                var savedTriggersEnabled = TriggersEnabled;
                 TriggersEnabled = false;
                 base.Text = value;
-                TriggersEnabled = true;
+                TriggersEnabled = savedTriggersEnabled;
             }
         }
 
@@ -620,10 +621,12 @@ namespace NORRAREL.Framework.Client.CoreManager
             // also consumes a pending mouse click.
             Focus();
             _selectItem = AutoComplete.GetSelectItem();
+            object picked = _selectItem;
 
             if (ItemSelected != null)
             {
                 ItemSelected(_selectItem);
+                _selectItem = picked;
             }
 
             // Places the caret after any text the handler may have written.
