@@ -95,12 +95,14 @@ namespace NORRAREL.Framework.Client.CoreManager
                 // it closes.
                 Application.DoEvents();
                 frmmsg = new FrmMsgBox(info);
-                var result = frmmsg.ShowDialog();
+                var dlg = frmmsg;
+                var result = dlg.ShowDialog();
                 Application.DoEvents();
                 // The flag is reset only after ShowDialog returns; if it throws, the flag stays
                 // set and later boxes return Abort.
                 _isShowMessageBox = false;
                 frmmsg = null;
+                dlg.Dispose();
                 return result;
             }
             // Callers must treat Abort as "not shown", not as a user choice.
@@ -125,7 +127,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         public static void CloseMsgBox()
         {
-            if (_isShowMessageBox)
+            if (_isShowMessageBox && frmmsg != null)
             {
                 // Closing the dialog makes ShowDialog in ShowMsgBox return, which then resets the
                 // same fields again.
