@@ -57,8 +57,9 @@ namespace NORRAREL.Framework.Client.CoreManager
             if (string.IsNullOrEmpty(_strMotherboardNumber))
             {
                 _strMotherboardNumber = "";
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_baseboard");
-                foreach (ManagementObject mo in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_baseboard"))
+                using (ManagementObjectCollection moc = searcher.Get())
+                foreach (ManagementObject mo in moc)
                 {
                     // Only the first baseboard instance is used.
                     _strMotherboardNumber = mo["SerialNumber"].ToString();
@@ -224,9 +225,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             try
             {
-                ManagementObjectSearcher searchers = new ManagementObjectSearcher("Select * From Win32_BIOS");
                 string serialNumber = "";//BIOS编号
-                foreach (ManagementObject queryObj in searchers.Get())
+                using (ManagementObjectSearcher searchers = new ManagementObjectSearcher("Select * From Win32_BIOS"))
+                using (ManagementObjectCollection moc = searchers.Get())
+                foreach (ManagementObject queryObj in moc)
                 {
                     // With more than one BIOS instance the last one wins; any failure, including a
                     // null serial, yields an empty string.
@@ -302,8 +304,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 if (string.IsNullOrEmpty(strCpuId))
                 {
                     //获取CPU序列号代码
-                    ManagementClass cimobject = new ManagementClass("Win32_Processor");
-                    ManagementObjectCollection moc = cimobject.GetInstances();
+                    using (ManagementClass cimobject = new ManagementClass("Win32_Processor"))
+                    using (ManagementObjectCollection moc = cimobject.GetInstances())
                     foreach (ManagementObject mo in moc)
                     {
                         // Only the first processor's ProcessorId is taken and cached for later
@@ -330,8 +332,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                 if (string.IsNullOrEmpty(strHardDiskID))
                 {
                     //获取硬盘ID
-                    ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
-                    foreach (ManagementObject mo in searcher.Get())
+                    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia"))
+                    using (ManagementObjectCollection moc = searcher.Get())
+                    foreach (ManagementObject mo in moc)
                     {
                         // Takes the first physical medium's serial, trimmed of padding spaces, and
                         // caches it.
@@ -356,10 +359,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 //获取硬盘序列号
-                var managementObjectSearcher = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_LogicalDisk");
-
                 var stringBuilder = new StringBuilder();
-                foreach (var o in managementObjectSearcher.Get())
+                using (var managementObjectSearcher = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_LogicalDisk"))
+                using (var moc = managementObjectSearcher.Get())
+                foreach (var o in moc)
                 {
                     try
                     {
@@ -394,8 +397,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 if (string.IsNullOrEmpty(stringMAC))
                 {
-                    ManagementClass cimobject = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                    ManagementObjectCollection moc = cimobject.GetInstances();
+                    using (ManagementClass cimobject = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                    using (ManagementObjectCollection moc = cimobject.GetInstances())
                     foreach (ManagementObject mo in moc)
                     {
                         // Returns the MAC of the first IP-enabled adapter without storing it in
@@ -425,8 +428,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 if (string.IsNullOrEmpty(_stringIP))
                 {
-                    ManagementClass cimobject = new ManagementClass("Win32_NetworkAdapterConfiguration");
-                    ManagementObjectCollection moc = cimobject.GetInstances();
+                    using (ManagementClass cimobject = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+                    using (ManagementObjectCollection moc = cimobject.GetInstances())
                     foreach (ManagementObject mo in moc)
                     {
                         // Every IP-enabled adapter is visited and overwrites _stringIP, so the
