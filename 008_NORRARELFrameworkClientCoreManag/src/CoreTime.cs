@@ -21,6 +21,8 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         private static Timer _timer;
 
+        private static readonly object _timeLock = new object();
+
         /// <summary>
         /// 服务器时间
         /// </summary>
@@ -86,9 +88,12 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             // Overwrites the running clock with the given value; the timer keeps ticking from the
             // new value.
-            if (SystemTime != dateTime)
+            lock (_timeLock)
             {
-                _systemTime = dateTime;
+                if (_systemTime != dateTime)
+                {
+                    _systemTime = dateTime;
+                }
             }
         }
 
@@ -104,7 +109,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         private static void Thread_Timer_Method(object o)
         {
             //秒
-            _systemTime = _systemTime.AddSeconds(1);
+            lock (_timeLock)
+            {
+                _systemTime = _systemTime.AddSeconds(1);
+            }
             // Raised on a thread-pool thread after the clock moved; with no subscribers nothing
             // happens.
             SystemTimer?.Invoke();
