@@ -123,7 +123,6 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
 
                 dtStartDate.Properties.MaxValue = localEndDate.Value;
-                dtEndDate.Properties.MinValue = localStartDateTime;
             }
             else
             {
