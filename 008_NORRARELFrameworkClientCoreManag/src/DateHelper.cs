@@ -336,7 +336,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             //本年的第一天
             DateTime rd = new DateTime(year, 1, 1);
             //第一天星期几
-            int weekDay = Convert.ToInt32(rd.DayOfWeek);
+            int weekDay = rd.DayOfWeek == DayOfWeek.Sunday ? 7 : Convert.ToInt32(rd.DayOfWeek);
             //如果第一天不是星期一，则往前推得到星期一的时间
             int leftDate = (-1) * weekDay + 1;
             // 如果第一天不是星期天，则往后推计算得到最后一天是星期天的时间
