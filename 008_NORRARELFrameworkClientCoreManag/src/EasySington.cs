@@ -1,8 +1,9 @@
 /*
  * Lazily builds one shared T per closed generic type on the first GetInstance call and returns
- * that same object on every later call; Dispose does nothing.
+ * that same object on every later call until that object is disposed; Dispose does nothing.
  */
 using System;
+using System.ComponentModel;
 
 namespace NORRAREL.Framework.Client.CoreManager
 {
@@ -23,6 +24,11 @@ namespace NORRAREL.Framework.Client.CoreManager
             if (t == null)
             {
                 t = new T();
+                var component = t as IComponent;
+                if (component != null)
+                {
+                    component.Disposed += (s, e) => { if (ReferenceEquals(t, s)) t = null; };
+                }
 
             }
             return t;
