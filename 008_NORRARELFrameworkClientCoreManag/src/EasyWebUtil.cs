@@ -481,6 +481,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
                     code = Convert.ToInt32(response.StatusCode);
                     html = string.Format("http响应码：{0}======异常信息:{1}", code, ex.ToString());
+                    response.Close();
                 }
                 else if (CheckServerDisconnect(ex))
                 {
@@ -566,11 +567,18 @@ namespace NORRAREL.Framework.Client.CoreManager
                         // 本地计算机证书
                         X509Store store = new X509Store("My", StoreLocation.LocalMachine);
                         store.Open(OpenFlags.OpenExistingOnly);
-                        // Indexing [0] throws when no certificate matches; that exception reaches
-                        // the outer catch and turns the whole call into a failed result.
-                        X509Certificate2 cert = store.Certificates.Find(
-                            X509FindType.FindBySubjectName, sslPwd, false)[0];
-                        request.ClientCertificates.Add(cert);
+                        try
+                        {
+                            // Indexing [0] throws when no certificate matches; that exception reaches
+                            // the outer catch and turns the whole call into a failed result.
+                            X509Certificate2 cert = store.Certificates.Find(
+                                X509FindType.FindBySubjectName, sslPwd, false)[0];
+                            request.ClientCertificates.Add(cert);
+                        }
+                        finally
+                        {
+                            store.Close();
+                        }
                     }
                 }
                 // 组织参数
@@ -596,6 +604,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
                     code = Convert.ToInt32(response.StatusCode);
                     html = string.Format("http响应码：{0}======异常信息:{1}", code, ex.ToString());
+                    response.Close();
                 }
                 else if (CheckServerDisconnect(ex))
                 {
@@ -650,8 +659,11 @@ namespace NORRAREL.Framework.Client.CoreManager
             string ip = "";
             try
             {
-                Ping pingSender = new Ping();
-                PingReply reply = pingSender.Send(host, 2000);
+                PingReply reply;
+                using (Ping pingSender = new Ping())
+                {
+                    reply = pingSender.Send(host, 2000);
+                }
                 if (reply.Status == IPStatus.Success)
                 {
                     isPing = true;
