@@ -239,12 +239,11 @@ namespace NORRAREL.Framework.Client.CoreManager
             CanReceive = true;//已经接收到数据
             sw.Restart();
             string data = comDevice.ReadExisting();
-            comDevice.DiscardInBuffer();
             receiveData += data;
             GetWeight(receiveData);
             // Past 122 characters the oldest 29 are dropped, so a 130-character buffer keeps its
             // last 101.
-            if (receiveData.Length > 122)
+            while (receiveData.Length > 122)
             {
                 receiveData = receiveData.Substring(29);
             }
@@ -259,6 +258,11 @@ namespace NORRAREL.Framework.Client.CoreManager
             // Called from serial and timer threads, so a task marshals each update onto the
             // control's UI thread with Invoke. Controls without a created handle are skipped, and
             // any exception is swallowed.
+            List<Control> snapshot;
+            lock (locker)
+            {
+                snapshot = _controls.ToList();
+            }
             Task.Factory.StartNew((o) =>
             {
                 ControlsInvoker ctlist = o as ControlsInvoker;
@@ -271,7 +275,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     });
                 }
                 catch { }
-            }, new ControlsInvoker() { Controls = _controls, Weight = this.Weight });
+            }, new ControlsInvoker() { Controls = snapshot, Weight = this.Weight });
         }
 
         /// <summary>
