@@ -137,7 +137,11 @@ namespace NORRAREL.Framework.Client.CoreManager
             path.AddPolygon(poinsts);
 
 
+            var oldRegion = this.Region;
             this.Region = new Region(path);
+            oldRegion?.Dispose();
+            path.Dispose();
+            graphicsPath.Dispose();
         }
 
         /// <summary>
@@ -191,13 +195,13 @@ namespace NORRAREL.Framework.Client.CoreManager
                     case 0x0209: // WM_MBUTTONDBLCLK
 
                         // Point(int) unpacks LParam into x from the low word and y from the high
-                        // word. The result is mapped to the screen and tested against _tb's screen
+                        // word. Client points are mapped to the screen (non-client ones already are) and tested against _tb's screen
                         // bounds; the pop-up hides only when the point falls outside them.
-                        var skin = _tb.FindForm();
+                        var skin = Control.FromHandle(this.Handle);
 
                         if (skin != null)
                         {
-                            var p = skin.PointToScreen(new Point(m.LParam.ToInt32()));
+                            var p = m.Msg < 0x0200 ? new Point(m.LParam.ToInt32()) : skin.PointToScreen(new Point(m.LParam.ToInt32()));
                             var k = _tb.PointToScreen(new Point());
                             var rec = new Rectangle(k, _tb.Size);
                             if (!rec.Contains(p))
@@ -234,7 +238,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                             case 0x0206: // WM_RBUTTONDBLCLK
                             case 0x0207: // WM_MBUTTONDOWN
                             case 0x0209: // WM_MBUTTONDBLCLK
-                                var form = _tb.FindForm();
+                                var form = Control.FromHandle(this.Handle);
 
                                 if (form != null)
                                 {
@@ -452,6 +456,12 @@ namespace NORRAREL.Framework.Client.CoreManager
         private void OnClosed(object sender, EventArgs e)
         {
             FrmMainParent.GetFrmMain.Deactivate -= OnDeactivate;
+            LoginAuthInfo.AuthInfo.ChangeUser -= OnChangeUser;
+            if (winHook != null)
+            {
+                winHook.ReleaseHandle();
+                winHook = null;
+            }
         }
 
         /// <summary>
@@ -462,20 +472,20 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             // Every assembly is loaded before anything is added, so a failed load leaves the list
             // empty and only the four core tasks run. A missing type yields a null entry instead.
-            // LoadFrom resolves these bare file names against the current directory.
+            // The file names are resolved against the application base directory.
             List<InitTaskBase> list = new List<InitTaskBase>();
 
             try
             {
-                Assembly asmLogin = Assembly.LoadFrom("C5.Common.Client.dll");
+                Assembly asmLogin = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "C5.Common.Client.dll");
                 InitTaskBase initSystemParamTask = asmLogin.CreateInstance("C5.Common.Client.SystemParamManagerTask") as InitTaskBase;
                 InitTaskBase initLHParamTask = asmLogin.CreateInstance("C5.Common.Client.LHSysParamsTask") as InitTaskBase;
 
-                Assembly asmMdm = Assembly.LoadFrom("C5.Mdm.Client.Service.dll");
+                Assembly asmMdm = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "C5.Mdm.Client.Service.dll");
                 InitTaskBase initConcentratAreaTask = asmMdm.CreateInstance("C5.Mdm.Client.Service.InitConcentratAreaTask") as InitTaskBase;
 
                 // The CRM assembly with the browser download task may be absent: then only its task is left out.
-                Assembly asmCRM = System.IO.File.Exists("C5.CRM.Client.Common.dll") ? Assembly.LoadFrom("C5.CRM.Client.Common.dll") : null;
+                Assembly asmCRM = System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "C5.CRM.Client.Common.dll") ? Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "C5.CRM.Client.Common.dll") : null;
                 InitTaskBase initCefDll = asmCRM?.CreateInstance("C5.CRM.Client.Common.CefDownLoadTask") as InitTaskBase;
 
                 // The tasks are passed to taskManager.AddJob in this order, each ahead of the core
