@@ -530,7 +530,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <param name="e">参数</param>
         private void txtVerificationCode_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && (this._thread == null || !this._thread.IsAlive))
             {
                 // Null sender and args are passed; btnLogin_Click uses neither.
                 this.btnLogin_Click(null, null);
