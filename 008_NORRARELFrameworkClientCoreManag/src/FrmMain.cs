@@ -1399,6 +1399,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     frm.MaximumSize = frmsize;
                     frm.MinimumSize = frmsize;
                     frm.ShowDialog(this);
+                    frm.Dispose();
                 }
                 else
                 {
@@ -1511,7 +1512,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     {
                         LoadViewForce(URl, FormceId);
                     });
-                    UIInvoke(action);
+                    UIBeginInvoke(action);
                 }
             }catch(Exception ex)
             {
@@ -1546,6 +1547,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                             {
                                 DeactivateTime += stopwatch.ElapsedMilliseconds;
                             }
+                            stopwatch.Reset();
                         }
                         // Idle time sent = freeTime + DeactivateTime. For example, 130000 + 90000
                         // gives "220000". Both counters restart at 0 so the next menu starts
@@ -1580,6 +1582,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                                 {
                                     DeactivateTime += stopwatch.ElapsedMilliseconds;
                                 }
+                                stopwatch.Reset();
                             }
                             if (DeactivateTime > 0 || freeTime > 0)
                             {
@@ -2346,13 +2349,15 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             try
             {
-                Action action = new Action(() =>
+                Task.Factory.StartNew(() =>
                 {
                     if (NeedSleep)
                     {
                         Thread.Sleep(2000);
                     }
                     StudentRespInfo response = GetServerHelper.getStudentState();
+                    Action action = new Action(() =>
+                    {
                     if (response != null)
                     {
                         string message = response.alterMes;
@@ -2411,8 +2416,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                             }
                         }
                     }
+                    });
+                    this.BeginInvoke(action);
                 });
-                this.BeginInvoke(action);
             }
             catch (Exception ex)
             {
@@ -2726,7 +2732,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     // the low 16 bits and y in the high 16 bits. It is converted to client
                     // coordinates so the form's own size can be tested. With ClientSize 1700x1059,
                     // a point at x=1697, y=3 falls in the top-right corner.
-                    Point p = new Point( (int)m.LParam & 0xffff, (int)m.LParam >> 16 & 0xffff );
+                    Point p = new Point( (short)((long)m.LParam & 0xffff), (short)((long)m.LParam >> 16 & 0xffff) );
                     p = PointToClient( p );
                     // The form has no border (FormBorderStyle.None), so resizing is offered by
                     // hand. A 5-pixel band along each edge reports the matching HT* code, and the
@@ -3344,7 +3350,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 string yjAddress = ServiceConfigs.GetServiceElement("YJAddress").ServiceAddress;
                 object[] param = { yjAddress};
-                Assembly yjAss = Assembly.LoadFrom("NORRAREL.Framework.Cef.Core.dll");
+                Assembly yjAss = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Cef.Core.dll");
                 FrmBase yjFrm = yjAss.CreateInstance("NORRAREL.Framework.Cef.Core.FrmCefSharp", true, BindingFlags.Default, null, param, null, null) as FrmBase;
                 LoadView(yjFrm, "IT支持", yjAddress);
             }
@@ -3600,7 +3606,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 //智能问题件地址
                 string iframeUsrl = NORRAREL.SecurityCenter.Core.ServiceConfigs.GetServiceElement("SmartIssueAddress").ServiceAddress;
-                iframeUsrl = iframeUsrl + "&autoAnalysisDesc=" + ClipboardText;
+                iframeUsrl = iframeUsrl + "&autoAnalysisDesc=" + Uri.EscapeDataString(ClipboardText);
                 object[] param = { iframeUsrl };
                 string smartUrl = AppDomain.CurrentDomain.BaseDirectory;
                 Assembly cefAss = Assembly.LoadFrom(smartUrl + "NORRAREL.Framework.Cef.Core.dll");
