@@ -218,7 +218,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             lastSearch = this.TxtSearch.Text;
             if (this.TxtSearch.Text.CheckIfValid())
             {
-                webBrowser.GetBrowser().Find(0, lastSearch, forward, false, searchChanged);
+                webBrowser.GetBrowser().Find(0, lastSearch, forward, false, !searchChanged);
             }
             else
             {
