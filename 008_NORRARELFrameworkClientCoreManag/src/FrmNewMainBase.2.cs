@@ -269,10 +269,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             try
             {
-                // The feedback form is loaded by reflection from the assembly file, whose relative
-                // path resolves against the process's current directory. CreateInstance returns
-                // null for an unknown type name, and then nothing is shown.
-                FrmBase frm = Assembly.LoadFrom("NORRAREL.Framework.Client.CoreManager.dll").CreateInstance("NORRAREL.Framework.Client.CoreManager.FrmHelpFeedback") as FrmBase;
+                // The feedback form is loaded by reflection from the assembly file in the
+                // application base directory. CreateInstance returns null for an unknown type
+                // name, and then nothing is shown.
+                FrmBase frm = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.CoreManager.dll").CreateInstance("NORRAREL.Framework.Client.CoreManager.FrmHelpFeedback") as FrmBase;
                 if (frm != null) frm.ShowDialog();
             }
             catch (Exception ex)
@@ -321,6 +321,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                         FrmBase.CefShutDown?.Invoke();
                     }
                     #endregion
+
+                    FrmMainClosing();
+                    FrmStationLogin.Close();
 
                     // The process ends directly with exit code 0 instead of closing this form.
                     Environment.Exit(0);
