@@ -143,7 +143,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 if (string.IsNullOrEmpty(assemblyName)) //请求服务器URL
                 {
                     object[] args = new object[] { frmurl };
-                    Assembly assembly = Assembly.LoadFrom("NORRAREL.Framework.Client.CoreManager.Web.dll");
+                    Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.CoreManager.Web.dll");
                     FrmBase frm = null;
                     try
                     {
@@ -350,7 +350,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 // The choice is saved through a Settings instance created from a separately loaded
                 // assembly. A failure here is logged and does not undo the skin already applied.
-                Settings newConfig = Assembly.LoadFrom("Configuration.Manager.dll").CreateInstance("NORRAREL.Framework.Client.CoreManager.Properties.Settings") as Settings;
+                Settings newConfig = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "Configuration.Manager.dll").CreateInstance("NORRAREL.Framework.Client.CoreManager.Properties.Settings") as Settings;
                 newConfig.SetValue("Skins", name);
                 dynamic info = _imform;
                 if (info != null) { info.UpdateNIMSkins(name); }
@@ -399,10 +399,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                         this.CurrentView = item.MdiChild as FrmBase;
 
                         var targetURL = addr as string;
-                        // The address goes to _frmBase, which is the form most recently opened
-                        // through this method and may not be the form of the reselected tab. A
-                        // non-string addr arrives as null.
-                        _frmBase.OnNotify(targetURL);
+                        // The address goes to the form of the reselected tab. A non-string addr
+                        // arrives as null.
+                        (item.MdiChild as FrmBase).OnNotify(targetURL);
 
                         return;
                     }
