@@ -34,6 +34,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 			{
 				CommonUI.ShowMessageBox(StringTable.Get(71574));
 				base.Close();
+				FrmReLogin.IsShowFrmReLogin = false;
 			}
 			this.frmMainBase = FrmMainParent.GetFrmMain;
 			this.InitTask();
@@ -145,6 +146,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 					return;
 				}
 				this.DisableControl(true);
+				this.txtUserCode.Enabled = false;
 			}));
 		}
 
