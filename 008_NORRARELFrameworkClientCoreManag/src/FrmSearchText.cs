@@ -59,6 +59,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             Rectangle rect = new Rectangle(Location, new Size(Width, Height));
             GraphicsPath path = new GraphicsPath();
             path.AddArc(rect, 180, 90);
+            path.Dispose();
             //圆角宽度
 
             List<Point> pts = new List<Point>();
@@ -80,7 +81,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             GraphicsPath region = new GraphicsPath();
             // 填充多边形
             region.AddPolygon(point);
+            Region oldRegion = Region;
             Region = new Region(region);
+            region.Dispose();
+            if (oldRegion != null) oldRegion.Dispose();
         }
 
         public bool haveVlue { get; set; }
@@ -261,7 +265,10 @@ namespace NORRAREL.Framework.Client.CoreManager
                     Form parent = _tb.FindForm();
                     if (parent != null)
                     {
-                        Point p = parent.PointToScreen(new Point((int)m.LParam));
+                        Point p = new Point((int)m.LParam);
+                        Control mainForm = Control.FromHandle(Handle);
+                        if (m.Msg != WM_NCLBUTTONDOWN && m.Msg != WM_NCRBUTTONDOWN && m.Msg != WM_NCMBUTTONDOWN && mainForm != null)
+                            p = mainForm.PointToScreen(p);
                         Point pLocal = _tb.PointToScreen(new Point(0, 0));
                         Rectangle rc = new Rectangle(pLocal, _tb.Size);
                         if (!rc.Contains(p))
@@ -306,7 +313,10 @@ namespace NORRAREL.Framework.Client.CoreManager
                             Form parent = _tb.FindForm();
                             if (parent != null)
                             {
-                                Point p = parent.PointToScreen(new Point((int)m.LParam));
+                                Point p = new Point((int)m.LParam);
+                                Control mainForm = Control.FromHandle(Handle);
+                                if (mainForm != null)
+                                    p = mainForm.PointToScreen(p);
                                 Point pLocal = _tb.PointToScreen(new Point(0, 0));
                                 Rectangle rc = new Rectangle(pLocal, _tb.Size);
                                 if (!rc.Contains(p))
