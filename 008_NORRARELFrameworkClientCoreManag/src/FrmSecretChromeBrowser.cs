@@ -110,6 +110,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         private void OnClosed(object sender, EventArgs e)
         {
             KeyboardHandler.RemoveHotKey(this.Handle);
+            LoginAuthInfo.AuthInfo.CloseForm -= onCloseForm;
             if (AfterClose != null) AfterClose();
         }
         /// <summary>
@@ -197,10 +198,11 @@ namespace NORRAREL.Framework.Client.CoreManager
                         headers.Add(key, request.Headers[key]);
                 }
                 headers.Add("empno", AuthManager.AuthUserInfo.LoginName);
-                headers.Add("nonce", ShaHelper.GetNonce());
+                var nonce = ShaHelper.GetNonce();
+                headers.Add("nonce", nonce);
                 var nowTime = DateTime.Now;
                 headers.Add("curTime", ShaHelper.GetTimeStamp(nowTime));
-                headers.Add("checkSum", ShaHelper.GetcheckSum(false, nowTime, ShaHelper.GetNonce()));
+                headers.Add("checkSum", ShaHelper.GetcheckSum(false, nowTime, nonce));
                 headers.Add("accessToken", AuthManager.AuthTicket);
                 using (var postData = request.PostData)
                 {
