@@ -148,7 +148,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             isNotPsw = true;
             InitializeComponent();
             Type type = typeof(NORRAREL.Framework.Client.CoreManager.Properties.Settings);
-            Assembly assembly = Assembly.LoadFrom(type.Assembly.FullName);
+            Assembly assembly = type.Assembly;
             NORRAREL.Framework.Client.CoreManager.Properties.Settings settings = assembly.CreateInstance(type.FullName) as NORRAREL.Framework.Client.CoreManager.Properties.Settings;
             string ss = settings.GetString("Skins");
             switch (ss)
@@ -762,7 +762,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     txtUserName.Focus();
                     return;
                 }
-                if (!Regex.IsMatch(txtPassword.Text.Trim().ToString(), "^((\\+86|0086)?1[3|4|5|7|8][0-9]\\d{8})$") && !Regex.IsMatch(txtPassword.Text.Trim().ToString(), "^((\\[86]|\\[86])?1[3|4|5|7|8][0-9]\\d{8})$"))
+                if (!Regex.IsMatch(txtPassword.Text.Trim().ToString(), "^((\\+86|0086)?1[3-9][0-9]\\d{8})$") && !Regex.IsMatch(txtPassword.Text.Trim().ToString(), "^((\\[86]|\\[86])?1[3-9][0-9]\\d{8})$"))
                 {
                     CommonUI.ShowNoticeMessageBox("你输入的手机号码不合法,请重新输入手机号码！");
                     txtPassword.Focus();
@@ -784,6 +784,11 @@ namespace NORRAREL.Framework.Client.CoreManager
                         {
                             CommonUI.ShowNoticeMessageBox(result.message);
                         }
+                        else
+                        {
+                            CommonUI.ShowNoticeMessageBox("获取短信验证码失败,请重新获取！");
+                        }
+                        return;
                     }
                 }
                 catch (Exception regexp)
