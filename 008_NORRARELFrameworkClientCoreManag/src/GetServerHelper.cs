@@ -77,7 +77,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 string serviceUrl = ServiceConfigs.GetServiceElement("CustomerExamAddress").ServiceAddress + "/v1/Exam/haveExam";
                 string ticket = AuthManager.AuthTicket;
-                var wc = new NewWebClient(2000);
+                using (var wc = new NewWebClient(2000))
+                {
                 var parms = new Dictionary<string, object>()
                 {
                     {"createStationCode",AuthManager.AuthUserInfo.StationCode},
@@ -99,6 +100,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         NORRAREL.Framework.Core.Logger.Write("调取是否考试耗时时间：" + timer.ElapsedMilliseconds.ToString());
                         return Convert.ToBoolean(datainfo);
                     }
+                }
                 }
             }
             catch (Exception ex)
@@ -500,6 +502,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             //验证手否完善资料信息
             var parentMenu = Newtonsoft.Json.JsonConvert.DeserializeObject<AuthMenuInfo>(levelinfo);
             AuthMenuInfo PNode = FindParentMenu(parentMenu.ParentId);
+            if (PNode == null)
+            {
+                return false;
+            }
             string AddressType = ServiceConfigs.GetServiceElement("IsDebug").ServiceAddress;
             if (AddressType == "produce")
             {
@@ -526,6 +532,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             var parentMenu = Newtonsoft.Json.JsonConvert.DeserializeObject<AuthMenuInfo>(levelinfo);
             AuthMenuInfo PNode = FindParentMenu(parentMenu.ParentId);
+            if (PNode == null)
+            {
+                return;
+            }
             string AddressType = ServiceConfigs.GetServiceElement("IsDebug").ServiceAddress;
             if (AddressType == "produce")
             {
@@ -544,6 +554,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         };
                         Frm.RegisterJsObject("exam", LoginAuthInfo.AuthInfo, false);
                         Frm.ShowDialog();
+                        Frm.Dispose();
                     }
                 }
             }
@@ -564,6 +575,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         };
                         Frm.RegisterJsObject("exam", LoginAuthInfo.AuthInfo, false);
                         Frm.ShowDialog();
+                        Frm.Dispose();
                     }
                 }
             }
@@ -588,6 +600,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     };
                     Frm.RegisterJsObject("SysUtils", LoginAuthInfo.AuthInfo, false);
                     Frm.ShowDialog();
+                    Frm.Dispose();
                 }
             }
             catch (Exception ex)
