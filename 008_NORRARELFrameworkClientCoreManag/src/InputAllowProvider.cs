@@ -105,7 +105,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 return false;
             }
-            else if (System.Text.RegularExpressions.Regex.IsMatch(str, @"\d{1,8}\.{0,1}\d{0,2}"))
+            else if (System.Text.RegularExpressions.Regex.IsMatch(str, @"^\d{1,8}(\.\d{0,2})?$"))
             {
                 return System.Text.RegularExpressions.Regex.IsMatch(str, @"^([0-9().]*)$");
             }
