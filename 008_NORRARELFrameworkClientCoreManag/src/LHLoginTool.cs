@@ -247,24 +247,29 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 string value = "0";
-                using (RegistryKey key = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "").OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
+                using (RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, ""))
+                using (RegistryKey key = baseKey.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
                 {
                     foreach (string valueName in key.GetSubKeyNames())
                     {
                         if (valueName.StartsWith("v"))
                         {
-                            RegistryKey mainKey = key.OpenSubKey(valueName);
-                            string valueVersion = (string)mainKey.GetValue("Version", "");
-                            if (string.CompareOrdinal(valueVersion, value) > 0)
-                                value = valueVersion;
-                            if (valueVersion != "")
-                                continue;
-                            foreach (string subValueName in mainKey.GetSubKeyNames())
+                            using (RegistryKey mainKey = key.OpenSubKey(valueName))
                             {
-                                RegistryKey subKey = mainKey.OpenSubKey(subValueName);
-                                valueVersion = (string)subKey.GetValue("Version", "");
+                                string valueVersion = (string)mainKey.GetValue("Version", "");
                                 if (string.CompareOrdinal(valueVersion, value) > 0)
                                     value = valueVersion;
+                                if (valueVersion != "")
+                                    continue;
+                                foreach (string subValueName in mainKey.GetSubKeyNames())
+                                {
+                                    using (RegistryKey subKey = mainKey.OpenSubKey(subValueName))
+                                    {
+                                        valueVersion = (string)subKey.GetValue("Version", "");
+                                        if (string.CompareOrdinal(valueVersion, value) > 0)
+                                            value = valueVersion;
+                                    }
+                                }
                             }
                         }
                     }
