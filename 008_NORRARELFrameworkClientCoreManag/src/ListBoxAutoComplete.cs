@@ -37,6 +37,10 @@ namespace NORRAREL.Framework.Client.CoreManager
 
 		private void List_DrawItem(object sender, DrawItemEventArgs e)
 		{
+			if (e.Index < 0)
+			{
+				return;
+			}
 			string item = null;
 			if (string.IsNullOrEmpty(AutoCompleteTextBox.DisplayMember))
 			{
@@ -58,15 +62,22 @@ namespace NORRAREL.Framework.Client.CoreManager
 					item = value != null ? value.ToString() : null;
 				}
 			}
-			if (e.State == DrawItemState.Selected)
+			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
-				e.Graphics.FillRectangle(new SolidBrush(AutoCompleteTextBox.PopupSelectionBackColor), e.Bounds);
-				e.Graphics.DrawString(item, e.Font, new SolidBrush(AutoCompleteTextBox.PopupSelectionForeColor), e.Bounds, StringFormat.GenericDefault);
+				using (var backBrush = new SolidBrush(AutoCompleteTextBox.PopupSelectionBackColor))
+				using (var foreBrush = new SolidBrush(AutoCompleteTextBox.PopupSelectionForeColor))
+				{
+					e.Graphics.FillRectangle(backBrush, e.Bounds);
+					e.Graphics.DrawString(item, e.Font, foreBrush, e.Bounds, StringFormat.GenericDefault);
+				}
 			}
 			else
 			{
 				e.DrawBackground();
-				e.Graphics.DrawString(item, e.Font, new SolidBrush(e.ForeColor), e.Bounds, StringFormat.GenericDefault);
+				using (var foreBrush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(item, e.Font, foreBrush, e.Bounds, StringFormat.GenericDefault);
+				}
 			}
 		}
 
