@@ -89,6 +89,11 @@ namespace NORRAREL.Framework.Client.CoreManager
         private void List_DrawItem(object sender, DrawItemEventArgs e)
         {
             
+            if (e.Index < 0)
+            {
+                return;
+            }
+
             string text = null;
             if (string.IsNullOrEmpty(this.AutoCompleteTextBox.DisplayMember))
             {
@@ -115,17 +120,24 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
             }
 
-            // Selection colours are used only when the state equals Selected exactly. Any other
+            // Selection colours are used whenever the state includes Selected. Any other
             // state combination draws with the default background and fore colour.
-            if (e.State == DrawItemState.Selected)
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                e.Graphics.FillRectangle(new SolidBrush(this.AutoCompleteTextBox.PopupSelectionBackColor),e.Bounds);
-                e.Graphics.DrawString(text, e.Font, new SolidBrush(this.AutoCompleteTextBox.PopupSelectionForeColor),e.Bounds, StringFormat.GenericDefault); 
+                using (var backBrush = new SolidBrush(this.AutoCompleteTextBox.PopupSelectionBackColor))
+                using (var foreBrush = new SolidBrush(this.AutoCompleteTextBox.PopupSelectionForeColor))
+                {
+                    e.Graphics.FillRectangle(backBrush,e.Bounds);
+                    e.Graphics.DrawString(text, e.Font, foreBrush,e.Bounds, StringFormat.GenericDefault); 
+                }
             }
             else
             {
                 e.DrawBackground();
-                e.Graphics.DrawString(text, e.Font, new SolidBrush(e.ForeColor), e.Bounds, StringFormat.GenericDefault); 
+                using (var foreBrush = new SolidBrush(e.ForeColor))
+                {
+                    e.Graphics.DrawString(text, e.Font, foreBrush, e.Bounds, StringFormat.GenericDefault); 
+                }
             }
         }
         #endregion
