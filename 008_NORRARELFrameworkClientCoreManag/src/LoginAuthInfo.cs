@@ -458,12 +458,10 @@ namespace NORRAREL.Framework.Client.CoreManager
                     string responeJsonString = Newtonsoft.Json.JsonConvert.SerializeObject(returnMsg);
                     if (callback != null)
                     {
-                        using (callback)
-                        {
-                            var task = callback.ExecuteAsync(responeJsonString);
-                            task.Wait();
-                            return;
-                        }
+                        var task = callback.ExecuteAsync(responeJsonString);
+                        task.Wait();
+                        callback.Dispose();
+                        return;
                     }
                 }
                 catch (Exception ex)
