@@ -189,14 +189,17 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             object rOjb;
             int total;
+            int pageIndex = PageIndex;
+            int pageSize = PageSize;
             ShowProcess();
             try
             {
-                rOjb = LoadData.Invoke(PageIndex, PageSize, out total);
+                rOjb = LoadData.Invoke(pageIndex, pageSize, out total);
                 // Invoke blocks this worker until the UI thread has applied the data, the total
                 // and the labels, so HideProcess runs only after the new page is shown.
                 this.Invoke(new ThreadStart(() =>
                                                 {
+                                                    if (pageIndex != PageIndex || pageSize != PageSize) return;
                                                     BindingSource.DataSource = rOjb;
                                                     TotalRecords = total;
                                                     DisplayButtonAndDesc();
@@ -209,9 +212,13 @@ namespace NORRAREL.Framework.Client.CoreManager
                 CommonUI.HandleUIException(ex);
                 // On failure the list is emptied and the total reset to 0, which disables both
                 // arrows and makes TotalPages report 1.
-                BindingSource.DataSource = null;
-                TotalRecords = 0;
-                DisplayButtonAndDesc();
+                this.Invoke(new ThreadStart(() =>
+                                                {
+                                                    if (pageIndex != PageIndex || pageSize != PageSize) return;
+                                                    BindingSource.DataSource = null;
+                                                    TotalRecords = 0;
+                                                    DisplayButtonAndDesc();
+                                                }));
             }
         }
         /// <summary>
