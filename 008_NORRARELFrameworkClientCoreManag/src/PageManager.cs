@@ -72,7 +72,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 if (value <= 0) { value = 10; }
                 // Limits the page size to the known total; the limit uses RecordTop from the last
                 // load.
-                if (value > RecordTop) { value = RecordTop; }
+                if (RecordTop > 0 && value > RecordTop) { value = RecordTop; }
                 if (value != PageSize)
                 {
                     pageSize = value;
