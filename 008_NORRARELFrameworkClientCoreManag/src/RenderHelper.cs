@@ -1,3 +1,4 @@
+using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
@@ -14,8 +15,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             int hRgn = 0;
             hRgn = Win32.CreateRoundRectRgn(0, 0, form.Width + 1, form.Height + 1, rgnRadius, rgnRadius);
-            Win32.SetWindowRgn(form.Handle, hRgn, true);
-            Win32.DeleteObject(hRgn);
+            if (!Convert.ToBoolean(Win32.SetWindowRgn(form.Handle, hRgn, true)))
+            {
+                Win32.DeleteObject(hRgn);
+            }
         }
     }
 }
