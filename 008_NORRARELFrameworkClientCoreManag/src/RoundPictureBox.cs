@@ -23,7 +23,6 @@ namespace NORRAREL.Framework.Client.CoreManager
             var sp = new Region(gp);
             Region = sp;
             gp.Dispose();
-            sp.Dispose();
             base.OnCreateControl();
         }
     }
