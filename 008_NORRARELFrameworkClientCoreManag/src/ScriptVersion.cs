@@ -19,9 +19,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <param name="versionno"></param>
         public ScriptVersion(string versionno)
         {
-            // The pattern is checked from the start of the string. On a match the original text is
+            // The pattern must match the whole string. On a match the original text is
             // kept unchanged and split on '.'; otherwise the constructor throws ArgumentException.
-            Regex regex = new Regex(@"^(([0-9]|([1-9]([0-9]*))).){3}([0-9]|([1-9]([0-9]*)))");
+            Regex regex = new Regex(@"^(([0-9]|([1-9]([0-9]*)))\.){3}([0-9]|([1-9]([0-9]*)))\z");
 
             if (regex.IsMatch(versionno))
             {
