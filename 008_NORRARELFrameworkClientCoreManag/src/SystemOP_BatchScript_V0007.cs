@@ -51,10 +51,10 @@ CREATE INDEX [Index_PackageDetailInfo1_1]ON [OpRecordBuildPackageDetailInfo_1]([
 DELETE FROM OpRecordBuildPackageDetailInfo where UploadStatus = 2;
 
 INSERT INTO [OpRecordBuildPackageDetailInfo_1]
-            ([Id], [WithMainRecord], [UploadStatus], [UploadResult], [CreateOrgCode], [CreateOrgName], [CreateTerminal], [CreateTime], [CreateUserCode], [CreateUserName], [OpOrgType], 
+            ([Id], [WithMainRecord], [UploadStatus], [UploadResult], [UploadTime], [CreateOrgCode], [CreateOrgName], [CreateTerminal], [CreateTime], [CreateUserCode], [CreateUserName], [OpOrgType], 
             [SourceOrgCode], [OrgCode], [OpCode], [AuxOpCode], [WaybillNo], [ContainerNo], [Weight], [DestOrgCode], [DestOrgName], [NextOrgCode], [NextOrgName],[GreenPkgCardNo],[CardNoChangeFlag]) 
 SELECT
-             [Id], [WithMainRecord], CAST([UploadStatus] AS INTEGER), [UploadResult], [CreateOrgCode], [CreateOrgName], [CreateTerminal], [CreateTime], [CreateUserCode], [CreateUserName], [OpOrgType], 
+             [Id], [WithMainRecord], CAST([UploadStatus] AS INTEGER), [UploadResult], [UploadTime], [CreateOrgCode], [CreateOrgName], [CreateTerminal], [CreateTime], [CreateUserCode], [CreateUserName], [OpOrgType], 
             [SourceOrgCode], [OrgCode], [OpCode], [AuxOpCode], [WaybillNo], [ContainerNo], [Weight], [DestOrgCode], [DestOrgName], [NextOrgCode], [NextOrgName],[GreenPkgCardNo],CAST([CardNoChangeFlag] AS INTEGER)
 FROM [OpRecordBuildPackageDetailInfo];
 
