@@ -81,7 +81,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     else
                         return;
                 }
-                if (Complete != null)
+                if (!_stop && Complete != null)
                 {
                     Complete();
                 }
