@@ -49,7 +49,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
                     // One try covers the whole scan. An exception from GetTypes or CreateInstance,
                     // such as an abstract type or one without a public parameterless constructor,
-                    // ends the scan, and the threads collected so far are returned.
+                    // ends the scan and is passed on to the caller.
                     foreach (var assembly in threadSourceAssemblyList)
                     {
                         var subTypes = assembly.GetTypes().Where(p => p.IsSubclassOf(typeof(TransThread))).ToArray();
@@ -63,7 +63,9 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                 }
                 catch (Exception)
-                { }
+                {
+                    throw;
+                }
             }
             return transThreadDic;
         }
