@@ -263,7 +263,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <returns>检查结果</returns>
         public static bool IsDateTime(string sourceString)
         {
-            const string pattern = @"^((\d{2}(([02468][048])|([13579][26]))[\-\/\s\.]?((((0?[13578])|(1[02]))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(3[01])))|(((0?[469])|(11))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(30)))|(0?2[\-\/\s\.]?((0?[1-9])|([1-2][0-9])))))|(\d{2}(([02468][1235679])|([13579][01345789]))[\-\/\s\.]?((((0?[13578])|(1[02]))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(3[01])))|(((0?[469])|(11))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(30)))|(0?2[\-\/\s\.]?((0?[1-9])|(1[0-9])|(2[0-8]))))))(\s(((0?[0-9])|([1-2][0-3]))\:([0-5]?[0-9])((\s)|(\:([0-5]?[0-9])))))?$";
+            const string pattern = @"^((\d{2}(([02468][048])|([13579][26]))[\-\/\s\.]?((((0?[13578])|(1[02]))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(3[01])))|(((0?[469])|(11))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(30)))|(0?2[\-\/\s\.]?((0?[1-9])|([1-2][0-9])))))|(\d{2}(([02468][1235679])|([13579][01345789]))[\-\/\s\.]?((((0?[13578])|(1[02]))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(3[01])))|(((0?[469])|(11))[\-\/\s\.]?((0?[1-9])|([1-2][0-9])|(30)))|(0?2[\-\/\s\.]?((0?[1-9])|(1[0-9])|(2[0-8]))))))(\s((([0-1]?[0-9])|(2[0-3]))\:([0-5]?[0-9])((\s)|(\:([0-5]?[0-9])))))?$";
             return Regex.IsMatch(sourceString, pattern);
         }
 
@@ -309,14 +309,20 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         #region 获取交接单批次号
 
+        private static readonly Random traceRandom = new Random();
+
         /// <summary>
         /// 交接单批次号
         /// </summary>
         /// <returns></returns>
         public static String GetTraceNumber()
         {
-            var ranNumber = new Random();
-            var ran = ranNumber.Next(100000, 999999);
+            var ranNumber = traceRandom;
+            int ran;
+            lock (ranNumber)
+            {
+                ran = ranNumber.Next(100000, 999999);
+            }
             return ran.ToString(CultureInfo.InvariantCulture);
         }
         /// <summary>
@@ -415,7 +421,12 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
         public static string GetOrderNo()
         {
-            return "CRM" + GetVersions().ToString() + new Random().Next(1000, 9999).ToString();
+            int ran;
+            lock (traceRandom)
+            {
+                ran = traceRandom.Next(1000, 9999);
+            }
+            return "CRM" + GetVersions().ToString() + ran.ToString();
         }
 
         #endregion
@@ -470,7 +481,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             }
             if (Regex.IsMatch(sourceString, @"\d{1,8}\.{0,1}\d{0,2}"))
             {
-                const string pattern = @"^([0-9().]*)$";
+                const string pattern = @"^([0-9]*\.?[0-9]*)$";
                 return Regex.IsMatch(sourceString, pattern);
             }
             return false;
@@ -490,7 +501,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 return false;
             }
-            const string pattern = @"^([0-9().]*)$";
+            const string pattern = @"^([0-9]*\.?[0-9]*)$";
             return Regex.IsMatch(sourceString, pattern);
         }
         /// <summary>
