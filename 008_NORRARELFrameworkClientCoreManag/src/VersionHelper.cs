@@ -1,6 +1,6 @@
 /*
  * Returns the version attribute of the first UpdateInfo element in update.xml in the application's
- * base directory, or the executing assembly's version when that file is absent.
+ * base directory, or the executing assembly's version when that file is absent or unreadable.
  */
 using System;
 using System.IO;
@@ -27,7 +27,10 @@ namespace NORRAREL.Framework.Client.CoreManager
                         version = UpdateInfoNode.Attributes["version"].Value;
                     }
                 }
-                catch { }
+                catch
+                {
+                    version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                }
             }
             else
             {
