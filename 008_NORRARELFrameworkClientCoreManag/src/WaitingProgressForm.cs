@@ -283,7 +283,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateUiProgressHandler(object sender, UpdateUiEventArgs e)
         {
-            this.lblCaption.SetText<Label>(string.Format("已处理：{0}条",e.PageElapsed), this);
+            this.lblCaption.SetText<Label>(string.Format("已处理：{0}条",e.PageSize), this);
 
             string pageProgress = string.Format("当前页共{0}条数据,已执行{1}毫秒", e.PageSize, e.PageElapsed);
             string hasNextPage = string.Empty;
@@ -359,6 +359,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.btnCancel.Size = new System.Drawing.Size(110, 25);
             this.btnCancel.TabIndex = 13;
             this.btnCancel.Text = "取消";
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // btnDetail
             // 
