@@ -31,7 +31,9 @@ namespace NORRAREL.Framework.Client.CoreManager
 					var f = _tb.FindForm();
 					if (f != null)
 					{
-						var p = f.PointToScreen(new Point((int)m.LParam));
+						var p = (m.Msg == Messages.WM_NCLBUTTONDOWN || m.Msg == Messages.WM_NCRBUTTONDOWN || m.Msg == Messages.WM_NCMBUTTONDOWN)
+							? new Point((int)m.LParam)
+							: f.PointToScreen(new Point((int)m.LParam));
 						var q = _tb.PointToScreen(new Point(0, 0));
 						var r = new Rectangle(q, _tb.Size);
 						if (!r.Contains(p))
