@@ -103,7 +103,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             var xmlSetting = new XmlWriterSettings();
             xmlSetting.OmitXmlDeclaration = true;
-            xmlSetting.Encoding = Encoding.Default;
+            xmlSetting.Encoding = new UTF8Encoding(false);
 
             var ms = new MemoryStream();
             using (var xmlWriter = XmlWriter.Create(ms, xmlSetting))
@@ -113,7 +113,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 var xmlSerializer = new XmlSerializer(obj.GetType());
                 xmlSerializer.Serialize(xmlWriter, obj, xmlSerializerNamespaces);
             }
-            return Encoding.UTF8.GetString(ms.ToArray()).Replace(" ", "");
+            return Encoding.UTF8.GetString(ms.ToArray());
         }
 
         /// <summary>
