@@ -36,7 +36,8 @@ namespace NORRAREL.Framework.Client.DataAccess
                 doc.XmlResolver = null;
 
                 if (stream != null)
-                    doc.Load(stream);
+                    using (stream)
+                        doc.Load(stream);
 
                 XmlNamespaceManager manager = new XmlNamespaceManager(doc.NameTable);
                 manager.AddNamespace("ibatis", "http://ibatis.apache.org/dataMapper");
