@@ -140,9 +140,9 @@ namespace NORRAREL.Framework.Client.DataAccess
                 //判断是否为更新，如果更新不为空，则使用sqlcommand来构建更新
                 if (!string.IsNullOrEmpty(dataAdapterInfo.UpdateSql))
                 {
-                    SetDeleteCommand(dataAdapter, PrepareCommand(iDalSession,
+                    ((IDbDataAdapter)dataAdapter).UpdateCommand = PrepareCommand(iDalSession,
                         dataAdapterInfo.UpdateSql, ConvertCommandType(dataAdapterInfo.UpdateCommandType),
-                        dataAdapterInfo.UpdateTimeout, dataAdapterInfo.UpdateParameters), dbName);
+                        dataAdapterInfo.UpdateTimeout, dataAdapterInfo.UpdateParameters);
                 }
 
                 //判断是否为插入，如果插入不为空，则使用sqlcommand来构建插入
@@ -160,7 +160,14 @@ namespace NORRAREL.Framework.Client.DataAccess
             }
             finally
             {
-                DaoManageFactory.CreateInstance().CloseConnection();
+                if (string.IsNullOrEmpty(dbName))
+                {
+                    DaoManageFactory.CreateInstance().CloseConnection();
+                }
+                else
+                {
+                    DaoManageFactory.CreateInstance(dbName).CloseConnection();
+                }
             }
         }
 
