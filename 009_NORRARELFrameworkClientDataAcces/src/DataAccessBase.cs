@@ -532,12 +532,12 @@ namespace NORRAREL.Framework.Client.DataAccess
 
             if (!string.IsNullOrEmpty(dataAdapterInfo.UpdateSql))
             {
-                DBHelper.SetDeleteCommand(dataAdapter,
+                ((IDbDataAdapter)dataAdapter).UpdateCommand =
                        PrepareUpdateCommand(this.GetContext(),
                        dataAdapterInfo.UpdateSql,
                        DBHelper.ConvertCommandType(dataAdapterInfo.UpdateCommandType),
                        dataAdapterInfo.UpdateTimeout,
-                       dataAdapterInfo.UpdateParameters), dalName);
+                       dataAdapterInfo.UpdateParameters);
             }
 
             if (!string.IsNullOrEmpty(dataAdapterInfo.InsertSql))
@@ -839,10 +839,12 @@ namespace NORRAREL.Framework.Client.DataAccess
         /// <returns>增加版本号后的数据集</returns>
         private DataSet SetVersionNo(DataSet ds)
         {
-            // Overwrites the version column of every row in "Table" with a fresh value from
-            // VersionNoHelper. Unchanged rows are stamped as well.
+            // Overwrites the version column of every row in "Table" that is not deleted with a
+            // fresh value from VersionNoHelper. Unchanged rows are stamped as well.
             foreach (DataRow row in ds.Tables["Table"].Rows)
             {
+                if (row.RowState == DataRowState.Deleted)
+                    continue;
                 row[DBNames.VersionNoColName] = NORRAREL.Framework.Client.CoreManager.VersionNoHelper.GetVersionNo10000();
             }
 
