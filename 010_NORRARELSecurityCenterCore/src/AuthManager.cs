@@ -106,7 +106,7 @@ namespace NORRAREL.SecurityCenter.Core
             {
                 if (!String.IsNullOrEmpty(authMenu.Url) && authMenu.Url != "/")
                 {
-                    allRights.Add(authMenu.Url, "");
+                    allRights[authMenu.Url] = "";
                 }
             }
             return allRights;
@@ -315,6 +315,8 @@ namespace NORRAREL.SecurityCenter.Core
                     }
                 }
             }
+            IsOffline = false;
+            IsOnLineLogin = true;
             OfflineLogger.WriteLog("【在线】本次使用在线登录");
             //--------------------离线登录
 
