@@ -39,7 +39,7 @@ namespace NORRAREL.SecurityCenter.Core
         }
 
         private IIdentity identity;
-        private IList<Guid> privilegeIds;
+        private IList<Guid> privilegeIds = new List<Guid>();
         private IDictionary<string, string> rightDictionary;
 
         /// <summary>
