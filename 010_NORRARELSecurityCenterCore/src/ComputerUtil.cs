@@ -222,7 +222,7 @@ namespace NORRAREL.SecurityCenter.Core
                 var mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
                 foreach (ManagementObject mo in mc.GetInstances())
                 {
-                    if ((bool)mo["IPEnabled"])
+                    if ((bool)mo["IPEnabled"] && !CheckIsIp(_stringIP))
                     {
                         var ipArr = (String[])mo["IPAddress"];
                         if (ipArr != null)
@@ -294,16 +294,19 @@ namespace NORRAREL.SecurityCenter.Core
             string result = "";
             try
             {
-                var str = WebRequest.Create("http://1212.ip138.com/ic.asp").GetResponse().GetResponseStream();
-                var sr = new StreamReader(str, Encoding.Default);
-                var all = sr.ReadToEnd();
+                using (var response = WebRequest.Create("http://1212.ip138.com/ic.asp").GetResponse())
+                using (var str = response.GetResponseStream())
+                using (var sr = new StreamReader(str, Encoding.Default))
+                {
+                    var all = sr.ReadToEnd();
 
-                int start = all.IndexOf("您的IP是：[", StringComparison.Ordinal) + 7;
-                int end = all.IndexOf("]", start, StringComparison.Ordinal);
-                result = all.Substring(start, end - start);
+                    int start = all.IndexOf("您的IP是：[", StringComparison.Ordinal) + 7;
+                    int end = all.IndexOf("]", start, StringComparison.Ordinal);
+                    result = all.Substring(start, end - start);
 
-                sr.Close();
-                str.Close();
+                    sr.Close();
+                    str.Close();
+                }
             }
             catch
             {
@@ -325,7 +328,7 @@ namespace NORRAREL.SecurityCenter.Core
 
                 foreach (NetworkInterface netCard in NetCardArr)
                 {
-                    if (netCard.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
+                    if (netCard.NetworkInterfaceType == NetworkInterfaceType.Ethernet && string.IsNullOrEmpty(tempIpAddr))
                     {
                         PhysicalAddress MacAddr = netCard.GetPhysicalAddress();
                         UnicastIPAddressInformationCollection IPCollection = netCard.GetIPProperties().UnicastAddresses;
