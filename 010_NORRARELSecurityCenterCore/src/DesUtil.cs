@@ -47,7 +47,8 @@ namespace NORRAREL.SecurityCenter.Core
             DES.Mode = CipherMode.CBC;
             DES.Padding = PaddingMode.PKCS7;
 
-            CryptoStream cryptStream = new CryptoStream(memStream, DES.CreateEncryptor(key, iv), CryptoStreamMode.Write);
+            ICryptoTransform encryptor = DES.CreateEncryptor(key, iv);
+            CryptoStream cryptStream = new CryptoStream(memStream, encryptor, CryptoStreamMode.Write);
             try
             {
                 cryptStream.Write(data, 0, data.Length);
@@ -58,6 +59,8 @@ namespace NORRAREL.SecurityCenter.Core
             {
                 cryptStream.Close();
                 memStream.Close();
+                encryptor.Dispose();
+                DES.Clear();
             }
             return encBytes;
         }
@@ -70,17 +73,23 @@ namespace NORRAREL.SecurityCenter.Core
             DES.Mode = CipherMode.CBC;
             DES.Padding = PaddingMode.PKCS7;
 
-            var cryptStream = new CryptoStream(memStream, DES.CreateDecryptor(key, iv), CryptoStreamMode.Read);
+            var decryptor = DES.CreateDecryptor(key, iv);
+            var cryptStream = new CryptoStream(memStream, decryptor, CryptoStreamMode.Read);
 
             try
             {
                 decBytes = new byte[data.Length];
-                cryptStream.Read(decBytes, 0, decBytes.Length);
+                int total = 0, read;
+                while (total < decBytes.Length && (read = cryptStream.Read(decBytes, total, decBytes.Length - total)) > 0)
+                    total += read;
+                System.Array.Resize(ref decBytes, total);
             }
             finally
             {
                 memStream.Close();
                 cryptStream.Close();
+                decryptor.Dispose();
+                DES.Clear();
             }
             return decBytes;
         }
