@@ -99,7 +99,7 @@ namespace NORRAREL.SecurityCenter.Component.RestClientProvider
             IDictionary<string, bool> rights = new Dictionary<string, bool>();
             postData.Add("url", url);
             BodyResponses< PageData<Object> > response = RestHttpUtil.SendPost <BodyResponses<PageData<Object>>>(postData, address + "/v1/Auth/HasFunctionRight", AuthManager.AuthTicket);
-            if (response.message == "success")
+            if (response.message == "success" && response.Data != null && response.Data.items != null)
             {
                 // Items arrive as untyped JSON objects, so each entry is read through dynamic
                 // indexing by the field names "key" and "right".
