@@ -167,7 +167,7 @@ namespace NORRAREL.SecurityCenter.Core
                     return result;
                 }
 
-                AuthManager.IsOnLineLogin = true;
+                AuthManager.IsOnLineLogin = false;
                 AuthManager.AuthMenus = data.AuthMenus;
                 AuthManager.AuthMenus = data.AuthMenus;
                 AuthManager.AuthTicket = data.AuthTicket;
