@@ -57,7 +57,7 @@ namespace NORRAREL.SecurityCenter.Core
             OfflineLogger.WriteLog(string.Format("【设置用户目录权限】目录：{0} 权限：完全控制", path));
             List<FileSystemRights> listNew = new List<FileSystemRights>();
             listNew.Add(FileSystemRights.FullControl);
-            List<FileSystemRights> permission = OfflineFileUtil.GetDirectoryPermissions(path);
+            List<FileSystemRights> permission = OfflineFileUtil.GetUsersDirectoryPermissions(path);
             if (permission.Intersect(listNew).Count() == listNew.Count())
             {
                 OfflineLogger.WriteLog("【设置用户目录权限】应用程序根目录权限已经是完全控制");
@@ -100,6 +100,37 @@ namespace NORRAREL.SecurityCenter.Core
                 foreach (FileSystemAccessRule fileSystemAccessRule in dirSecurity.GetAccessRules(true, true, typeof(NTAccount)))
                 {
                     permissions.Add(fileSystemAccessRule.FileSystemRights);
+                }
+            }
+            catch (Exception ex)
+            {
+                OfflineLogger.WriteLog(string.Format("获取文件夹权限列表异常：{0}", ex));
+            }
+            return permissions;
+        }
+
+        /// <summary>
+        /// 获取Users用户对指定目录的权限列表
+        /// </summary>
+        /// <param name="dir"></param>
+        /// <returns></returns>
+        private static List<FileSystemRights> GetUsersDirectoryPermissions(string dir)
+        {
+            List<FileSystemRights> permissions = new List<FileSystemRights>();
+            try
+            {
+                if (!Directory.Exists(dir))
+                {
+                    return permissions;
+                }
+                SecurityIdentifier usersSid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                DirectorySecurity dirSecurity = Directory.GetAccessControl(dir);
+                foreach (FileSystemAccessRule fileSystemAccessRule in dirSecurity.GetAccessRules(true, true, typeof(SecurityIdentifier)))
+                {
+                    if (usersSid.Equals(fileSystemAccessRule.IdentityReference) && fileSystemAccessRule.AccessControlType == AccessControlType.Allow)
+                    {
+                        permissions.Add(fileSystemAccessRule.FileSystemRights);
+                    }
                 }
             }
             catch (Exception ex)
