@@ -150,6 +150,8 @@ namespace NORRAREL.SecurityCenter.Core
             {
                 webResponse = (HttpWebResponse)webRequest.GetResponse();
                 Console.WriteLine(webResponse.StatusCode);
+                streamReader = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8);
+                result = streamReader.ReadToEnd();
             }
             catch (Exception ex)
             {
@@ -234,6 +236,7 @@ namespace NORRAREL.SecurityCenter.Core
                 {
                     code = Convert.ToInt32(response.StatusCode);
                     result = string.Format("http响应码：{0}======异常信息:{1}", code, ex.ToString());
+                    response.Close();
                 }
                 else if (RestHttpTemplate.CheckServerDisconnect(ex))
                 {
