@@ -156,6 +156,8 @@ namespace NORRAREL.SecurityCenter.Core
             }
             catch (Exception ex)
             {
+                if (response != null)
+                    response.Close();
                 throw new Exception("连接服务器失败,失败原因：" + ex.Message);
             }
 
@@ -215,8 +217,8 @@ namespace NORRAREL.SecurityCenter.Core
                     {
                         if (seconds == 0)
                             process.WaitForExit();//等待程序执行完退出进程
-                        else
-                            process.WaitForExit(seconds); //等待N毫秒，没有执行完，则终止掉
+                        else if (!process.WaitForExit(seconds * 1000)) //等待N秒，没有执行完，则终止掉
+                            process.Kill();
                         output = process.StandardOutput.ReadToEnd();//读取进程的输出
                     }
                 }
