@@ -53,7 +53,7 @@ namespace NORRAREL.SecurityCenter.Core
             IsSecret = ServiceSettings.GetAttribute(node, "isSecret", false);
             ServiceAddress = ServiceSettings.GetAttribute(node, "serviceAddress", "", IsSecret);
             KeepAliveTimeout = ServiceSettings.GetAttribute(node, "keepAliveTimeout", 1000000);
-            Timeout = ServiceSettings.GetAttribute(node, "serviceAddress", 1000000);
+            Timeout = ServiceSettings.GetAttribute(node, "timeout", 1000000);
             IpAddress = ServiceSettings.GetAttribute(node, "ipAddress", "", IsSecret);
             UseIpStatus = new UseIpStatus(!string.IsNullOrWhiteSpace(IpAddress));
         }
@@ -64,7 +64,7 @@ namespace NORRAREL.SecurityCenter.Core
         {
             get
             {
-                return UseIpStatus.UseIp ? IpAddress : serviceAddress;
+                return UseIpStatus != null && UseIpStatus.UseIp ? IpAddress : serviceAddress;
             }
             set
             {
@@ -100,15 +100,18 @@ namespace NORRAREL.SecurityCenter.Core
                 if (HasIp && value)
                 {
                     var delay = useIpSeconds;
-                    timer = new System.Threading.Timer(state =>
+                    timer?.Dispose();
+                    System.Threading.Timer current = null;
+                    current = new System.Threading.Timer(state =>
                     {
-                        if ((int)state - 1 < 1)
+                        if (--delay < 1)
                         {
                             _useip = false;
-                            timer.Dispose();
-                            timer = null;
+                            current.Dispose();
+                            if (timer == current) timer = null;
                         }
                     }, delay, 0, 1000);
+                    timer = current;
                 }
                 _useip = HasIp && value;
             }
