@@ -22,11 +22,11 @@ namespace NORRAREL.SecurityCenter.Core
         {
             KeepAliveTimeout = 1000000;
             Timeout = 1000000;
-            ServiceName = ServiceSettings.GetAttribute(node, "name", "");
+            ServiceName = ServiceSettings.GetAttribute(node, "serviceName", "");
             IsSecret = ServiceSettings.GetAttribute(node, "isSecret", false);
             ServiceAddress = ServiceSettings.GetAttribute(node, "serviceAddress", "", IsSecret);
             KeepAliveTimeout = ServiceSettings.GetAttribute(node, "timeoutInMinutes", 1000000);
-            Timeout = ServiceSettings.GetAttribute(node, "serviceAddress", 1000000);
+            Timeout = ServiceSettings.GetAttribute(node, "timeout", 1000000);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
