@@ -33,12 +33,13 @@ namespace NORRAREL.SecurityCenter.Core
                 authTicket = string.Empty;
             }
             HproseHttpClient hhc = null;
+            string clientKey = serviceName + "|" + authTicket;
 
             lock(PadLock)
             {
-                if(ClientFactories.ContainsKey(serviceName))
+                if(ClientFactories.ContainsKey(clientKey))
                 { 
-                    hhc = ClientFactories[serviceName];
+                    hhc = ClientFactories[clientKey];
                 }
             }
 
@@ -50,7 +51,7 @@ namespace NORRAREL.SecurityCenter.Core
 
                 lock(PadLock)
                 {
-                    ClientFactories[serviceName] = hhc;
+                    ClientFactories[clientKey] = hhc;
                 }
             }
 
