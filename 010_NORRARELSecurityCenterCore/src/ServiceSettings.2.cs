@@ -261,7 +261,7 @@ namespace NORRAREL.SecurityCenter.Core
             foreach (XmlNode node in savedServicesList)
             {
                 string serviceName = GetAttribute(node, "serviceName", "");
-                if (SavedSettings.ContainsKey(serviceName))
+                if (!SavedSettings.ContainsKey(serviceName))
                     nodesToRemove.Add(node);
             }
             foreach (XmlNode node in nodesToRemove)
