@@ -242,7 +242,7 @@ namespace NORRAREL.SecurityCenter.Core
             {
                 var xmlNode = (XmlNode)n;
                 var serviceName = GetAttribute(xmlNode, "serviceName", Missing);
-                if (SavedSettings.ContainsKey(serviceName))
+                if (!SavedSettings.ContainsKey(serviceName))
                     removeList.Add(xmlNode);
             }
 
@@ -254,7 +254,7 @@ namespace NORRAREL.SecurityCenter.Core
 
             foreach (ServiceElement serviceElement in _savedServices.Values)
             {
-                var searchString = "ServiceSettings[@name='" + serviceElement.ServiceName.Replace("'", "&apos;") + "']";
+                var searchString = "ServiceSettings[@serviceName='" + serviceElement.ServiceName.Replace("'", "&apos;") + "']";
 
                 var node = _rootNode.SelectSingleNode(searchString);
 
