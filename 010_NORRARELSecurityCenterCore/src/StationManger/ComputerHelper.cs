@@ -178,7 +178,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		{
 			try
 			{
-				ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("Select * from Win32_DiskDrive", "SELECT * FROM Win32_DiskDriveToDiskPartition");
+				ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("root\\CIMV2", "Select * from Win32_DiskDrive");
 				StringBuilder stringBuilder = new StringBuilder();
 				using (ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = managementObjectSearcher.Get().GetEnumerator())
 				{
@@ -313,14 +313,16 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			string text = "";
 			try
 			{
-				Stream responseStream = WebRequest.Create("http://iframe.ip138.com/ic.asp").GetResponse().GetResponseStream();
-				StreamReader streamReader = new StreamReader(responseStream, Encoding.Default);
-				string text2 = streamReader.ReadToEnd();
-				int num = text2.IndexOf("[", StringComparison.Ordinal) + 7;
-				int num2 = text2.IndexOf("]", num, StringComparison.Ordinal);
-				text = text2.Substring(num, num2 - num);
-				streamReader.Close();
-				responseStream.Close();
+				using (Stream responseStream = WebRequest.Create("http://iframe.ip138.com/ic.asp").GetResponse().GetResponseStream())
+				using (StreamReader streamReader = new StreamReader(responseStream, Encoding.Default))
+				{
+					string text2 = streamReader.ReadToEnd();
+					int num = text2.IndexOf("[", StringComparison.Ordinal) + 7;
+					int num2 = text2.IndexOf("]", num, StringComparison.Ordinal);
+					text = text2.Substring(num, num2 - num);
+					streamReader.Close();
+					responseStream.Close();
+				}
 			}
 			catch
 			{
