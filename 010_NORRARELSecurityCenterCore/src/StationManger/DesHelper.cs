@@ -83,7 +83,8 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
 			tripleDESCryptoServiceProvider.Mode = CipherMode.CBC;
 			tripleDESCryptoServiceProvider.Padding = PaddingMode.PKCS7;
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateEncryptor(key, iv), CryptoStreamMode.Write);
+			ICryptoTransform encryptor = tripleDESCryptoServiceProvider.CreateEncryptor(key, iv);
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
 			try
 			{
 				cryptoStream.Write(data, 0, data.Length);
@@ -94,6 +95,8 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			{
 				cryptoStream.Close();
 				memoryStream.Close();
+				encryptor.Dispose();
+				tripleDESCryptoServiceProvider.Clear();
 			}
 			return result;
 		}
@@ -106,7 +109,8 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
 			tripleDESCryptoServiceProvider.Mode = CipherMode.CBC;
 			tripleDESCryptoServiceProvider.Padding = PaddingMode.PKCS7;
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateDecryptor(key, iv), CryptoStreamMode.Read);
+			ICryptoTransform decryptor = tripleDESCryptoServiceProvider.CreateDecryptor(key, iv);
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 			try
 			{
 				result = new byte[data.Length];
@@ -117,6 +121,8 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			{
 				memoryStream.Close();
 				cryptoStream.Close();
+				decryptor.Dispose();
+				tripleDESCryptoServiceProvider.Clear();
 			}
 			return result;
 		}
