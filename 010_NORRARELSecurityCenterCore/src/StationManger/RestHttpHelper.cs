@@ -173,13 +173,15 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
             }
             catch (Exception ex)
             {
+                if (response != null)
+                    response.Close();
                 throw new Exception("响应数据流处理失败:" + ex.Message);
             }
 
             try
             {
                 resultString = DesHelper.DesDecode(resultStr);
-                resultString = System.Text.RegularExpressions.Regex.Replace(resultString, @"\s*", "");
+                resultString = resultString.Trim();
             }
             catch (Exception ex)
             {
