@@ -139,7 +139,7 @@ namespace NORRAREL.Framework.Cef.Core
                 }
                 // Puts the form flush with the right and bottom edges of the working area; for
                 // example, a 1920x1040 area and the 362x303 size give Location (1558, 737).
-                Point amendmentHeight = new Point(Screen.PrimaryScreen.WorkingArea.Width - this.Width, Screen.PrimaryScreen.WorkingArea.Height - this.Height);
+                Point amendmentHeight = new Point(Screen.PrimaryScreen.WorkingArea.Right - this.Width, Screen.PrimaryScreen.WorkingArea.Bottom - this.Height);
                 this.PointToScreen(amendmentHeight);
                 this.Location = amendmentHeight;
 
@@ -214,7 +214,7 @@ namespace NORRAREL.Framework.Cef.Core
                 Graphics g = e.Graphics;
                 // With the 362x303 size, the band starts at (1, 200) and is 360 by 80: one pixel
                 // in from each side and 23 pixels above the bottom.
-                SolidBrush solidBrush = new SolidBrush(Color.FromArgb(100, 255, 255, 255));//设置背景,透明度为100  
+                using (SolidBrush solidBrush = new SolidBrush(Color.FromArgb(100, 255, 255, 255)))//设置背景,透明度为100  
                 g.FillRectangle(solidBrush, new Rectangle(new Point(1, this.Height - 103), new Size(this.Width - 2, 80)));
             }
             catch (Exception ex)
