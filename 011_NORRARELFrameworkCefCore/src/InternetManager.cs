@@ -14,6 +14,7 @@ using System.Runtime.InteropServices;
 
 namespace NORRAREL.Framework.Cef.Core
 {
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public class InternetProxyInfo
     {
         public InternetOpenType AccessType;
