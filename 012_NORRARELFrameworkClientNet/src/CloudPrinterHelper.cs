@@ -75,13 +75,13 @@ namespace NORRAREL.Framework.Client.Net
             //构建连接失败后重试3次
             int openTime = 0;
             // At most four passes, with openTime running from 0 to 3. Sleeps of 0, 100, 200 and
-            // 300 ms happen only while the state is Closed, so the wait totals at most 600 ms, and
+            // 300 ms happen while the state is not Open, so the wait totals at most 600 ms, and
             // the method returns even if still unconnected.
             while (!wsConnected && openTime <= 3)
             {
                 try
                 {
-                    if (socket.State == WebSocketState.Closed)
+                    if (socket.State != WebSocketState.Open)
                     {
                         Thread.Sleep(openTime * 100);
                     }
@@ -133,7 +133,7 @@ namespace NORRAREL.Framework.Client.Net
         /// <param name="msg">json字符串</param>
         public void Send(string msg)
         {
-            if (wsConnected && WebSocket.State == WebSocketState.Open)
+            if (WebSocket.State == WebSocketState.Open && wsConnected)
             {
                 WebSocket.Send(msg);
             }
