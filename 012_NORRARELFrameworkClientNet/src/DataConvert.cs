@@ -28,7 +28,7 @@ namespace NORRAREL.Framework.Client.Net
                 {
                     pro.SetValue(type, header.Value, null);
                 }
-                strReq = strReq + header.PadStr + pro.Name + "=" + Convert.ToString(pro.GetValue(type, null));
+                strReq = strReq + header.PadStr + pro.Name + "=" + Uri.EscapeDataString(Convert.ToString(pro.GetValue(type, null)));
             }
 
             return strReq;
