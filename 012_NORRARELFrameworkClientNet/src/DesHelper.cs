@@ -103,8 +103,11 @@ namespace NORRAREL.Framework.Client.Net
                 des.CreateDecryptor(key, iv), CryptoStreamMode.Read);
             try
             {
-                bOut = new byte[data.Length];
-                cs.Read(bOut, 0, bOut.Length);
+                byte[] buffer = new byte[data.Length];
+                int total = 0, read;
+                while ((read = cs.Read(buffer, total, buffer.Length - total)) > 0) total += read;
+                bOut = new byte[total];
+                Array.Copy(buffer, bOut, total);
             }
             finally
             {
