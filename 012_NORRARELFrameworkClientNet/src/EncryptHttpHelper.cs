@@ -155,7 +155,7 @@ namespace NORRAREL.Framework.Client.Net
                             throw new Exception("HTTP通讯上传文件接口路径不存在错误,具体路径为:" + item);
                         }
 
-                        using (System.IO.FileStream fileStream = new System.IO.FileStream(item, System.IO.FileMode.Open))
+                        using (System.IO.FileStream fileStream = new System.IO.FileStream(item, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
                             int num;
                             while ((num = fileStream.Read(array, 0, array.Length)) != 0)
@@ -209,6 +209,7 @@ namespace NORRAREL.Framework.Client.Net
                     }
                     catch (Exception ex)
                     {
+                        (ex as WebException)?.Response?.Close();
                         throw new Exception("HTTP通讯上传文件接口获取响应数据错误,错误原因:", ex);
                     }
                 }
@@ -323,11 +324,13 @@ namespace NORRAREL.Framework.Client.Net
                 }
                 else
                 {
+                    response.Close();
                     throw new Exception("连接服务器失败,失败状态" + response.StatusCode);
                 }
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 throw new Exception("HTTP通讯接收服务器信息失败,错误原因:" + ex.Message + "；CurTime:" + ShaHelper.GetTimeStamp(CurTime), ex);
             }
 
@@ -471,11 +474,13 @@ namespace NORRAREL.Framework.Client.Net
                 }
                 else
                 {
+                    response.Close();
                     throw new Exception("连接服务器失败,失败状态" + response.StatusCode);
                 }
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 throw new Exception("HTTP通讯接收服务器信息失败,错误原因:" + ex.Message + "；CurTime:" + ShaHelper.GetTimeStamp(CurTime), ex);
             }
 
@@ -621,11 +626,13 @@ namespace NORRAREL.Framework.Client.Net
                 }
                 else
                 {
+                    response.Close();
                     throw new Exception("连接服务器失败,失败状态" + response.StatusCode);
                 }
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 throw new Exception("HTTP通讯接收服务器信息失败,错误原因:" + ex.Message + "；CurTime:" + ShaHelper.GetTimeStamp(CurTime), ex);
             }
 
@@ -777,11 +784,13 @@ namespace NORRAREL.Framework.Client.Net
                 }
                 else
                 {
+                    response.Close();
                     throw new Exception("连接服务器失败,失败状态：" + response.StatusCode);
                 }
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 throw new Exception("HTTP通讯接收服务器信息失败,错误原因:" + ex.Message, ex);
             }
 
