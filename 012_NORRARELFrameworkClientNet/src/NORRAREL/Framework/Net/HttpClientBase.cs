@@ -39,11 +39,14 @@ namespace NORRAREL.Framework.Net
                 // A non-HTTP URL makes this cast yield null, and the exception that RequestBefore
                 // then raises is wrapped like any other failure.
                 var httpWebRequest = WebRequest.Create(posturl) as HttpWebRequest;
-                var httpWebResponse = RequestBefore(httpWebRequest, postdata);
-                return ResponseAfter<BodyResponse<TReturn>>(httpWebResponse);
+                using (var httpWebResponse = RequestBefore(httpWebRequest, postdata))
+                {
+                    return ResponseAfter<BodyResponse<TReturn>>(httpWebResponse);
+                }
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 // Every failure, including a WebException from GetResponse, surfaces as a plain
                 // Exception with this prefix, keeping the original as the inner exception.
                 throw new Exception("HTTP通讯错误,错误原因:" + ex.Message, ex);
