@@ -72,7 +72,7 @@ namespace NORRAREL.SubSystem.Common
                     }
                     if ((i == (count - 1)) && (queryString[i] == '&'))
                     {
-                        result[str] = string.Empty;
+                        result[null] = string.Empty;
                     }
                 }
             }
@@ -81,7 +81,7 @@ namespace NORRAREL.SubSystem.Common
 
         public static string MyUrlDeCode(string str, Encoding encoding)
         {
-            if (encoding == null)
+            if (encoding == null && str != null)
             {
                 Encoding utf8 = Encoding.UTF8;
                 // Decodes as UTF-8 and encodes again, upper-casing the result because HttpUtility
