@@ -205,6 +205,7 @@ namespace NORRAREL.Framework.Client.Net
                 }
                 catch (Exception ex)
                 {
+                    (ex as WebException)?.Response?.Close();
                     // After any WebException, including an error status, the optional hook may
                     // resend the request and body, and its text becomes the result.
                     // HandleException is still called afterwards with the original exception.
@@ -397,6 +398,7 @@ namespace NORRAREL.Framework.Client.Net
                 }
                 catch (Exception ex)
                 {
+                    (ex as WebException)?.Response?.Close();
                     if (ex is WebException && RetryRequestWithIpAddress != null)
                     {
                         result = RetryRequestWithIpAddress.Invoke(request, postData);
@@ -598,6 +600,7 @@ namespace NORRAREL.Framework.Client.Net
             }
             catch (Exception e)
             {
+                (e as WebException)?.Response?.Close();
                 returnData = string.Format("POST调用异常:{0}", e);
             }
             finally
