@@ -19,6 +19,8 @@ namespace NORRAREL.Framework.Client.Net
             string key = modelName + "_" + serviceInterfaceTypeName;
 
             ChannelFactory<TChannel> channelFactory = null;
+            lock (syncHelper)
+            {
             if (channelFactories.ContainsKey(key))
             {
                 channelFactory = channelFactories[key] as ChannelFactory<TChannel>;
@@ -46,6 +48,7 @@ namespace NORRAREL.Framework.Client.Net
                 {
                     channelFactories[key] = channelFactory;
                 }
+            }
             }
 
             return channelFactory;
