@@ -36,6 +36,10 @@ namespace NORRAREL.Framework.Client.Net
                 {
                     (channel as System.ServiceModel.ICommunicationObject).Abort();
                 }
+                else
+                {
+                    (channel as System.ServiceModel.ICommunicationObject).Abort();
+                }
                 if (ex.InnerException != null)
                 {
                     methodReturnMessage = new ReturnMessage(ex.InnerException, methodCallMessage);
