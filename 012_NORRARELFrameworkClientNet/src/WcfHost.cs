@@ -62,17 +62,17 @@ namespace NORRAREL.Framework.Client.Net
             throttlingBehavior.MaxConcurrentInstances = 500;
             throttlingBehavior.MaxConcurrentSessions = 200;
 
-            //添加返回详细的错误信息
+            //不返回详细的错误信息
             ServiceDebugBehavior debugBehavior = host.Description.Behaviors.Find<ServiceDebugBehavior>();
             if (debugBehavior == null)
             {
-                host.Description.Behaviors.Add(new ServiceDebugBehavior { IncludeExceptionDetailInFaults = true });
+                host.Description.Behaviors.Add(new ServiceDebugBehavior { IncludeExceptionDetailInFaults = false });
             }
             else
             {
-                if (!debugBehavior.IncludeExceptionDetailInFaults)
+                if (debugBehavior.IncludeExceptionDetailInFaults)
                 {
-                    debugBehavior.IncludeExceptionDetailInFaults = true;
+                    debugBehavior.IncludeExceptionDetailInFaults = false;
                 }
             }
             return host;
@@ -130,17 +130,17 @@ namespace NORRAREL.Framework.Client.Net
             throttlingBehavior.MaxConcurrentInstances = 500;
             throttlingBehavior.MaxConcurrentSessions = 200;
 
-            //添加返回详细的错误信息
+            //不返回详细的错误信息
             ServiceDebugBehavior debugBehavior = host.Description.Behaviors.Find<ServiceDebugBehavior>();
             if (debugBehavior == null)
             {
-                host.Description.Behaviors.Add(new ServiceDebugBehavior { IncludeExceptionDetailInFaults = true });
+                host.Description.Behaviors.Add(new ServiceDebugBehavior { IncludeExceptionDetailInFaults = false });
             }
             else
             {
-                if (!debugBehavior.IncludeExceptionDetailInFaults)
+                if (debugBehavior.IncludeExceptionDetailInFaults)
                 {
-                    debugBehavior.IncludeExceptionDetailInFaults = true;
+                    debugBehavior.IncludeExceptionDetailInFaults = false;
                 }
             }
             return host;
