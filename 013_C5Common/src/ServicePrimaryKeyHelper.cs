@@ -8,7 +8,12 @@ namespace C5.Common
         public static string ServiceId {
 
             get {
-                return AuthManager.AuthUserInfo.LoginName + DateTime.Now.ToString("yyyyMMddHHmmss") + random.Next(111111, 999999);
+                int next;
+                lock (random)
+                {
+                    next = random.Next(111111, 999999);
+                }
+                return AuthManager.AuthUserInfo.LoginName + DateTime.Now.ToString("yyyyMMddHHmmss") + next;
             }
         }
     }
