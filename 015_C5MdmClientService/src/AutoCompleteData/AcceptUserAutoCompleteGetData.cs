@@ -33,7 +33,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
