@@ -16,7 +16,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
 
             if (datatable == null)
@@ -38,9 +38,9 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
                 var retVal = new DataView(datatable);
 
                 //查找的过滤条件定义(like)
-                retVal.RowFilter = "(areacode like '" + keyValue
-                + "' or areaname like '" + keyValue
-                + "') ";
+                retVal.RowFilter = "(areacode like '%" + keyValue
+                + "%' or areaname like '%" + keyValue
+                + "%') ";
                 return retVal;
             }
             catch (Exception ex)
