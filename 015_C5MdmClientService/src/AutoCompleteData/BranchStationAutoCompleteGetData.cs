@@ -9,6 +9,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
     public class BranchStationAutoCompleteGetData:IAutoCompleteGetData
     {
         private DataTable datatable;
+        private DataTable userDatatable;
 
         [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource(string keyValue)
         {
@@ -18,7 +19,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             }
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
@@ -39,11 +40,11 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
 
         [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource()
         {
-            if (datatable == null)
+            if (userDatatable == null)
             {
-                datatable = UserDataService.FindUser();
+                userDatatable = UserDataService.FindUser();
             }
-            return datatable.DefaultView;
+            return userDatatable.DefaultView;
         }
 
 
