@@ -16,7 +16,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
@@ -26,12 +26,12 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
                     return null;
                 }
                 var mappings = new Dictionary<string, string>();
-                mappings.Add("CODE", "CODE");
-                mappings.Add("DISPLAYNAME", "DISPLAYNAME");
+                mappings.Add("Code", "CODE");
+                mappings.Add("Name", "DISPLAYNAME");
                 if (values == null || values.Count() == 0)
                 {
                     datatable = new DataTable();
-                    foreach (var key in mappings.Keys)
+                    foreach (var key in mappings.Values)
                     {
                         datatable.Columns.Add(key);
                     }
@@ -44,7 +44,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 DataView dv = new DataView(datatable);
-                dv.RowFilter = @"NWCODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%' OR NAMEINITIAL LIKE'%%'";
+                dv.RowFilter = @"CODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%'";
 
                 return dv;
             }
@@ -70,7 +70,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
@@ -81,12 +81,12 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
                     return null;
                 }
                 var mappings = new Dictionary<string, string>();
-                mappings.Add("CODE", "CODE");
-                mappings.Add("DISPLAYNAME", "DISPLAYNAME");
+                mappings.Add("Code", "CODE");
+                mappings.Add("Name", "DISPLAYNAME");
                 if (values == null || values.Count() == 0)
                 {
                     datatable = new DataTable();
-                    foreach (var key in mappings.Keys)
+                    foreach (var key in mappings.Values)
                     {
                         datatable.Columns.Add(key);
                     }
@@ -99,7 +99,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 DataView dv = new DataView(datatable);
-                dv.RowFilter = @"NWCODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%' OR NAMEINITIAL LIKE'%%'";
+                dv.RowFilter = @"CODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%'";
 
                 return dv;
             }
