@@ -12,14 +12,14 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetDataSource(string keyValue)
         {
-            if (Regex.IsMatch(keyValue, "^[0-9]*"))
+            if (Regex.IsMatch(keyValue, "^[0-9]*$"))
             {
                 return null;
             }
 
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
 
 
@@ -39,9 +39,9 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
                 var retVal = new DataView(datatable);
 
                 //查找的过滤条件定义(like)
-                retVal.RowFilter = "(customercode like '" + keyValue
-                + "' or customername like '" + keyValue
-                + "') ";
+                retVal.RowFilter = "(customercode like '%" + keyValue
+                + "%' or customername like '%" + keyValue
+                + "%') ";
                 return retVal;
 
             }
