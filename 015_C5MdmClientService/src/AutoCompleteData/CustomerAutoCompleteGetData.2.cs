@@ -53,7 +53,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (datatable == null)
             {
-                datatable = OrgDataService.FindAllProvManage();
+                datatable = OrgDataService.FindAllProvManageTransfer();
             }
             return datatable.DefaultView;
         }
@@ -95,7 +95,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         public object GetDataSource(string keyValue)
         {
             //数字不处理
-            if (System.Text.RegularExpressions.Regex.IsMatch(keyValue, "^[0-9]{0,}$"))
+            if (!string.IsNullOrEmpty(keyValue) && System.Text.RegularExpressions.Regex.IsMatch(keyValue, "^[0-9]{0,}$"))
             {
                 return null;
             }
