@@ -9,6 +9,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
     public class ManageStationAutoCompleteGetData:IAutoCompleteGetData
     {
         private DataTable datatable;
+        private DataTable userDatatable;
 
         [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource(string keyValue)
         {
@@ -20,6 +21,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             {
                 keyValue = keyValue.Trim();
             }
+            keyValue = keyValue.Replace("'", "''");
             if (datatable == null)
             {
                 datatable = OrgDataService.FindManageOrg();
@@ -39,11 +41,11 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
 
         [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource()
         {
-            if (datatable == null)
+            if (userDatatable == null)
             {
-                datatable = UserDataService.FindUser();
+                userDatatable = UserDataService.FindUser();
             }
-            return datatable.DefaultView;
+            return userDatatable.DefaultView;
         }
 
 
