@@ -18,7 +18,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             }
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
@@ -27,7 +27,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 DataView dv = new DataView(datatable);
-                dv.RowFilter = @"NWCODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%' OR PINYIN LIKE'%" + keyValue + @"%' OR NAMEINITIAL LIKE'%" + keyValue + @"%' OR FALLNAME LIKE'%%'";
+                dv.RowFilter = @"NWCODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%' OR PINYIN LIKE'%" + keyValue + @"%' OR NAMEINITIAL LIKE'%" + keyValue + @"%' OR FALLNAME LIKE'%" + keyValue + @"%'";
                 return dv;
             }
             catch(System.Exception ex)
