@@ -12,6 +12,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
     public class NewDownStationAutoCompleteGetData : IAutoCompleteGetData
     {
         private DataTable datatable;
+        private DataTable downStationTable;
         private readonly string orgCode;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -26,7 +27,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             if (Regex.IsMatch(keyValue, @"[^\x00-\xff]+")) return null;
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
@@ -54,11 +55,11 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetDataSource()
         {
-            if (datatable == null)
+            if (downStationTable == null)
             {
-                datatable = OrgDataService.FindDownStation(orgCode);
+                downStationTable = OrgDataService.FindDownStation(orgCode);
             }
-            return datatable.DefaultView;
+            return downStationTable.DefaultView;
         }
     }
 }
