@@ -33,7 +33,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
 
             try
             {
-                var dataview = new DataView(datatable) {RowFilter = @"SN='" + keyValue + "'"};
+                var dataview = new DataView(datatable) {RowFilter = @"SN='" + keyValue.Replace("'", "''") + "'"};
                 return dataview;
             }
             catch (Exception ex)
