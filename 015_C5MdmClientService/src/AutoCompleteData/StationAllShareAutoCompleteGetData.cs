@@ -18,7 +18,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             }
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
@@ -41,7 +41,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (datatable == null)
             {
-                datatable = UserDataService.FindUser();
+                datatable = OrgDataService.FindOrgAllShare();
             }
             return datatable.DefaultView;
         }
