@@ -47,7 +47,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         {
             if (datatable == null)
             {
-                datatable = UserDataService.FindUser();
+                datatable = OrgDataService.FindOrg();
             }
             return datatable.DefaultView;
         }
