@@ -13,14 +13,14 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         public object GetDataSource(string keyValue)
         {
 
-            if (Regex.IsMatch(keyValue, "^[0-9]*"))
+            if (Regex.IsMatch(keyValue, "^[0-9]*$"))
             {
                 return null;
             }
 
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
 
             if (datatable == null)
@@ -34,9 +34,9 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
                 var retVal = new DataView(datatable);
 
                 //查找的过滤条件定义(like)
-                retVal.RowFilter = "(mobile like '" + keyValue
-                + "' or name like '" + keyValue
-                + "') and isvalid>0";
+                retVal.RowFilter = "(mobile like '%" + keyValue
+                + "%' or name like '%" + keyValue
+                + "%') and isvalid>0";
                 return retVal;
             }
             catch (Exception ex)
