@@ -10,17 +10,18 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
     public class TransferAutoCompleteGetData : IAutoCompleteGetData
     {
         private DataTable datatable;
+        private DataTable downStationTable;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetDataSource(string keyValue)
         {
-            if (Regex.IsMatch(keyValue, "^[0-9]*"))
+            if (Regex.IsMatch(keyValue, "^[0-9]+$"))
             {
                 return null;
             }
 
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
 
             if (datatable == null)
@@ -31,7 +32,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 var view = new DataView(datatable);
-                view.RowFilter = "(code like '" + keyValue + "' or name like '" + keyValue + "' or nameaptext like '" + keyValue + "' or namepytext like '" + keyValue + "') and isvalid>0 ";
+                view.RowFilter = "(code like '%" + keyValue + "%' or name like '%" + keyValue + "%' or nameaptext like '%" + keyValue + "%' or namepytext like '%" + keyValue + "%') and isvalid>0 ";
                 return view;
             }
             catch (Exception ex)
@@ -44,11 +45,11 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetDataSource()
         {
-            if (datatable == null)
+            if (downStationTable == null)
             {
-                datatable = OrgDataService.FindDownStation(AuthManager.AuthUserInfo.StationId);
+                downStationTable = OrgDataService.FindDownStation(AuthManager.AuthUserInfo.StationId);
             }
-            return datatable.DefaultView;
+            return downStationTable.DefaultView;
         }
     }
 }
