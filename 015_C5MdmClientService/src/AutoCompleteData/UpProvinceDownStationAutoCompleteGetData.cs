@@ -18,7 +18,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             }
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
