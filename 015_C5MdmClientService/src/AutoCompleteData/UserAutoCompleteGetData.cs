@@ -12,14 +12,14 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetDataSource(string keyValue)
         {
-            if (Regex.IsMatch(keyValue, "^[0-9]*"))
+            if (Regex.IsMatch(keyValue, "^[0-9]+$"))
             {
                 return null;
             }
 
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
 
             if (datatable == null)
@@ -30,7 +30,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 var view = new DataView(datatable);
-                view.RowFilter = "(loginname like '" + keyValue + "' or chname like '" + keyValue + "' or autocode like '" + keyValue + "') and isvalid>0 ";
+                view.RowFilter = "(loginname like '%" + keyValue + "%' or chname like '%" + keyValue + "%' or autocode like '%" + keyValue + "%') and isvalid>0 ";
                 return view;
             }
             catch (Exception ex)
