@@ -25,7 +25,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
 
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             datatable = ServiceInvoker.Invoke<C5.Mdm.Service.Contract.IMdmStationCodeAllUserService, DataTable>(service =>
             {
@@ -36,7 +36,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 var view = new DataView(datatable);
-                view.RowFilter = "(code like '" + keyValue + "' or username like '" + keyValue + "' or autocode like '" + keyValue + "') and isvalid>0 ";
+                view.RowFilter = "(code like '%" + keyValue + "%' or username like '%" + keyValue + "%' or autocode like '%" + keyValue + "%') and isvalid>0 ";
                 return view;
             }
             catch (Exception ex)
