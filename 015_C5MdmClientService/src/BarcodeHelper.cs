@@ -434,14 +434,15 @@ namespace C5.Mdm.Client.Service
                                 list.Add(info);
                             }
                         }
-                        barcodeList = Sort(list);
+                        Sort(list);
                         foreach (ScanRuleInfo info2 in CommonDataService.FindScanRole())
                         {
                             if (string.IsNullOrEmpty(info2.Prefix))
                             {
-                                barcodeList.Add(info2);
+                                list.Add(info2);
                             }
                         }
+                        barcodeList = list;
                     }
                     catch (Exception exception)
                     {
