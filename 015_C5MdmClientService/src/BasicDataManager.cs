@@ -49,7 +49,7 @@ namespace C5.Mdm.Client.Service
                 if (type == BasicDataType.JGZXKH)
                 {
                     string noneNewDownload = C5.Common.Client.SystemData.GetStringValue("网络配置", "网点客户资料不更新");
-                    if (noneNewDownload == "否")
+                    if (noneNewDownload == "是")
                     {
                         OnDownloadChanged("配置：网点客户资料不更新,更新跳过");
                     }
