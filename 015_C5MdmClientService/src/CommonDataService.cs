@@ -123,16 +123,21 @@ namespace C5.Mdm.Client.Service
         /// <returns></returns>
         public static DataTable FindDetailEffective(EffectiveType type, List<string> filterList, bool isAddDefaultValue)
         {
-            DataTable table = FindEffectiveType().Copy();
+            DataTable table = FindEffectiveType();
             if (table == null)
             {
                 return null;
             }
+            table = table.Copy();
             if (isAddDefaultValue)
             {
                 var NewRow = table.NewRow();
                 NewRow["CODE"] = "-1";
                 NewRow["NAME"] = "全部";
+                if (EffectiveType.All != type)
+                {
+                    NewRow["ULTIMATE"] = type.ToString().ToUpper();
+                }
                 table.Rows.InsertAt(NewRow, 0);
             }
 
@@ -148,9 +153,8 @@ namespace C5.Mdm.Client.Service
                 table.PrimaryKey = new DataColumn[] { table.Columns["CODE"], table.Columns["ULTIMATE"] };
                 foreach (var item in filterList)
                 {
-                    //根据主键查找对应的行
-                    DataRow dr = table.Rows.Find(item);
-                    if (dr != null)
+                    //根据CODE查找对应的行
+                    foreach (DataRow dr in table.Select("CODE = '" + (item ?? string.Empty).Replace("'", "''") + "'"))
                     {
                         //如果找到了相应的行，则删除相对应的行
                         table.Rows.Remove(dr);
