@@ -42,7 +42,7 @@ namespace C5.Mdm.Client.Service {
                     dtNetworkInfo.Rows.Add(dr);
                 }
 
-                if (dtNetworkInfo.Select(NetworkInfoColumns.CODE + " <> '" + AuthUserInfo.StationId + "'").Count() <= 0) {
+                if (dtNetworkInfo.Select(NetworkInfoColumns.CODE + " = '" + AuthUserInfo.StationId + "'").Count() <= 0) {
                     DataRow dr = dtNetworkInfo.NewRow();
                     dr[NetworkInfoColumns.CODE] = AuthUserInfo.StationId;
                     dr[NetworkInfoColumns.NAME] = AuthUserInfo.StationName;
@@ -81,7 +81,7 @@ namespace C5.Mdm.Client.Service {
                     }
                 }
 
-                if (dtNetworkInfo.Select(NetworkInfoColumns.CODE + " <> '" + AuthUserInfo.StationId + "'").Count() <= 0 && Regex.IsMatch(AuthUserInfo.StationId, NumzzArr.county)) {
+                if (dtNetworkInfo.Select(NetworkInfoColumns.CODE + " = '" + AuthUserInfo.StationId + "'").Count() <= 0 && Regex.IsMatch(AuthUserInfo.StationId, NumzzArr.county)) {
                     DataRow dr = dtNetworkInfo.NewRow();
                     dr[NetworkInfoColumns.CODE] = AuthUserInfo.StationId;
                     dr[NetworkInfoColumns.NAME] = AuthUserInfo.StationName;
