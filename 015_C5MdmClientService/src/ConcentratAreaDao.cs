@@ -231,6 +231,7 @@ namespace C5.Mdm.Client.Service
         public void FindAllAreaData()
         {
             ConcentratAreaCache.StationCentralDistrictDataAnalysis.Clear();
+            ConcentratAreaCache.StationCentralDistrictData.Clear();
             var response = EncryptHttpHelper.OpenHttpRequest<StationCodesResponse, Station>(
               ServiceConfigs.GetServiceElement("KDmgtPlat").ServiceAddress + "/downloadInfo/findCentralStationCodesNew",
               new Station()
