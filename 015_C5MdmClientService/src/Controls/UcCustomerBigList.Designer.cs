@@ -406,7 +406,7 @@ namespace C5.Mdm.Client.Service.Controls
             // colCustomerAddress
             // 
             colCustomerAddress.Caption = "用户地址";
-            colCustomerAddress.FieldName = "CUSTOMER_MOBILE";
+            colCustomerAddress.FieldName = "CUSTOMER_ADDRESS";
             colCustomerAddress.Name = "colCustomerAddress";
             colCustomerAddress.OptionsFilter.AllowFilter = false;
             colCustomerAddress.Visible = true;
