@@ -189,6 +189,10 @@ namespace C5.Mdm.Client.Service.Controls
         //获取选中值
         private void SelectCheckbox()
         {
+            this.StationCodeList = null;
+            this.StationNameList = null;
+            this.StationCode = null;
+            this.StationName = null;
             if (this.selection.SelectedCount > 0)
             {
                 this.StationCodeList = new List<string>();
@@ -341,6 +345,7 @@ namespace C5.Mdm.Client.Service.Controls
             {
                 frmOrg.StationType = stationType;
                 frmOrg.listSelectStation = listselect;
+                frmOrg.SelectStationName = selectname;
                 frmOrg.ShowDialog();                                                      //显示这个页面，让用户选择查询条件
                 if (frmOrg.DialogResult == System.Windows.Forms.DialogResult.OK)
                 {
