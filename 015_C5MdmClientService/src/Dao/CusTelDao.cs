@@ -140,6 +140,10 @@ namespace C5.Mdm.Client.Service.Dao
                     list.Add(new ParameterInfo("@FFax", customerContact.Fax));
                 }
 
+                if (list.Count == 1)
+                {
+                    sqlBuilder.Append("FID=FID,");
+                }
                 sqlBuilder.Remove(sqlBuilder.Length - 1, 1);
                 sqlBuilder.Append(" where FID=@fid");
                 #endregion
