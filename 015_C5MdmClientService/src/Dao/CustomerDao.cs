@@ -211,7 +211,7 @@ namespace C5.Mdm.Client.Service.Dao
                     info.Email = row[37] as string;
                     info.DiscountRate = string.Concat(row[38])==""?0:float.Parse(row[38].ToString());
                     info.CustomerCompany = row[39] as string;
-                    info.AmountLimit = Convert.ToDouble(row[40]);
+                    info.AmountLimit = string.Concat(row[40]) == "" ? 0 : Convert.ToDouble(row[40]);
 
                     var custAddInfos = GetCusAddress(info.Id);
                     var custTelInfos = GetCusTel(info.Id);
@@ -262,7 +262,7 @@ namespace C5.Mdm.Client.Service.Dao
         {
             var sql = "select count(*) from TB_MDM_CUSTOMER_INFO where status=" + 0 + " and upload = '1'";
             var count = MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sql);
-            return (int)count;
+            return Convert.ToInt32(count);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -272,7 +272,7 @@ namespace C5.Mdm.Client.Service.Dao
             param.Add(new ParameterInfo("STATUS", 0));
             var dataSet = MdmDaoHelper.GetDataAccessBase.ExecuteDataset(@"select *
   from (select * from TB_MDM_CUSTOMER_INFO where status=0 and upload = '0' order by CREATE_TIME )
- where CREATE_TIME < (select min(CREATE_TIME) from (select CREATE_TIME from TB_MDM_CUSTOMER_INFO where status=0 and upload = '0' order by CREATE_TIME ) 
+ where CREATE_TIME <= (select max(CREATE_TIME) from (select CREATE_TIME from TB_MDM_CUSTOMER_INFO where status=0 and upload = '0' order by CREATE_TIME ) 
  where rownum < 50)", param);
 
             if (dataSet != null && dataSet.Tables.Count > 0)
@@ -301,7 +301,7 @@ namespace C5.Mdm.Client.Service.Dao
                     update.Append(@"update TB_MDM_CUSTOMER_INFO set UPLOAD = " + 1 + "");
                     update.Append(@",STATIONCUSCODE='"+ EscapeSqlLiteral(result.CustomerCode) + "'");
                     update.Append(@",CODE = '" + EscapeSqlLiteral(result.CustomerCode) + "' ");
-                    update.Append(@" where ID='" + EscapeSqlLiteral(result.Id) + "'");
+                    update.Append(@" where ID='" + EscapeSqlLiteral(result.Id) + "'; ");
                 }
                 MdmDaoHelper.GetDataAccessBase.ExecuteNonQuery(update.ToString());
             }
@@ -321,7 +321,7 @@ namespace C5.Mdm.Client.Service.Dao
                         + EscapeSqlLiteral(result.CustomerCode) 
                         + "'");
                     update.Append(@",CODE = '" + EscapeSqlLiteral(result.CustomerCode) + "' ");
-                    update.Append(@" where ID='" + EscapeSqlLiteral(result.Id) + "'");
+                    update.Append(@" where ID='" + EscapeSqlLiteral(result.Id) + "'; ");
                 }
                 MdmDaoHelper.GetDataAccessBase.ExecuteNonQuery(update.ToString());
             }
@@ -352,7 +352,7 @@ namespace C5.Mdm.Client.Service.Dao
                 {
                     table = FindCusByCode(customerInfo);
                 }
-                if (table != null) 
+                if (table != null && table.Rows.Count > 0)
                 {
                     Logger.Write("当前修改客户存在，SettleCustomerCode：" + customerInfo.SettleCustomerCode,"Dao");
                     return table;
@@ -457,10 +457,10 @@ namespace C5.Mdm.Client.Service.Dao
                 {
                     var info = table.Rows[i];
                     id = info["ID"] as string;
-                    customerId = info["CUSTOMER_ID"] as string;
+                    customerId = info["ID"] as string;
                     if (info["ADDRESS"].ToString() == (string.IsNullOrEmpty(customerAddress.Address) ? "" : customerAddress.Address)
-                        && info["COUNT_ID"].ToString() == (string.IsNullOrEmpty(customerAddress.CountId) ? "" : customerAddress.CountId)
-                        && info["CITY_ID"].ToString() == (string.IsNullOrEmpty(customerAddress.CityId) ? "" : customerAddress.CityId))
+                        && info["COUNTID"].ToString() == (string.IsNullOrEmpty(customerAddress.CountId) ? "" : customerAddress.CountId)
+                        && info["CITYID"].ToString() == (string.IsNullOrEmpty(customerAddress.CityId) ? "" : customerAddress.CityId))
                     {
                         flag = true;
                     }
@@ -547,7 +547,7 @@ namespace C5.Mdm.Client.Service.Dao
 
             try
             {
-                var sql = new StringBuilder(@"UPDATE TB_MDM_CUSTOMER_INFO SET");
+                var sql = new StringBuilder(@"UPDATE TB_MDM_CUSTOMER_INFO SET UPLOAD=@UPLOAD, MODIFYORGCODE=@MODIFYORGCODE, MODIFYTIME=@MODIFYTIME, MODIFYUSERCODE=@MODIFYUSERCODE,");
                 var paramList = new List<ParameterInfo>();
                 paramList.Add(new ParameterInfo("ID", customerInfo.Id));
                 paramList.Add(new ParameterInfo("MODIFYORGCODE", AuthUserInfo.StationId));
@@ -946,14 +946,14 @@ namespace C5.Mdm.Client.Service.Dao
             {
                 string sql = @" with data as(SELECT t.CUSTOMER_ID from TB_MDM_CUSTOMER_CONTACT t where t.phone like '%' || @QUERY  --and t.status = '1'
                            union all  
-                       SELECT b.CUSTOMER_ID from  (select *
+                       SELECT a.CUSTOMER_ID from  (select *
                         from TB_MDM_RECIPIENT
                         where phone like '%' || @QUERY) a --and status = '1'
                         left join TB_MDM_CUSTOMER_CONTACT b ON a.CUSTOMER_ID=b.ID) 
                         select * from tb_mdm_customer_info t1 left join data on t1.id=data.customer_id and t1.status = 1 and t1.used='1' and t1.upload in (0,2)
               where (t1.ISCOD <> 1 or t1.ISAUDITPASS=0)";
 
-                sql = sql + " and t1.name like '%' || @QUERY";
+                sql = sql + " and data.customer_id is not null";
 
                 var param = new ParameterInfo();
                 param.Name = "QUERY";
