@@ -51,8 +51,8 @@ namespace C5.Mdm.Client.Service.Dao
                 if (response.message == "通讯成功")
                 {
                     dt = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(response.Data.result));
+                    DataCache.SetData("DictDao_FindAll", dt, DateTimeOffset.Now.AddHours(12));
                 }
-                DataCache.SetData("DictDao_FindAll", dt, DateTimeOffset.Now.AddHours(12));
                 return dt;
             }
             catch (Exception e)
@@ -107,7 +107,7 @@ namespace C5.Mdm.Client.Service.Dao
         {
             var d = NewFindAll().DefaultView;
             this.IoType = type.ToString();
-            d.RowFilter = string.Format("IoType = '{0}' ", this.IoType);
+            d.RowFilter = string.Format("DictType = '{0}' ", this.IoType);
             return d.ToTable();
         }
 
