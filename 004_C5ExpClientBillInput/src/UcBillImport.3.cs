@@ -180,6 +180,7 @@ namespace C5.Exp.Client.BillInput
                 // These are class fields, so they are reset for each run. lbl_ErrorList is cleared
                 // so that only this run's failures are listed.
                 errorList = new List<int>();
+                dataTables = ((System.Data.DataTable)gridControl1.DataSource).Copy();
                 successCount = 0;
                 errorCount = 0;
                 // Rows are handled one at a time. A failing row is counted and the loop goes on to
