@@ -28,7 +28,10 @@ namespace NORRAREL.Framework.Client.CoreManager
                         ret = nodeUpdate.Attributes["version"].Value;
                     }
                 }
-                catch { }
+                catch
+                {
+                    ret = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+                }
             }
             else
             {
