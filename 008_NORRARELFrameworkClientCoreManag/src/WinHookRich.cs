@@ -46,7 +46,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     if (f != null)
                     {
                          //p：窗口上的坐标点
-                        Point p = f.PointToScreen(new Point((int)m.LParam));//窗体的左上角作为0,0计算 LParam表示消息附加信息:鼠标位置
+                        Point p = (m.Msg == 161 || m.Msg == 164 || m.Msg == 167) ? new Point((int)m.LParam) : f.PointToScreen(new Point((int)m.LParam));//窗体的左上角作为0,0计算 LParam表示消息附加信息:鼠标位置
                         //ctrlp：文本框相对于当前窗口的相对坐标点
                         Point ctrlp = _tb.PointToScreen(new Point(0, 0));
                         // Hit-testing against the text box's own screen rectangle means clicks
