@@ -38,7 +38,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
         /// <summary>
         /// 授权信息（授权凭证、权限拥有的执行后权限）
         /// </summary>
-        private IList<Guid> privilegeIds;
+        private IList<Guid> privilegeIds = new List<Guid>();
 
         /// <summary>
         /// 授权码和授权描述
