@@ -134,6 +134,7 @@ namespace NORRAREL.Framework.Client.Net
             }
             catch (Exception e)
             {
+                (e as WebException)?.Response?.Close();
                 Exception ex = new Exception("接收服务器信息失败,Json:" + postData, e);
                 ExceptionHelper.HandleException(ex);
             }
