@@ -29,7 +29,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             if (Regex.IsMatch(keyValue, @"[^\x00-\xff]+")) return null;
             if (!string.IsNullOrEmpty(keyValue))
             {
-                keyValue = keyValue.Trim();
+                keyValue = keyValue.Trim().Replace("'", "''");
             }
             if (datatable == null)
             {
