@@ -670,10 +670,11 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = CommonDataService.FindOutEffectiveType().Copy();
+                DataTable carTypeList = CommonDataService.FindOutEffectiveType();
 
                 if (carTypeList != null && carTypeList.Rows.Count > 0)
                 {
+                    carTypeList = carTypeList.Copy();
                     lookUpEdit.Properties.DataSource = carTypeList;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
