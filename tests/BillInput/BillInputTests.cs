@@ -323,6 +323,59 @@ namespace C5Client.Tests.BillInput
         }
 
         [Fact]
+        public void RowsFixedInTheGridAfterASaveAreAllSavedByTheNextSave()
+        {
+            using (var client = new BillClient())
+            {
+                client.Run(() =>
+                {
+                    string file = Path.Combine(Folder, "bills.xls");
+                    var book = new HSSFWorkbook();
+                    ISheet sheet = book.CreateSheet("运单");
+                    string[] head = { "WaybillNo", "TakeUser", "SendName", "SendMobilePhone", "SendCustomerAddress", "ReceiveName", "ReceiveMobilePhone",
+                        "ReceiveProvince", "ReceiveCity", "ReceiveCustomerAddress", "GoodsName1", "GoodsCount1", "ExpressContent", "Weight", "EffectiveType", "DesOrgCode" };
+                    string tooLong = "中国古典四大名著精装珍藏版全套共二十一本书";
+                    string[][] rows =
+                    {
+                        new[] { "1000000811", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "2", "800010", "", "1", "ST0002" },
+                        new[] { "1000000812", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", tooLong, "2", "800010", "", "1", "ST0002" },
+                        new[] { "1000000813", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", tooLong, "1", "800010", "", "1", "ST0002" },
+                    };
+                    for (int r = 0; r <= rows.Length; r++)
+                    {
+                        IRow row = sheet.CreateRow(r);
+                        string[] values = r == 0 ? head : rows[r - 1];
+                        for (int c = 0; c < values.Length; c++)
+                            row.CreateCell(c).SetCellValue(values[c]);
+                    }
+                    using (var stream = File.Create(file))
+                        book.Write(stream);
+
+                    var import = Tab<UcBillImport>(OpenForm(), "xtraTabPage5", "ucBillImport1");
+                    Fire(import, "btn_ImportExecl_Click");
+                    ChooseFile(file);
+                    var grid = Field<GridView>(import, "gridView1");
+                    WaitFor(() => Ui(() => grid.RowCount) == 3);
+                    Fire(import, "btn_Save_Click");
+                    Assert.Equal("导入完成，成功1条，失败2条。", Answer(DialogResult.OK, 10));
+                    Assert.Equal(2, Ui(() => grid.RowCount));
+
+                    // the user shortens the goods of both listed rows in the grid and saves again
+                    Ui(() =>
+                    {
+                        for (int r = 0; r < 2; r++)
+                            ((DataRowView)grid.GetRow(r))["GoodsName1"] = "书";
+                    });
+                    Fire(import, "btn_Save_Click");
+                    Assert.Equal("导入完成，成功2条，失败0条。", Answer(DialogResult.OK, 10));
+                    Assert.Equal(0, Ui(() => grid.RowCount));
+                });
+                Assert.Contains("\"1000000812\"", client.ServerFile("bill_waybills.json"));
+                Assert.Contains("\"1000000813\"", client.ServerFile("bill_waybills.json"));
+            }
+        }
+
+        [Fact]
         public void BillsAreQueriedByStationAndDateOnePageAtATime()
         {
             using (var client = new BillClient())
@@ -420,6 +473,21 @@ namespace C5Client.Tests.BillInput
                         Text(international, "atxtSendName"), Text(international, "atxtSendPhone"), Text(international, "atxtReceiveAddress"),
                         Text(international, "atxtReceivePhone"), Text(international, "atxtReceiveZipCode")
                     });
+                });
+        }
+
+        [Fact]
+        public void AnInternationalOrdersGoodsShowTheirPriceAndCount()
+        {
+            using (var client = new BillClient())
+                client.Run(() =>
+                {
+                    var international = Tab<UcInternationalInputBill>(OpenForm(), "xtraTabPage4", "ucInternationalInputBill1");
+                    Type(international, "txtWaybillNo", "CN20000001");
+                    Fire(international, "txtWaybillNo_Leave");
+                    Shows(international, "txtContentOne", "Tea");
+                    // the order's one invoice line: 2 at 20
+                    Assert.Equal(new[] { "20", "2" }, new[] { Text(international, "txtPriceOne"), Text(international, "txtCountOne") });
                 });
         }
     }

@@ -76,5 +76,21 @@ namespace C5Client.Tests.CoreManager
             manager.Excute();
             Assert.True(completed);
         }
+
+        [Fact]
+        public void AStopFromTheLastTaskEndsTheRunWithoutComplete()
+        {
+            var log = new List<string>();
+            bool completed = false;
+            var manager = new InitTaskManager();
+            manager.Complete += () => completed = true;
+            manager.AddJob(new RecordingTask("login", log));
+            manager.AddJob(new RecordingTask("db", log, stop: true));
+
+            manager.Excute();
+
+            Assert.Equal(new[] { "login", "db" }, log);
+            Assert.False(completed);
+        }
     }
 }

@@ -170,6 +170,38 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
+        public void StationPicker_AStationAddedAndThenCleared_IsNotReturned()
+        {
+            using (var client = new BillInput.BillClient())
+            {
+                client.Run(() =>
+                {
+                    var picker = Open<UcDownStationInnerList>();
+                    string[] seen = Ui(() =>
+                    {
+                        var grid = Field<GridControl>(picker, "gridControl1");
+                        var view = (GridView)grid.MainView;
+                        int row = Enumerable.Range(0, view.RowCount).Single(r => (string)((System.Data.DataRowView)view.GetRow(r))["PARENT_CODE"] == "ST0002");
+                        var check = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "选择");
+                        grid.CurrentCell = grid.Rows[row].Cells[check.Index];
+                        typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(check.Index, row) });
+                        // adds the ticked station, clears the choice, adds again with nothing ticked and confirms
+                        Field<Button>(picker, "btnSelect").PerformClick();
+                        string added = Field<Control>(picker, "txtStation").Text;
+                        Field<Button>(picker, "btnClear").PerformClick();
+                        Field<Button>(picker, "btnSelect").PerformClick();
+                        Field<Button>(picker, "btnSure").PerformClick();
+                        var result = new[] { added, picker.DialogResult.ToString(), picker.SelectStationName, picker.listSelectStation == null ? "" : string.Join(",", picker.listSelectStation) };
+                        picker.Close();
+                        return result;
+                    });
+                    Assert.Equal(new[] { "总公司/城东集散中心/西湖网点", "OK", "", "" }, seen);
+                });
+            }
+        }
+
+        [Fact]
         public void ACustomerIsFoundByPhone()
         {
             using (var client = new MdmClient())

@@ -114,6 +114,24 @@ namespace C5Client.Tests.SecurityCenter
         }
 
         [Fact]
+        public void SignsInOnlineAgainAfterAnOfflineSignIn()
+        {
+            StartServer();
+            using (var client = SignInClient.Create(port))
+                client.SignIn("1001", "c5-1001", "ST0001");
+            server.Dispose();
+            server = null;
+            using (var client = SignInClient.Create(port))
+            {
+                Assert.Equal("离线登录成功", client.SignIn("1001", "c5-1001", "ST0001"));
+                StartServer();
+                Assert.False(string.IsNullOrEmpty(client.SignIn("1001", "c5-1001", "ST0001")));
+                Assert.False(client.IsOffline);
+                Assert.True(client.HasFunctionRight("/BillInput/FrmInputBill", "save"));
+            }
+        }
+
+        [Fact]
         public void ServerDownWithoutCacheFails()
         {
             using (var client = SignInClient.Create(port))

@@ -195,6 +195,26 @@ namespace C5Client.Tests.Shell
         }
 
         [Fact]
+        public void AReLoginRefusedForAWrongPasswordKeepsTheWorkNumberLocked()
+        {
+            using (var session = new ClientSession())
+                session.Run(() =>
+                {
+                    Client.SignInBySms();
+                    Client.WaitForMainWindow();
+
+                    var reLogin = Client.Ui(() => new FrmQRReLogin());
+                    Client.Ui(() => reLogin.Show());
+                    Client.Ui(() => Client.Field<Control>(reLogin, "txtPassword").Text = "c5-9999");
+                    Client.Click(() => Client.Field<Button>(reLogin, "btnLogin").PerformClick());
+                    Client.Answer(DialogResult.Yes);
+                    Client.WaitFor(() => Client.Ui(() => Client.Field<Button>(reLogin, "btnLogin").Enabled));
+                    Assert.False(Client.Ui(() => Client.Field<Control>(reLogin, "txtUserCode").Enabled));
+                    Assert.Equal("20001001", Client.Ui(() => Client.Field<Control>(reLogin, "txtUserCode").Text));
+                });
+        }
+
+        [Fact]
         public void TheSettingsWindowLoadsItsControlsFromItsXmlAndTheSystemParametersSaveAndReadBack()
         {
             using (var session = new ClientSession())

@@ -103,6 +103,18 @@ namespace C5Client.Tests.Updater
         }
 
         [Fact]
+        public void IsNeedUpdate_ReadsTheServersManifestAgainAfterItShrank()
+        {
+            Serve("a.txt", "new", "b.txt", "same");
+            File.WriteAllText(Path.Combine(appDir, "a.txt"), "new");
+            File.WriteAllText(Path.Combine(appDir, "b.txt"), "same");
+            Assert.False(new AppUpdatePresenter().IsNeedUpdate());
+
+            Serve("a.txt", "new");
+            Assert.False(new AppUpdatePresenter().IsNeedUpdate());
+        }
+
+        [Fact]
         public void IsNeedUpdate_FailsWithoutConfigXmlOrWithoutServer()
         {
             File.Delete(Path.Combine(appDir, "Config.xml"));
@@ -211,6 +223,32 @@ namespace C5Client.Tests.Updater
             {
                 File.Delete(exe);
                 File.Delete(marker);
+                foreach (string shell in Directory.GetFiles(Path.GetTempPath(), Path.GetFileNameWithoutExtension(exe) + "_*.exe")) File.Delete(shell);
+            }
+        }
+
+        [Fact]
+        public void ShellLoader_RunsAProgramInstalledInAFolderWithASpace()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(fixture.Root, "Program Files")).FullName;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "C5.Framework.Client.Updater.exe"), Path.Combine(dir, "C5.Framework.Client.Updater.exe"), true);
+            string exe = Path.Combine(dir, "shell-test-" + Guid.NewGuid().ToString("N") + ".exe");
+            string marker = exe + ".ran";
+            string source = @"static class P { static void Main() {
+                new C5.Framework.Client.Updater.AppLoading.ShellLoader(new C5.Framework.Client.Updater.AppLoading.ShellStartInfo {
+                    MainAppExePath = System.Reflection.Assembly.GetExecutingAssembly().Location, MainStartSign = ""sign-" + Guid.NewGuid() + @""", Timeout = 2000 })
+                .Start(a => System.IO.File.WriteAllText(@""" + marker + @""", System.AppDomain.CurrentDomain.FriendlyName), null); } }";
+            var options = new CompilerParameters(new[] { Path.Combine(dir, "C5.Framework.Client.Updater.exe"), "System.dll" }, exe) { GenerateExecutable = true };
+            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, source).Errors.HasErrors);
+            try
+            {
+                Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false }).WaitForExit(30000);
+                for (int i = 0; i < 300 && !(File.Exists(marker) && new FileInfo(marker).Length > 0); i++) Thread.Sleep(100);
+                Assert.True(File.Exists(marker));
+                Assert.StartsWith("sign-", File.ReadAllText(marker));
+            }
+            finally
+            {
                 foreach (string shell in Directory.GetFiles(Path.GetTempPath(), Path.GetFileNameWithoutExtension(exe) + "_*.exe")) File.Delete(shell);
             }
         }

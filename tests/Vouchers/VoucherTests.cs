@@ -219,5 +219,30 @@ namespace C5Client.Tests.Vouchers
                     Assert.All(saved, c => Assert.Equal(new[] { "10", "781", "0" }, new[] { c.Amount.ToString(), c.TicketSourceId, c.Status }));
                 });
         }
+
+        [Fact]
+        public void ImportRefusesAnAmountWithACommaForItsPoint()
+        {
+            using (var client = new VoucherClient())
+                client.Run(() =>
+                {
+                    var form = Open<FrmTicketImport>("ucTicketImportBill1.lueTicketSource");
+                    var uc = Field<UcTicketImportBill>(form, "ucTicketImportBill1");
+                    Click(() => Field<SimpleButton>(uc, "btnExport").PerformClick());
+                    ChooseFile(Path.Combine(Folder, "template.xls"));
+                    WaitFor(() => Written(Path.Combine(Folder, "template.xls")));
+                    int before = Service.CustomerDetailCount(new TicketCustomerDetailCriterion());
+                    string file = Template("comma.xls", new[] { new[] { "", "张三", "13912345678" } });
+                    Click(() => Field<SimpleButton>(uc, "btnImport").PerformClick());
+                    ChooseFile(file);
+                    WaitFor(() => Ui(() => Field<GridView>(form, "gridView1").RowCount == 1));
+
+                    Ui(() => uc.TxtAmount.Text = "1,5");
+                    Click(() => Field<SimpleButton>(uc, "btnSaveData").PerformClick());
+                    Assert.Equal("请修改完成之后在保存-_-", Answer());
+                    Assert.Equal(new[] { "金额必须为数字类型" }, Ui(() => uc.ErrorList.Items.Cast<string>().ToArray()));
+                    Assert.Equal(before, Service.CustomerDetailCount(new TicketCustomerDetailCriterion()));
+                });
+        }
     }
 }
