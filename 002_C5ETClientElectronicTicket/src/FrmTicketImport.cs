@@ -328,7 +328,7 @@ namespace C5.ET.Client.ElectronicTicket
         }
         private bool ValidatePhone(string phone)
         {
-            string pattern = @"^1[3|4|5|7|8][\d]{9}$";
+            string pattern = @"^1[3-9][\d]{9}$";
             return System.Text.RegularExpressions.Regex.IsMatch(phone, pattern);
         }
     }
