@@ -984,6 +984,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         };
                         frm.BringToFront();
                         frm.ShowDialog();
+                        frm.Dispose();
                     }
                 }
             }
