@@ -50,9 +50,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             try
             {
-                // The plugin is located by a relative file name, so a missing file throws here and
+                // The plugin is located in the application base directory, so a missing file throws here and
                 // the catch below returns null.
-                Assembly ass = Assembly.LoadFrom("CoreFrameworkPlugin.dll");
+                Assembly ass = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
                 Type t1 = ass.GetType("CoreFrameworkPlugin.LoginSsoToken");
                 // getInstance is invoked as a public static method with no target and no
                 // arguments, and the returned object is then asked for the identity keyed by
@@ -162,7 +162,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
                     object[] parameters = new object[1];
                     parameters[0] = urladdress + ssourl;
-                    Assembly ass = Assembly.LoadFrom("CoreFrameworkPlugin.dll");
+                    Assembly ass = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
 
                     try
                     {
