@@ -75,14 +75,14 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <summary>
         /// A new messaging form is created only when none exists or the previous one was disposed;
         /// otherwise the existing one is brought forward. Each creation loads the executable from
-        /// the working path and looks up the type by name, ignoring case. The type must exist and
+        /// the application base directory and looks up the type by name, ignoring case. The type must exist and
         /// derive from Form, because a null result fails on the next statement.
         /// </summary>
         private void ShowImForm()
         {
             if (_imform == null)
             {
-                Assembly objAssembly = Assembly.LoadFrom("NORRAREL.Framework.Client.Im.exe");
+                Assembly objAssembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.Im.exe");
                 // TopLevel must be false before the form gets a Parent, because a top-level form
                 // cannot be added as a child control. Docking then fills panelImform.
                 _imform = objAssembly.CreateInstance("NORRAREL.Framework.Client.Im.FrmMain", true) as Form;
@@ -95,7 +95,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 // This is the same creation as above; the disposed instance is dropped, not
                 // reused.
-                Assembly objAssembly = Assembly.LoadFrom("NORRAREL.Framework.Client.Im.exe");
+                Assembly objAssembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.Im.exe");
                 _imform = objAssembly.CreateInstance("NORRAREL.Framework.Client.Im.FrmMain", true) as Form;
                 (_imform as Form).TopLevel = false;
                 (_imform as Form).Parent = panelImform;
