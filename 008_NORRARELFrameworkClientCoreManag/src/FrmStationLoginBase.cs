@@ -575,7 +575,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 object[] parameters = { ChooseSystem.SystemName };
-                Assembly assembly = Assembly.LoadFrom("Zalribex.LoadCef.dll");
+                Assembly assembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "Zalribex.LoadCef.dll");
                 object instance = assembly.CreateInstance("Zalribex.LoadCef.Initialization.LoadCefOnceClass", true, BindingFlags.Default, null, parameters, null, null);
 
                 ServiceElement serviceElement = ServiceConfigs.GetServiceElement("RedirectListService");
