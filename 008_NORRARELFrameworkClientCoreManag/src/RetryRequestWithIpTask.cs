@@ -161,6 +161,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 Logger.Write(string.Format("Retry-IP-ExceptionMessage:{0}", ex.Message));
             }
             finally
