@@ -128,7 +128,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             path.AddArc(r.Right - w, r.Bottom - h, w, h, 0, 90);
             path.AddArc(r.Left, r.Bottom - h, w, h, 90, 90);
             path.CloseFigure();
+            Region oldRegion = control.Region;
             control.Region = new Region(path);
+            path.Dispose();
+            if (oldRegion != null) oldRegion.Dispose();
             return 1;
         }
 
