@@ -156,6 +156,7 @@ namespace NORRAREL.SecurityCenter.Core
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 if (response != null)
                     response.Close();
                 throw new Exception("连接服务器失败,失败原因：" + ex.Message);
