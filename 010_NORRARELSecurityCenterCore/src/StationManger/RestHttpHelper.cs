@@ -173,6 +173,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 if (response != null)
                     response.Close();
                 throw new Exception("响应数据流处理失败:" + ex.Message);
