@@ -106,6 +106,9 @@ namespace C5.Mdm.Client.Service
             }
             catch (Exception err)
             {
+                (err as WebException)?.Response?.Close();
+                if (response != null)
+                    response.Close();
                 throw new Exception("HttpUtils.doPost接收返回值时异常：" + err.Message + " nowdatetime:" + ShaHelper.GetTimeStamp(nowdatetime), err);
             }
 
