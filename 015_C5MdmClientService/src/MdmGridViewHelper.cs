@@ -167,7 +167,7 @@ namespace C5.Mdm.Client.Service
                 {
                     var gridColumn = currentView.Columns[fild];
                     if (gridColumn == null)
-                        break;
+                        continue;
 
                     currentView.FocusedColumn = gridColumn;
                     currentView.FocusedRowHandle = grdView.FocusedRowHandle;
