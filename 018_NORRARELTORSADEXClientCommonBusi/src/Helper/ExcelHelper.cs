@@ -141,12 +141,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
             error = string.Empty;
             try
             {
-                if (end <= start)
+                if (end < start)
                 {
                     error = "数据表为NULL！";
                     return false;
                 }
-                if (start > 1)
+                if (start > 0)
                 {
                     start--;
                 }
@@ -163,7 +163,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                 Worksheet sheet = book.Worksheets[0];
                 Cells cells = sheet.Cells;
                 int i = 0;
-                for (int m = start - 1; m < end; m++)
+                for (int m = start; m < end; m++)
                 {
                     try
                     {
@@ -453,7 +453,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                     error = error + " [0114-01]:" + ex.Message;
                 }
             }
-            return true;
+            return string.IsNullOrEmpty(error);
         }
         /// <summary>
         /// 把列表存入excel的第3个sheet中，此方法会清空该sheet中的内容
