@@ -84,7 +84,7 @@ namespace C5.Framework.Client.Updater.Service
             return ((!string.IsNullOrEmpty(stationCodeList) && ContainsCode(stationCodeList, stationCode)) || false);
         }
 
-        private static bool ContainsCode(string list, string code)
+        internal static bool ContainsCode(string list, string code)
         {
             if (code.Length == 0)
             {

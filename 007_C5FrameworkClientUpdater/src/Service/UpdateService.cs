@@ -46,12 +46,12 @@ namespace C5.Framework.Client.Updater.Service
                         for (int i = 0; i < updateStationInfo.Count; i++)
                         {
                             Logger.WriteLog("服务器更新列表：更新网点号" + updateStationInfo[i].UpdateStationCode + "  " + updateStationInfo[i].UpdateUserCode + "  " + updateStationInfo[i].UpdateVersionNo);
-                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadStationId) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateStationCode) && ContainsCode(updateStationInfo[i].UpdateStationCode, versionRequestInfo.NeedLoadStationId))
+                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadStationId) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateStationCode) && ParamHelper.ContainsCode(updateStationInfo[i].UpdateStationCode, versionRequestInfo.NeedLoadStationId))
                             {
                                 baseFolder = AppDomain.CurrentDomain.BaseDirectory + updateStationInfo[i].UpdateVersionNo + "\\";
                                 path = baseFolder + versionRequestInfo.Path;
                             }
-                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadUserCode) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateUserCode) && ContainsCode(updateStationInfo[i].UpdateUserCode, versionRequestInfo.NeedLoadUserCode))
+                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadUserCode) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateUserCode) && ParamHelper.ContainsCode(updateStationInfo[i].UpdateUserCode, versionRequestInfo.NeedLoadUserCode))
                             {
                                 baseFolder = AppDomain.CurrentDomain.BaseDirectory + updateStationInfo[i].UpdateVersionNo + "\\";
                                 path = baseFolder + versionRequestInfo.Path;
@@ -109,12 +109,12 @@ namespace C5.Framework.Client.Updater.Service
                         for (int i = 0; i < updateStationInfo.Count; i++)
                         {
                             Logger.WriteLog("服务器更新列表：更新网点号" + updateStationInfo[i].UpdateStationCode + "  " + updateStationInfo[i].UpdateUserCode + "  " + updateStationInfo[i].UpdateVersionNo);
-                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadStationId) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateStationCode) && ContainsCode(updateStationInfo[i].UpdateStationCode, versionRequestInfo.NeedLoadStationId))
+                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadStationId) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateStationCode) && ParamHelper.ContainsCode(updateStationInfo[i].UpdateStationCode, versionRequestInfo.NeedLoadStationId))
                             {
                                 baseFolder = AppDomain.CurrentDomain.BaseDirectory + updateStationInfo[i].UpdateVersionNo + "\\";
                                 path = baseFolder + versionRequestInfo.Path;
                             }
-                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadUserCode) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateUserCode) && ContainsCode(updateStationInfo[i].UpdateUserCode, versionRequestInfo.NeedLoadUserCode))
+                            if (!String.IsNullOrEmpty(versionRequestInfo.NeedLoadUserCode) && !String.IsNullOrEmpty(updateStationInfo[i].UpdateUserCode) && ParamHelper.ContainsCode(updateStationInfo[i].UpdateUserCode, versionRequestInfo.NeedLoadUserCode))
                             {
                                 baseFolder = AppDomain.CurrentDomain.BaseDirectory + updateStationInfo[i].UpdateVersionNo + "\\";
                                 path = baseFolder + versionRequestInfo.Path;
@@ -149,21 +149,6 @@ namespace C5.Framework.Client.Updater.Service
             {
                 throw new FileNotFoundException(requestedPath);
             }
-        }
-
-        private static bool ContainsCode(string codeList, string code)
-        {
-            int index = codeList.IndexOf(code, StringComparison.Ordinal);
-            while (index >= 0)
-            {
-                int end = index + code.Length;
-                if ((index == 0 || !char.IsLetterOrDigit(codeList[index - 1])) && (end == codeList.Length || !char.IsLetterOrDigit(codeList[end])))
-                {
-                    return true;
-                }
-                index = codeList.IndexOf(code, index + 1, StringComparison.Ordinal);
-            }
-            return false;
         }
 
         /// <summary>
