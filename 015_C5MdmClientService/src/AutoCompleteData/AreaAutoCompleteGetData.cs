@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;
-using System.Text;
 using System.Text.RegularExpressions;
 using NORRAREL.Framework.Client.CoreManager;
 
@@ -47,7 +46,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             {
                 keyValue = keyValue.ToLower().Trim();
             }
-            if (searchType != SearchType.Town) keyValue = EscapeLikeValue(keyValue);
+            if (searchType != SearchType.Town) keyValue = Controls.UcDownStationOneList.EscapeLikeValue(keyValue);
             switch (searchType)
             {
                     #region 取得启用的省设置所需数据
@@ -210,7 +209,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
                         }
                         try
                         {
-                            keyValue = EscapeLikeValue(Common.GetSpecialDistrict.GetSpecialDistrictTown(keyValue));
+                            keyValue = Controls.UcDownStationOneList.EscapeLikeValue(Common.GetSpecialDistrict.GetSpecialDistrictTown(keyValue));
                             var dataview = new DataView(datatable);
                             dataview.RowFilter = string.IsNullOrEmpty(CityCode)
                                                      ? @"(CODE LIKE '%" + keyValue + "%' OR NAME LIKE '%" +
@@ -273,19 +272,6 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         public object GetDataSource()
         {
             return null;
-        }
-
-        private static string EscapeLikeValue(string value)
-        {
-            if (string.IsNullOrEmpty(value)) return value;
-            var sb = new StringBuilder(value.Length);
-            foreach (var c in value)
-            {
-                if (c == '*' || c == '%' || c == '[' || c == ']') sb.Append('[').Append(c).Append(']');
-                else if (c == '\'') sb.Append("''");
-                else sb.Append(c);
-            }
-            return sb.ToString();
         }
 
         #region Nested type: SearchType

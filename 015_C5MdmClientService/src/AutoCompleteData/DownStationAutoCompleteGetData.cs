@@ -27,7 +27,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 DataView dv = new DataView(datatable);
-                string likeValue = EscapeLikeValue(keyValue);
+                string likeValue = Controls.UcDownStationOneList.EscapeLikeValue(keyValue);
                 dv.RowFilter = @"NWCODE LIKE'%" + likeValue + @"%' OR DISPLAYNAME LIKE'%" + likeValue + @"%' OR PINYIN LIKE'%" + likeValue + @"%' OR NAMEINITIAL LIKE'%" + likeValue + @"%'";
                 return dv;
             }
@@ -41,34 +41,6 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
         [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource()
         {
             return null;
-        }
-
-        private static string EscapeLikeValue(string value)
-        {
-            if (string.IsNullOrEmpty(value))
-            {
-                return value;
-            }
-            var sb = new System.Text.StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                switch (c)
-                {
-                    case '[':
-                    case ']':
-                    case '%':
-                    case '*':
-                        sb.Append('[').Append(c).Append(']');
-                        break;
-                    case '\'':
-                        sb.Append("''");
-                        break;
-                    default:
-                        sb.Append(c);
-                        break;
-                }
-            }
-            return sb.ToString();
         }
 
 

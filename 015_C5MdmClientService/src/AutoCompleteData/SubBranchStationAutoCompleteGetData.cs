@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;
-using System.Text;
 using System.Text.RegularExpressions;
 using NORRAREL.Framework.Client.CoreManager;
 
@@ -10,27 +9,6 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
     public class SubBranchStationAutoCompleteGetData:IAutoCompleteGetData
     {
         private DataTable datatable;
-
-        private static string EscapeLikeValue(string value)
-        {
-            StringBuilder sb = new StringBuilder(value.Length);
-            foreach (char c in value)
-            {
-                if (c == '[' || c == ']' || c == '%' || c == '*')
-                {
-                    sb.Append('[').Append(c).Append(']');
-                }
-                else if (c == '\'')
-                {
-                    sb.Append("''");
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]public object GetDataSource(string keyValue)
         {
@@ -49,7 +27,7 @@ namespace C5.Mdm.Client.Service.AutoCompleteData
             try
             {
                 DataView dv = new DataView(datatable);
-                keyValue = EscapeLikeValue(keyValue);
+                keyValue = Controls.UcDownStationOneList.EscapeLikeValue(keyValue);
                 dv.RowFilter = @"NWCODE LIKE'%" + keyValue + @"%' OR DISPLAYNAME LIKE'%" + keyValue + @"%' OR PINYIN LIKE'%" + keyValue + @"%' OR NAMEINITIAL LIKE'%" + keyValue + @"%'";
                 return dv;
             }

@@ -132,7 +132,7 @@ namespace C5.Mdm.Client.Service.Controls
         /// <summary>
         /// 转义过滤条件中的特殊字符
         /// </summary>
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             if (string.IsNullOrEmpty(value)) { return value; }
 
