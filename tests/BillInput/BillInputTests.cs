@@ -110,6 +110,24 @@ namespace C5Client.Tests.BillInput
         }
 
         /// <summary>A city picked from a city box's list, as its ItemSelected hands it on.</summary>
+        /// <summary>Writes the import sheet 运单 (head row, then the rows) to bills.xls in the test folder.</summary>
+        private static string WriteSheet(string[] head, string[][] rows)
+        {
+            string file = Path.Combine(Folder, "bills.xls");
+            var book = new HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("运单");
+            for (int r = 0; r <= rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                string[] values = r == 0 ? head : rows[r - 1];
+                for (int c = 0; c < values.Length; c++)
+                    row.CreateCell(c).SetCellValue(values[c]);
+            }
+            using (var stream = File.Create(file))
+                book.Write(stream);
+            return file;
+        }
+
         private static DataRowView City(string code)
         {
             return new DataView(DistrictService.FindCity()) { RowFilter = "Code='" + code + "'" }[0];
@@ -277,9 +295,6 @@ namespace C5Client.Tests.BillInput
             {
                 client.Run(() =>
                 {
-                    string file = Path.Combine(Folder, "bills.xls");
-                    var book = new HSSFWorkbook();
-                    ISheet sheet = book.CreateSheet("运单");
                     string[] head = { "WaybillNo", "TakeUser", "SendName", "SendMobilePhone", "SendCustomerAddress", "ReceiveName", "ReceiveMobilePhone",
                         "ReceiveProvince", "ReceiveCity", "ReceiveCustomerAddress", "GoodsName1", "GoodsCount1", "ExpressContent", "Weight", "EffectiveType", "DesOrgCode", "TakeTime" };
                     string[][] rows =
@@ -288,15 +303,7 @@ namespace C5Client.Tests.BillInput
                         new[] { "1000000802", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "中国古典四大名著精装珍藏版全套共二十一本书", "2", "800010", "", "1", "ST0002" },
                         new[] { "123", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", "书", "1", "800010", "", "1", "ST0002" },
                     };
-                    for (int r = 0; r <= rows.Length; r++)
-                    {
-                        IRow row = sheet.CreateRow(r);
-                        string[] values = r == 0 ? head : rows[r - 1];
-                        for (int c = 0; c < values.Length; c++)
-                            row.CreateCell(c).SetCellValue(values[c]);
-                    }
-                    using (var stream = File.Create(file))
-                        book.Write(stream);
+                    string file = WriteSheet(head, rows);
 
                     var import = Tab<UcBillImport>(OpenForm(), "xtraTabPage5", "ucBillImport1");
                     Fire(import, "btn_ImportExecl_Click");
@@ -329,9 +336,6 @@ namespace C5Client.Tests.BillInput
             {
                 client.Run(() =>
                 {
-                    string file = Path.Combine(Folder, "bills.xls");
-                    var book = new HSSFWorkbook();
-                    ISheet sheet = book.CreateSheet("运单");
                     string[] head = { "WaybillNo", "TakeUser", "SendName", "SendMobilePhone", "SendCustomerAddress", "ReceiveName", "ReceiveMobilePhone",
                         "ReceiveProvince", "ReceiveCity", "ReceiveCustomerAddress", "GoodsName1", "GoodsCount1", "ExpressContent", "Weight", "EffectiveType", "DesOrgCode" };
                     string tooLong = "中国古典四大名著精装珍藏版全套共二十一本书";
@@ -341,15 +345,7 @@ namespace C5Client.Tests.BillInput
                         new[] { "1000000812", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", tooLong, "2", "800010", "", "1", "ST0002" },
                         new[] { "1000000813", "1001", "张三", "13900000009", "滨江区江南大道9号", "李四", "13900000010", "浙江省", "杭州市", "西湖区文三路8号", tooLong, "1", "800010", "", "1", "ST0002" },
                     };
-                    for (int r = 0; r <= rows.Length; r++)
-                    {
-                        IRow row = sheet.CreateRow(r);
-                        string[] values = r == 0 ? head : rows[r - 1];
-                        for (int c = 0; c < values.Length; c++)
-                            row.CreateCell(c).SetCellValue(values[c]);
-                    }
-                    using (var stream = File.Create(file))
-                        book.Write(stream);
+                    string file = WriteSheet(head, rows);
 
                     var import = Tab<UcBillImport>(OpenForm(), "xtraTabPage5", "ucBillImport1");
                     Fire(import, "btn_ImportExecl_Click");

@@ -11,7 +11,7 @@ namespace C5Client.Tests.DataAccess
 {
     /// <summary>
     /// An AppDomain with the program's data access config (dataAccessSettings naming ClientDaoManageFactory and
-    /// the SqlMap.config resource of 009), whose database is the one BaseSettings names: MariaDB on 127.0.0.1.
+    /// the SqlMap.config resource of 009, and the spring/context that DBHelper reads), whose database is the one BaseSettings names: MariaDB on 127.0.0.1.
     /// Each test works in a table of its own, dropped at the end.
     /// </summary>
     public sealed class DataAccessDomain : IDisposable
@@ -25,8 +25,10 @@ namespace C5Client.Tests.DataAccess
             File.WriteAllText(configFile, @"<?xml version=""1.0""?>
 <configuration>
   <configSections>
+    <sectionGroup name=""spring""><section name=""context"" type=""Spring.Context.Support.ContextHandler, Spring.Core"" /></sectionGroup>
     <section name=""dataAccessSettings"" type=""NORRAREL.Framework.Data.Configuration.DataAccessSettings, NORRAREL.Framework"" />
   </configSections>
+  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /></context></spring>
   <dataAccessSettings>
     <daoManageFactoryProvide type=""NORRAREL.Framework.Client.DataAccess.ClientDaoManageFactory, NORRAREL.Framework.Client.DataAccess""
                              append=""NORRAREL.Framework.Client.DataAccess.SqlMap.config,NORRAREL.Framework.Client.DataAccess.dll"" />

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.ServiceModel;
 using NORRAREL.Framework.Client.DataAccess;
 using Xunit;
@@ -69,52 +68,31 @@ namespace C5Client.Tests.DataAccess
         [Fact]
         public void UpdateDatasetSavesAChangedRowWithItsUpdateSql()
         {
-            // the program's config: its data access and the spring/context that DBHelper reads
-            string configFile = Path.Combine(Path.GetTempPath(), "c5data-" + Guid.NewGuid().ToString("N") + ".config");
-            File.WriteAllText(configFile, @"<?xml version=""1.0""?>
-<configuration>
-  <configSections>
-    <sectionGroup name=""spring""><section name=""context"" type=""Spring.Context.Support.ContextHandler, Spring.Core"" /></sectionGroup>
-    <section name=""dataAccessSettings"" type=""NORRAREL.Framework.Data.Configuration.DataAccessSettings, NORRAREL.Framework"" />
-  </configSections>
-  <spring><context><resource uri=""file://~/SecurityCenter.objects.xml"" /></context></spring>
-  <dataAccessSettings>
-    <daoManageFactoryProvide type=""NORRAREL.Framework.Client.DataAccess.ClientDaoManageFactory, NORRAREL.Framework.Client.DataAccess""
-                             append=""NORRAREL.Framework.Client.DataAccess.SqlMap.config,NORRAREL.Framework.Client.DataAccess.dll"" />
-  </dataAccessSettings>
-</configuration>");
-            AppDomain domain = AppDomain.CreateDomain("dataaccess", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile });
-            var inside = (DataAccessDomain.Remote)domain.CreateInstanceAndUnwrap(typeof(DataAccessDomain.Remote).Assembly.FullName, typeof(DataAccessDomain.Remote).FullName);
-            string table = "t_dataaccess_" + Guid.NewGuid().ToString("N").Substring(0, 12);
             int port = Net.NetServerFixture.FreePort();
-            inside.Execute("create table " + table + " (id int primary key, name varchar(20))");
-            var factory = new ChannelFactory<IDataAccessService>(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
-                "http://127.0.0.1:" + port + "/DataAccessService");
-            try
+            using (var db = new DataAccessDomain())
             {
-                inside.Execute("insert into " + table + " (id, name) values (:id, :name)", "id", 1, "name", "上海");
-                inside.StartServer(Net.NetServerFixture.FreePort(), port);
-                IDataAccessService service = factory.CreateChannel();
-                DataSet ds = service.ExecuteDataset("select id, name from " + table, null, new[] { "Table" }, CommandType.Text, 0);
-                ds.Tables["Table"].Rows[0]["name"] = "南京";
-                var info = new DataAdapterInfo
+                db.Inside.Execute("insert into " + db.Table + " (id, name) values (:id, :name)", "id", 1, "name", "上海");
+                db.Inside.StartServer(Net.NetServerFixture.FreePort(), port);
+                var factory = new ChannelFactory<IDataAccessService>(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
+                    "http://127.0.0.1:" + port + "/DataAccessService");
+                try
                 {
-                    SelectSql = "select id, name from " + table,
-                    UpdateSql = "update " + table + " set name = :name where id = :id",
-                    UpdateParameters = new[] { new ParameterInfo { Name = "name" }, new ParameterInfo { Name = "id" } }
-                };
+                    IDataAccessService service = factory.CreateChannel();
+                    DataSet ds = service.ExecuteDataset("select id, name from " + db.Table, null, new[] { "Table" }, CommandType.Text, 0);
+                    ds.Tables["Table"].Rows[0]["name"] = "南京";
+                    var info = new DataAdapterInfo
+                    {
+                        SelectSql = "select id, name from " + db.Table,
+                        UpdateSql = "update " + db.Table + " set name = :name where id = :id",
+                        UpdateParameters = new[] { new ParameterInfo { Name = "name" }, new ParameterInfo { Name = "id" } }
+                    };
 
-                Assert.Equal(1, service.UpdateDataset(null, info, ds));
-                Assert.Equal("南京", inside.Scalar("select name from " + table + " where id = :id", "id", 1));
-            }
-            finally
-            {
-                factory.Abort();
-                try { inside.Execute("drop table if exists " + table); }
+                    Assert.Equal(1, service.UpdateDataset(null, info, ds));
+                    Assert.Equal("南京", db.Inside.Scalar("select name from " + db.Table + " where id = :id", "id", 1));
+                }
                 finally
                 {
-                    inside.StopServer();
-                    File.Delete(configFile);
+                    factory.Abort();
                 }
             }
         }

@@ -202,7 +202,20 @@ namespace C5Client.Tests.Updater
         public void ShellLoader_ReleasesTheLauncherWhichRunsTheProgramInItsDomain()
         {
             // A program started as the updater is: its Main hands its entry to ShellLoader.
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            RunsThroughShellLoader(AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        [Fact]
+        public void ShellLoader_RunsAProgramInstalledInAFolderWithASpace()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(fixture.Root, "Program Files")).FullName;
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "C5.Framework.Client.Updater.exe"), Path.Combine(dir, "C5.Framework.Client.Updater.exe"), true);
+            RunsThroughShellLoader(dir);
+        }
+
+        /// <summary>Compiles, in dir, a program whose Main hands its entry to ShellLoader as the updater's does, runs it, and checks that the entry ran.</summary>
+        private static void RunsThroughShellLoader(string dir)
+        {
             string exe = Path.Combine(dir, "shell-test-" + Guid.NewGuid().ToString("N") + ".exe");
             string marker = exe + ".ran";
             string source = @"static class P { static void Main() {
@@ -223,32 +236,6 @@ namespace C5Client.Tests.Updater
             {
                 File.Delete(exe);
                 File.Delete(marker);
-                foreach (string shell in Directory.GetFiles(Path.GetTempPath(), Path.GetFileNameWithoutExtension(exe) + "_*.exe")) File.Delete(shell);
-            }
-        }
-
-        [Fact]
-        public void ShellLoader_RunsAProgramInstalledInAFolderWithASpace()
-        {
-            string dir = Directory.CreateDirectory(Path.Combine(fixture.Root, "Program Files")).FullName;
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "C5.Framework.Client.Updater.exe"), Path.Combine(dir, "C5.Framework.Client.Updater.exe"), true);
-            string exe = Path.Combine(dir, "shell-test-" + Guid.NewGuid().ToString("N") + ".exe");
-            string marker = exe + ".ran";
-            string source = @"static class P { static void Main() {
-                new C5.Framework.Client.Updater.AppLoading.ShellLoader(new C5.Framework.Client.Updater.AppLoading.ShellStartInfo {
-                    MainAppExePath = System.Reflection.Assembly.GetExecutingAssembly().Location, MainStartSign = ""sign-" + Guid.NewGuid() + @""", Timeout = 2000 })
-                .Start(a => System.IO.File.WriteAllText(@""" + marker + @""", System.AppDomain.CurrentDomain.FriendlyName), null); } }";
-            var options = new CompilerParameters(new[] { Path.Combine(dir, "C5.Framework.Client.Updater.exe"), "System.dll" }, exe) { GenerateExecutable = true };
-            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options, source).Errors.HasErrors);
-            try
-            {
-                Process.Start(new ProcessStartInfo(exe) { UseShellExecute = false }).WaitForExit(30000);
-                for (int i = 0; i < 300 && !(File.Exists(marker) && new FileInfo(marker).Length > 0); i++) Thread.Sleep(100);
-                Assert.True(File.Exists(marker));
-                Assert.StartsWith("sign-", File.ReadAllText(marker));
-            }
-            finally
-            {
                 foreach (string shell in Directory.GetFiles(Path.GetTempPath(), Path.GetFileNameWithoutExtension(exe) + "_*.exe")) File.Delete(shell);
             }
         }
