@@ -49,7 +49,7 @@ namespace C5.Mdm.Client.Service.Dao
                     dt = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(response.Data.result));
                 }
                 AddDefaultColumn(ref dt);
-                DataCache.SetData("DistrictDao_FindCity", dt, DateTimeOffset.Now.AddHours(12));
+                if (response.message == "通讯成功") DataCache.SetData("DistrictDao_FindCity", dt, DateTimeOffset.Now.AddHours(12));
                 return dt;
             }
             catch (Exception e)
@@ -99,7 +99,7 @@ namespace C5.Mdm.Client.Service.Dao
                     dt = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(response.Data.result));
                 }
                 AddDefaultColumn(ref dt);
-                DataCache.SetData("DistrictDao_FindProvinceNew", dt, DateTimeOffset.Now.AddHours(12));
+                if (response.message == "通讯成功") DataCache.SetData("DistrictDao_FindProvinceNew", dt, DateTimeOffset.Now.AddHours(12));
                 return dt;
             }
             catch (Exception e)
@@ -154,7 +154,7 @@ namespace C5.Mdm.Client.Service.Dao
                     dt = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(response.Data.result));
                 }
                 AddDefaultColumn(ref dt);
-                DataCache.SetData("DistrictDao_FindAll", dt, DateTimeOffset.Now.AddHours(12));
+                if (response.message == "通讯成功") DataCache.SetData("DistrictDao_FindAll", dt, DateTimeOffset.Now.AddHours(12));
                 return dt;
             }
             catch (Exception e)
