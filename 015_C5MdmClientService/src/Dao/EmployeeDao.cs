@@ -50,7 +50,7 @@ namespace C5.Mdm.Client.Service.Dao
                     string _dt = js.Data.result;
                     if (!string.IsNullOrEmpty(_dt))
                     {
-                        data = JsonConvert.DeserializeObject<DataTable>(_dt.ToUpper());
+                        data = JsonConvert.DeserializeObject<DataTable>(_dt);
 
                     }
                 }
@@ -71,7 +71,7 @@ namespace C5.Mdm.Client.Service.Dao
         public DataTable NewFindAllUser(string stationCode)
         {
 
-            DataTable hadData = DataCache.GetData<DataTable>("NORRAREL.Mdm.FindAllUser");
+            DataTable hadData = DataCache.GetData<DataTable>("NORRAREL.Mdm.FindAllUser." + stationCode);
             if ((hadData != null) && (hadData.Rows.Count > 0))
             {
                 return hadData;
@@ -93,7 +93,7 @@ namespace C5.Mdm.Client.Service.Dao
                     }
 
                 }
-                DataCache.SetData("NORRAREL.Mdm.FindAllUser", data, DateTimeOffset.Now.AddHours(12));
+                DataCache.SetData("NORRAREL.Mdm.FindAllUser." + stationCode, data, DateTimeOffset.Now.AddHours(12));
 
                 return data;
             }
@@ -113,7 +113,7 @@ namespace C5.Mdm.Client.Service.Dao
 
             if (IsCache)
             {
-                cachData = DataCache.GetData<DataTable>("NORRAREL.Mdm.FindAllUser");
+                cachData = DataCache.GetData<DataTable>("NORRAREL.Mdm.FindAllUser." + stationId);
                 if ((cachData != null) && (cachData.Rows.Count > 0))
                 {
                     return cachData;
@@ -138,7 +138,7 @@ namespace C5.Mdm.Client.Service.Dao
                     }
 
                 }
-                DataCache.SetData("NORRAREL.Mdm.FindAllUser", data, DateTimeOffset.Now.AddHours(12));
+                DataCache.SetData("NORRAREL.Mdm.FindAllUser." + stationId, data, DateTimeOffset.Now.AddHours(12));
 
                 return data;
             }
