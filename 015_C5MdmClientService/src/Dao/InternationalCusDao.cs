@@ -36,7 +36,7 @@ namespace C5.Mdm.Client.Service.Dao
                 client.Headers.Add("appkey", "YOUR_APP_KEY");
                 client.Headers.Add("version", "v1.0.0.0");
                 client.Headers.Add("timestamp", GetTime());
-                client.Headers.Add("sign", GetSign(GetTime(), "v1.0.0.0", "YOUR_APP_KEY", "YOUR_TOKEN", ""));
+                client.Headers.Add("sign", GetSign(GetTime(), "YOUR_APP_KEY", "v1.0.0.0", "YOUR_TOKEN", ""));
                 client.Headers.Add("accept-language", "en_US");
                 client.Headers.Add("currency", "CNY");
                 client.Encoding = Encoding.UTF8;
@@ -133,7 +133,7 @@ namespace C5.Mdm.Client.Service.Dao
         public static IList<CountryInfo> GetCountryByCode(string code)
         {
             IList<CountryInfo> countryInfo = GetAllCountry();
-            return countryInfo.Where(p => p.Code == code).ToList();
+            return (countryInfo ?? new List<CountryInfo>()).Where(p => p.Code == code).ToList();
         }
         /// <summary>
         /// 获取当个地区
@@ -145,7 +145,7 @@ namespace C5.Mdm.Client.Service.Dao
         public static IList<ProvinceInfo> GetProvinceByCode(string url, string code)
         {
             IList<ProvinceInfo> provinces = CreateAllProvince(url);
-            return provinces.Where(p => p.Id == code).ToList();
+            return (provinces ?? new List<ProvinceInfo>()).Where(p => p.Id == code).ToList();
 
         }
 
