@@ -284,7 +284,7 @@ namespace C5.Mdm.Client.Service.Dao
         {
             try
             {
-                IList<ShareOrgInfo> mdmOrgList = DataCache.GetData<IList<ShareOrgInfo>>("mdm_organization_list");
+                IList<ShareOrgInfo> mdmOrgList = DataCache.GetData<IList<ShareOrgInfo>>("mdm_organization_list_" + centerCode);
                 if (mdmOrgList != null && mdmOrgList.Count > 0)
                 {
                     return mdmOrgList;
@@ -297,7 +297,7 @@ namespace C5.Mdm.Client.Service.Dao
                 if (resData.message == "OK" && resData.Data != null)
                 {
                     List<ShareOrgInfo> list = resData.Data.items;
-                    DataCache.SetData("mdm_organization_list", list, DateTimeOffset.Now.AddHours(12));
+                    DataCache.SetData("mdm_organization_list_" + centerCode, list, DateTimeOffset.Now.AddHours(12));
                     return list;
                 }
                 else
@@ -356,7 +356,12 @@ namespace C5.Mdm.Client.Service.Dao
 
         public DataTable NewFindDownOrg(string stationCode)
         {
-            DataView dataView = this.NewFindOrg().DefaultView;
+            DataTable orgTable = this.NewFindOrg();
+            if (!orgTable.Columns.Contains("CODE") || !orgTable.Columns.Contains("PARENTIDPATH"))
+            {
+                return orgTable.Clone();
+            }
+            DataView dataView = orgTable.DefaultView;
             dataView.RowFilter = string.Format("PARENTIDPATH like '{0}|%'", FindIdByCode(stationCode));
             return dataView.ToTable();
         }
