@@ -120,7 +120,7 @@ namespace C5.Mdm.Client.Service.Dao
 			}
 			catch (Exception)
 			{
-				return string.Empty;
+				throw;
 			}
 		}
 
