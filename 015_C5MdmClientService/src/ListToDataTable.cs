@@ -21,7 +21,7 @@ namespace C5.Mdm.Client.Service
             for (int i = 0; i < proper.Count; i++)
             {
                 PropertyDescriptor prop = proper[i];
-                dt.Columns.Add(prop.Name, prop.PropertyType);
+                dt.Columns.Add(prop.Name, System.Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
 
             object[] values = new object[proper.Count];
