@@ -66,9 +66,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -114,9 +115,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -129,6 +131,7 @@ namespace C5.Mdm.Client.Service
         public static void InitProvinceByCode(LookUpEdit lookUpEdit, bool isAddAll)
         {
             lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
 
             try
             {
@@ -153,9 +156,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -169,6 +173,7 @@ namespace C5.Mdm.Client.Service
         public static void InitCityByCode(LookUpEdit lookUpEdit, string parentCode, bool isAddAll)
         {
             lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
 
             try
             {
@@ -215,6 +220,7 @@ namespace C5.Mdm.Client.Service
         public static void InitCityByCode(RepositoryItemLookUpEdit lookUpEdit, string parentCode, bool isAddAll)
         {
             lookUpEdit.NullText = string.Empty;
+            lookUpEdit.Columns.Clear();
 
             try
             {
@@ -286,9 +292,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -329,9 +336,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -345,6 +353,7 @@ namespace C5.Mdm.Client.Service
         public static void InitTownByCode(LookUpEdit lookUpEdit, string parentCode, bool isAddAll)
         {
             lookUpEdit.Properties.NullText = string.Empty;
+            lookUpEdit.Properties.Columns.Clear();
 
             try
             {
@@ -390,6 +399,7 @@ namespace C5.Mdm.Client.Service
         public static void InitTownByCode(RepositoryItemLookUpEdit lookUpEdit, string parentCode, bool isAddAll)
         {
             lookUpEdit.NullText = string.Empty;
+            lookUpEdit.Columns.Clear();
 
             try
             {
@@ -464,9 +474,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -515,9 +526,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.ItemIndex = 0;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.Properties.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -563,9 +575,10 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 lookUpEdit.DataSource = null;
+                ExceptionHelper.HandleException(ex, PolicyEmnu.UIPolicy);
             }
         }
 
@@ -603,7 +616,7 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnPostCaption));
 
-                    lookUpEdit.EditValue = dataView[0]["F_CODE"];
+                    lookUpEdit.EditValue = dataTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
