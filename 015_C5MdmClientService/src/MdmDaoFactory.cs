@@ -11,7 +11,7 @@ namespace C5.Mdm.Client.Service
             {
                 Spring.Context.IApplicationContext applicationContext = SpringContextFactory.CreateApplicationContext();
                 Type type = typeof(T);
-                return applicationContext.GetObject(type.Name.TrimStart('I')) as T;
+                return applicationContext.GetObject(type.Name.StartsWith("I") ? type.Name.Substring(1) : type.Name) as T;
             }
             catch (Exception)
             {
