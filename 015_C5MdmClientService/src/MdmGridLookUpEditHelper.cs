@@ -163,6 +163,7 @@ namespace C5.Mdm.Client.Service
 
             if (stationCode == "")
             {
+                lookUpEdit.Columns.Clear();
                 lookUpEdit.DataSource = OrgDataService.FindContactByCode(stationCode);
                 lookUpEdit.DisplayMember = "Name";
                 lookUpEdit.ValueMember = "Code";
