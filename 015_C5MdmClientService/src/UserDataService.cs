@@ -261,13 +261,18 @@ namespace C5.Mdm.Client.Service
                             req.actionName = "SerachLhSalesman";
                             req.moduleName = ModelType.CRM.ToString();
                             ResultMap result = LHHttpHelper.SendJsonData(address + "ORG/api/lhSalesman/getData", req);
+                            pageList = null;
                             if (result.status == 200)
                             {
                                 var pageData = result.GetDefaultData<BasePageResponse<LhSalesmanAccount>>();
+                                pageList = pageData;
                                 if (pageData != null && pageData.objLst != null && pageData.objLst.Count > 0)
                                 {
                                     req.versionNo = pageData.objLst.Max(t => Convert.ToInt64(t.versionNo));
-                                    CacheEntity.AccountsExt.Clear();
+                                    if (pageRow == 1)
+                                    {
+                                        CacheEntity.AccountsExt.Clear();
+                                    }
                                     foreach (var item in pageData.objLst)
                                     {
                                         if (!CacheEntity.AccountsExt.ContainsKey(item.code))
@@ -295,6 +300,7 @@ namespace C5.Mdm.Client.Service
             }
             catch (Exception ex)
             {
+                NORRAREL.Framework.Core.Logger.Write(ex);
                 return null;
             }
 
@@ -355,6 +361,7 @@ namespace C5.Mdm.Client.Service
             }
             catch (Exception ex)
             {
+                NORRAREL.Framework.Core.Logger.Write(ex);
                 return null;
             }
         }
