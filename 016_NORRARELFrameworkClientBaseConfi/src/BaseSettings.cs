@@ -228,7 +228,7 @@ namespace NORRAREL.Framework.Client.BaseConfig
         private static volatile BaseSettings _instance;
 
         /// <summary>
-        /// padLock guards the parameterless Instance, and realLock guards Instance(string).
+        /// padLock guards both Instance overloads, so only one instance is ever created.
         /// </summary>
         private static readonly object padLock = new object();
         private static readonly object realLock = new object();
@@ -260,7 +260,7 @@ namespace NORRAREL.Framework.Client.BaseConfig
             // If an instance already exists, url is ignored and the existing object is returned,
             // along with whatever path it was built from.
             if (_instance != null) return _instance;
-            lock (realLock)
+            lock (padLock)
             {
                 if (_instance == null)
                 {
