@@ -39,7 +39,10 @@ namespace NORRAREL.Framework.Client.BaseConfig
                 var config = e.Link.Item.Tag as ConfigMenuInfo;
                 if (config != null && _dictionary.ContainsKey(config.AssemblyName + config.UserControlsName))
                 {
-                    _currentUserControl.Visible = false;
+                    if (_currentUserControl != null)
+                    {
+                        _currentUserControl.Visible = false;
+                    }
                     _currentUserControl = _dictionary[config.AssemblyName + config.UserControlsName];
                     _currentUserControl.Visible = true;
                 }
