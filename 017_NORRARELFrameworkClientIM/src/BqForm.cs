@@ -433,6 +433,7 @@ namespace NORRAREL.Framework.Client.IM
                 SizeF size1 = g.MeasureString("上一页", this.Font);
                 SizeF size2 = g.MeasureString(string.Format("第{0}页/{1}页", this.PageCount, this.PageCount), this.Font);
                 SizeF size3 = g.MeasureString("清空最近", this.Font);
+                g.Dispose();
                 PageInfoRect = new RectangleF(new PointF(ClientRect.Width - size1.Width * 2 - size2.Width - 20, FaceRect.Height + 3), size2);
                 PageDownRect = new RectangleF(new PointF(ClientRect.Width - size1.Width - 10, FaceRect.Height + 3), size1);
                 PageUpRect = new RectangleF(new PointF(ClientRect.Width - size1.Width * 2 - 10, FaceRect.Height + 3), size1);
@@ -460,6 +461,10 @@ namespace NORRAREL.Framework.Client.IM
                 {
                     PageIndex = 0;
                 }
+                else if (PageCount > 0 && PageIndex > PageCount - 1)
+                {
+                    PageIndex = PageCount - 1;
+                }
             }
             catch (Exception ex)
             {
@@ -474,17 +479,25 @@ namespace NORRAREL.Framework.Client.IM
         {
             try
             {
+                Bitmap oldBitmap = _Bitmap;
                 _Bitmap = new Bitmap(_nBitmapWidth, _nBitmapHeight);
-                Graphics g = Graphics.FromImage(_Bitmap);
-                g.FillRectangle(new SolidBrush(this.BackgroundColor), 0, 0, _nBitmapWidth, _nBitmapHeight);
+                if (oldBitmap != null)
+                    oldBitmap.Dispose();
+                using (Graphics g = Graphics.FromImage(_Bitmap))
+                using (SolidBrush backBrush = new SolidBrush(this.BackgroundColor))
+                using (Pen vPen = new Pen(VLinesColor))
+                using (Pen hPen = new Pen(HLinesColor))
+                using (Pen borderPen = new Pen(this.BorderColor))
+                {
+                g.FillRectangle(backBrush, 0, 0, _nBitmapWidth, _nBitmapHeight);
 
                 for (int nColums = 0; nColums < _nColumns; nColums++)
-                    g.DrawLine(new Pen(VLinesColor), nColums * _nItemWidth, 0, nColums * _nItemWidth, _nBitmapHeight - 1);
+                    g.DrawLine(vPen, nColums * _nItemWidth, 0, nColums * _nItemWidth, _nBitmapHeight - 1);
 
                 for (int nRow = 0; nRow < _nRows; nRow++)
-                    g.DrawLine(new Pen(HLinesColor), 0, nRow * _nItemHeight, _nBitmapWidth - 1, nRow * _nItemHeight);
+                    g.DrawLine(hPen, 0, nRow * _nItemHeight, _nBitmapWidth - 1, nRow * _nItemHeight);
 
-                g.DrawRectangle(new Pen(this.BorderColor), 0, 0, _nBitmapWidth - 1, _nBitmapHeight - 1);
+                g.DrawRectangle(borderPen, 0, 0, _nBitmapWidth - 1, _nBitmapHeight - 1);
 
                 for (int nRow = 0; nRow < _nColumns; nRow++)
                 {
@@ -497,6 +510,7 @@ namespace NORRAREL.Framework.Client.IM
                                 nCol * _nItemHeight + _nVSpace / 2,
                                 _imageWidth, _imageHeight);
                     }
+                }
                 }
             }
             catch (Exception ex)
@@ -803,6 +817,7 @@ namespace NORRAREL.Framework.Client.IM
 						{
 							DeleteItem.Enabled = false;
 						}
+						ImageMenu.Show(this, e.Location);
 					}
 				}
                 if (PageUpRect.Contains(e.Location) && PageIndex > 0)
@@ -839,7 +854,8 @@ namespace NORRAREL.Framework.Client.IM
 				g.SmoothingMode = SmoothingMode.HighQuality;
 				g.CompositingQuality = CompositingQuality.HighQuality;
 				g.Clear(Color.White);
-				g.DrawRectangle(new Pen(this.BorderColor), ClientRect);
+				using (Pen framePen = new Pen(this.BorderColor))
+					g.DrawRectangle(framePen, ClientRect);
 				using (Bitmap bmp = new Bitmap(_nBitmapWidth, _nBitmapHeight))
 				{
 					using (Graphics gg = Graphics.FromImage(bmp))
@@ -849,7 +865,8 @@ namespace NORRAREL.Framework.Client.IM
                             _nCoordX != -1 && _nCoordY != -1 &&
                             _nCoordY * _nColumns + _nCoordX < DrawImages.Count - PageIndex * PageImageCount)
                         {
-                            gg.FillRectangle(new SolidBrush(this.BackgroundOverColor), _nCoordX * _nItemWidth + 1, _nCoordY * _nItemHeight + 1, _nItemWidth - 1, _nItemHeight - 1);
+                            using (SolidBrush overBrush = new SolidBrush(this.BackgroundOverColor))
+                                gg.FillRectangle(overBrush, _nCoordX * _nItemWidth + 1, _nCoordY * _nItemHeight + 1, _nItemWidth - 1, _nItemHeight - 1);
                             if (_bIsMouseDown)
                                 gg.DrawImage(DrawImages[PageIndex * PageImageCount + _nCoordY * _nColumns + _nCoordX].Image,
                                     _nCoordX * _nItemWidth + _nHSpace / 2 + 1,
@@ -860,7 +877,8 @@ namespace NORRAREL.Framework.Client.IM
                                     _nCoordX * _nItemWidth + _nHSpace / 2,
                                     _nCoordY * _nItemHeight + _nVSpace / 2,
                                     _imageWidth, _imageHeight);
-                            gg.DrawRectangle(new Pen(this.BorderColor), _nCoordX * _nItemWidth, _nCoordY * _nItemHeight, _nItemWidth, _nItemHeight);
+                            using (Pen cellPen = new Pen(this.BorderColor))
+                                gg.DrawRectangle(cellPen, _nCoordX * _nItemWidth, _nCoordY * _nItemHeight, _nItemWidth, _nItemHeight);
                         }
 					}
 					g.DrawImage(bmp, FaceRect);
@@ -976,6 +994,10 @@ namespace NORRAREL.Framework.Client.IM
                                     }
                                     File.Copy(oldPath, fullName, true);
                                 }
+                                else
+                                {
+                                    fullName = oldPath;
+                                }
                                 ImageEntity image = new ImageEntity(fullName);
                                 image.IsCustom = true;
                                 if (!Images.Exists(delegate(ImageEntity item) { return item.MD5.ToLower() == image.MD5.ToLower(); }))
@@ -991,8 +1013,10 @@ namespace NORRAREL.Framework.Client.IM
                                 DrawImages.Clear();
                                 DrawImages = Images.FindAll(item => !item.IsDelete);
                             }
-                            catch
+                            catch (Exception err)
                             {
+                                errorFormatCount++;
+                                NORRAREL.Framework.Core.Logger.Write("添加图片错误：" + err.Message);
                             }
                         }
                     }
@@ -1002,9 +1026,9 @@ namespace NORRAREL.Framework.Client.IM
                         this.Invalidate();
                         MessageBox.Show(this, string.Format("共选择{0}个文件,成功{1}个,失败{2}个,重复图片{3}个", 
                             openFileDialog1.FileNames.Length, 
-                            duplicationCount,
                             openFileDialog1.FileNames.Length - duplicationCount - errorFormatCount,
-                            errorFormatCount), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            errorFormatCount,
+                            duplicationCount), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
