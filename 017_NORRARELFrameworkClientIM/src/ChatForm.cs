@@ -54,6 +54,7 @@ namespace NORRAREL.Framework.Client.IM
                 chatBoxSend.Initialize(GlobalResourceManager.EmotionDictionary);
                 chatBox_history.Initialize(GlobalResourceManager.EmotionDictionary);
 
+                NIM.TalkAPI.OnSendMessageCompleted -= SendMessageResultHandler;
                 NIM.TalkAPI.OnSendMessageCompleted += SendMessageResultHandler;
                 _ImageList.Clear();//用来接收截屏或图片文件
                 _listmsg.Clear();//用来表示消息列表
@@ -174,6 +175,7 @@ namespace NORRAREL.Framework.Client.IM
                 Graphics g = e.Graphics;
                 SolidBrush brush = new SolidBrush(Color.FromArgb(100, 255, 255, 255));//透明度 白色
                 g.FillRectangle(brush, new Rectangle(new Point(1, 91), new Size(this.Width - 2, this.Height - 91)));
+                brush.Dispose();
             }
             catch (Exception ex)
             {
@@ -191,6 +193,11 @@ namespace NORRAREL.Framework.Client.IM
                     CtrlEnterToolStripMenuItem.Checked = false;
                     EnterToolStripMenuItem.Checked = true;
                 }
+                else if (ChatBaseSettings.Singleton.DefaultSendState == SendState.CtrlEnter)
+                {
+                    CtrlEnterToolStripMenuItem.Checked = true;
+                    EnterToolStripMenuItem.Checked = false;
+                }
             }
             catch (Exception ex)
             {
@@ -207,6 +214,7 @@ namespace NORRAREL.Framework.Client.IM
                 }
                 _ImageList.Clear();//关闭窗口清空
                 _listmsg.Clear();
+                NIM.TalkAPI.OnSendMessageCompleted -= SendMessageResultHandler;
             }
             catch (Exception ex)
             {
@@ -486,7 +494,7 @@ namespace NORRAREL.Framework.Client.IM
                 content.Text = " ";
                 content.Font = new Font(this.messageFont, FontStyle.Regular);
                 content.AddForeignImage(0, context);
-                content.PicturePositions = new List<uint>(0);
+                content.PicturePositions = new List<uint> { 0 };
                 if (!_ImageList.ContainsKey(content.ForeignImageDictionary[0]))
                 {
                     Image img = content.ForeignImageDictionary[0];
@@ -550,7 +558,7 @@ namespace NORRAREL.Framework.Client.IM
         public void HandleReceivedMessage(string talkID, string sendid, int informationType, DateTime time, object tag, NIM.NIMIMMessage msg)
         {
             HandleReceivedMessageInner(sendid, time, tag, msg, true);
-            if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized || !this.Focused)
+            if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized || !this.ContainsFocus)
             {
                 lock (locklistSend)
                 {
@@ -611,7 +619,7 @@ namespace NORRAREL.Framework.Client.IM
             {
                 if (sendid == _userme.UserID)
                 {
-                    if (string.IsNullOrEmpty(_user.DisplayName))
+                    if (string.IsNullOrEmpty(_userme.DisplayName))
                     {
                         this.AppendChatBoxContent(_userme.NicName, originTime, content, Color.Green, false, false);
                     }
@@ -778,7 +786,7 @@ namespace NORRAREL.Framework.Client.IM
                         FileByte = new byte[size];
                         file.Read(FileByte, 0, size);
                     }
-                    using (MemoryStream ms = new MemoryStream(FileByte))
+                    MemoryStream ms = new MemoryStream(FileByte);
                     {
                         Image img = Image.FromStream(ms);
                         this.chatBoxSend.InsertImage(img);
@@ -833,12 +841,14 @@ namespace NORRAREL.Framework.Client.IM
         {
             try
             {
-                ScreenCapturer capturer = new ScreenCapturer();
-                if (capturer.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                using (ScreenCapturer capturer = new ScreenCapturer())
                 {
-                    this.chatBoxSend.InsertImage(capturer.Image);
-                    this.chatBoxSend.Focus();//将光标设置到当前的输入上
-                    this.chatBoxSend.ScrollToCaret();//滚动到光标
+                    if (capturer.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        this.chatBoxSend.InsertImage(new Bitmap(capturer.Image));
+                        this.chatBoxSend.Focus();//将光标设置到当前的输入上
+                        this.chatBoxSend.ScrollToCaret();//滚动到光标
+                    }
                 }
             }
             catch (Exception ex)
@@ -1037,12 +1047,14 @@ namespace NORRAREL.Framework.Client.IM
                             using (ms = new MemoryStream())
                             {
                                 btm = new Bitmap(gif.Image);
-                                btm.Save(loSave.FileName);
+                                btm.Save(loSave.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
                                 btm.Dispose();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Logger.Write("历史消息框图片保存:" + ex.Message);
+                            MessageBox.Show("保存图片失败:" + ex.Message);
                             if (btm != null)
                             {
                                 btm.Dispose();
@@ -1255,13 +1267,6 @@ namespace NORRAREL.Framework.Client.IM
                         {
                             lock (locklistRec)
                             {
-                                ///插入已读标志显示
-                                PictureBox pic = new PictureBox();
-                                pic.BackgroundImage = Resources.read;
-                                pic.Width = 40;
-                                pic.Height = 20;
-                                pic.BackgroundImageLayout = ImageLayout.Stretch;
-                                pic.Tag = 12000;//标识已读信息
                                 //将之前未读信息标志去掉
                                 for (int i = this.chatBox_history.ListControl.Count - 1; i >= 0; i--)
                                 {
@@ -1272,6 +1277,13 @@ namespace NORRAREL.Framework.Client.IM
                                 }
                                 for (int i = 0; i < _listmsg.Count; i++)
                                 {
+                                    ///插入已读标志显示
+                                    PictureBox pic = new PictureBox();
+                                    pic.BackgroundImage = Resources.read;
+                                    pic.Width = 40;
+                                    pic.Height = 20;
+                                    pic.BackgroundImageLayout = ImageLayout.Stretch;
+                                    pic.Tag = 12000;//标识已读信息
                                     this.chatBox_history.InsertControl(pic, _listmsg[i] + i, 12000);
                                 }
                                 this._listmsg.Clear();
