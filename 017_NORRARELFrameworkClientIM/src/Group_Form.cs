@@ -55,6 +55,7 @@ namespace NORRAREL.Framework.Client.IM
 
         private void SelectUser()
         {
+            if (lcUser.SelectedIndex <= 0) return;
             string selectedItem = lcUser.SelectedItem.ToString();
             if (AfterSelect != null)
             {
