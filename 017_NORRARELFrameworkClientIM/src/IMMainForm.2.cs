@@ -279,7 +279,7 @@ namespace NORRAREL.Framework.Client.IM
                             if (args.Extension != null)
                             {
                                 string talkID = args.SenderID;
-                                bool isGroup = args.MessageType == 1;
+                                bool isGroup = _GroupList.ContainsKey(talkID);
                                 foreach (var item in args.Extension)
                                 {
                                     string RevertedMessageID = item.Value;//撤回消息的客户端自定义id
@@ -912,7 +912,10 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
                             }));
                             return;
                         }
-                        NIM.Team.TeamAPI.CreateTeam("", "", "", NIM.Team.NIMTeamType.Normal, "", UserInfo, "", "", CreateNewTeamCompleted, "");
+                        if ((card1 != null) && (card1.UserId == AuthManager.AuthUserInfo.LoginName))
+                        {
+                            NIM.Team.TeamAPI.CreateTeam(groupName, groupMemo, "", NIM.Team.NIMTeamType.Normal, "", UserInfo, "", "", CreateNewTeamCompleted, "");
+                        }
                     }));
                 });
                 
@@ -968,7 +971,7 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
             }
             catch (Exception ex)
             {
-                new Exception("获取网点在线状态异常！", ex);
+                Logger.Write("获取网点在线状态异常！" + ex.Message);
                 return null;
             }
            
