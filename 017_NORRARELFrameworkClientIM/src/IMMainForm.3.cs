@@ -156,7 +156,6 @@ namespace NORRAREL.Framework.Client.IM
                     string mFileName = Constant.UPDATE_FILE + "Launcher\\NORRAREL.Framework.Client.BootLoader.exe";
                     if (File.Exists(mFileName))
                     {
-                        AppUtil.RunExe(mFileName, "true");
                         if (File.Exists(mFileName))
                         {
                             Process p = new Process();
