@@ -50,8 +50,9 @@ namespace NORRAREL.Framework.Client.IM
             {
                 LogoutNim();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Write("被踢下线注销异常" + ex.Message);
             }
         }
 
