@@ -319,6 +319,8 @@ namespace NORRAREL.Framework.Client.IM
                         else
                         {
                             string  itemname = "";
+                            lock (locklist)
+                            {
                             if (_chatGroupuser.ContainsKey(e.Data.TeamEvent.Id))
                             {
                                 List<NorrarelUser> userList = _chatGroupuser[e.Data.TeamEvent.Id];
@@ -334,6 +336,7 @@ namespace NORRAREL.Framework.Client.IM
                                     userList.RemoveAll(item => item.UserID == e.Data.TeamEvent.IdCollection[0]);
                                     _chatGroupuser[e.Data.TeamEvent.Id] = userList;
                                 }
+                            }
                             }
 
                             //相关同事离开了我的组织
@@ -773,7 +776,7 @@ namespace NORRAREL.Framework.Client.IM
                     grouid.GroupID = sessionID;
 
                     //群消息，检查是否是群消息@自己
-                    if(NotificationDetector.processATTaged(message, sessionID))
+                    if(NotificationDetector.processATTaged(message, sessionID)) { }
 
                     foreach (var item in _GroupList)
                     {
@@ -1359,7 +1362,7 @@ namespace NORRAREL.Framework.Client.IM
 
                 if (payload.GetType() == typeof(broadcastMessage))
                 {
-                    if (lastBroadcastmessageTime == null || tempBroadcastmessageTime == null)
+                    if (lastBroadcastmessageTime == null || ((Client.CoreManager.WinservForm.broadcastMessage)payload).timestartstamp == null)
                     {
                         tempBroadcastmessageTime = DateTime.Now;
                     }
