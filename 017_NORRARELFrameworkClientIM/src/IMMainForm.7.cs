@@ -61,7 +61,7 @@ namespace NORRAREL.Framework.Client.IM
                             {
                                 NIM.NIMTextMessage textmessage = message as NIM.NIMTextMessage;
                                 DateTime dttime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(textmessage.TimeStamp));
-                                ChatBoxContent content = new ChatBoxContent(textmessage.TextContent, new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                                ChatBoxContent content = new ChatBoxContent(textmessage.TextContent, new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
 
                                 //判断最近是否有该用户
                                 if (!_RecentList.ContainsKey(userid))
@@ -95,7 +95,7 @@ namespace NORRAREL.Framework.Client.IM
                                     return;
                                 }
 
-                                ChatBoxContent content = new ChatBoxContent("[图片]", new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                                ChatBoxContent content = new ChatBoxContent("[图片]", new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
                                 content.AddForeignImage(0, image);
                                 content.PicturePositions = new List<uint>(0);
 
@@ -123,7 +123,7 @@ namespace NORRAREL.Framework.Client.IM
                                 DateTime dttime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(filemessage.TimeStamp));
                                 NIM.NIMMessageAttachment attachment = filemessage.FileAttachment;
                                 string filepath = "[文件]" + filemessage.FileAttachment.DisplayName + filemessage.FileAttachment.FileExtension;
-                                ChatBoxContent content = new ChatBoxContent(filepath, new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                                ChatBoxContent content = new ChatBoxContent(filepath, new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
 
                                 //判断最近是否有该用户
                                 if (!_RecentList.ContainsKey(userid))
@@ -147,7 +147,7 @@ namespace NORRAREL.Framework.Client.IM
                             {
                                 NIM.NIMAudioMessage audiomessage = message as NIM.NIMAudioMessage;
                                 DateTime dttime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(audiomessage.TimeStamp));
-                                ChatBoxContent content = new ChatBoxContent("[图片]", new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                                ChatBoxContent content = new ChatBoxContent("[图片]", new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
                                 Image _imgp = Resources._audio;
                                 _imgp.Tag = message.ClientMsgID;
                                 content.AddForeignImage(0, _imgp);
@@ -174,7 +174,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeCustom:
                             {
                                 DateTime dttime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(message.TimeStamp));
-                                ChatBoxContent content = new ChatBoxContent("[图片]", new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                                ChatBoxContent content = new ChatBoxContent("[图片]", new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
                                 Image _imgp = Resources.nosupport;
                                 _imgp.Tag = message.ClientMsgID;
                                 content.AddForeignImage(0, _imgp);
@@ -212,7 +212,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeText:
                             NIM.NIMTextMessage textmessage = message as NIM.NIMTextMessage;
                             DateTime dttime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(textmessage.TimeStamp));
-                            ChatBoxContent content = new ChatBoxContent(textmessage.TextContent, new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                            ChatBoxContent content = new ChatBoxContent(textmessage.TextContent, new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
 
                             //判断最近是否有该用户
                             if (!_GroupList.ContainsKey(_talkid))
@@ -270,7 +270,7 @@ namespace NORRAREL.Framework.Client.IM
                                 return;
                             }
 
-                            ChatBoxContent content2 = new ChatBoxContent("[图片]", new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                            ChatBoxContent content2 = new ChatBoxContent("[图片]", new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
                             content2.AddForeignImage(0, image);
                             content2.PicturePositions = new List<uint>(0);
 
@@ -322,7 +322,7 @@ namespace NORRAREL.Framework.Client.IM
                             DateTime dttime3 = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(filemessage.TimeStamp));
                             NIM.NIMMessageAttachment attachment2 = filemessage.FileAttachment;
                             string filepath = "[文件]" + filemessage.FileAttachment.DisplayName + filemessage.FileAttachment.FileExtension;
-                            ChatBoxContent content3 = new ChatBoxContent(filepath, new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                            ChatBoxContent content3 = new ChatBoxContent(filepath, new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
 
                             //判断最近是否有该用户
                             if (!_GroupList.ContainsKey(_talkid))
@@ -371,7 +371,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeAudio:
                             NIM.NIMAudioMessage audiomessage = message as NIM.NIMAudioMessage;
                             DateTime dttime4 = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(audiomessage.TimeStamp));
-                            ChatBoxContent content4 = new ChatBoxContent("[图片]", new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                            ChatBoxContent content4 = new ChatBoxContent("[图片]", new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
                             Image _imga = Resources._audio;
                             _imga.Tag = message.ClientMsgID;
                             content4.AddForeignImage(0, _imga);
@@ -422,7 +422,7 @@ namespace NORRAREL.Framework.Client.IM
                             break;
                         case NIM.NIMMessageType.kNIMMessageTypeCustom:
                             DateTime dttime5 = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(message.TimeStamp));
-                            ChatBoxContent content5 = new ChatBoxContent("[图片]", new Font(new Font(ImConstDefine.FontName, 9), FontStyle.Regular), Color.Red);
+                            ChatBoxContent content5 = new ChatBoxContent("[图片]", new Font(ImConstDefine.FontName, 9, FontStyle.Regular), Color.Red);
                             Image _img = Resources.nosupport;
                             _img.Tag = message.ClientMsgID;
                             content5.AddForeignImage(0, _img);
