@@ -238,22 +238,28 @@ namespace NORRAREL.Framework.Client.IM
         {
             if (data.TeamEvent.TeamInfo == null)
             {
-                var itemsById = chatListHistory.GetSubItemsByNicName(data.TeamEvent.TeamId);
-                if (itemsById != null && itemsById.Length > 0)
+                _actionWrapper.InvokeAction(() =>
                 {
-                    var itemChatGroup = itemsById[0];
-                    itemChatGroup.OwnerListItem.SubItems.Remove(itemChatGroup);
-                }
+                    var itemsById = chatListHistory.GetSubItemsByNicName(data.TeamEvent.TeamId);
+                    if (itemsById != null && itemsById.Length > 0)
+                    {
+                        var itemChatGroup = itemsById[0];
+                        itemChatGroup.OwnerListItem.SubItems.Remove(itemChatGroup);
+                    }
+                });
                 return;
             }
             if (data.TeamEvent.TeamInfo.MembersCount <= 0)
             {
-                var itemsById = chatListHistory.GetSubItemsByNicName(data.TeamEvent.TeamId);
-                if (itemsById != null && itemsById.Length > 0)
+                _actionWrapper.InvokeAction(() =>
                 {
-                    var itemChatGroup = itemsById[0];
-                    itemChatGroup.OwnerListItem.SubItems.Remove(itemChatGroup);
-                }
+                    var itemsById = chatListHistory.GetSubItemsByNicName(data.TeamEvent.TeamId);
+                    if (itemsById != null && itemsById.Length > 0)
+                    {
+                        var itemChatGroup = itemsById[0];
+                        itemChatGroup.OwnerListItem.SubItems.Remove(itemChatGroup);
+                    }
+                });
                 return;
             }
             userTeamList.Add(data.TeamEvent.TeamInfo);
@@ -309,12 +315,15 @@ namespace NORRAREL.Framework.Client.IM
             }
             if (!flag)
             {
-                var itemsById = chatListHistory.GetSubItemsById(Convert.ToUInt32(tid));
-                if (itemsById != null && itemsById.Length > 0)
+                _actionWrapper.InvokeAction(() =>
                 {
-                    var itemChatGroup = itemsById[0];
-                    itemChatGroup.OwnerListItem.SubItems.Remove(itemChatGroup);
-                }
+                    var itemsById = chatListHistory.GetSubItemsById(Convert.ToUInt32(tid));
+                    if (itemsById != null && itemsById.Length > 0)
+                    {
+                        var itemChatGroup = itemsById[0];
+                        itemChatGroup.OwnerListItem.SubItems.Remove(itemChatGroup);
+                    }
+                });
                 return;
             }
             List<string> listmember = new List<string>();
@@ -514,7 +523,7 @@ namespace NORRAREL.Framework.Client.IM
             else if (e.Data.TeamEvent.NotificationType == NIM.Team.NIMNotificationType.kNIMNotificationIdLeaveTeam)//离开群
             {
                 if (string.IsNullOrEmpty(e.Data.TeamEvent.TeamId)) return;
-                if (_GroupList.ContainsKey(e.Data.TeamEvent.TeamId))
+                if (_chatGroupuser.ContainsKey(e.Data.TeamEvent.TeamId))
                 {
                     List<NorrarelUser> users = _chatGroupuser[e.Data.TeamEvent.TeamId];
                     if (users.FindAll(item => item.UserID == e.Data.AccountId).Count > 0)
@@ -563,7 +572,7 @@ namespace NORRAREL.Framework.Client.IM
                                 _frmMerge.DeleteGroup(g.GroupID);
                             }
                         }
-                        else
+                        else if (_chatGroupuser.ContainsKey(e.Data.TeamEvent.TeamId))
                         {
                             List<NorrarelUser> users = _chatGroupuser[e.Data.TeamEvent.TeamId];
                             if (users.FindAll(item => item.UserID == e.Data.TeamEvent.IdCollection[0]).Count > 0)
@@ -774,7 +783,7 @@ namespace NORRAREL.Framework.Client.IM
                         var ll = chatListHistory.GetSubItemById(Convert.ToUInt32(item.AccountId));
                         if (ll != null)
                         {
-                            ll.DisplayName = item.NickName ?? (item.AccountId ?? _RecentList[item.AccountId].DisplayName);
+                            ll.DisplayName = !string.IsNullOrEmpty(item.NickName) ? item.NickName : (_RecentList[item.AccountId].DisplayName ?? item.AccountId);
                             _RecentList[item.AccountId].DisplayName = ll.DisplayName;
                             ll.OwnerListItem.Refresh();
                         }
