@@ -417,7 +417,7 @@ namespace NORRAREL.Framework.Client.IM
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                e.Cancel = true;
+                e.Cancel = e.CloseReason == CloseReason.UserClosing;
                 this.Location = new Point(-32000, -32000);
                 this.Cursor = Cursors.Default;
             }
@@ -554,6 +554,8 @@ namespace NORRAREL.Framework.Client.IM
                 NIM.User.UserAPI.UserNameCardChangedHandler -= OnUserNameCardChanged;
                 NIM.TalkAPI.OnReceiveMessageHandler -= this.OnReceiveMessage;
                 NIM.SysMessage.SysMsgAPI.ReceiveSysMsgHandler -= this.OnReceivedSysNotification;
+                NIM.Session.SessionAPI.RecentSessionChangedHandler -= OnSessionChanged;
+                NIM.Team.TeamAPI.TeamEventNotificationHandler -= OnTeamEventNotify;
                 NIM.VChatAPI.Cleanup();
                 NIM.ClientAPI.Cleanup();
             }
