@@ -298,6 +298,12 @@ namespace NORRAREL.Framework.Client.IM
             {
                 try
                 {
+                    if (rescode != (int)NIM.ResponseCode.kNIMResSuccess)
+                    {
+                        CommonUI.ShowNoticeMessageBox("上传群头像失败，错误码:" + rescode.ToString());
+                        Logger.Write("上传群头像失败，错误码:" + rescode.ToString());
+                        return;
+                    }
                     this._newteaminfo.TeamIcon = url;
                     List<string> listMembers = new List<string>();
                     foreach (KeyValuePair<string, NorrarelUser> item in this._groupuserList)
