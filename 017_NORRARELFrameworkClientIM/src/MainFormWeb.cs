@@ -203,7 +203,7 @@ namespace NORRAREL.Framework.Client.IM
                 if (!cefLoad.IsInvalid)
                 {
                     InitializeCef(cefBrowser, cefLocales, cefRes);
-                    FrmBase.IsCefInitialized = true;
+                    FrmBase.IsCefInitialized = CefSharp.Cef.IsInitialized == true;
                 }
             }
             catch (Exception e)
