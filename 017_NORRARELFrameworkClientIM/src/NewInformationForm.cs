@@ -104,8 +104,10 @@ namespace NORRAREL.Framework.Client.IM
             try
             {
                 System.Drawing.Graphics graphics = e.Graphics;
-                System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(100, 255, 255, 255));
-                graphics.FillRectangle(brush, new Rectangle(new Point(1, this.Height - 103), new Size(this.Width - 2, 80)));
+                using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(100, 255, 255, 255)))
+                {
+                    graphics.FillRectangle(brush, new Rectangle(new Point(1, this.Height - 103), new Size(this.Width - 2, 80)));
+                }
             }
             catch (Exception ex)
             {
