@@ -59,6 +59,12 @@ namespace NORRAREL.Framework.Client.IM
                 }
                 string accid = AuthManager.AuthUserInfo.LoginName;
                 string token = GetToken();
+                if (token == null)
+                {
+                    if (LoginError != null)
+                        LoginError(NIMResCode.kNIMResUidPassError.ToString());
+                    return;
+                }
 
                 ClientAPI.Login(ChatBaseSettings.Singleton.nimConfig.AppKey,accid, token, HandleLoginResult);
             }
