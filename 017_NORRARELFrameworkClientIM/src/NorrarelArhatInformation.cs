@@ -166,10 +166,23 @@ namespace NORRAREL.Framework.Client.IM
                 && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
 
+        private static readonly string[] ProgramExtensions = { ".exe", ".com", ".bat", ".cmd", ".pif", ".scr", ".msi", ".lnk", ".vbs", ".vbe", ".js", ".jse", ".wsf", ".wsh", ".ps1", ".hta", ".cpl" };
+
+        private static bool IsProgram(string value)
+        {
+            string ext = Path.GetExtension(value.Trim()).ToLower();
+            return ext == "" || Array.IndexOf(ProgramExtensions, ext) >= 0;
+        }
+
         private void OpenFile()
         {
             try
             {
+                //打开导出的文档或网页链接，不运行程序
+                if (!IsWebLink(fileName) && IsProgram(fileName))
+                {
+                    return;
+                }
                 Process proc = new Process();
                 proc.StartInfo.FileName = fileName;
                 proc.StartInfo.Verb = "Open";
