@@ -29,7 +29,7 @@ namespace NORRAREL.Framework.Client.IM
                 hasRead = notify.readReceipts;
                 title = notify.title;
                 musicname = notify.musicname;
-                _NotifyList.Add(ListKey, this);
+                _NotifyList[ListKey] = this;
             }
             catch (Exception ex)
             {
