@@ -43,7 +43,7 @@ namespace NORRAREL.Framework.Client.IM
         private void GetIMHistory(string friendID, long timestamp, int totalcount, int pageindex)
         {
             nowpageindex = pageindex;
-            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(friendID, NIM.Session.NIMSessionType.kNIMSessionTypeP2P, 20, timestamp, OnQueryMsglog);
+            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(friendID, NIM.Session.NIMSessionType.kNIMSessionTypeP2P, totalcount, timestamp, OnQueryMsglog);
         }
 
         private int nowpageindex;
@@ -75,11 +75,13 @@ namespace NORRAREL.Framework.Client.IM
             {
                 if (pagelist.Count == 0)
                 {
-                    GetIMHistory(groupID, SecurityHelper.ConvertDateTimeToInt(DateTime.Now), pageSize, 1);
+                    nowpageindex = 1;
+                    NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, pageSize, SecurityHelper.ConvertDateTimeToInt(DateTime.Now), OnQueryMsglog);
                 }
                 else
                 {
-                    GetIMHistory(groupID, pagelist[pageIndex - 1].lastTimestamp, pageSize, pageIndex);
+                    nowpageindex = pageIndex;
+                    NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, pageSize, pagelist[pageIndex - 1].lastTimestamp, OnQueryMsglog);
                 }
             }
             else
