@@ -135,10 +135,16 @@ namespace NORRAREL.Framework.Client.IM
                     {
                         if (Uri.IsWellFormedUriString(Uri.UnescapeDataString(group.TeamIcon), UriKind.RelativeOrAbsolute))
                         {
-                            Stream bpm = System.Net.WebRequest.Create(group.TeamIcon).GetResponse().GetResponseStream();
-                            if (bpm != null)
+                            using (System.Net.WebResponse resp = System.Net.WebRequest.Create(group.TeamIcon).GetResponse())
+                            using (Stream bpm = resp.GetResponseStream())
                             {
-                                this.pnlImgTx.BackgroundImage = Image.FromStream(bpm);
+                                if (bpm != null)
+                                {
+                                    using (Image img = Image.FromStream(bpm))
+                                    {
+                                        this.pnlImgTx.BackgroundImage = new Bitmap(img);
+                                    }
+                                }
                             }
                         }
                     }
@@ -501,7 +507,10 @@ namespace NORRAREL.Framework.Client.IM
 
                     using (MemoryStream ms = new MemoryStream(Picture))
                     {
-                        this.pnlImgTx.BackgroundImage = Image.FromStream(ms);
+                        using (Image img = Image.FromStream(ms))
+                        {
+                            this.pnlImgTx.BackgroundImage = new Bitmap(img);
+                        }
                     }
 
                     this.filename = dlg.FileName;
@@ -638,6 +647,12 @@ namespace NORRAREL.Framework.Client.IM
             {
                 try
                 {
+                    if ((ResponseCode)rescode != ResponseCode.kResSuccess)
+                    {
+                        CommonUI.ShowNoticeMessageBox("上传图像时出错:" + rescode);
+                        Logger.Write("上传图像时出错:" + rescode);
+                        return;
+                    }
                     if (Type == 1)//群
                     {
                         _teaminfo.TeamIcon = url;
