@@ -396,15 +396,17 @@ namespace NORRAREL.Framework.Client.IM
                             imagebyte = new byte[k];
                             fs.Read(imagebyte, 0, k);  
                         }
-                        using (MemoryStream memys = new MemoryStream(imagebyte))
+                        MemoryStream memys = new MemoryStream(imagebyte);
                         {
                             Image img = Image.FromStream(memys);
                             chatBoxSend.InsertImage(img);
                             _ImageList.Add(img, dialog.FileName);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Logger.Write("图片发送：读取文件： " + ex.Message);
+                        CommonUI.ShowNoticeMessageBox("图片读取失败");
                     }
                     this.chatBoxSend.Focus();
                     this.chatBoxSend.ScrollToCaret();
@@ -424,12 +426,14 @@ namespace NORRAREL.Framework.Client.IM
         {
             try
             {
-                ScreenCapturer sc = new ScreenCapturer();
-                if (sc.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                using (ScreenCapturer sc = new ScreenCapturer())
                 {
-                    chatBoxSend.InsertImage(sc.Image);
-                    this.chatBoxSend.Focus();
-                    this.chatBoxSend.ScrollToCaret();
+                    if (sc.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        chatBoxSend.InsertImage(new Bitmap(sc.Image));
+                        this.chatBoxSend.Focus();
+                        this.chatBoxSend.ScrollToCaret();
+                    }
                 }
             }
             catch (Exception ex)
@@ -536,7 +540,7 @@ namespace NORRAREL.Framework.Client.IM
                 newContent.Text = " ";
                 newContent.Font = new Font(messageFont, FontStyle.Regular);
                 newContent.AddForeignImage(0, context);
-                newContent.PicturePositions = new List<uint>(0);
+                newContent.PicturePositions = new List<uint> { 0 };
 
                 if (!_ImageList.ContainsKey(newContent.ForeignImageDictionary[0]))
                 {
@@ -1012,12 +1016,6 @@ namespace NORRAREL.Framework.Client.IM
                     this.Invoke(new Action(
                         () =>
                         {
-                            PictureBox fileprictrue = new PictureBox();
-                            fileprictrue.BackgroundImage = Resources.read;
-                            fileprictrue.Width = 40;
-                            fileprictrue.Height = 20;
-                            fileprictrue.BackgroundImageLayout = ImageLayout.Stretch;
-                            fileprictrue.Tag = 12000;//标识图片为已读消息
 
                             //更改缓存中的内容，消息已读                            
                             lock (locklistRec)
@@ -1036,6 +1034,12 @@ namespace NORRAREL.Framework.Client.IM
                                 }
                                 for (int k = 0; k < _listmsg.Count; k++)
                                 {
+                                    PictureBox fileprictrue = new PictureBox();
+                                    fileprictrue.BackgroundImage = Resources.read;
+                                    fileprictrue.Width = 40;
+                                    fileprictrue.Height = 20;
+                                    fileprictrue.BackgroundImageLayout = ImageLayout.Stretch;
+                                    fileprictrue.Tag = 12000;//标识图片为已读消息
                                     chatBox_history.InsertControl(fileprictrue, _listmsg[k] + k, 12000);
                                 }
                                 _listmsg.Clear();
@@ -1196,29 +1200,6 @@ namespace NORRAREL.Framework.Client.IM
                 if (e.Data.GetDataPresent(DataFormats.FileDrop))
                 {
                     e.Effect = DragDropEffects.All;
-                    string path = ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
-                    string extension = Path.GetExtension(path);
-                    if ((".bmp/.jpg/.gif/.jpeg").Contains(extension))//图片文件
-                    {
-                        try
-                        {
-                            byte[] imagebyte = null;
-                            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
-                            {
-                                int k = (int)fs.Length;
-                                imagebyte = new byte[k];
-                                fs.Read(imagebyte, 0, k);
-                            }
-                            using (MemoryStream memys = new MemoryStream(imagebyte))
-                            {
-                                Image img = Image.FromStream(memys);
-                                chatBoxSend.InsertImage(img);
-                            }
-                        }
-                        catch (Exception)
-                        {
-                        }
-                    }
                 }
                 else
                 {
@@ -1233,6 +1214,40 @@ namespace NORRAREL.Framework.Client.IM
 
         private void ChatBoxSend_DragDrop(object sender, DragEventArgs e)
         {
+            try
+            {
+                if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                {
+                    string path = ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
+                    string extension = Path.GetExtension(path);
+                    if ((".bmp/.jpg/.gif/.jpeg").Contains(extension))//图片文件
+                    {
+                        try
+                        {
+                            byte[] imagebyte = null;
+                            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                            {
+                                int k = (int)fs.Length;
+                                imagebyte = new byte[k];
+                                fs.Read(imagebyte, 0, k);
+                            }
+                            MemoryStream memys = new MemoryStream(imagebyte);
+                            {
+                                Image img = Image.FromStream(memys);
+                                chatBoxSend.InsertImage(img);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Write("图片拖拽：" + ex.Message);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Write("图片拖拽：" + ex.Message);
+            }
             e.Effect = DragDropEffects.None;
         }
         /// <summary>
@@ -1341,7 +1356,9 @@ namespace NORRAREL.Framework.Client.IM
                         {
                             using (Bitmap bmp = new Bitmap(gifbox.Image))
                             {
-                                bmp.Save(saveDlg.FileName);
+                                string saveExt = Path.GetExtension(saveDlg.FileName).ToLower();
+                                ImageFormat saveFormat = (saveExt == ".jpg" || saveExt == ".jpeg") ? ImageFormat.Jpeg : (saveExt == ".gif" ? ImageFormat.Gif : ImageFormat.Png);
+                                bmp.Save(saveDlg.FileName, saveFormat);
                             }
                         }
                     }
