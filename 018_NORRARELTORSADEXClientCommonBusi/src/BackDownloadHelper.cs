@@ -30,12 +30,24 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
                 HttpWebRequest hr = (HttpWebRequest)WebRequest.Create(filesrc);
                 hr.Timeout = timeout;
-                HttpWebResponse response = (HttpWebResponse)hr.GetResponse();
-
-                Stream m2 = response.GetResponseStream();
+                using (HttpWebResponse response = (HttpWebResponse)hr.GetResponse())
+                using (Stream m2 = response.GetResponseStream())
+                {
                 int length = int.Parse(response.ContentLength.ToString());
-                byte[] fr = new byte[length];
+                byte[] fr;
                 int offset = 0;
+                if (length < 0)
+                {
+                    MemoryStream ms = new MemoryStream();
+                    m2.CopyTo(ms);
+                    fr = ms.ToArray();
+                    length = fr.Length;
+                    offset = length;
+                }
+                else
+                {
+                    fr = new byte[length];
+                }
                 while (offset < length)
                 {
                     int read = m2.Read(fr, offset, length - offset);
@@ -44,6 +56,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         break;
                     }
                     offset += read;
+                }
+                if (offset < length)
+                {
+                    throw new IOException("下载文件不完整");
                 }
 
                 string savePath = Path.Combine(localPath, fileName);
@@ -61,6 +77,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     fs.Write(fr, 0, length);
 
+                }
                 }
                 
             }
