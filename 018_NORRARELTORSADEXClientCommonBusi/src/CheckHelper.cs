@@ -26,7 +26,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// </summary>  
         public static bool isMobilePhone(string s)
         {
-            if (s.Length < 11 || s[0] != '1')
+            if (s.Length != 11 || s[0] != '1')
             {
                 return false;
             }
@@ -52,7 +52,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             {
                 if (!string.IsNullOrEmpty(item))
                 {
-                    Regex reg = new Regex(@"^[0-9+]+$");
+                    Regex reg = new Regex(@"^[0-9]+$");
                     if (!reg.IsMatch(item))
                     {
                         badeCount++;
