@@ -55,7 +55,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         materialInfo = item;
                     }
                 }
-                if (materialInfo == null)
+                if (materialInfo == null || materialInfo.waybillno != this.txtWaybillNo.Text)
                 {
                     return;
                 }
@@ -255,8 +255,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             // 二级客户反馈不可为未来时间
             if (cmbBigProblem.EditValue.ToString() == "21")
             {
-                DateTime ctime = Convert.ToDateTime(dtContractCustom.Text);
-                if (ctime > CoreTime.SystemTime)
+                DateTime ctime;
+                if (DateTime.TryParse(dtContractCustom.Text, out ctime) && ctime > CoreTime.SystemTime)
                 {
                     CommonUI.ShowMessageBox("二级客户反馈时间不可为未来时间");
                     return false;
@@ -423,7 +423,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         var ass = Assembly.LoadFrom("CRM.Client.ContractCode.dll");
                         var obj = ass.CreateInstance("NORRAREL.CRM.Client.ContractCode.MyForm");
                         var s = obj as FrmBase;
-                        if (s.ShowDialog() == DialogResult.OK)
+                        DialogResult dlgResult = s.ShowDialog();
+                        s.Dispose();
+                        if (dlgResult == DialogResult.OK)
                         {
                             contractCode = CRMSettings.Instance().GetString(CRMConstant.ContractCode);
                             if (string.IsNullOrEmpty(contractCode))
