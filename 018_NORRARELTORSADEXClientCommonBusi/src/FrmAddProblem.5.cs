@@ -89,7 +89,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
         public bool CompressImage(Image iSource, Stream outPath, int flag)
         {
-            bool b;
+            bool b = false;
             ImageFormat tFormat = iSource.RawFormat;
             EncoderParameters ep = new EncoderParameters();
             long[] qy = new long[1];
@@ -120,7 +120,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
             finally
             {
-                if (iSource != null)
+                if (iSource != null && b)
                     iSource.Dispose();
             }
             return b;
@@ -166,6 +166,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         {
                             if (this.CompressImage(img, myMemoryStream, 90))
                             {
+                                myMemoryStream.Position = 0;
                                 img = Image.FromStream(myMemoryStream);
                             }
                             if (IssueImages.ContainsKey(url))
@@ -196,6 +197,11 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     finally
                     {
                         if (img != null) img.Dispose();
+                        if (myResponse != null)
+                        {
+                            myResponse.Close();
+                            myResponse = null;
+                        }
                         if (myMemoryStream != null)
                         {
                             myMemoryStream.Close();
@@ -305,8 +311,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         {
             Assembly asmb = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.Tel.dll");
             Type type = asmb.GetType("NORRAREL.Framework.Client.Tel.FrmSettings");
-            FrmBase frm = asmb.CreateInstance("NORRAREL.Framework.Client.Tel.FrmSettings") as FrmBase;
-            frm.ShowDialog();
+            using (FrmBase frm = asmb.CreateInstance("NORRAREL.Framework.Client.Tel.FrmSettings") as FrmBase)
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void FrmAddProblem_Shown(object sender, System.EventArgs e)
