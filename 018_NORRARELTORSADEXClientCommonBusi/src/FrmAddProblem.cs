@@ -100,6 +100,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         public FrmAddProblem(string wayBillNos, string bigID, string smallId, string desc, string telphone)
         {
             InitializeComponent();
+            this.txtProxy.EditValueChanged += new EventHandler(txtProxy_EditValueChanged);
+            this.txtProxy.ItemSelected += new Action<object>(txtProxy_ItemSelected);
 
             if (ConcentratAreaCache.StationCentralDistrictIssue.Values.Cast<NetworkInfo>().ToList().Count > 0)
             {
@@ -326,7 +328,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             try
             {
                 IList<LHMaterielInfo> materialList = this.m_billInfo.LHMaterielInfo;
-                this.materialInfo = new LHMaterielInfo();
+                this.materialInfo = null;
                 if (materialList == null)
                 {
                     return false;
