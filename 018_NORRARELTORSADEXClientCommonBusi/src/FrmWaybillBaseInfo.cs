@@ -76,6 +76,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             try
             {
                 Regex regAmpersand = new Regex(@"^[A-Za-z0-9]+$");
+                RcvJobNo = "";
 
                 foreach (object item in append)
                 {
@@ -117,7 +118,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
                     if (justRcvJobNos.Contains("；"))
                     {
-                        justRcvJobNos = upperString.Replace("；", ";").Replace("，", "");
+                        justRcvJobNos = justRcvJobNos.Replace("；", ";");
                     }
 
                     string[] rcvjobnos = justRcvJobNos.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
@@ -224,12 +225,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
     <span>&nbsp;&nbsp;会员免费,非会员需登录www.courier-member.example维护查询IP&nbsp;&nbsp;</span>
     <!-- <a class='ip-white-handler' href='#' target='_blank'>白名单处理办法</a> -->
 </div>
-<div class='" + fontSize + @"'>
-" + queryStyle + @"
+<div class='" + queryStyle + " " + fontSize + @"'>
 ");
                     #region 快件列表格
                     //全局缓存
                     JgWaybillAllInfos.Clear();
+                    userCodeList = new List<string>();
                     foreach (var wayNum in waybillNumbers)
                     {
                         var jobNo = wayNum;
@@ -245,19 +246,19 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 otherInfo = "<span search-target='base-info' norrarel-data-stationCode=" + AttrValue(LongsWayBillInfoList[0].orgCode) +
                                     " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].orgName) +
                                     " norrarel-data-stationManager=" + AttrValue(LongsWayBillInfoList[0].empCode) +
-                                    " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].empName);
+                                    " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].empName) + "></span>";
 
 
                                 if (LongsWayBillInfoList[0].customerCode != null)
                                 {
                                     otherInfo = otherInfo + "<span search-target='base-info' customerCode=" + AttrValue(LongsWayBillInfoList[0].customerCode) +
-                                    " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].customerName);
+                                    " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].customerName) + "></span>";
                                 }
 
                                 if (jobNo.Length == 18 && !string.IsNullOrEmpty(LongsWayBillInfoList[0].sellerId))
                                 {
                                     otherInfo = otherInfo + "<span search-target = 'base-info' channelCode=" + AttrValue(LongsWayBillInfoList[0].sellerId) +
-                                        " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].sellerName);
+                                        " norrarel-data-stationName=" + AttrValue(LongsWayBillInfoList[0].sellerName) + "></span>";
                                 }
                             }
                         }
@@ -304,7 +305,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         htmlText.Append(waybillNoBiz.WaybillTraceQuery(billInfo, jobNo, deliveryEmpName, deliveryEmpCode));
 
                         //添加问题件
-                        htmlText.Append(waybillNoBiz.ProblemSearch(billInfo, jobNo, out userCodeList));
+                        List<string> waybillUserCodes;
+                        htmlText.Append(waybillNoBiz.ProblemSearch(billInfo, jobNo, out waybillUserCodes));
+                        if (waybillUserCodes != null) userCodeList.AddRange(waybillUserCodes.Except(userCodeList));
 
                         //添加贵重物品登记查询
                         htmlText.Append(waybillNoBiz.ExpuzSearch(billInfo, jobNo));
