@@ -46,7 +46,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     frmWabillNoSub = new NORRAREL.TORSADEX.Client.CommonBusiness.FrmCommonWaybillNoSub(billNo);
                 }
-                frmWabillNoSub.ShowDialog();
+                using (frmWabillNoSub)
+                {
+                    frmWabillNoSub.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
