@@ -136,9 +136,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         {
             try
             {
-                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Imagefilename);
                 MemoryStream ms = new MemoryStream();
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Imagefilename))
+                    bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
                 byte[] arr = new byte[ms.Length];
                 ms.Position = 0;
                 ms.Read(arr, 0, (int)ms.Length);
@@ -146,8 +146,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 return Convert.ToBase64String(arr);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Write("ImgToBase64String" + ex.Message);
                 return null;
             }
         }
