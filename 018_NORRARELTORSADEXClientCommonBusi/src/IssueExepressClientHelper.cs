@@ -210,7 +210,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 string serverUrl2 = ServiceConfigs.GetServiceElement("TORSADEXServiceIpAddressByHttp").ServiceAddress;
                 string httpUrl = "";
                 if (string.IsNullOrEmpty(serviceName))
-                    httpUrl = serverUrl+serverUrl2+"/TORSADEX_QueryProblem";
+                    httpUrl = serverUrl2+"/TORSADEX_QueryProblem";
                 else
                     httpUrl = serverUrl+serviceName+"/TORSADEX_QueryProblem";
 
@@ -247,7 +247,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 string serverUrl2 = ServiceConfigs.GetServiceElement("TORSADEXServiceIpAddressByHttp").ServiceAddress;
                 string httpUrl = "";
                 if (string.IsNullOrEmpty(serviceName))
-                    httpUrl = serverUrl + serverUrl2 + "/TORSADEX_QueryProblem";
+                    httpUrl = serverUrl2 + "/TORSADEX_QueryProblem";
                 else
                     httpUrl = serverUrl + serviceName + "/TORSADEX_QueryProblem";
 
@@ -285,7 +285,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 string serverUrl2 = ServiceConfigs.GetServiceElement("TORSADEXServiceIpAddressByHttp").ServiceAddress;
                 string httpUrl = "";
                 if (string.IsNullOrEmpty(serviceName))
-                    httpUrl = serverUrl + serverUrl2 + "/TORSADEX_QueryProblemPage";
+                    httpUrl = serverUrl2 + "/TORSADEX_QueryProblemPage";
                 else
                     httpUrl = serverUrl + serviceName + "/TORSADEX_QueryProblemPage";
 
@@ -968,7 +968,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     if (result != null)
                         throw new Exception(result.message);
-                    return result.message;
+                    return "请求无响应";
                 }
 
                 if (result.status == HttpStatusCode.OK.GetHashCode().ToString())
@@ -1002,7 +1002,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     if (result != null)
                         throw new Exception(result.message);
-                    return result.message;
+                    return "请求无响应";
                 }
 
                 if (result.status == HttpStatusCode.OK.GetHashCode().ToString())
