@@ -452,7 +452,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         {
             IssueProccessBiz issueProccessBiz = new IssueProccessBiz();
             System.Drawing.Rectangle serRect = Screen.GetWorkingArea(this);
-            issueProccessBiz.IssueProcessForm(id, ReplyIssueForm, JgWaybillAllInfos, serRect);
+            issueProccessBiz.IssueProcessForm(id, ref ReplyIssueForm, JgWaybillAllInfos, serRect);
         }
 
         /// <summary>

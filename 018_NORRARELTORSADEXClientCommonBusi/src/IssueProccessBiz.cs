@@ -126,7 +126,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// <param name="ReplyIssueForm"></param>
         /// <param name="JgWaybillAllInfos"></param>
         /// <param name="rect"></param>
-        public void IssueProcessForm(string id, ReplyIssueForm ReplyIssueForm, Dictionary<string, JgWaybillAllInfo> JgWaybillAllInfos, Rectangle rect)
+        public void IssueProcessForm(string id, ref ReplyIssueForm ReplyIssueForm, Dictionary<string, JgWaybillAllInfo> JgWaybillAllInfos, Rectangle rect)
         {
             if (ReplyIssueForm != null)
             {
