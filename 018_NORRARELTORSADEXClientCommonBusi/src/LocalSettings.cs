@@ -19,14 +19,14 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     {
                         if (singleton == null)
                         {
-                            singleton = new LocalSettings();
+                            LocalSettings instance = new LocalSettings();
                             #region 接口地址
                             // 网点保价单
-                            singleton.HttpIssueServiceAddress = GetIssueService();
+                            instance.HttpIssueServiceAddress = GetIssueService();
                             #endregion
                             try
                             {
-                                LocalSettings setting = singleton;
+                                LocalSettings setting = instance;
                                 Assembly asm = Assembly.GetExecutingAssembly();
                                 //获取当前所运行的主执行程序目录
                                 string currondir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\",StringComparison.Ordinal)+1);
@@ -35,8 +35,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                             catch (Exception ex)
                             {
                                 Logger.Write("读取配置文件路径失败：" + ex.Message);
-                                singleton.LocalSettingsPath = "";
+                                instance.LocalSettingsPath = "";
                             }
+                            singleton = instance;
                         }
                     }
                 }
