@@ -218,8 +218,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     return true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                CommonUI.HandleUIException(ex);
                 return false;
             }
             return false;
