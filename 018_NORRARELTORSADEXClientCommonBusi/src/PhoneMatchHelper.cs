@@ -20,7 +20,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             //将手机号码替换为超链接
             string result = strPhone;
             //扩大范围，防止带-的座机匹配不到
-            Regex phoneReg = new Regex(@"([+|(|-]\d{1,14}?(\.\d+)?[)]?)+");
+            Regex phoneReg = new Regex(@"([+|(|-]?\d{1,14}(\.\d+)?[)]?)+");
             //匹配手机号码正则式
             Regex mobilePhoneReg = new Regex(@"1+[0-9]{10}");
             //匹配座机号码的正则式（包含区号-）
@@ -59,7 +59,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
             List<string> phoneList = new List<string>();
             //扩大范围，防止带-的座机匹配不到
-            Regex phoneReg = new Regex(@"([+|(|-]\d{1,14}?(\.\d+)?[)]?)+");
+            Regex phoneReg = new Regex(@"([+|(|-]?\d{1,14}(\.\d+)?[)]?)+");
             //匹配手机号码正则式
             Regex mobilePhoneReg = new Regex(@"1+[0-9]{10}");
             //匹配座机号码的正则式（包含区号-）

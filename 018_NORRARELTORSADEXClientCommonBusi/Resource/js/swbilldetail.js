@@ -74,7 +74,8 @@ function getOperateSiteInfo(stationCode, boxId) {
     var el = clickedElement();
     if (!stationCode) { return; }
     var tel = window.external.GetOrgDetailInfo(stationCode);
-    showBox(el, htmlText(stationCode + ' ' + (tel || '')));
+    // the numbers that PhoneMatchHelper marks ([telclick->mobile<], [telclick--landline<]) shown as links to call
+    showBox(el, htmlText(stationCode + ' ' + (tel || '')).replace(/\[telclick-(?:-|&gt;)(.*?)&lt;\]/g, '<a href="tel:$1">$1</a>'));
     if (el && el.detailBox) { el.detailBox.id = boxId; }
 }
 
