@@ -202,6 +202,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
             catch (System.Exception ex)
             {
+                Logger.Write("获取自动建群用户异常:" + ex);
                 return null;
             }
         }
