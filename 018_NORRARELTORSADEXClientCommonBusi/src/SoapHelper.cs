@@ -168,15 +168,21 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     http.ContentLength = Encoding.UTF8.GetByteCount(content);
                     stream = http.GetRequestStream();
-                    System.IO.StreamWriter streamWritter = new System.IO.StreamWriter(stream);
-                    streamWritter.Write(content);
-                    streamWritter.Close();
+                    using (System.IO.StreamWriter streamWritter = new System.IO.StreamWriter(stream))
+                    {
+                        streamWritter.Write(content);
+                        streamWritter.Close();
+                    }
                 }
-                System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)http.GetResponse();
-                stream = response.GetResponseStream();
-                System.IO.StreamReader readers = new System.IO.StreamReader(stream);
-                html = readers.ReadToEnd();
-                response.Close();
+                using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)http.GetResponse())
+                {
+                    stream = response.GetResponseStream();
+                    using (System.IO.StreamReader readers = new System.IO.StreamReader(stream))
+                    {
+                        html = readers.ReadToEnd();
+                    }
+                    response.Close();
+                }
                 http.Abort();
                 return html;
             }
