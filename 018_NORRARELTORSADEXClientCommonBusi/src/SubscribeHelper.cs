@@ -26,6 +26,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     frmWabillNoSub = new CommonBusiness.FrmCommonWaybillNoSub(billNo);
                 }
                 frmWabillNoSub.ShowDialog();
+                frmWabillNoSub.Dispose();
             }
             catch (Exception ex)
             {
