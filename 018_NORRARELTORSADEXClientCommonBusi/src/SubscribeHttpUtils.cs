@@ -36,6 +36,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 			catch (WebException ex)
 			{
 				httpWebResponse = (HttpWebResponse)ex.Response;
+				if (httpWebResponse == null)
+				{
+					throw;
+				}
 				using (Stream responseStream2 = httpWebResponse.GetResponseStream())
 				{
 					using (StreamReader streamReader2 = new StreamReader(responseStream2, Encoding.GetEncoding("UTF-8")))
@@ -92,6 +96,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 			catch (WebException ex)
 			{
 				httpWebResponse = (HttpWebResponse)ex.Response;
+				if (httpWebResponse == null)
+				{
+					throw;
+				}
 				using (Stream responseStream2 = httpWebResponse.GetResponseStream())
 				{
 					using (StreamReader streamReader2 = new StreamReader(responseStream2, Encoding.GetEncoding("UTF-8")))
