@@ -29,13 +29,13 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         public string SimpleWaybillTraceQuery(JgWaybillAllInfo waybillAllInfo, string jobNo, string deliveryEmpName, string deliveryEmpCode)
         {
             System.Text.StringBuilder sbHtml = new System.Text.StringBuilder();
-            sbHtml.Append("<div style=\"color:red; font-size: 18px; text-align:center;\">该运单号：" + EncodeHtmlText(jobNo) + "快递员“" + EncodeHtmlText(jobNo) + "”" + IsEffective(waybillAllInfo, jobNo) + GetClearanFlag(waybillAllInfo, jobNo) + "</div>");
+            sbHtml.Append("<div style=\"color:red; font-size: 18px; text-align:center;\">该运单号：" + EncodeHtmlText(jobNo) + "快递员“" + EncodeHtmlText(deliveryEmpName) + "”" + IsEffective(waybillAllInfo, jobNo) + GetClearanFlag(waybillAllInfo, jobNo) + "</div>");
             sbHtml.Append("<div style=\"height:36px; line-height:37px; background:url(style/skin/ecitic/Images/torsadex_head_bg.gif); text-indent:6px; font-weight:bold; color:#32a4ea\">单号追踪</div>");
 
             String breakLine = "<br />";
 
 
-            int opQueryCount = 0;
+            int opQueryCount = -1;
             if (waybillAllInfo.WaybillTraceQueryInfos != null && waybillAllInfo.WaybillTraceQueryInfos.Count > 0)
             {
                 sbHtml.Append("<div id=\"traceQueryDiv\" style=\"width:600px;height:auto;max-height:300px;overflow:auto;border:1px solid #096ed4;border-bottom:0px;border-top:0px\">");
@@ -138,7 +138,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     if (waybillAllInfo.WaybillTraceQueryInfos != null && waybillAllInfo.WaybillTraceQueryInfos.Count > 0)
                     {
-                        if (waybillAllInfo.WaybillTraceQueryInfos[opQueryCount].OpTime != null)
+                        if (opQueryCount >= 0 && waybillAllInfo.WaybillTraceQueryInfos[opQueryCount].OpTime != null)
                         {
                             DateTime opTiem = Convert.ToDateTime(waybillAllInfo.WaybillTraceQueryInfos[opQueryCount].OpTime);
 
