@@ -291,7 +291,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     int x2 = random.Next(image.Width);
                     int y = random.Next(image.Height);
                     int y2 = random.Next(image.Height);
-                    g.DrawLine(new Pen(Color.Silver), x, x2, y, y2);
+                    using (Pen linePen = new Pen(Color.Silver)) g.DrawLine(linePen, x, y, x2, y2);
                 }
                 //将验证码字符串写到图片上
                 string fontStyle = "微软簌黑";
@@ -299,6 +299,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, 0, image.Width, image.Height),
                  Color.Blue, Color.DarkRed, 1.2f, true);
                 g.DrawString(validateCode, font, brush, 3, 2);
+                font.Dispose();
+                brush.Dispose();
 
                 //添加随机噪音背景  
                 for (int i = 0; i < 100; i++)
@@ -308,7 +310,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     image.SetPixel(x, y, Color.FromArgb(random.Next()));
                 }
                 //画图片的边框  
-                g.DrawRectangle(new Pen(Color.Silver), 0, 0, image.Width - 1, image.Height - 1);
+                using (Pen borderPen = new Pen(Color.Silver)) g.DrawRectangle(borderPen, 0, 0, image.Width - 1, image.Height - 1);
                 //把内存里的图片转为Base64编码  
                 MemoryStream ms = new MemoryStream();
                 image.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -340,6 +342,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
             catch (Exception ex)
             {
+                Logger.Write(ex);
                 return null;
             }
         }
@@ -393,6 +396,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
             catch (Exception ex1)
             {
+                Logger.Write(ex1);
                 return null;
             }
         }
@@ -456,6 +460,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
             catch (Exception ex)
             {
+                Logger.Write(ex);
                 return null;
             }
         }
@@ -573,6 +578,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             catch (Exception ex)
             {
                 Exception exs = new Exception("签收影像查询异常： ", ex);
+                Logger.Write(exs);
                 return null;
             }
         }
