@@ -135,6 +135,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             catch (Exception ex)
             {
                 Exception customEx = new Exception("数据加载发生错误！", ex);
+                Logger.Write("GetSDMHtml" + customEx);
                 return "";
             }
         }
@@ -234,6 +235,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             catch (Exception ex)
             {
                 Exception customEx = new Exception("数据加载发生错误！", ex);
+                Logger.Write("GetWorkerTel" + customEx);
                 return null;
             }
         }
