@@ -129,7 +129,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                             }
                         }
                     }
-                    FrmMainParent.GetFrmMain.LoadView(Properties.Resources.RECLAIMREPORTDLL1, Properties.Resources.RECLAIMREPORTEXE1, Properties.Resources.RECLAIMREPORTVIEW);
+                    FrmMainParent.GetFrmMain.LoadView(Properties.Resources.RECLAIMREPORTDLL1, Properties.Resources.RECLAIMREPORTEXE1, Properties.Resources.RECLAIMREPORTVIEW1);
                     FrmBase frm = FrmMainParent.GetFrmMain.CurrentView;
                     MethodInfo method = frm.GetType().GetMethod("ShowDataInfoWithArg", BindingFlags.Public | BindingFlags.Instance);
                     method?.Invoke(frm, new object[] { wayBillNo, 2 });
