@@ -206,7 +206,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         }
                         else
                         {
-                            stringBuilder.Append("<span onclick='spanMobile2(" + item2.IssueId + "," + item2.Mobile + "," + item.WaybillNo + ")'>查看电话 </span>" + tdEnd);
+                            stringBuilder.Append("<span onclick='spanMobile2(" + item2.IssueId + "," + HtmlText(JsText(item2.Mobile)) + "," + item.WaybillNo + ")'>查看电话 </span>" + tdEnd);
                         }
                         stringBuilder.Append(tdBegin + HtmlText(item2.Account) + "</td>");
                         stringBuilder.Append("<td>" + UtilityHelper.FormatTime(item2.CreateTime) + "</td>");
@@ -235,6 +235,11 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         private static string HtmlText(object value)
         {
             return value == null ? "" : WebUtility.HtmlEncode(value.ToString());
+        }
+
+        private static string JsText(string value)
+        {
+            return "\"" + (value ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }
     }
 }
