@@ -283,7 +283,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     strHtml.Append(spaceTag);
                     string tstationCode = OrgSecurityHelper.GetTrueStationId(item.LastDealOrgCode, item.OrgCode, item.RecOrgCode);
                     
-                    if (OrgSecurityHelper.CheckIsHavaSecureityProccessIssue(tstationCode, IsConcentArea) && (item.Status == IssueStatus.PD20.ToString() || item.Status == IssueStatus.PD10.ToString())) // 新增问题件，超时问题件
+                    if ((item.DealList == null || item.DealList.Count == 0) && OrgSecurityHelper.CheckIsHavaSecureityProccessIssue(tstationCode, IsConcentArea) && (item.Status == IssueStatus.PD20.ToString() || item.Status == IssueStatus.PD10.ToString())) // 新增问题件，超时问题件
                     {
                         if (waybillAllInfo.IsUseExpIssueService == "1" || waybillAllInfo.isFindExpissueInfo == "1")
                         {
@@ -348,7 +348,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                             }
                             strHtml.Append(spaceTag);
                             string recOrgCode2 = OrgSecurityHelper.GetTrueStationId(item.LastDealOrgCode, item.OrgCode, item.RecOrgCode);
-                            if (OrgSecurityHelper.CheckIsHavaSecureityProccessIssue(recOrgCode2, IsConcentArea) && (item.Status == IssueStatus.PD20.ToString() || item.Status == IssueStatus.PD10.ToString())) // 新增问题件，超时问题件
+                            if (iItem == dealList[dealList.Count - 1] && OrgSecurityHelper.CheckIsHavaSecureityProccessIssue(recOrgCode2, IsConcentArea) && (item.Status == IssueStatus.PD20.ToString() || item.Status == IssueStatus.PD10.ToString())) // 新增问题件，超时问题件
                             {
                                 if (waybillAllInfo.IsUseExpIssueService == "1" || waybillAllInfo.isFindExpissueInfo == "1")
                                 {
