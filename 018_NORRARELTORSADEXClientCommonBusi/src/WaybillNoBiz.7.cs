@@ -85,7 +85,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 foreach (JgExpIssueInfo info in expIssueInfos)
                 {
                     bool tel = false;
-                    if (info.WaybillNo != jobNo)
+                    if (info.WaybillNo != jobNo || info.IssueType == "GY9999")
                     {
                         continue;
                     }
@@ -272,11 +272,11 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     }
                     var medialist = info.MediaList;
 
-                    stb.Append(texthead + " tip=");
+                    stb.Append(texthead);
 
                     if ((medialist != null && medialist.Count > 0) && tel)
                     {
-                        stb.Append("'JobID=" + info.Id + "," + info.WaybillNo + "=Media,null'>");
+                        stb.Append(" tip='JobID=" + info.Id + "," + info.WaybillNo + "=Media,null'>");
                     }
                     stb.Append("tip='null' />");
                     stb.Append(texthead + " font-weight='bold' tip='null' />");
