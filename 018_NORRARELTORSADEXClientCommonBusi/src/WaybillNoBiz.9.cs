@@ -96,7 +96,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             tagString.Append(
                 "<tr align=left >  <td height = '5' align=left colspan = '2'><div style = 'width:100%;height:3px;line-height:5px;background-color:#F2F0F5'></div> </td>  </tr>");
             string newLine = "</br>";//换行
-            int lastQueryIndex = 0;//最后一条匹配运单的查询信息下标
+            int lastQueryIndex = -1;//最后一条匹配运单的查询信息下标
             if (waybillAllInfo.WaybillTraceQueryInfos != null && waybillAllInfo.WaybillTraceQueryInfos.Count > 0)
             {
                 tagString.Append(
@@ -110,7 +110,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     if (r % 2 == 0)
                     {
                         tagString.Append(
-                            "<td style='padding - left: 0cm; padding - right: 0cm; padding - top: 0.7mm;width:500px;background-color:#fff;' >");
+                            "<td style='padding-left:0cm;padding-right:0cm; padding-top:0.7mm;width:500px;background-color:#fff;' >");
                     }
                     else
                     {
@@ -333,7 +333,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     if (waybillAllInfo.WaybillTraceQueryInfos != null && waybillAllInfo.WaybillTraceQueryInfos.Count > 0)
                     {
-                        if (waybillAllInfo.WaybillTraceQueryInfos[lastQueryIndex].OpTime.HasValue)
+                        if (lastQueryIndex >= 0 && waybillAllInfo.WaybillTraceQueryInfos[lastQueryIndex].OpTime.HasValue)
                         {
                             DateTime opTime = Convert.ToDateTime(waybillAllInfo.WaybillTraceQueryInfos[lastQueryIndex].OpTime);
                             if (Convert.ToDateTime(CoreTime.GetSystemTime).AddDays(-2) >= opTime)
