@@ -171,8 +171,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     EncryptHttpHelper.OpenHttpRequest<JgWaybillAllInfo, JObject>(uriInformationSearchV2, JObject.FromObject(json));
                 return result;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Write(ex);
                 return null;
             }
         }
