@@ -62,6 +62,10 @@ namespace CRM.Client.NoticeSearch
             }
             try
             {
+                if (mainWebBrowser != null)
+                {
+                    mainWebBrowser.Dispose();
+                }
                 panelControl1.Controls.Clear();
                 string info = "信息发布人：" + DetailInfo.userInf + "\r\n" +
                     "信息发布单位：" + DetailInfo.stationInf + "\r\n" +
@@ -95,7 +99,7 @@ namespace CRM.Client.NoticeSearch
                         this.btnDownLoad1.Visible = true; this.btnDownLoad2.Visible = true; this.btnDownLoad3.Visible = true;//按钮是否可视
                         break;
                     default:
-                        this.btnDownLoad1.Visible = false; this.btnDownLoad2.Visible = false; this.btnDownLoad3.Visible = false;//按钮是否可视
+                        this.btnDownLoad1.Visible = true; this.btnDownLoad2.Visible = true; this.btnDownLoad3.Visible = true;//按钮是否可视
                         break;
                 }
             }
@@ -156,18 +160,20 @@ namespace CRM.Client.NoticeSearch
         {
             try
             {   //创建本地文件写入流
-                FileStream fs = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
-
-                HttpWebResponse response = (WebRequest.Create(url) as HttpWebRequest).GetResponse() as HttpWebResponse;
-                Stream stream = response.GetResponseStream(); byte[] bArr = new byte[1024];
-                int size = stream.Read(bArr, 0, (int)bArr.Length);
-                while (size > 0)
+                using (HttpWebResponse response = (WebRequest.Create(url) as HttpWebRequest).GetResponse() as HttpWebResponse)
+                using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                using (Stream stream = response.GetResponseStream())
                 {
-                    fs.Write(bArr, 0, size);
-                    size = stream.Read(bArr, 0, (int)bArr.Length);
+                    byte[] bArr = new byte[1024];
+                    int size = stream.Read(bArr, 0, (int)bArr.Length);
+                    while (size > 0)
+                    {
+                        fs.Write(bArr, 0, size);
+                        size = stream.Read(bArr, 0, (int)bArr.Length);
+                    }
+                    fs.Close();
+                    stream.Close();
                 }
-                fs.Close();
-                stream.Close();
                 File.Move(path, path);
                 return true;
             }
