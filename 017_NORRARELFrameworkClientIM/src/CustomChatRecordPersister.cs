@@ -313,7 +313,7 @@ namespace NORRAREL.Framework.Client.IM
         private void GetIMHistory(string friendID, long timestamp, int totalcount, int pageindex)
         {
             nowpageindex = pageindex;
-            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(friendID, NIM.Session.NIMSessionType.kNIMSessionTypeP2P, 20, timestamp,OnQueryMsglog);
+            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(friendID, NIM.Session.NIMSessionType.kNIMSessionTypeP2P, totalcount, timestamp,OnQueryMsglog);
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace NORRAREL.Framework.Client.IM
         private void GetGroupIMHistory(string groupID,long timestamp,int totalcount,int pageindex)
         {
             nowpageindex = pageindex;
-            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, 20, timestamp, OnQueryMsglog);
+            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, totalcount, timestamp, OnQueryMsglog);
         }
 
         private int nowpageindex;
