@@ -10,7 +10,7 @@ namespace NORRAREL.Framework.Client.IM
         /// </summary>
         public static void FlashChatWindow(Form form, bool flash)
         {
-            if (!flash || form.Focused)
+            if (!flash || form.ContainsFocus)
             {
                 return;
             }
