@@ -44,7 +44,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                     {
                         for (int j = 0; j < dataTable.Columns.Count; j++)
                         {
-                            if (row[j].GetType().ToString() == "System.Drawing.Image")
+                            if (row[j] is Image)
                             {
                                 Image img = (Image)row[j];
                                 MemoryStream ms = new MemoryStream();
@@ -98,7 +98,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                     {
                         for (int j = 0; j < dataTable.Columns.Count; j++)
                         {
-                            if (row[j].GetType().ToString() == "System.Drawing.Image")
+                            if (row[j] is Image)
                             {
                                 Image img = (Image)row[j];
                                 MemoryStream ms = new MemoryStream();
@@ -169,7 +169,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                     {
                         for (int j = 0; j < dataTable.Columns.Count; j++)
                         {
-                            if (dataTable.Rows[m][j].GetType().ToString() == "System.Drawing.Image")
+                            if (dataTable.Rows[m][j] is Image)
                             {
                                 Image img = (Image)dataTable.Rows[m][j];
                                 MemoryStream ms = new MemoryStream();
@@ -404,7 +404,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                     try
                     {
                         System.Console.WriteLine(j.ToString(CultureInfo.InvariantCulture) + ":" + itemlist[j].GetType());
-                        if (itemlist[j].GetType().ToString() == "System.Drawing.Image")
+                        if (itemlist[j] is Image)
                         {
                             Image img = (Image)itemlist[j];
                             MemoryStream ms = new MemoryStream();
@@ -594,6 +594,11 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness.Helper
                 {
                     if (gridView.Columns[j].Caption.Equals("序号"))
                         continue;
+                    if (string.IsNullOrEmpty(gridView.Columns[j].FieldName))
+                    {
+                        dataColIndex++;
+                        continue;
+                    }
                     object o = properties[gridView.Columns[j].FieldName].GetValue(lstT[i]);
                     
                     if (o != null)
