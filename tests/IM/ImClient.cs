@@ -237,6 +237,16 @@ namespace C5Client.Tests.IM
                 });
             }
 
+            /// <summary>The marks of that kind (11000 unread, 12000 read) shown in the open chat's message history.</summary>
+            public int Marks(int kind)
+            {
+                return OnUi(() =>
+                {
+                    var history = (SkinChatRichTextBox)Field(CurrentChat(), "chatBox_history");
+                    return history.ListControl.Count(c => !c.IsDisposed && history.Controls.Contains(c) && Convert.ToInt32(c.Tag) == kind);
+                });
+            }
+
             /// <summary>Opens the chat record window of the open chat and returns its text once a page came.</summary>
             public string RecordText()
             {

@@ -131,6 +131,43 @@ namespace C5Client.Tests.IM
         }
 
         [Fact]
+        public void ATeamMessageRecalledByItsSenderIsMarkedInTheOpenTeamChat()
+        {
+            var other = new OtherLogin(server.BaseUrl, "20001002");
+            other.Send(1, "10001", "今天的件已到");
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.Sessions, s => s.Contains("本地网点群"));
+                client.Ui.OpenSession("本地网点群");
+                long sent = other.Send(1, "10001", "运单W300发错了");
+                ImClient.WaitFor(client.Ui.ChatText, t => t.Contains("运单W300发错了"));
+
+                Assert.Equal(200, (int)OtherLogin.Post(server.BaseUrl, "recall", new JObject { ["server_msg_id"] = sent, ["from"] = "20001002" })["code"]);
+                Assert.Contains("20001002撤回了一条消息", ImClient.WaitFor(client.Ui.ChatText, t => t.Contains("撤回了一条消息")));
+            }
+        }
+
+        [Fact]
+        public void WhenThePeerReadsTwoSentMessagesEachShowsItsReadMark()
+        {
+            var other = new OtherLogin(server.BaseUrl, "20001002");
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.MyName, n => n == "网点操作员");
+                client.Ui.OpenFromSearch("网点查询员", "网点查询员");
+                ImClient.WaitFor(client.Ui.ChatTitle, t => t != null);
+                client.Ui.Send("运单W401已到");
+                client.Ui.Send("运单W402已到");
+                Assert.Equal(2, client.Ui.Marks(11000));
+
+                // the other login reads the chat: the unread marks give way to a read mark for each message
+                Assert.Equal(200, (int)OtherLogin.Post(server.BaseUrl, "receipt", new JObject { ["sid"] = other.Sid, ["type"] = 0, ["id"] = "20001001" })["code"]);
+                Assert.Equal(2, ImClient.WaitFor(() => client.Ui.Marks(12000), n => n == 2));
+                Assert.Equal(0, client.Ui.Marks(11000));
+            }
+        }
+
+        [Fact]
         public void ASystemNoticePopsUpAndIsMarkedReadWhenViewed()
         {
             using (ImClient client = SignIn1001())
@@ -185,13 +222,16 @@ namespace C5Client.Tests.IM
                 Sid = (string)Post(baseUrl, "login", new JObject { ["accid"] = accid, ["token"] = token })["sid"];
             }
 
-            public void Send(int sessionType, string to, string text)
+            /// <summary>Sends a text message; returns its server id.</summary>
+            public long Send(int sessionType, string to, string text)
             {
-                Assert.Equal(200, (int)Post(baseUrl, "send", new JObject
+                JObject answer = Post(baseUrl, "send", new JObject
                 {
                     ["sid"] = Sid,
                     ["msg"] = new JObject { ["SessionType"] = sessionType, ["MessageType"] = 0, ["ReceiverID"] = to, ["TextContent"] = text, ["ClientMsgID"] = Guid.NewGuid().ToString("N") }
-                })["code"]);
+                });
+                Assert.Equal(200, (int)answer["code"]);
+                return (long)answer["ServerMsgId"];
             }
 
             public JObject[] History(string with)

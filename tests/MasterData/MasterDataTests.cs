@@ -211,6 +211,26 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
+        public void StationUserBoxes_OfferEachStationItsOwnUsers()
+        {
+            using (var client = new BillInput.BillClient())
+            {
+                client.Run(() =>
+                {
+                    Func<string, string[]> users = station =>
+                    {
+                        var edit = new DevExpress.XtraEditors.Repository.RepositoryItemSearchLookUpEdit();
+                        C5.Mdm.Client.Service.MdmGridViewHelper.InitUserGridView(edit, "人员", station);
+                        return ((System.Data.DataTable)edit.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => (string)r["ShowName"]).ToArray();
+                    };
+                    Assert.Equal(new[] { "网点操作员", "网点查询员" }, users("ST0001"));
+                    // another station's box, filled while the first station's users are still cached
+                    Assert.Equal(new[] { "西湖收件员" }, users("ST0002"));
+                });
+            }
+        }
+
+        [Fact]
         public void DownloadSettingsScreen_SavesAndReadsBack()
         {
             using (var form = new FrmDownControlConfig())

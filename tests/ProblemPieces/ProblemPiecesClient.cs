@@ -186,6 +186,36 @@ namespace C5Client.Tests.ProblemPieces
                 return new[] { error ?? "", SubscribeHelper.CancelSubscribe(waybillNo).ToString(), SubscribeHelper.CancelSubscribe(waybillNo).ToString() };
             }
 
+            /// <summary>Subscribes the waybill's track with the subscription service down; gives the error that the
+            /// subscription gives and the message of the failure that a request to the service meets.</summary>
+            public string[] SubscribeWithoutService(string waybillNo)
+            {
+                string error = SubscribeHelper.SubscribeWaybillNo(waybillNo, "运单改址");
+                string failure = "";
+                try
+                {
+                    System.Net.WebRequest.Create(SystemData.GetStringValue("NORRAREL.TPL.QueryInfoCenter.GetWaybillInfoForNetSmallAppApi", "ServiceUrl") + "/v1/test/subscribe/addOrbitSubscribe").GetResponse().Close();
+                }
+                catch (System.Net.WebException ex)
+                {
+                    failure = ex.Message;
+                }
+                return new[] { error ?? "", failure };
+            }
+
+            /// <summary>Opens the detail form and notifies it of each list of waybills in turn (OnNotify with the pieces' JSON);
+            /// gives the texts of the message boxes shown, each answered OK.</summary>
+            public string[] BoxesWhenNotified(params string[][] notifications)
+            {
+                using (var form = new FrmWaybillBaseInfo())
+                    return Answering(() =>
+                    {
+                        form.Show();
+                        foreach (string[] waybills in notifications)
+                            form.OnNotify(waybills.Select(w => (object)Newtonsoft.Json.JsonConvert.SerializeObject(new IssueHtmlInfo { waybillNo = w })).ToArray(), "1");
+                    }).ToArray();
+            }
+
             /// <summary>Reports the waybill as over range, then queries the reports of the waybill.</summary>
             public string[] ReportAndQueryOverRange(string waybillNo)
             {

@@ -125,6 +125,20 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void SubscribingWhenTheServiceCannotBeReached_GivesTheNetworkError()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                client.Server.Dispose();
+
+                string[] result = client.Inside.SubscribeWithoutService(Waybill);
+
+                Assert.NotEqual("", result[1]);
+                Assert.Equal(result[1], result[0]);
+            }
+        }
+
+        [Fact]
         public void AnOverRangeReport_IsFoundByItsWaybill()
         {
             using (var client = new ProblemPiecesClient())
@@ -140,9 +154,22 @@ namespace C5Client.Tests.ProblemPieces
         {
             using (var client = new ProblemPiecesClient())
             {
-                // the station's phone; its name, phone, manager's mobile and id card; a 分部's users and its parent's; a worker's phone
-                Assert.Equal(new[] { "0571-88000001", "西湖网点 0571-88000002 13700000002 ", "ST0011 1101 文三收件员,ST0001 1001 网点操作员,ST0001 1002 网点查询员", "13800001001", null, "", "" },
+                // the station's phone (marked as a number to call); its name, phone, manager's mobile and id card; a 分部's users and its parent's; a worker's phone
+                Assert.Equal(new[] { "[telclick--0571-88000001<]", "西湖网点 0571-88000002 13700000002 ", "ST0011 1101 文三收件员,ST0001 1001 网点操作员,ST0001 1002 网点查询员", "13800001001", null, "", "" },
                     client.Inside.StationAndWorkerLookUps());
+            }
+        }
+
+        [Fact]
+        public void TheDetailPage_NotifiedTwice_TakesEachNotificationWithinThe50Limit()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                // two notifications of 30 waybills each, as the main window hands them to its open detail tab: each within the 50 a query takes
+                string[] first = Enumerable.Range(1, 30).Select(i => "8800000001" + i.ToString("00")).ToArray();
+                string[] second = Enumerable.Range(31, 30).Select(i => "8800000001" + i.ToString("00")).ToArray();
+
+                Assert.Empty(client.Inside.BoxesWhenNotified(first, second));
             }
         }
 

@@ -1,7 +1,10 @@
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using CRM.Client.NoticeSearch;
 using DevExpress.XtraEditors;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static C5Client.Tests.Vouchers.Screens;
 
@@ -30,6 +33,31 @@ namespace C5Client.Tests.Vouchers
                         Field<SimpleButton>(form, "btnDownLoad1").Visible, Field<SimpleButton>(form, "btnDownLoad2").Visible, Field<SimpleButton>(form, "btnDownLoad3").Visible
                     }));
                     Assert.Equal("抵用券自发放之日起三个月内有效。", new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(notice.FileInf[1].fileUrl));
+                });
+        }
+
+        [Fact]
+        public void ANoticeWithMoreThanThreeAttachmentsShowsAllThreeAttachmentButtons()
+        {
+            using (var client = new VoucherClient())
+                client.Run(() =>
+                {
+                    string file = Path.Combine(Folder, "ServerData", "notices.json");
+                    var notices = JArray.Parse(File.ReadAllText(file));
+                    var notice = (JObject)notices[0].DeepClone();
+                    notice["id"] = 1003;
+                    notice["attachments"] = new JArray(new[] { 1, 2, 3, 4 }.Select(n => new JObject { ["id"] = "F1003-" + n, ["name"] = "附件" + n + ".txt", ["content"] = "附件" + n }));
+                    notices.Add(notice);
+                    File.WriteAllText(file, notices.ToString());
+
+                    var form = Open<FrmNoticeView>();
+                    Ui(() => form.OnNotify("1003"));
+
+                    Assert.Equal(4, Field<NoticeDetailResp>(form, "DetailInfo").FileInf.Count);
+                    Assert.Equal(new[] { true, true, true }, Ui(() => new[]
+                    {
+                        Field<SimpleButton>(form, "btnDownLoad1").Visible, Field<SimpleButton>(form, "btnDownLoad2").Visible, Field<SimpleButton>(form, "btnDownLoad3").Visible
+                    }));
                 });
         }
 
