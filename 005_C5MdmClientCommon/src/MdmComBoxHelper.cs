@@ -405,9 +405,10 @@ namespace C5.Mdm.Client.Common
                    lookUpEdit.ItemIndex = 0;
                }
            }
-           catch (Exception)
+           catch (Exception ex)
            {
                lookUpEdit.Properties.DataSource = null;
+               NORRAREL.Framework.Core.ExceptionHelper.HandleException(ex, PolicyEmnu.PresentationPolicy);
            }
        }
 
@@ -550,9 +551,10 @@ namespace C5.Mdm.Client.Common
                    lookUpEdit.ItemIndex = 0;
                }
            }
-           catch (Exception)
+           catch (Exception ex)
            {
                lookUpEdit.Properties.DataSource = null;
+               NORRAREL.Framework.Core.ExceptionHelper.HandleException(ex, PolicyEmnu.PresentationPolicy);
            }
        }
 
