@@ -46,6 +46,15 @@ namespace NORRAREL.Framework.Client.IM
             NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(friendID, NIM.Session.NIMSessionType.kNIMSessionTypeP2P, totalcount, timestamp, OnQueryMsglog);
         }
 
+        /// <summary>
+        /// 群聊记录
+        /// </summary>
+        private void GetGroupIMHistory(string groupID, long timestamp, int totalcount, int pageindex)
+        {
+            nowpageindex = pageindex;
+            NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, totalcount, timestamp, OnQueryMsglog);
+        }
+
         private int nowpageindex;
         public void GetChatRecordPage(ChatRecordTimeScope timeScope, string myID, string friendID, int pageSize, int pageIndex)
         {
@@ -75,13 +84,11 @@ namespace NORRAREL.Framework.Client.IM
             {
                 if (pagelist.Count == 0)
                 {
-                    nowpageindex = 1;
-                    NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, pageSize, SecurityHelper.ConvertDateTimeToInt(DateTime.Now), OnQueryMsglog);
+                    GetGroupIMHistory(groupID, SecurityHelper.ConvertDateTimeToInt(DateTime.Now), pageSize, 1);
                 }
                 else
                 {
-                    nowpageindex = pageIndex;
-                    NIM.Messagelog.MessagelogAPI.QueryMsglogLocally(groupID, NIM.Session.NIMSessionType.kNIMSessionTypeTeam, pageSize, pagelist[pageIndex - 1].lastTimestamp, OnQueryMsglog);
+                    GetGroupIMHistory(groupID, pagelist[pageIndex - 1].lastTimestamp, pageSize, pageIndex);
                 }
             }
             else
