@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Web;
 using C5.Common;
 using C5.CRM.Client.Common;
 using C5.CRM.Client.Service;
@@ -206,7 +207,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         }
                         else
                         {
-                            stringBuilder.Append("<span onclick='spanMobile2(" + item2.IssueId + "," + HtmlText(JsText(item2.Mobile)) + "," + item.WaybillNo + ")'>查看电话 </span>" + tdEnd);
+                            stringBuilder.Append("<span onclick='spanMobile2(" + item2.IssueId + "," + HtmlText(HttpUtility.JavaScriptStringEncode(item2.Mobile, true)) + "," + item.WaybillNo + ")'>查看电话 </span>" + tdEnd);
                         }
                         stringBuilder.Append(tdBegin + HtmlText(item2.Account) + "</td>");
                         stringBuilder.Append("<td>" + UtilityHelper.FormatTime(item2.CreateTime) + "</td>");
@@ -235,11 +236,6 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         private static string HtmlText(object value)
         {
             return value == null ? "" : WebUtility.HtmlEncode(value.ToString());
-        }
-
-        private static string JsText(string value)
-        {
-            return "\"" + (value ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n") + "\"";
         }
     }
 }
