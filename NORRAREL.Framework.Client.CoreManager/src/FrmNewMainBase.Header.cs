@@ -53,26 +53,26 @@ namespace NORRAREL.Framework.Client.CoreManager
                 // The plugin is located in the application base directory, so a missing file throws here and
                 // the catch below returns null.
                 Assembly ass = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
-                Type t1 = ass.GetType("CoreFrameworkPlugin.LoginSsoToken");
+                Type tokenType = ass.GetType("CoreFrameworkPlugin.LoginSsoToken");
                 // getInstance is invoked as a public static method with no target and no
                 // arguments, and the returned object is then asked for the identity keyed by
                 // email.
-                object oref = t1.InvokeMember("getInstance", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, null);
-                var identity = oref.GetType().GetMethod("GetIdentity").Invoke(oref, new object[] { "email" }).ToString();
+                object tokenInstance = tokenType.InvokeMember("getInstance", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, null);
+                var identity = tokenInstance.GetType().GetMethod("GetIdentity").Invoke(tokenInstance, new object[] { "email" }).ToString();
                 string strUrl = identity + "ssoToken/getUrl";
-                var xx = NORRAREL.Framework.Client.Net.EncryptHttpHelper.OpenHttpRequest<EmailUrlResponseInfo, string>(strUrl, "");
+                var response = NORRAREL.Framework.Client.Net.EncryptHttpHelper.OpenHttpRequest<EmailUrlResponseInfo, string>(strUrl, "");
                 // No response, or any status other than 20000, gives null; only status 20000 with
                 // non-null Data returns mailUrl.
-                if (xx == null || (xx != null && xx.status != "20000"))
+                if (response == null || (response != null && response.status != "20000"))
                 {
                     return null;
 
                 }
-                if (xx.status == "20000")
+                if (response.status == "20000")
                 {
-                    if (xx.Data != null)
+                    if (response.Data != null)
                     {
-                        return xx.Data.mailUrl;
+                        return response.Data.mailUrl;
                     }
                     return null;
 

@@ -86,26 +86,26 @@ namespace NORRAREL.Framework.Client.CoreManager
                 // TopLevel must be false before the form gets a Parent, because a top-level form
                 // cannot be added as a child control. Docking then fills panelImform.
                 _imform = objAssembly.CreateInstance("NORRAREL.Framework.Client.Im.FrmMain", true) as Form;
-                (_imform as Form).TopLevel = false;
-                (_imform as Form).Parent = panelImform;
-                (_imform as Form).Dock = DockStyle.Fill;
-                (_imform as Form).Show();
+                _imform.TopLevel = false;
+                _imform.Parent = panelImform;
+                _imform.Dock = DockStyle.Fill;
+                _imform.Show();
             }
-            else if ((_imform as Form).IsDisposed)
+            else if (_imform.IsDisposed)
             {
                 // This is the same creation as above; the disposed instance is dropped, not
                 // reused.
                 Assembly objAssembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "NORRAREL.Framework.Client.Im.exe");
                 _imform = objAssembly.CreateInstance("NORRAREL.Framework.Client.Im.FrmMain", true) as Form;
-                (_imform as Form).TopLevel = false;
-                (_imform as Form).Parent = panelImform;
-                (_imform as Form).Dock = DockStyle.Fill;
-                (_imform as Form).Show();
+                _imform.TopLevel = false;
+                _imform.Parent = panelImform;
+                _imform.Dock = DockStyle.Fill;
+                _imform.Show();
             }
             else
             {
-                (_imform as Form).Activate();
-                (_imform as Form).Show();
+                _imform.Activate();
+                _imform.Show();
             }
         }
 
@@ -136,8 +136,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 this.state.owner.BeforeLoadView(this.state._menuinfo, this.state.levelinfo, "");
                 if (this.menuInfo.OpenModel == "")
                 {
-                    System.Reflection.Assembly B = System.Reflection.Assembly.LoadFrom(this.menuInfo.Addition);
-                    FrmBase form = B.CreateInstance(this.menuInfo.Url) as FrmBase;
+                    System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(this.menuInfo.Addition);
+                    FrmBase form = assembly.CreateInstance(this.menuInfo.Url) as FrmBase;
                     // If the type is missing or is not an FrmBase, nothing is shown and the method
                     // just ends.
                     if (form != null)
@@ -154,12 +154,12 @@ namespace NORRAREL.Framework.Client.CoreManager
                     {
                         object[] args = new object[1];
                         args[0] = this.menuInfo.Url;
-                        System.Reflection.Assembly B = System.Reflection.Assembly.LoadFrom("");
+                        System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom("");
                         // Construction errors are caught and shown in a message box instead of
                         // escaping the menu click.
                         try
                         {
-                            FrmBase form = B.CreateInstance("", true, System.Reflection.BindingFlags.Default, null, args, null, null) as FrmBase;
+                            FrmBase form = assembly.CreateInstance("", true, System.Reflection.BindingFlags.Default, null, args, null, null) as FrmBase;
                             this.state.owner.LoadView(form, this.menuInfo.Name, this.menuInfo.Url);
                         }
                         catch (System.Exception)
@@ -177,17 +177,17 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 else if (!string.IsNullOrEmpty(this.menuInfo.Url) && FrmNewMainBase.IsMatchUrl(this.menuInfo.Url))
                 {
-                    object[] objArray2 = new object[1];
-                    objArray2[0] = this.menuInfo.Url;
-                    System.Reflection.Assembly assembly2 = System.Reflection.Assembly.LoadFrom("");
+                    object[] args = new object[1];
+                    args[0] = this.menuInfo.Url;
+                    System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom("");
                     try
                     {
-                        FrmBase baseu1 = assembly2.CreateInstance("", true, System.Reflection.BindingFlags.Default, null, objArray2, null, null) as FrmBase;
-                        this.state.owner.LoadView(baseu1, this.menuInfo.Name, this.menuInfo.Url);
+                        FrmBase form = assembly.CreateInstance("", true, System.Reflection.BindingFlags.Default, null, args, null, null) as FrmBase;
+                        this.state.owner.LoadView(form, this.menuInfo.Name, this.menuInfo.Url);
                     }
-                    catch (Exception exception2)
+                    catch (Exception ex)
                     {
-                        CommonUI.ShowMessageBox("" + exception2.Message);
+                        CommonUI.ShowMessageBox("" + ex.Message);
                     }
                 }
                 else
