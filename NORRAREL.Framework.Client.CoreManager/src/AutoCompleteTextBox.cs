@@ -457,7 +457,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             Properties.ButtonClick += Properties_ButtonClick;
             // The extra button starts hidden, and IsShowButton makes it visible. Clicking it opens
             // the list through Properties_ButtonClick.
-            EditorButton button = new EditorButton((ButtonPredefines)8);
+            EditorButton button = new EditorButton(ButtonPredefines.Combo);
             button.Visible = false;
             Properties.Buttons.AddRange(new[] { button });
         }

@@ -1531,7 +1531,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             // set by RecordUseMenuTimeByUrl.
             if (!string.IsNullOrEmpty(useMenuInfo.menuName))
             {
-                FrmBase form = (FrmBase)frm;
+                FrmBase form = frm;
 
                 if (!string.IsNullOrEmpty(form.Url))
                 {//关闭特殊页面埋点

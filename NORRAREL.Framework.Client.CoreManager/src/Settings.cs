@@ -48,11 +48,11 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             var defHash = new Hashtable();
             for (int i = 0; i < m_defaultValues.GetLength(0); i++)
-                defHash[(object)m_defaultValues[i, 0]] = (object)m_defaultValues[i, 1];
+                defHash[m_defaultValues[i, 0]] = m_defaultValues[i, 1];
 
             foreach (var key in keys)
             {
-                m_list[key] = defHash[(object)key];
+                m_list[key] = defHash[key];
             }
         }
 
@@ -60,7 +60,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             var defHash = new Hashtable();
             for (int i = 0; i < m_defaultValues.GetLength(0); i++)
-                defHash[(object)m_defaultValues[i, 0]] = (object)m_defaultValues[i, 1];
+                defHash[m_defaultValues[i, 0]] = m_defaultValues[i, 1];
 
             foreach (string key in defHash.Keys)
             {
@@ -163,7 +163,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                 //创建内存默认配置项
                 for (int i = 0; i < m_defaultValues.GetLength(0); i++)
-                    m_list[(object)m_defaultValues[i, 0]] = (object)m_defaultValues[i, 1];
+                    m_list[m_defaultValues[i, 0]] = m_defaultValues[i, 1];
 
                 Write();
                 return;
@@ -175,7 +175,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                 //创建内存默认配置项
                 for (int i = 0; i < m_defaultValues.GetLength(0); i++)
-                    m_list[(object)m_defaultValues[i, 0]] = (object)m_defaultValues[i, 1];
+                    m_list[m_defaultValues[i, 0]] = m_defaultValues[i, 1];
 
                 //解密文件读取
                 var DES = new DESCryptoServiceProvider
