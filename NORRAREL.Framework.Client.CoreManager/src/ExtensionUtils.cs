@@ -1,9 +1,8 @@
 /*
  * Pinyin of menu names for the main window's menu search. ToSimplePinYin gives the initials of
  * the Chinese characters (from their place in GB2312's first level, which is ordered by pinyin);
- * other characters are kept, lower-cased. No served package holds a full pinyin table, so
- * ToPinYin is a stand-in that gives the same initials; a search by initials or by name works,
- * one by full pinyin does not.
+ * other characters are kept, lower-cased. ToPinYin gives the same initials (no full pinyin
+ * table is at hand); a search by initials or by name works, one by full pinyin does not.
  */
 using System;
 using System.Text;

@@ -61,25 +61,25 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         private static bool CheckSqlite()
         {
-            bool flag = false;
-            System.Data.SQLite.SQLiteConnection obj=new System.Data.SQLite.SQLiteConnection(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(60632)+crmDb+btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(60724));
+            bool canOpen = false;
+            System.Data.SQLite.SQLiteConnection connection=new System.Data.SQLite.SQLiteConnection(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(60632)+crmDb+btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(60724));
             try
             {
-                obj.Open();
-                flag = true;
+                connection.Open();
+                canOpen = true;
             }
             catch (Exception)
             {
-                flag = false;
+                canOpen = false;
             }
             finally
             {
-                if (obj.State == System.Data.ConnectionState.Open)
+                if (connection.State == System.Data.ConnectionState.Open)
                 {
-                    obj.Close();
+                    connection.Close();
                 }
             }
-            if (flag)
+            if (canOpen)
             {
                 return true;
             }

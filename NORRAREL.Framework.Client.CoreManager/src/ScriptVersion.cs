@@ -62,9 +62,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             for (var i = 0; i < VersionArray.Length; i++)
             {
-                var num1 = int.Parse(VersionArray[i]);
-                var num2 = int.Parse(version.VersionArray[i]);
-                var tempInt = num1 - num2;
+                var thisSegment = int.Parse(VersionArray[i]);
+                var otherSegment = int.Parse(version.VersionArray[i]);
+                var tempInt = thisSegment - otherSegment;
                 if (tempInt != 0)
                 {
                     return tempInt;
