@@ -63,11 +63,11 @@ namespace C5.Exp.Client.BillInput
                                 // upward: FindDistrictName gives the city row, then FindCityName
                                 // on that city id gives the province. A miss at either step leaves
                                 // the higher ids empty.
-                                DataRow dr2 = C5.Mdm.Client.Service.DistrictService.FindDistrictName(key);
+                                DataRow cityRow = C5.Mdm.Client.Service.DistrictService.FindDistrictName(key);
 
-                                if (dr2 != null)
+                                if (cityRow != null)
                                 {
-                                    cityId = dr2["district_id"] as string;
+                                    cityId = cityRow["district_id"] as string;
                                     DataRow pro = C5.Mdm.Client.Service.DistrictService.FindCityName(cityId);
                                     if (pro != null)
                                     {

@@ -131,10 +131,10 @@ namespace C5.Exp.Client.BillInput
             // billInfo stays null when the bill type or waybill lookup fails, so callers must test
             // the return value before using it.
             billInfo = null;
-            // flag collects the results of the later checks: unlike the two early returns, a
+            // isValid collects the results of the later checks: unlike the two early returns, a
             // failure there does not stop the remaining checks, so one row can produce several
             // messages.
-            bool flag = true;
+            bool isValid = true;
             //检查单据类型
             if (!CheckForeignBillType(i))
             {
@@ -156,35 +156,35 @@ namespace C5.Exp.Client.BillInput
             //检查增值服务
             if (!CheckAdditionalService(i, billInfo))
             {
-                flag = false;
+                isValid = false;
             }
             //检查寄件人信息
             if (!CheckForeignSendUser(i, billInfo))
             {
-                flag = false;
+                isValid = false;
             }
             //检查收件人信息
             if (!CheckForeignReceiveUser(i, billInfo))
             {
-                flag = false;
+                isValid = false;
             }
             //检查物品信息
             if (!CheckForeignGoosInfo(i, billInfo))
             {
-                flag = false;
+                isValid = false;
             }
             //检查IsInternationalRecive国际件收件信息
             if (!CheckForeignIsInternationalRecive(i))
             {
-                flag = false;
+                isValid = false;
             }
             //检查GoodsContent物品类型
             if (!CheckForeignGoodsContent(i))
             {
-                flag = false;
+                isValid = false;
             }
             // billInfo keeps the object the checks received, so values they set are returned.
-            return flag;
+            return isValid;
         }
 
         /// <summary>

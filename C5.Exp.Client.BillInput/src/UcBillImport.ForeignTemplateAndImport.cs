@@ -142,17 +142,17 @@ namespace C5.Exp.Client.BillInput
                 // The font is black at 11 points. Only this cell uses it, through fontStyle.
                 font.FontHeightInPoints = 11;
                 fontStyle.SetFont(font);
-                HSSFCell row1 = (HSSFCell)dataRow.CreateCell(0);
+                HSSFCell noteCell = (HSSFCell)dataRow.CreateCell(0);
                 // SetColumnWidth takes units of 1/256 of a character width, so 30 * 1024 = 30720
                 // makes column A about 120 characters wide for the long note.
                 sheet.SetColumnWidth(0, 30 * 1024);
-                row1.CellStyle = fontStyle;
+                noteCell.CellStyle = fontStyle;
                 // The note is joined from three pieces into one string and written into the single
                 // cell A1 of the second sheet.
                 string rowData1 = "行列说明：表头黄色为必填字段;红色字段用于打印面单; 绿色字段表示国内订单和国际订单公用的字段;蓝色字段表示国内订单的字段;";
                      rowData1 += "橙色字段表示国际订单的字段;ERP物料编码两个作用：1、最后实重超出此次下单的重量范围的按照实际重量计算费用（有权限计算）;";
                      rowData1 += "2、保价金额+保价费超出此次下单的金额的按照实际保价费计算（有权限保价范围允许之内）;如无此权限此单被拦截，需要收件员申请权限执行操作";
-                row1.SetCellValue(rowData1);
+                noteCell.SetCellValue(rowData1);
                 // The workbook is handed over only after both sheets are complete, together with
                 // the first sheet's name.
                 ExcelImportExportBiz.ExportExecl(wb, "行列运单明细");

@@ -197,13 +197,13 @@ namespace C5.Exp.Client.BillInput
 				// The raw town name is first passed through the special-district mapping, and the
 				// lookup then uses the result scoped to the receiver city code.
 				townName = GetSpecialDistrict.GetSpecialDistrictTown(townName);
-				DataRow prowRow = DistrictService.GetDistrictInfoByCodeOrName(townName, forenBillInputInfo.ReceiverCity);
-				if (prowRow != null)
+				DataRow townRow = DistrictService.GetDistrictInfoByCodeOrName(townName, forenBillInputInfo.ReceiverCity);
+				if (townRow != null)
 				{
 					// The district row reuses the CITY_CODE and CITY_NAME columns for the town's
 					// code and name.
-					forenBillInputInfo.ReceiverTown = prowRow["CITY_CODE"] as string;
-					forenBillInputInfo.ReceiverTownName = prowRow["CITY_NAME"] as string;
+					forenBillInputInfo.ReceiverTown = townRow["CITY_CODE"] as string;
+					forenBillInputInfo.ReceiverTownName = townRow["CITY_NAME"] as string;
 				}
 			}
 			///至方邮编
@@ -252,27 +252,27 @@ namespace C5.Exp.Client.BillInput
 				forenBillInputInfo.BusinessID = GetGridViewString(i, "NO_TERMINL_MALL").Trim();
 			}
 			///包裹长
-			double longShort = GetGridViewDouble(i, "PARSL_LENGTH");
+			double pkgLength = GetGridViewDouble(i, "PARSL_LENGTH");
 			// Only values strictly between 0 and 1,000,000 are taken; for example 0, -5 or
 			// 1,000,000 leave PkgLength as returned by the waybill lookup.
-			if (longShort > 0 && longShort < 1000000)
+			if (pkgLength > 0 && pkgLength < 1000000)
 			{
 				forenBillInputInfo.PkgLength = GetGridViewDouble(i, "PARSL_LENGTH");
 			}
 			///包裹宽
-			double widthSmall = GetGridViewDouble(i, "PKG_WIDTH");
-			if (widthSmall > 0 && widthSmall < 1000000)
+			double pkgWidth = GetGridViewDouble(i, "PKG_WIDTH");
+			if (pkgWidth > 0 && pkgWidth < 1000000)
 			{
-				forenBillInputInfo.PkgWidth = widthSmall;
+				forenBillInputInfo.PkgWidth = pkgWidth;
 			}
 			///包裹高
-			double heighSmall = GetGridViewDouble(i, "PARSL_HGT");
-			if (heighSmall > 0 && heighSmall < 1000000)
+			double pkgHeight = GetGridViewDouble(i, "PARSL_HGT");
+			if (pkgHeight > 0 && pkgHeight < 1000000)
 			{
 				forenBillInputInfo.PkgHeight = GetGridViewDouble(i, "PARSL_HGT");
 			}
 			///判断包装类型是否是自定义（获取实重电子面单重量）
-			forenBillInputInfo.InputWeight = GetPaoZhong(widthSmall, heighSmall, longShort, forenBillInputInfo.InputWeight, forenBillInputInfo.EffectiveTypeCode);
+			forenBillInputInfo.InputWeight = GetPaoZhong(pkgWidth, pkgHeight, pkgLength, forenBillInputInfo.InputWeight, forenBillInputInfo.EffectiveTypeCode);
 
 			//若寄件城市为空，则获取当前网点的省市信息，并赋值为寄件人省市信息（当此业务本网点为始发地时，需保证寄件地址信息能自动获取）
 			if (string.IsNullOrEmpty(forenBillInputInfo.SenderCity))

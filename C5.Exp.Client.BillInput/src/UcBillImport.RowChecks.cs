@@ -59,13 +59,13 @@ namespace C5.Exp.Client.BillInput
                 var srvarea = new AreaAutoCompleteGetData(AreaAutoCompleteGetData.SearchType.Country);
                 // GetDataSource gives no view for a name in Chinese (it searches codes and spellings): no row found
                 var dv = (DataView)srvarea.GetDataSource(address);
-                DataTable k = dv?.ToTable();
-                if (k?.Rows.Count > 0)
+                DataTable countries = dv?.ToTable();
+                if (countries?.Rows.Count > 0)
                 {
                     // Column 6 of the first matched row is tested against the area list. A country
                     // not in the list must give a mobile number that passes IsMobilePhone. A
                     // listed country has both fields checked with IsPhone instead.
-                    if (!areastr.Contains(k.Rows[0][6] as string))
+                    if (!areastr.Contains(countries.Rows[0][6] as string))
                     {
                         if (!string.IsNullOrEmpty(phone) && !UtilityHelper.IsMobilePhone(phone))//有输入电话时检查
                         {
@@ -344,14 +344,14 @@ namespace C5.Exp.Client.BillInput
                 double collectionAmount, collectionAmountUpper;
                 collectionAmount = GetGridViewDouble(i, "CollectionAmount");
                 //协议客户代收单号前缀YQ和面单条码状态为0时不限制代收贷款金额
-                string condition1 = GetGridViewString(i, "WaybillNo");
-                string condition2 = WaybillInputDictionary.GetSendStatusByWaybillNo(condition1);
+                string waybillNo = GetGridViewString(i, "WaybillNo");
+                string sendStatus = WaybillInputDictionary.GetSendStatusByWaybillNo(waybillNo);
 
                 // GetAmountLimit is chosen in three ways. Rows that match the prefix test, or
                 // whose send status is "0", get 0. Rows without a sender code get the station
                 // limit. Rows with a sender code get the sender limit if the number starts with
                 // "Y", and the station limit otherwise.
-                if (IsNonAgreementCustomerWaybillNoPrefix(condition1) || condition2 == "0")
+                if (IsNonAgreementCustomerWaybillNoPrefix(waybillNo) || sendStatus == "0")
                 {
                     GetAmountLimit = 0f;
                 }
@@ -366,7 +366,7 @@ namespace C5.Exp.Client.BillInput
                     else
                     {
                         double amount;
-                        if (condition1.StartsWith("Y"))
+                        if (waybillNo.StartsWith("Y"))
                             GetSenderCollectionAmountLimit(customerCode, out amount, out postPaySpecialRemark);
                         else
                             GetOrgCollectionAmountLimit(desOrg, out amount, out postPaySpecialRemark);
@@ -391,7 +391,7 @@ namespace C5.Exp.Client.BillInput
                 }
 
                 //协议客户代收单号前缀YQ和面单条码状态为0时不限制代收贷款金额
-                if (IsNonAgreementCustomerWaybillNoPrefix(condition1) || condition2 == "0")
+                if (IsNonAgreementCustomerWaybillNoPrefix(waybillNo) || sendStatus == "0")
                 {
                     return true;
                 }

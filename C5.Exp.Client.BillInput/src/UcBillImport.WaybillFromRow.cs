@@ -342,20 +342,20 @@ namespace C5.Exp.Client.BillInput
             #endregion
 
             #region 重量体积
-            double wei = GetGridViewDouble(i, CheckingContentImport.Goods_Length);//长
+            double pkgLength = GetGridViewDouble(i, CheckingContentImport.Goods_Length);//长
             // Each dimension is accepted only strictly between 0 and 1000000. For example, 0,
             // negative values and 1000000 leave the field unchanged, while 35.5 is stored.
-            if (wei > 0 && wei < 1000000)
+            if (pkgLength > 0 && pkgLength < 1000000)
             {
                 item.PkgLength = GetGridViewDouble(i, CheckingContentImport.Goods_Length);
             }
-            double temp1 = GetGridViewDouble(i, CheckingContentImport.Goods_Width);//宽
-            if (temp1 > 0 && temp1 < 1000000)
+            double pkgWidth = GetGridViewDouble(i, CheckingContentImport.Goods_Width);//宽
+            if (pkgWidth > 0 && pkgWidth < 1000000)
             {
-                item.PkgWidth = temp1;
+                item.PkgWidth = pkgWidth;
             }
-            double temp2 = GetGridViewDouble(i, CheckingContentImport.Goods_Height);//高
-            if (temp2 > 0 && temp2 < 1000000)
+            double pkgHeight = GetGridViewDouble(i, CheckingContentImport.Goods_Height);//高
+            if (pkgHeight > 0 && pkgHeight < 1000000)
             {
                 item.PkgHeight = GetGridViewDouble(i, CheckingContentImport.Goods_Height);
             }
@@ -390,11 +390,11 @@ namespace C5.Exp.Client.BillInput
                 item.Goods = GetGridViewString(i, CheckingContentImport.Goods);
             }
 
-            int cells = GetGridViewInt(i, CheckingContentImport.Goods_Number);
+            int goodsNumber = GetGridViewInt(i, CheckingContentImport.Goods_Number);
             // Piece counts are accepted only from 1 to 9999.
-            if (cells > 0 && cells < 10000)
+            if (goodsNumber > 0 && goodsNumber < 10000)
             {
-                item.GoodsNumber = cells;
+                item.GoodsNumber = goodsNumber;
             }
             if (!string.IsNullOrEmpty(GetGridViewString(i, CheckingContentImport.Remark)))
             {
@@ -476,24 +476,24 @@ namespace C5.Exp.Client.BillInput
             string expressContent2 = GetGridViewString(i, CheckingContentImport.Other);
             string expressContent3 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
             string expressContent4 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
-            int cells = 0;
+            int total = 0;
             if (!string.IsNullOrEmpty(expressContent))
             {
-                cells += Convert.ToInt32(expressContent);
+                total += Convert.ToInt32(expressContent);
             }
             if (!string.IsNullOrEmpty(expressContent2))
             {
-                cells += Convert.ToInt32(expressContent2);
+                total += Convert.ToInt32(expressContent2);
             }
             if (!string.IsNullOrEmpty(expressContent3))
             {
-                cells += Convert.ToInt32(expressContent3);
+                total += Convert.ToInt32(expressContent3);
             }
             if (!string.IsNullOrEmpty(expressContent4))
             {
-                cells += Convert.ToInt32(expressContent4);
+                total += Convert.ToInt32(expressContent4);
             }
-            return cells;
+            return total;
         }
 
         /// <summary>
@@ -542,28 +542,28 @@ namespace C5.Exp.Client.BillInput
 			string mailItemQTY3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3数量名称);
 			string mailItemQTY4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4数量名称);
 			string mailItemQTY5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5数量名称);  
-            int cells = 0;
+            int total = 0;
 			if (!string.IsNullOrEmpty(mailItemQTY1))
 			{
-				cells += Convert.ToInt32(mailItemQTY1);
+				total += Convert.ToInt32(mailItemQTY1);
 			}
 			if (!string.IsNullOrEmpty(mailItemQTY2))
 			{
-				cells += Convert.ToInt32(mailItemQTY2);
+				total += Convert.ToInt32(mailItemQTY2);
 			}
 			if (!string.IsNullOrEmpty(mailItemQTY3))
 			{
-				cells += Convert.ToInt32(mailItemQTY3);
+				total += Convert.ToInt32(mailItemQTY3);
 			}
 			if (!string.IsNullOrEmpty(mailItemQTY4))
 			{
-				cells += Convert.ToInt32(mailItemQTY4);
+				total += Convert.ToInt32(mailItemQTY4);
 			}
 			if (!string.IsNullOrEmpty(mailItemQTY5))
 			{
-				cells += Convert.ToInt32(mailItemQTY5);
+				total += Convert.ToInt32(mailItemQTY5);
 			}
-			return cells;
+			return total;
 		}
 		
 		/// <summary>

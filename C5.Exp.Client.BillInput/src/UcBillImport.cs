@@ -64,7 +64,7 @@ namespace C5.Exp.Client.BillInput
         /// <summary>
         /// 账户余额
         /// </summary>
-        double dh;
+        double amountLimit;
 
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraEditors.GroupControl groupControl1;
@@ -88,8 +88,8 @@ namespace C5.Exp.Client.BillInput
         private double GetAmountLimit
         {
             // Plain backing store for GetAmountLimit with no checks of its own.
-            get { return dh; }
-            set { dh = value; }
+            get { return amountLimit; }
+            set { amountLimit = value; }
         }
 
         public UcBillImport()

@@ -346,16 +346,16 @@ namespace C5.Exp.Client.BillInput.UserControl
         /// </summary>
         private void SetSendDistrict()
         {
-            DataRowView dataRow = OrgDataService.FindOrgByCode(AuthManager.AuthUserInfo.StationId);
-            if (dataRow != null)
+            DataRowView orgInfo = OrgDataService.FindOrgByCode(AuthManager.AuthUserInfo.StationId);
+            if (orgInfo != null)
             {
-                DataRow dataRow1 = DistrictService.FindDistrict(dataRow["DistrictCode"] as string);
-                if (dataRow1 != null)
+                DataRow districtInfo = DistrictService.FindDistrict(orgInfo["DistrictCode"] as string);
+                if (districtInfo != null)
                 {
-                    int level_id = Convert.ToInt32(dataRow1["LEVEL_ID"]);
-                    string districtCode = dataRow1["DISTRICTCODE"] as string;
-                    string name = dataRow1["NAME"] as string;
-                    DataRow dataRow2;
+                    int level_id = Convert.ToInt32(districtInfo["LEVEL_ID"]);
+                    string districtCode = districtInfo["DISTRICTCODE"] as string;
+                    string name = districtInfo["NAME"] as string;
+                    DataRow cityRow;
                     switch (level_id)
                     {
                         //当站点为省时，设置发件城市为空，省为该省
@@ -365,16 +365,16 @@ namespace C5.Exp.Client.BillInput.UserControl
                             break;
                         //当站点为市时，设置发件市为空，查找该市的城市名设置成发件城市，得到市的上级设置成发货省
                         case 3:
-                            dataRow2 = DistrictService.FindCityName(districtCode);
-                            this.SetSendCity(dataRow2);
+                            cityRow = DistrictService.FindCityName(districtCode);
+                            this.SetSendCity(cityRow);
                             break;
                         //当站点在区县级时，设置发件城市为空，得到区上级市，查得该市的上级省设置为发件人的省
                         case 4:
-                            DataRow dataRow3 = DistrictService.FindDistrictName(districtCode);
-                            if (dataRow3 != null)
+                            DataRow districtRow = DistrictService.FindDistrictName(districtCode);
+                            if (districtRow != null)
                             {
-                                dataRow2 = DistrictService.FindCityName(dataRow3["PARENTCODE"] as string);
-                                this.SetSendCity(dataRow2);
+                                cityRow = DistrictService.FindCityName(districtRow["PARENTCODE"] as string);
+                                this.SetSendCity(cityRow);
                             }
                             this.atxtSendCounty.Text = name;
                             this.atxtSendCounty.Tag = districtCode;
@@ -394,11 +394,11 @@ namespace C5.Exp.Client.BillInput.UserControl
             {
                 this.atxtSendCity.Text = dataRow["name"] as string;
                 this.atxtSendCity.Tag = dataRow["districtcode"] as string;
-                DataRow dataRow2 = DistrictService.FindProvinceName(dataRow["parentcode"] as string);
-                if (dataRow2 != null)
+                DataRow dataRowProv = DistrictService.FindProvinceName(dataRow["parentcode"] as string);
+                if (dataRowProv != null)
                 {
-                    this.atxtSendProv.Text = dataRow2["name"] as string;
-                    this.SendProvinceCode = dataRow2["districtcode"] as string;
+                    this.atxtSendProv.Text = dataRowProv["name"] as string;
+                    this.SendProvinceCode = dataRowProv["districtcode"] as string;
                 }
                 //清空发件区县
                 this.atxtSendCounty.Text = string.Empty;

@@ -31,10 +31,10 @@ namespace C5.Exp.Client.BillInput.UserControl
             double height = Convert.ToDouble(!string.IsNullOrEmpty(txtHeight.Text.Trim()) ? txtHeight.Text.Trim() : "0");
             double width = Convert.ToDouble(!string.IsNullOrEmpty(txtLong.Text.Trim()) ? txtLong.Text.Trim() : "0");
 
-            string ProvinceCode = "0";
-            if (Convert.ToDouble(ProvinceCode) > 0)
+            string volumeDivisor = "0";
+            if (Convert.ToDouble(volumeDivisor) > 0)
             {
-                double paoweight = length * height * width / Convert.ToDouble(ProvinceCode);
+                double paoweight = length * height * width / Convert.ToDouble(volumeDivisor);
                 if (paoweight > Convert.ToDouble(txtWeight.Text))
                     return paoweight;
                 else
