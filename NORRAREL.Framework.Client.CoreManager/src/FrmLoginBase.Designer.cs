@@ -141,7 +141,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 // Controls are disabled before the thread starts, so a second click or scan cannot
                 // start a parallel run against the same manager.
-                DisableControl(false);
+                EnableControls(false);
                 _thread = new Thread(taskManager.Excute);
                 _thread.Start();
             };
@@ -169,7 +169,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     {
                         CommonUI.ShowMessageBox(message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     }
-                    DisableControl(true);
+                    EnableControls(true);
                 }
             };
             this.UIInvoke(action);
@@ -209,7 +209,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
             // The form is re-enabled before hiding so it is usable if the main window later shows
             // it again.
-            DisableControl(true);
+            EnableControls(true);
             this.Hide();
             this.frmMainBase.Show();
             // InitMainForm runs after Show, so the main window already has a handle when the tabs

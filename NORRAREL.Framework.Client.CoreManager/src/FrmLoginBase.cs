@@ -171,8 +171,8 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <summary>
         /// 禁止控件
         /// </summary>
-        /// <param name="disable"></param>
-        private void DisableControl(bool disable)
+        /// <param name="enabled"></param>
+        private void EnableControls(bool enabled)
         {
             // One value sets every input at once: false locks the form while tasks run, true
             // unlocks it; the verification-code box is not part of this set.
@@ -180,9 +180,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                 this.chkShip.Enabled = (
                 this.txtPassword.Enabled = (
                 this.txtUserName.Enabled = (
-                this.picBtnSetting.Enabled = this.btnLogin.Enabled = disable))));
+                this.picBtnSetting.Enabled = this.btnLogin.Enabled = enabled))));
 
-            if (disable)
+            if (enabled)
             {
                 if (this.xtraTabControlLogin.SelectedTabPage == this.xtrTabPassword)
                 {
@@ -416,7 +416,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     taskManager.AddJob(item);
                 }
 
-                DisableControl(false);
+                EnableControls(false);
 
                 // The tasks run on a background thread; results come back through the Message and
                 // Complete events.

@@ -27,8 +27,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 			{
 				// If the current user info can't be read, a message appears and Close is
 				// requested, but construction still goes on to set up the tasks.
-				AuthUserInfo authUserInfo = AuthManager.AuthUserInfo;
-				this.txtUserCode.Text = authUserInfo.LoginName;
+				this.txtUserCode.Text = AuthManager.AuthUserInfo.LoginName;
 			}
 			catch (Exception)
 			{
@@ -96,7 +95,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 			// dialog.
 			if (CommonUI.ShowQuestionMessageBox(StringTable.Get(71646)) == DialogResult.Yes)
 			{
-				this.DisableControl(false);
+				this.EnableControls(false);
 				AuthManager.SignOut();
 				this.taskManager.Excute();
 				return;
@@ -109,11 +108,11 @@ namespace NORRAREL.Framework.Client.CoreManager
 			return true;
 		}
 
-		private void DisableControl(bool disable)
+		private void EnableControls(bool enabled)
 		{
 			// The argument goes to all four controls, so false disables them and true enables
 			// them.
-			this.txtUserCode.Enabled = (this.txtPassword.Enabled = (this.btnCancel.Enabled = (this.btnLogin.Enabled = disable)));
+			this.txtUserCode.Enabled = (this.txtPassword.Enabled = (this.btnCancel.Enabled = (this.btnLogin.Enabled = enabled)));
 			Application.DoEvents();
 		}
 
@@ -123,7 +122,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 			// caller's thread.
 			base.Invoke(new MethodInvoker(delegate()
 			{
-				this.DisableControl(true);
+				this.EnableControls(true);
 				base.Close();
 			}));
 			this.DoOther();
@@ -145,7 +144,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 					Application.DoEvents();
 					return;
 				}
-				this.DisableControl(true);
+				this.EnableControls(true);
 				this.txtUserCode.Enabled = false;
 			}));
 		}

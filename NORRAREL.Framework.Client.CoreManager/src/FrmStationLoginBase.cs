@@ -218,7 +218,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     taskManager.AddJob(task);
                 }
             }
-            DisableControl(false);
+            EnableControls(false);
             thread = new System.Threading.Thread(new System.Threading.ThreadStart(taskManager.Excute));
             thread.Start();
         }
@@ -244,7 +244,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                         taskManager.AddJob(task);
                     }
                 }
-                DisableControl(false);
+                EnableControls(false);
                 thread = new System.Threading.Thread(new System.Threading.ThreadStart(taskManager.Excute));
                 thread.Start();
             }));
@@ -273,11 +273,11 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <summary>
         /// 禁用控件
         /// </summary>
-        /// <param name="disable"></param>
-        private void DisableControl(bool disable)
+        /// <param name="enabled"></param>
+        private void EnableControls(bool enabled)
         {
-            btnLogin.Enabled = picBtnSetting.Enabled = txtUserName.Enabled = txtPassword.Enabled = chkShip.Enabled = lblAppName.Enabled = picLogin.Enabled = disable;
-            if (disable)
+            btnLogin.Enabled = picBtnSetting.Enabled = txtUserName.Enabled = txtPassword.Enabled = chkShip.Enabled = lblAppName.Enabled = picLogin.Enabled = enabled;
+            if (enabled)
             {
                 if (xtraTabControlLogin.SelectedTabPage == xtrTabPassword)
                 {
@@ -310,7 +310,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             Invoke(new System.Threading.ThreadStart(() =>
             {
-                DisableControl(true);
+                EnableControls(true);
                 this.Hide();
                 panelControlCode.Controls.Remove(Webrowser);
                 Webrowser.Dispose();
@@ -368,7 +368,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                             CommonUI.ShowMessageBox(message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         }
                     }
-                    DisableControl(true);
+                    EnableControls(true);
                     taskManager.Message -= taskManager_Message;
                 }
             }));
@@ -445,7 +445,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 else
                 {
                     CommonUI.ShowNoticeMessageBox(ex.Message);
-                    DisableControl(true);
+                    EnableControls(true);
                 }
             }));
         }
