@@ -31,22 +31,22 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             switch (m.Msg)
             {
-                case 161:
-                case 164:
-                case 167:
-                case 513:
-                case 515:
-                case 516:
-                case 518:
-                case 519:
-                case 521:
+                case Messages.WM_NCLBUTTONDOWN:
+                case Messages.WM_NCRBUTTONDOWN:
+                case Messages.WM_NCMBUTTONDOWN:
+                case Messages.WM_LBUTTONDOWN:
+                case Messages.WM_LBUTTONDBLCLK:
+                case Messages.WM_RBUTTONDOWN:
+                case Messages.WM_RBUTTONDBLCLK:
+                case Messages.WM_MBUTTONDOWN:
+                case Messages.WM_MBUTTONDBLCLK:
                     // The form can be null once the control is detached, and then nothing is
                     // hidden.
                     Form f = _tb.FindForm(); //查出直接包含私有控件的窗体
                     if (f != null)
                     {
                          //p：窗口上的坐标点
-                        Point p = (m.Msg == 161 || m.Msg == 164 || m.Msg == 167) ? new Point((int)m.LParam) : f.PointToScreen(new Point((int)m.LParam));//窗体的左上角作为0,0计算 LParam表示消息附加信息:鼠标位置
+                        Point p = (m.Msg == Messages.WM_NCLBUTTONDOWN || m.Msg == Messages.WM_NCRBUTTONDOWN || m.Msg == Messages.WM_NCMBUTTONDOWN) ? new Point((int)m.LParam) : f.PointToScreen(new Point((int)m.LParam));//窗体的左上角作为0,0计算 LParam表示消息附加信息:鼠标位置
                         //ctrlp：文本框相对于当前窗口的相对坐标点
                         Point ctrlp = _tb.PointToScreen(new Point(0, 0));
                         // Hit-testing against the text box's own screen rectangle means clicks
@@ -60,23 +60,23 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                     break;
                 // These codes always close the popup, without any position check.
-                case 3:
-                case 5:
+                case Messages.WM_MOVE:
+                case Messages.WM_SIZE:
                     _tb.HideList();
                     break;
                 // Here the code to test comes from WParam, while LParam still supplies the point.
-                case 528:
+                case Messages.WM_PARENTNOTIFY:
                     switch ((int)m.WParam)
                     {
-                        case 161:
-                        case 164:
-                        case 167:
-                        case 513:
-                        case 515:
-                        case 516:
-                        case 518:
-                        case 519:
-                        case 521:
+                        case Messages.WM_NCLBUTTONDOWN:
+                        case Messages.WM_NCRBUTTONDOWN:
+                        case Messages.WM_NCMBUTTONDOWN:
+                        case Messages.WM_LBUTTONDOWN:
+                        case Messages.WM_LBUTTONDBLCLK:
+                        case Messages.WM_RBUTTONDOWN:
+                        case Messages.WM_RBUTTONDBLCLK:
+                        case Messages.WM_MBUTTONDOWN:
+                        case Messages.WM_MBUTTONDBLCLK:
                             Form form = _tb.FindForm();
 
                             if (form != null)
