@@ -291,7 +291,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// <param name="url"></param>
         public virtual void LoadView(string url)
         {
-           ((FrmBase)FrmMainParent.GetFrmMain).LoadView(url);
+           FrmMainParent.GetFrmMain.LoadView(url);
         }
 
         #region 操作权限转化

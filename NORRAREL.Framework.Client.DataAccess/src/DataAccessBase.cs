@@ -259,7 +259,7 @@ namespace NORRAREL.Framework.Client.DataAccess
                     if (tableNames[index] == null || tableNames[index].Length == 0)
                         throw new ArgumentException("tableNames参数中存在非法的表名!", "tableNames");
                     dataAdapter.TableMappings.Add(tableName, tableNames[index]);
-                    tableName = ((string)("Table" + (index + 1)));
+                    tableName = "Table" + (index + 1);
                 }
             }
             // Fill manages the connection itself, opening it if it is closed and restoring its
@@ -375,7 +375,7 @@ namespace NORRAREL.Framework.Client.DataAccess
                     if (tableNames[index] == null || tableNames[index].Length == 0)
                         throw new ArgumentException("tableNames参数中存在非法的表名!", "tableNames");
                     dataAdapter.TableMappings.Add(tableName, tableNames[index]);
-                    tableName = ((string)("Table" + (index + 1)));
+                    tableName = "Table" + (index + 1);
                 }
             }
 

@@ -127,7 +127,7 @@ namespace NORRAREL.Framework.Client.DataAccess
             {
                 tableName = tableName + " where " + stringWhere;
             }
-            return string.Format("Select Count(*) as Count From( Select * From {0})x", (object)tableName);
+            return string.Format("Select Count(*) as Count From( Select * From {0})x", tableName);
 
         }
 
