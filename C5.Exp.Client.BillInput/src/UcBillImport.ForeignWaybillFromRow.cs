@@ -69,7 +69,7 @@ namespace C5.Exp.Client.BillInput
 			// The source organisation is always the logged-in user's station, whatever the sheet
 			// says.
 			forenBillInputInfo.SourceOrgCode = AuthManager.AuthUserInfo.StationId;
-			forenBillInputInfo.OpCode = 350;
+			forenBillInputInfo.OpCode = (int)C5.Exp.Service.Contract.OrderStatus.订单录入;
 			forenBillInputInfo.AuxOpCode = "";
 			forenBillInputInfo.UploadStatus = "1";
 			///订单号

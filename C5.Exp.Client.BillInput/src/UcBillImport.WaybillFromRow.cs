@@ -26,6 +26,7 @@ using C5.Common.Client;
 using C5.Mdm.Client.Service;
 using NORRAREL.Framework.Client.FileHelper;
 using NORRAREL.Framework.Utility;
+using C5.Exp.Service.Contract;
 using C5.Exp.Service.Contract.DataStructs;
 
 namespace C5.Exp.Client.BillInput
@@ -163,11 +164,11 @@ namespace C5.Exp.Client.BillInput
             item.VersionNo = Application.ProductVersion;
             item.IpAddress = ComputerHelper.GetNetCardIP();
             item.DeviceType = CommonConfig.DEVICE_TYPE_PC;
-            item.Status = 0.ToString();
+            item.Status = ((int)StatusEnum.正常).ToString();
             item.SourceOrgCode = AuthManager.AuthUserInfo.StationId;
-            item.OpCode = 350;
+            item.OpCode = (int)OrderStatus.订单录入;
             item.AuxOpCode = CommonConfig.AuxOpCode_Import;
-            item.UploadStatus = 1.ToString();
+            item.UploadStatus = ((int)UploadStatus.NotUploaded).ToString();
             #endregion
 
             #region 收货时间
