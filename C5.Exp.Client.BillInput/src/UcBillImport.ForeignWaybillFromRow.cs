@@ -31,7 +31,6 @@ namespace C5.Exp.Client.BillInput
 {    
 	public partial class UcBillImport : UcBaseControl
 	{
-		// WaybillInputInfo GetForeignWaybillInputInfo(int i)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private WaybillInputInfo GetForeignWaybillInputInfo(int i)
 		{
@@ -292,7 +291,6 @@ namespace C5.Exp.Client.BillInput
 			forenBillInputInfo.GoodsNumber = GetForeignGoodsCount(i);
 			return forenBillInputInfo;
 		}
-		// double GetPaoZhong(double widthTxt, double heightTxt, double longText, double inputweight, string transType)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private double GetPaoZhong(double widthTxt, double heightTxt, double longText, double inputweight, string transType)
 		{
@@ -300,7 +298,6 @@ namespace C5.Exp.Client.BillInput
 
 			return touWeight;
 		}
-		// bool InputContainsChinese(string words)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool InputContainsChinese(string words)
 		{
@@ -318,7 +315,6 @@ namespace C5.Exp.Client.BillInput
 			}
 			return false;
 		}
-		// dispose
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
