@@ -627,7 +627,7 @@ namespace C5.Exp.Client.BillInput
             }
 
             // Empty dimensions count as 0. That makes the product 0, and the size test passes.
-            double heigth = 0, long1 = 0, width = 0;
+            double heigth = 0, length = 0, width = 0;
             if (!string.IsNullOrEmpty(txtHeight.Text))
             {
                 heigth = Convert.ToDouble(txtHeight.Text);
@@ -635,7 +635,7 @@ namespace C5.Exp.Client.BillInput
 
             if (!string.IsNullOrEmpty(txtLong.Text))
             {
-                long1 = Convert.ToDouble(txtLong.Text);
+                length = Convert.ToDouble(txtLong.Text);
             }
 
             if (!string.IsNullOrEmpty(txtWidth.Text))
@@ -646,7 +646,7 @@ namespace C5.Exp.Client.BillInput
             // characters. For example, 100×50×30 gives "150000" and passes, while 100×100×100
             // gives "1000000" and fails. A decimal product such as 1.5 gives "1.5", so the decimal
             // point counts toward the limit.
-            if (!((heigth * long1 * width).ToString().Length <= 6))
+            if (!((heigth * length * width).ToString().Length <= 6))
             {
                 SetMessage(MessageData.txtHeight_Error);
                 txtHeight.Focus();

@@ -190,14 +190,14 @@ namespace C5.Exp.Client.BillInput
                 cell1.CellStyle = hs;
                 // The first line holds tab characters between its two headings; the rest are
                 // joined with Environment.NewLine, so everything stays inside the one cell.
-                string sss = "模板类型	" + "	类型(*)" + System.Environment.NewLine + "大客户"
+                string templateTypes = "模板类型	" + "	类型(*)" + System.Environment.NewLine + "大客户"
                     + System.Environment.NewLine + "Email"
                     + System.Environment.NewLine + "账号"
                     + System.Environment.NewLine + "密码"
                     + System.Environment.NewLine + "物理标识码(*)"
                     + System.Environment.NewLine + "销售工号"
                     + System.Environment.NewLine + "预约ID";
-                cell1.SetCellValue(sss);
+                cell1.SetCellValue(templateTypes);
                 NORRAREL.Framework.Client.FileHelper.ExcelImportExportBiz.ExportExecl(workbook, "面单录入明细");
             }
             catch (Exception ex)

@@ -44,34 +44,34 @@ namespace C5.Exp.Client.BillInput
             // The four name columns (Gate_No, Goods_Name, Owner, Goods_Name4) are paired with the
             // four count columns (Goods_Count, Other, Goods_Count3, Goods_Count4) in the same
             // order that GetGoodsInfo writes them.
-            string managerFee = GetGridViewString(i, CheckingContentImport.Gate_No);
-            string pricingCells = GetGridViewString(i, CheckingContentImport.Goods_Count);//件数
-            string pickCost = GetGridViewString(i, CheckingContentImport.Goods_Name);
-            string deliveryCost = GetGridViewString(i, CheckingContentImport.Other);
-            string quarantineCost = GetGridViewString(i, CheckingContentImport.Owner);
-            string fee5 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
-            string fee6 = GetGridViewString(i, CheckingContentImport.Goods_Name4);
-            string fee7 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
+            string goodsName1 = GetGridViewString(i, CheckingContentImport.Gate_No);
+            string goodsCount1 = GetGridViewString(i, CheckingContentImport.Goods_Count);//件数
+            string goodsName2 = GetGridViewString(i, CheckingContentImport.Goods_Name);
+            string goodsCount2 = GetGridViewString(i, CheckingContentImport.Other);
+            string goodsName3 = GetGridViewString(i, CheckingContentImport.Owner);
+            string goodsCount3 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
+            string goodsName4 = GetGridViewString(i, CheckingContentImport.Goods_Name4);
+            string goodsCount4 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
             // Each check adds one message, prefixed with the row text, and returns false at once,
             // so a row reports only its first failure. Name cells longer than 20 characters fail;
             // empty name cells pass.
-            if (!string.IsNullOrEmpty(managerFee) && managerFee.Length > 20)
+            if (!string.IsNullOrEmpty(goodsName1) && goodsName1.Length > 20)
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Content_TooLong);       
                 return false;
             }
 
-            if (!string.IsNullOrEmpty(pickCost) && pickCost.Length > 20)
+            if (!string.IsNullOrEmpty(goodsName2) && goodsName2.Length > 20)
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Content_TooLong);
                 return false;
             }
-            if (!string.IsNullOrEmpty(quarantineCost) && quarantineCost.Length > 20)
+            if (!string.IsNullOrEmpty(goodsName3) && goodsName3.Length > 20)
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Content_TooLong);
                 return false;
             }
-            if (!string.IsNullOrEmpty(fee6) && fee6.Length > 20)
+            if (!string.IsNullOrEmpty(goodsName4) && goodsName4.Length > 20)
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Content_TooLong);
                 return false;
@@ -80,22 +80,22 @@ namespace C5.Exp.Client.BillInput
             // Empty count cells pass and count as zero in GetGoodsCount. Non-empty ones must
             // satisfy UtilityHelper.IsInt, because GetGoodsCount feeds them straight to
             // Convert.ToInt32.
-            if (!string.IsNullOrEmpty(pricingCells) && !UtilityHelper.IsInt(pricingCells))
+            if (!string.IsNullOrEmpty(goodsCount1) && !UtilityHelper.IsInt(goodsCount1))
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Count_NotInt);//件数必须为数字;
                 return false;
             }
-            if (!string.IsNullOrEmpty(deliveryCost) && !UtilityHelper.IsInt(deliveryCost))
+            if (!string.IsNullOrEmpty(goodsCount2) && !UtilityHelper.IsInt(goodsCount2))
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Count2_NotInt);//件数必须为数字;
                 return false;
             }
-            if (!string.IsNullOrEmpty(fee5) && !UtilityHelper.IsInt(fee5))
+            if (!string.IsNullOrEmpty(goodsCount3) && !UtilityHelper.IsInt(goodsCount3))
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Count3_NotInt);//件数必须为数字;
                 return false;
             }
-            if (!string.IsNullOrEmpty(fee7) && !UtilityHelper.IsInt(fee7))
+            if (!string.IsNullOrEmpty(goodsCount4) && !UtilityHelper.IsInt(goodsCount4))
             {
                 AddListBoxItem(GetRowString(i) + MessageData.Goods_Count4_NotInt);//件数必须为数字;
                 return false;
@@ -473,26 +473,26 @@ namespace C5.Exp.Client.BillInput
         /// </summary>
         private int GetGoodsCount(int i)
         {
-            string expressContent = GetGridViewString(i, CheckingContentImport.Goods_Count);
-            string expressContent2 = GetGridViewString(i, CheckingContentImport.Other);
-            string expressContent3 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
-            string expressContent4 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
+            string goodsCount1 = GetGridViewString(i, CheckingContentImport.Goods_Count);
+            string goodsCount2 = GetGridViewString(i, CheckingContentImport.Other);
+            string goodsCount3 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
+            string goodsCount4 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
             int total = 0;
-            if (!string.IsNullOrEmpty(expressContent))
+            if (!string.IsNullOrEmpty(goodsCount1))
             {
-                total += Convert.ToInt32(expressContent);
+                total += Convert.ToInt32(goodsCount1);
             }
-            if (!string.IsNullOrEmpty(expressContent2))
+            if (!string.IsNullOrEmpty(goodsCount2))
             {
-                total += Convert.ToInt32(expressContent2);
+                total += Convert.ToInt32(goodsCount2);
             }
-            if (!string.IsNullOrEmpty(expressContent3))
+            if (!string.IsNullOrEmpty(goodsCount3))
             {
-                total += Convert.ToInt32(expressContent3);
+                total += Convert.ToInt32(goodsCount3);
             }
-            if (!string.IsNullOrEmpty(expressContent4))
+            if (!string.IsNullOrEmpty(goodsCount4))
             {
-                total += Convert.ToInt32(expressContent4);
+                total += Convert.ToInt32(goodsCount4);
             }
             return total;
         }
@@ -506,25 +506,25 @@ namespace C5.Exp.Client.BillInput
         {
             // Each name column is paired with the count column that CheckGoodsContent validates
             // alongside it.
-            string expressContent = GetGridViewString(i, CheckingContentImport.Gate_No);
-            string expressContent1 = GetGridViewString(i, CheckingContentImport.Goods_Count);
+            string goodsName1 = GetGridViewString(i, CheckingContentImport.Gate_No);
+            string goodsCount1 = GetGridViewString(i, CheckingContentImport.Goods_Count);
 
-            string expressContent2 = GetGridViewString(i, CheckingContentImport.Goods_Name);
-            string expressContent3 = GetGridViewString(i, CheckingContentImport.Other);
+            string goodsName2 = GetGridViewString(i, CheckingContentImport.Goods_Name);
+            string goodsCount2 = GetGridViewString(i, CheckingContentImport.Other);
 
-            string expressContent4 = GetGridViewString(i, CheckingContentImport.Owner);
-            string expressContent5 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
+            string goodsName3 = GetGridViewString(i, CheckingContentImport.Owner);
+            string goodsCount3 = GetGridViewString(i, CheckingContentImport.Goods_Count3);
 
-            string expressContent6 = GetGridViewString(i, CheckingContentImport.Goods_Name4);
-            string expressContent7 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
+            string goodsName4 = GetGridViewString(i, CheckingContentImport.Goods_Name4);
+            string goodsCount4 = GetGridViewString(i, CheckingContentImport.Goods_Count4);
 
             StringBuilder sb = new StringBuilder();
             // The output always has four "name,count" pairs joined by semicolons, with no trailing
             // semicolon. Empty cells leave empty slots, so one filled pair gives "Book,2;,;,;,".
-            sb.Append(string.Format("{0},{1};", expressContent, expressContent1));
-            sb.Append(string.Format("{0},{1};", expressContent2, expressContent3));
-            sb.Append(string.Format("{0},{1};", expressContent4, expressContent5));
-            sb.Append(string.Format("{0},{1}", expressContent6, expressContent7));
+            sb.Append(string.Format("{0},{1};", goodsName1, goodsCount1));
+            sb.Append(string.Format("{0},{1};", goodsName2, goodsCount2));
+            sb.Append(string.Format("{0},{1};", goodsName3, goodsCount3));
+            sb.Append(string.Format("{0},{1}", goodsName4, goodsCount4));
             return sb.ToString();
         }
 
@@ -581,35 +581,35 @@ namespace C5.Exp.Client.BillInput
 			string mailItemUnits1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1单位);
 			string mailItemMate1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1材质);
 			string mailItemDeclareValue1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1价值);
-			string mailItemCities1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1数量名称);
+			string mailItemQty1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1数量名称);
 			string itemOrigin1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1来源地);
 			string itemPurpose1 = GetGridViewString(i, ExpImportInputExcel.寄托物品1用途);
 			string mailItemName2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2名称);
 			string mailItemUnits2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2单位);
 			string mailItemMate2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2材质);
 			string mailItemDeclareValue2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2价值);
-			string mailItemCities2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2数量名称);
+			string mailItemQty2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2数量名称);
 			string itemOrigin2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2来源地);
 			string itemPurpose2 = GetGridViewString(i, ExpImportInputExcel.寄托物品2用途);
 			string mailItemName3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3名称);
 			string mailItemUnits3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3单位);
 			string mailItemMate3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3材质);
 			string mailItemDeclareValue3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3价值);
-			string mailItemCities3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3数量名称);
+			string mailItemQty3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3数量名称);
 			string itemOrigin3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3来源地);
 			string itemPurpose3 = GetGridViewString(i, ExpImportInputExcel.寄托物品3用途);
 			string mailItemName4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4名称);
 			string mailItemUnits4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4单位);
 			string mailItemMate4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4材质);
 			string mailItemDeclareValue4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4价值);
-			string mailItemCities4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4数量名称);
+			string mailItemQty4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4数量名称);
 			string itemOrigin4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4来源地);
 			string itemPurpose4 = GetGridViewString(i, ExpImportInputExcel.寄托物品4用途);
 			string mailItemName5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5名称);
 			string mailItemUnits5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5单位);
 			string mailItemMate5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5材质);
 			string mailItemDeclareValue5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5价值);
-			string mailItemCities5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5数量名称);
+			string mailItemQty5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5数量名称);
 			string itemOrigin5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5来源地);
 			string itemPurpose5 = GetGridViewString(i, ExpImportInputExcel.寄托物品5用途);
 			StringBuilder sb = new StringBuilder();
@@ -618,15 +618,15 @@ namespace C5.Exp.Client.BillInput
 			// five groups of seven fields. A comma inside a cell value would shift the later
 			// fields when the text is split.
 			sb.Append(string.Format("{0},{1},{2},{3},{4},{5},{6};", mailItemName1,
-				mailItemUnits1, mailItemMate1, mailItemDeclareValue1, mailItemCities1, itemOrigin1, itemPurpose1));
+				mailItemUnits1, mailItemMate1, mailItemDeclareValue1, mailItemQty1, itemOrigin1, itemPurpose1));
 			sb.Append(string.Format("{0},{1},{2},{3},{4},{5},{6};", mailItemName2,
-				mailItemUnits2, mailItemMate2, mailItemDeclareValue2, mailItemCities2, itemOrigin2, itemPurpose2));
+				mailItemUnits2, mailItemMate2, mailItemDeclareValue2, mailItemQty2, itemOrigin2, itemPurpose2));
 			sb.Append(string.Format("{0},{1},{2},{3},{4},{5},{6};", mailItemName3,
-				mailItemUnits3, mailItemMate3, mailItemDeclareValue3, mailItemCities3, itemOrigin3, itemPurpose3));
+				mailItemUnits3, mailItemMate3, mailItemDeclareValue3, mailItemQty3, itemOrigin3, itemPurpose3));
 			sb.Append(string.Format("{0},{1},{2},{3},{4},{5},{6};", mailItemName4,
-				mailItemUnits4, mailItemMate4, mailItemDeclareValue4, mailItemCities4, itemOrigin4, itemPurpose4));
+				mailItemUnits4, mailItemMate4, mailItemDeclareValue4, mailItemQty4, itemOrigin4, itemPurpose4));
 			sb.Append(string.Format("{0},{1},{2},{3},{4},{5},{6}", mailItemName5,
-				mailItemUnits5, mailItemMate5, mailItemDeclareValue5, mailItemCities5, itemOrigin5, itemPurpose5));
+				mailItemUnits5, mailItemMate5, mailItemDeclareValue5, mailItemQty5, itemOrigin5, itemPurpose5));
 			return sb.ToString();
 		}
 		#endregion

@@ -305,13 +305,13 @@ namespace C5.Exp.Client.BillInput.UserControl
 
         private void atxtSendCounty_ItemSelected(object obj)
         {
-            DataRowView vue = obj as DataRowView;
-            if (vue != null)
+            DataRowView countyRow = obj as DataRowView;
+            if (countyRow != null)
             {
                 SetTriggersState(false);
-                this.atxtSendCounty.Text = vue["Name"] as string;
-                this.atxtSendCounty.Tag = vue["Code"] as string;
-                var cityRow = DistrictService.FindCityName(vue["ParentCode"] as string);
+                this.atxtSendCounty.Text = countyRow["Name"] as string;
+                this.atxtSendCounty.Tag = countyRow["Code"] as string;
+                var cityRow = DistrictService.FindCityName(countyRow["ParentCode"] as string);
                 if (cityRow != null)
                 {
                     this.atxtSendCity.Text = cityRow["Name"] as string;
