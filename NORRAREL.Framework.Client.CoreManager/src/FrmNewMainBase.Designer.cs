@@ -77,7 +77,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         private XtraTabbedMdiManager mdiManager;
         private DevExpress.LookAndFeel.DefaultLookAndFeel defaultLookAndFeel1;
-        private DevExpress.XtraBars.BarStaticItem barStaticItem2;
+        private DevExpress.XtraBars.BarStaticItem barSystemTime;
         private Panel panelTitle;
         private PictureBox picLogo;
         private Label lblVersion;
@@ -149,7 +149,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.components = new System.ComponentModel.Container();
             this.mdiManager = new XtraTabbedMdiManager(this.components);
             this.defaultLookAndFeel1 = new DevExpress.LookAndFeel.DefaultLookAndFeel(this.components);
-            this.barStaticItem2 = new DevExpress.XtraBars.BarStaticItem();
+            this.barSystemTime = new DevExpress.XtraBars.BarStaticItem();
             this.panelTitle = new Panel();
             this.picLogo = new PictureBox();
             this.lblVersion = new Label();
@@ -171,9 +171,9 @@ namespace NORRAREL.Framework.Client.CoreManager
             // mdiManager
             // 
             this.mdiManager.MdiParent = this;
-            this.mdiManager.SelectedPageChanged += new EventHandler(this.xtraTabbedMdiManager1_SelectedPageChanged);
-            this.mdiManager.PageAdded += new MdiTabPageEventHandler(this.xtraTabbedMdiManager1_PageAdded);
-            this.mdiManager.PageRemoved += new MdiTabPageEventHandler(this.xtraTabbedMdiManager1_PageRemoved);
+            this.mdiManager.SelectedPageChanged += new EventHandler(this.mdiManager_SelectedPageChanged);
+            this.mdiManager.PageAdded += new MdiTabPageEventHandler(this.mdiManager_PageAdded);
+            this.mdiManager.PageRemoved += new MdiTabPageEventHandler(this.mdiManager_PageRemoved);
             // 
             // panelTitle
             // 
@@ -196,8 +196,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.picLogo.Dock = DockStyle.Left;
             this.picLogo.Size = new Size(190, 73);
             this.picLogo.BackgroundImageLayout = ImageLayout.Center;
-            this.picLogo.MouseDown += new MouseEventHandler(this.pictureBox1_MouseDown);
-            this.picLogo.MouseMove += new MouseEventHandler(this.pictureBox1_MouseMove);
+            this.picLogo.MouseDown += new MouseEventHandler(this.picLogo_MouseDown);
+            this.picLogo.MouseMove += new MouseEventHandler(this.picLogo_MouseMove);
             // 
             // lblVersion, lblEmp, lblStation
             // 
@@ -238,8 +238,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.picBtn.Controls.Add(this.picBtnHidden);
             this.picBtn.Controls.Add(this.picShrink);
             this.picBtn.Controls.Add(this.picBtnClose);
-            this.picBtn.MouseDown += new MouseEventHandler(this.pictureBox2_MouseDown);
-            this.picBtn.MouseMove += new MouseEventHandler(this.pictureBox2_MouseMove);
+            this.picBtn.MouseDown += new MouseEventHandler(this.picBtn_MouseDown);
+            this.picBtn.MouseMove += new MouseEventHandler(this.picBtn_MouseMove);
             this.picBtnHidden.Location = new Point(5, 12);
             this.picBtnHidden.Size = new Size(45, 45);
             this.picBtnHidden.EditValue = Properties.Resources.login_min;

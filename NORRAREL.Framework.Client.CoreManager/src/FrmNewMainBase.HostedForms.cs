@@ -69,7 +69,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             // The time comes from CoreTime.SystemTime rather than the local clock. The pattern
             // gives year, month and day with Chinese unit characters and a 24-hour time without
             // seconds.
-            barStaticItem2.Caption = CoreTime.SystemTime.ToString("yyyy年MM月dd日 HH:mm");
+            barSystemTime.Caption = CoreTime.SystemTime.ToString("yyyy年MM月dd日 HH:mm");
         }
 
         /// <summary>

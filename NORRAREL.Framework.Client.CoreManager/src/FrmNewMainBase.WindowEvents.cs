@@ -144,7 +144,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void xtraTabbedMdiManager1_SelectedPageChanged(object sender, EventArgs e)
+        private void mdiManager_SelectedPageChanged(object sender, EventArgs e)
         {
             try
             {
@@ -439,7 +439,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        private void picLogo_MouseMove(object sender, MouseEventArgs e)
         {
             // The form is dragged while the left button is held. Its top-left corner is placed at
             // the cursor minus the grab offset from MouseDown. For example, a grab at (30,12) with
@@ -453,7 +453,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        private void picLogo_MouseDown(object sender, MouseEventArgs e)
         {
             // mPoint is stored relative to the control that was pressed. This works for dragging
             // only when that control sits at the form's top-left corner.
@@ -487,12 +487,12 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// MouseDown on another control stored.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void pictureBox2_MouseDown(object sender, MouseEventArgs e)
+        private void picBtn_MouseDown(object sender, MouseEventArgs e)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void pictureBox2_MouseMove(object sender, MouseEventArgs e)
+        private void picBtn_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {

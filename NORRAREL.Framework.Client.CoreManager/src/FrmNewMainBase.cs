@@ -465,7 +465,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         public override void SetMainPageUc(System.Windows.Forms.UserControl userControl)
         {
         }
-        private void xtraTabbedMdiManager1_PageAdded(object sender, MdiTabPageEventArgs e)
+        private void mdiManager_PageAdded(object sender, MdiTabPageEventArgs e)
         {
             // Children that are not FrmBase keep their place and get no preview.
             FrmBase current = e.Page.MdiChild as FrmBase;
@@ -490,7 +490,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void xtraTabbedMdiManager1_PageRemoved(object sender, MdiTabPageEventArgs e)
+        private void mdiManager_PageRemoved(object sender, MdiTabPageEventArgs e)
         {
             // Any remaining tab titled 系统欢迎页 stops the reload. When none is left, including after
             // the last tab closes, the welcome page is opened again.

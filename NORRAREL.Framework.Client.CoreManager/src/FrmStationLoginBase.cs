@@ -670,13 +670,13 @@ namespace NORRAREL.Framework.Client.CoreManager
             Webrowser.ReLoad(qrAddress);
         }
 
-        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        private void PTop_MouseDown(object sender, MouseEventArgs e)
         {
             mPoint.X = e.X;
             mPoint.Y = e.Y;
         }
 
-        private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+        private void PTop_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -1468,8 +1468,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.PTop.Name = "PTop";
             this.PTop.Size = new System.Drawing.Size(390, 177);
             this.PTop.TabIndex = 0;
-            this.PTop.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
-            this.PTop.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseMove);
+            this.PTop.MouseDown += new System.Windows.Forms.MouseEventHandler(this.PTop_MouseDown);
+            this.PTop.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PTop_MouseMove);
             // 
             // pLogo
             // 
