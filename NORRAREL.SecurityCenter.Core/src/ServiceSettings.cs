@@ -150,21 +150,21 @@ namespace NORRAREL.SecurityCenter.Core
                 if (_savedServices == null)
                     _savedServices = new Hashtable();
 
-                var d = new ServiceElement
+                var defaultService = new ServiceElement
                 {
                     ServiceName = "default",
                     IsSecret = false,
                     ServiceAddress = "http://192.168.9.120:6081/"
                 };
-                _savedServices.Add(d.ServiceName, d);
+                _savedServices.Add(defaultService.ServiceName, defaultService);
 
-                var d2 = new ServiceElement
+                var authService = new ServiceElement
                 {
                     ServiceName = "auth",
                     IsSecret = false,
                     ServiceAddress = "http://192.168.9.120:6082/"
                 };
-                _savedServices.Add(d2.ServiceName, d2);
+                _savedServices.Add(authService.ServiceName, authService);
             }
             catch (Exception e)
             {

@@ -247,10 +247,10 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 					{
 						if ((bool)instances["IPEnabled"])
 						{
-							string[] array = (string[])instances["IPAddress"];
-							if (array.Length != 0)
+							string[] ipArr = (string[])instances["IPAddress"];
+							if (ipArr.Length != 0)
 							{
-								_stringIP = array[0];
+								_stringIP = ipArr[0];
 							}
 						}
 					}
@@ -271,20 +271,20 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		public static string[] GetPortNames()
 		{
 			Microsoft.Win32.RegistryKey registryKey = null;
-			Microsoft.Win32.RegistryKey registryKey2 = null;
-			string[] array = null;
+			Microsoft.Win32.RegistryKey serialKey = null;
+			string[] serialPortNames = null;
 			new RegistryPermission(RegistryPermissionAccess.Read, "HKEY_LOCAL_MACHINE").Assert();
 			try
 			{
 				registryKey = Microsoft.Win32.Registry.LocalMachine;
-				registryKey2 = registryKey.OpenSubKey("HARDWARE\\DEVICEMAP\\SERIALCOMM", false);
-				if (registryKey2 != null)
+				serialKey = registryKey.OpenSubKey("HARDWARE\\DEVICEMAP\\SERIALCOMM", false);
+				if (serialKey != null)
 				{
-					string[] valueNames = registryKey2.GetValueNames();
-					array = new string[valueNames.Length];
+					string[] valueNames = serialKey.GetValueNames();
+					serialPortNames = new string[valueNames.Length];
 					for (int i = 0; i < valueNames.Length; i++)
 					{
-						array[i] = (string)registryKey2.GetValue(valueNames[i]);
+						serialPortNames[i] = (string)serialKey.GetValue(valueNames[i]);
 					}
 				}
 			}
@@ -294,13 +294,13 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 				{
 					registryKey.Close();
 				}
-				if (registryKey2 != null)
+				if (serialKey != null)
 				{
-					registryKey2.Close();
+					serialKey.Close();
 				}
 				System.Security.CodeAccessPermission.RevertAssert();
 			}
-			return array ?? new string[0];
+			return serialPortNames ?? new string[0];
 		}
 
 		/// <summary>
@@ -310,16 +310,16 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetIP()
 		{
-			string text = "";
+			string result = "";
 			try
 			{
 				using (Stream responseStream = WebRequest.Create("http://iframe.ip138.com/ic.asp").GetResponse().GetResponseStream())
 				using (StreamReader streamReader = new StreamReader(responseStream, Encoding.Default))
 				{
-					string text2 = streamReader.ReadToEnd();
-					int num = text2.IndexOf("[", StringComparison.Ordinal) + 7;
-					int num2 = text2.IndexOf("]", num, StringComparison.Ordinal);
-					text = text2.Substring(num, num2 - num);
+					string all = streamReader.ReadToEnd();
+					int start = all.IndexOf("[", StringComparison.Ordinal) + 7;
+					int end = all.IndexOf("]", start, StringComparison.Ordinal);
+					result = all.Substring(start, end - start);
 					streamReader.Close();
 					responseStream.Close();
 				}
@@ -327,7 +327,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			catch
 			{
 			}
-			return text;
+			return result;
 		}
 	}
 }

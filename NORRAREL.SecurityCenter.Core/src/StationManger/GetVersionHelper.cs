@@ -17,7 +17,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetVersionNo()
 		{
-			string text = "1.2.1.620";
+			string versionNo = "1.2.1.620";
 			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NORRAREL.SecurityCenter.WinFormsLib.dll.config");
 			if (File.Exists(path))
 			{
@@ -29,7 +29,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 					XmlNode xmlNode = xmlDocument.SelectSingleNode("/WinForms/Version");
 					if (xmlNode?.Attributes != null)
 					{
-						text = xmlNode.Attributes["VNO"].Value;
+						versionNo = xmlNode.Attributes["VNO"].Value;
 					}
 				}
 				catch (Exception ex)
@@ -39,9 +39,9 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			}
 			else
 			{
-				text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+				versionNo = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			}
-			return text;
+			return versionNo;
 		}
 	}
 }
