@@ -201,7 +201,7 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 		/// </summary>
 		public string Authenticate(string loginName)
 		{
-			return Authenticate(loginName, (string)null);
+			return Authenticate(loginName, null);
 		}
 
 		/// <summary>
@@ -318,12 +318,11 @@ namespace NORRAREL.SecurityCenter.Core.StationManger
 			AuthPrincipal = authPrincipal;
 			try
 			{
-				IDictionary<string, string> allRights = AuthDataService.GetAllRights();
-				authPrincipal.RightDictionary = allRights;
+				authPrincipal.RightDictionary = AuthDataService.GetAllRights();
 			}
-			catch (Exception arg)
+			catch (Exception ex)
 			{
-				Logger.Write("[权限框架]换取权限列表失败!" + arg);
+				Logger.Write("[权限框架]换取权限列表失败!" + ex);
 			}
 			AuthPrincipal = authPrincipal;
 			ticket = authInfo.Ticket;
