@@ -626,7 +626,7 @@ namespace NORRAREL.Framework.Cef.Core
                         FrmBase frmCEF = assembly.CreateInstance("NORRAREL.Framework.Cef.Core.FrmCefSharp", true, BindingFlags.Default, null,
                             arg, null, null) as FrmBase;
 
-                        FrmMainParent.GetFrmMain.LoadView(frmCEF, (object)menuname, (object)e.url);
+                        FrmMainParent.GetFrmMain.LoadView(frmCEF, menuname, e.url);
                     }
                 }
                 catch (Exception ex)
@@ -705,7 +705,7 @@ namespace NORRAREL.Framework.Cef.Core
                                 BindingFlags.Default, null,
                                 arg, null, null) as FrmBase;
 
-                            FrmMainParent.GetFrmMain.LoadView(frmCEF, (object)"文件下载", (object)eventArgs.Request.ReferrerUrl);
+                            FrmMainParent.GetFrmMain.LoadView(frmCEF, "文件下载", eventArgs.Request.ReferrerUrl);
                             eventArgs.Browser.GoBack();
                         }
 
