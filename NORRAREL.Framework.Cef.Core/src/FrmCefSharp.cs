@@ -250,13 +250,13 @@ namespace NORRAREL.Framework.Cef.Core
                 }
                 else
                 {
-                    int a = 0;
+                    int matchedMenus = 0;
                     foreach (var m in AuthManager.AuthMenus)
                     {
 
                         if (m.Url.ToUpper() == address.ToUpper())
                         {
-                            a++;
+                            matchedMenus++;
                             //无需登录修改,NoSecret  SSO单点登录链接是noauth修改（与H5无关）  3或者4
                             if (m.BigIcon?.ToLower() == "noauth")
                             {
@@ -310,7 +310,7 @@ namespace NORRAREL.Framework.Cef.Core
                         }
                     }
 
-                    if (a == 0)
+                    if (matchedMenus == 0)
                     {
                         //特殊包含测试地址的处理  可以完成登录跳转
                         if (address.Contains("yj.corp.example") || address.Contains("NoSecret"))

@@ -139,9 +139,9 @@ namespace NORRAREL.Framework.Cef.Core
                 }
                 // Puts the form flush with the right and bottom edges of the working area; for
                 // example, a 1920x1040 area and the 362x303 size give Location (1558, 737).
-                Point amendmentHeight = new Point(Screen.PrimaryScreen.WorkingArea.Right - this.Width, Screen.PrimaryScreen.WorkingArea.Bottom - this.Height);
-                this.PointToScreen(amendmentHeight);
-                this.Location = amendmentHeight;
+                Point bottomRightLocation = new Point(Screen.PrimaryScreen.WorkingArea.Right - this.Width, Screen.PrimaryScreen.WorkingArea.Bottom - this.Height);
+                this.PointToScreen(bottomRightLocation);
+                this.Location = bottomRightLocation;
 
             }
             catch (Exception ex)
