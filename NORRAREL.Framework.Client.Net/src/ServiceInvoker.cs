@@ -36,8 +36,7 @@ namespace NORRAREL.Framework.Client.Net
                     foreach (var item in channelFactory.Endpoint.Contract.Operations)
                     {
                         DataContractSerializerOperationBehavior dataContractBehavior =
-                            item.Behaviors.Find<DataContractSerializerOperationBehavior>() as
-                            DataContractSerializerOperationBehavior;
+                            item.Behaviors.Find<DataContractSerializerOperationBehavior>();
                         if (dataContractBehavior != null)
                         {
                             dataContractBehavior.MaxItemsInObjectGraph = int.MaxValue;
