@@ -148,7 +148,7 @@ namespace NORRAREL.Framework.Client.Net
                             "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\n\r\n", fieldname, filename));
 
                         MemBuffer.Write(fileInfoBytes, 0, fileInfoBytes.Length);
-                        byte[] array = new byte[1048576]; //读取文件
+                        byte[] buffer = new byte[1048576]; //读取文件
 
                         if (!System.IO.File.Exists(item))
                         {
@@ -157,10 +157,10 @@ namespace NORRAREL.Framework.Client.Net
 
                         using (System.IO.FileStream fileStream = new System.IO.FileStream(item, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
-                            int num;
-                            while ((num = fileStream.Read(array, 0, array.Length)) != 0)
+                            int bytesRead;
+                            while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
                             {
-                                MemBuffer.Write(array, 0, num); //写入文件
+                                MemBuffer.Write(buffer, 0, bytesRead); //写入文件
                             }
                             fileStream.Close();
                         }

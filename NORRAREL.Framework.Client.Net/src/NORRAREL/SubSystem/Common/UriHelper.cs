@@ -32,15 +32,15 @@ namespace NORRAREL.SubSystem.Common
                 for (int i = 0; i < count; i++)
                 {
                     int startIndex = i;
-                    int index2 = -1;
+                    int equalsIndex = -1;
                     while (i < count)
                     {
                         char ch = queryString[i];
                         if (ch == '=')
                         {
-                            if (index2 < 0)
+                            if (equalsIndex < 0)
                             {
-                                index2 = i;
+                                equalsIndex = i;
                             }
                         }
                         else if (ch == '&')
@@ -49,26 +49,26 @@ namespace NORRAREL.SubSystem.Common
                         }
                         i++;
                     }
-                    string str = null;
-                    string str2 = null;
-                    if (index2 >= 0)
+                    string name = null;
+                    string value = null;
+                    if (equalsIndex >= 0)
                     {
-                        str = queryString.Substring(startIndex, index2 - startIndex);
-                        str2 = queryString.Substring(index2 + 1, (i - index2) - 1);
+                        name = queryString.Substring(startIndex, equalsIndex - startIndex);
+                        value = queryString.Substring(equalsIndex + 1, (i - equalsIndex) - 1);
                     }
                     else
                     {
-                        str = queryString.Substring(startIndex, i - startIndex);
+                        name = queryString.Substring(startIndex, i - startIndex);
                     }
                     if (isEncoded)
                     {
                         // Assigning through the indexer replaces any earlier value, so with the
                         // case-insensitive comparer "a=1&A=2" keeps only a="2".
-                        result[MyUrlDeCode(str, encoding)] = MyUrlDeCode(str2, encoding);
+                        result[MyUrlDeCode(name, encoding)] = MyUrlDeCode(value, encoding);
                     }
                     else
                     {
-                        result[str] = str2;
+                        result[name] = value;
                     }
                     if ((i == (count - 1)) && (queryString[i] == '&'))
                     {
