@@ -37,32 +37,32 @@ namespace C5.Mdm.Client.Service
             lookUpEdit.Properties.Columns.Clear();
             try
             {
-                DataTable carTypeList;
+                DataTable provinceTable;
                 if (isAddAll)
                 {
-                    carTypeList = DistrictService.FindProvince().Copy();
+                    provinceTable = DistrictService.FindProvince().Copy();
                 }
                 else
                 {
-                    carTypeList = DistrictService.FindProvince();
+                    provinceTable = DistrictService.FindProvince();
                 }
 
-                if (carTypeList != null)
+                if (provinceTable != null)
                 {
                     if (isAddAll)
                     {
-                        DataRow dr = carTypeList.NewRow();
+                        DataRow dr = provinceTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        provinceTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = provinceTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = provinceTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -85,33 +85,33 @@ namespace C5.Mdm.Client.Service
             lookUpEdit.Properties.Columns.Clear();
             try
             {
-                DataTable carTypeList;
+                DataTable provinceTable;
                 if (isAddAll)
                 {
-                    carTypeList = DistrictService.FindProvince().Copy();
+                    provinceTable = DistrictService.FindProvince().Copy();
                 }
                 else
                 {
-                    carTypeList = DistrictService.FindProvince();
+                    provinceTable = DistrictService.FindProvince();
                 }
 
-                if (carTypeList != null)
+                if (provinceTable != null)
                 {
                     if (isAddAll)
                     {
-                        DataRow dr = carTypeList.NewRow();
+                        DataRow dr = provinceTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        provinceTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = provinceTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = provinceTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -268,9 +268,9 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = DistrictService.FindCity();
+                DataTable cityTable = DistrictService.FindCity();
 
-                DataView dataView = new DataView(carTypeList);
+                DataView dataView = new DataView(cityTable);
                 dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
                 if (dataView.Table != null)
                 {
@@ -288,7 +288,7 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnPostCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = cityTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -313,8 +313,8 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = DistrictService.FindDistrict();
-                DataView dataView = new DataView(carTypeList);
+                DataTable townTable = DistrictService.FindDistrict();
+                DataView dataView = new DataView(townTable);
                 dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
                 if (dataView.Table != null)
                 {
@@ -332,7 +332,7 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = townTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -357,28 +357,28 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = DistrictService.FindDistrict();
-                DataView dataView = new DataView(carTypeList);
+                DataTable townTable = DistrictService.FindDistrict();
+                DataView dataView = new DataView(townTable);
                 dataView.RowFilter = "F_PARENTCODE='" + parentCode + "' and F_DELETE_MARK='0'";
-                carTypeList = dataView.ToTable().Copy();
+                townTable = dataView.ToTable().Copy();
 
                 if (dataView.Table != null)
                 {
                     if (isAddAll)
                     {
-                        DataRow dr = carTypeList.NewRow();
+                        DataRow dr = townTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        townTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = townTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = townTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -403,23 +403,23 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = DistrictService.FindDistrict();
-                DataView dataView = new DataView(carTypeList);
+                DataTable townTable = DistrictService.FindDistrict();
+                DataView dataView = new DataView(townTable);
                 dataView.RowFilter = "F_PARENTCODE='" + parentCode + "' and F_DELETE_MARK='0'";
-                carTypeList = dataView.ToTable().Copy();
+                townTable = dataView.ToTable().Copy();
 
                 if (dataView.Table != null)
                 {
                     if (isAddAll)
                     {
-                        DataRow dr = carTypeList.NewRow();
+                        DataRow dr = townTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        townTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.DataSource = carTypeList;
+                    lookUpEdit.DataSource = townTable;
                     lookUpEdit.ValueMember = "F_CODE";
                     lookUpEdit.DisplayMember = "F_NAME";
                     lookUpEdit.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
@@ -444,33 +444,33 @@ namespace C5.Mdm.Client.Service
             lookUpEdit.Properties.Columns.Clear();
             try
             {
-                DataTable carTypeList;
+                DataTable provinceTable;
                 if (isAddAll)
                 {
-                    carTypeList = DistrictService.FindProvince().Copy();
+                    provinceTable = DistrictService.FindProvince().Copy();
                 }
                 else
                 {
-                    carTypeList = DistrictService.FindProvince();
+                    provinceTable = DistrictService.FindProvince();
                 }
 
-                if (carTypeList != null)
+                if (provinceTable != null)
                 {
                     if (isAddAll)
                     {
-                        carTypeList = ChangeDataTypeHelp.ChangeDataType(carTypeList);
-                        DataRow dr = carTypeList.NewRow();
+                        provinceTable = ChangeDataTypeHelp.ChangeDataType(provinceTable);
+                        DataRow dr = provinceTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        provinceTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = provinceTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = provinceTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -493,36 +493,36 @@ namespace C5.Mdm.Client.Service
             lookUpEdit.Properties.Columns.Clear();
             try
             {
-                DataTable carTypeList;
+                DataTable provinceTable;
                 if (isAddAll)
                 {
-                    carTypeList = DistrictService.FindProvince().Copy();
+                    provinceTable = DistrictService.FindProvince().Copy();
                 }
                 else
                 {
-                    carTypeList = DistrictService.FindProvince();
+                    provinceTable = DistrictService.FindProvince();
                 }
 
-                DataView dataView = new DataView(carTypeList);
+                DataView dataView = new DataView(provinceTable);
                 dataView.RowFilter = "F_ISDIRECTLYPARENTCODE = 0";
                 if (dataView != null)
                 {
-                    carTypeList = dataView.ToTable().Copy();
+                    provinceTable = dataView.ToTable().Copy();
                     if (isAddAll)
                     {
-                        carTypeList = ChangeDataTypeHelp.ChangeDataType(carTypeList);
-                        DataRow dr = carTypeList.NewRow();
+                        provinceTable = ChangeDataTypeHelp.ChangeDataType(provinceTable);
+                        DataRow dr = provinceTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        provinceTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = provinceTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = provinceTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -545,31 +545,31 @@ namespace C5.Mdm.Client.Service
             lookUpEdit.Columns.Clear();
             try
             {
-                DataTable carTypeList;
+                DataTable provinceTable;
                 if (isAddAll)
                 {
-                    carTypeList = DistrictService.FindProvince().Copy();
+                    provinceTable = DistrictService.FindProvince().Copy();
                 }
                 else
                 {
-                    carTypeList = DistrictService.FindProvince();
+                    provinceTable = DistrictService.FindProvince();
                 }
 
-                DataView dataView = new DataView(carTypeList);
+                DataView dataView = new DataView(provinceTable);
                 dataView.RowFilter = "F_ISDIRECTLYPARENTCODE = 0";
                 if (dataView != null)
                 {
-                    carTypeList = dataView.ToTable().Copy();
+                    provinceTable = dataView.ToTable().Copy();
                     if (isAddAll)
                     {
-                        carTypeList = ChangeDataTypeHelp.ChangeDataType(carTypeList);
-                        DataRow dr = carTypeList.NewRow();
+                        provinceTable = ChangeDataTypeHelp.ChangeDataType(provinceTable);
+                        DataRow dr = provinceTable.NewRow();
                         dr["F_CODE"] = ComboCommonValue.ComboAllKey;
                         dr["F_NAME"] = ComboCommonValue.ComboAllValue;
-                        carTypeList.Rows.InsertAt(dr, 0);
+                        provinceTable.Rows.InsertAt(dr, 0);
                     }
 
-                    lookUpEdit.DataSource = carTypeList;
+                    lookUpEdit.DataSource = provinceTable;
                     lookUpEdit.ValueMember = "F_CODE";
                     lookUpEdit.DisplayMember = "F_NAME";
                     lookUpEdit.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
@@ -641,8 +641,8 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = DistrictService.FindDistrict();
-                DataView dataView = new DataView(carTypeList);
+                DataTable townTable = DistrictService.FindDistrict();
+                DataView dataView = new DataView(townTable);
                 dataView.RowFilter = "F_PARENTID='" + parentId + "' and F_DELETE_MARK='0'";
                 if (dataView.Table != null)
                 {
@@ -660,7 +660,7 @@ namespace C5.Mdm.Client.Service
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = townTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -683,17 +683,17 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = CommonDataService.FindOutEffectiveType();
+                DataTable effectiveTypeTable = CommonDataService.FindOutEffectiveType();
 
-                if (carTypeList != null && carTypeList.Rows.Count > 0)
+                if (effectiveTypeTable != null && effectiveTypeTable.Rows.Count > 0)
                 {
-                    carTypeList = carTypeList.Copy();
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    effectiveTypeTable = effectiveTypeTable.Copy();
+                    lookUpEdit.Properties.DataSource = effectiveTypeTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnDescriptionCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = effectiveTypeTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -716,16 +716,16 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = CommonDataService.FindExpressContent().Copy();
+                DataTable expressContentTable = CommonDataService.FindExpressContent().Copy();
 
-                if (carTypeList != null && carTypeList.Rows.Count > 0)
+                if (expressContentTable != null && expressContentTable.Rows.Count > 0)
                 {
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = expressContentTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnExpressCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = expressContentTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -783,16 +783,16 @@ namespace C5.Mdm.Client.Service
 
             try
             {
-                DataTable carTypeList = CommonDataService.FindDetailEffective(type, filterList, isAddDefaultValue);
+                DataTable effectiveTypeTable = CommonDataService.FindDetailEffective(type, filterList, isAddDefaultValue);
 
-                if (carTypeList != null && carTypeList.Rows.Count > 0)
+                if (effectiveTypeTable != null && effectiveTypeTable.Rows.Count > 0)
                 {
-                    lookUpEdit.Properties.DataSource = carTypeList;
+                    lookUpEdit.Properties.DataSource = effectiveTypeTable;
                     lookUpEdit.Properties.ValueMember = "F_CODE";
                     lookUpEdit.Properties.DisplayMember = "F_NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnDescriptionCaption));
 
-                    lookUpEdit.EditValue = carTypeList.Rows[0]["F_CODE"];
+                    lookUpEdit.EditValue = effectiveTypeTable.Rows[0]["F_CODE"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
@@ -857,20 +857,20 @@ namespace C5.Mdm.Client.Service
             try
             {
                 //// 获得数据集
-                DataTable carTypeList = DistrictService.FindDistrict().Copy();
+                DataTable townTable = DistrictService.FindDistrict().Copy();
                 if (isAddAll)
                 {
                     ////数据集中添加一行，并赋值
-                    DataRow dr = carTypeList.NewRow();
+                    DataRow dr = townTable.NewRow();
                     dr["F_CODE"] = row[0];
                     dr["F_NAME"] = row[1];
-                    carTypeList.Rows.InsertAt(dr, 0);
+                    townTable.Rows.InsertAt(dr, 0);
                 }
 
                 //// 绑定下拉框，并设置选中项的值
                 lookUpEdit.Properties.NullText = string.Empty;
                 lookUpEdit.Properties.Columns.Clear();
-                lookUpEdit.Properties.DataSource = carTypeList;
+                lookUpEdit.Properties.DataSource = townTable;
                 lookUpEdit.Properties.ValueMember = "F_CODE";
                 lookUpEdit.Properties.DisplayMember = "F_NAME";
                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.TownComboPostCaption));
@@ -894,20 +894,20 @@ namespace C5.Mdm.Client.Service
             try
             {
                 ////获得数据集
-                DataTable carTypeList = DistrictService.FindCity().Copy();
+                DataTable cityTable = DistrictService.FindCity().Copy();
                 if (isAddAll)
                 {
                     ////数据集中添加一行，并赋值
-                    DataRow dr = carTypeList.NewRow();
+                    DataRow dr = cityTable.NewRow();
                     dr["F_CODE"] = row[0];
                     dr["F_NAME"] = row[1];
-                    carTypeList.Rows.InsertAt(dr, 0);
+                    cityTable.Rows.InsertAt(dr, 0);
                 }
 
                 ////绑定下拉框，并设置选中项的值
                 lookUpEdit.Properties.NullText = string.Empty;
                 lookUpEdit.Properties.Columns.Clear();
-                lookUpEdit.Properties.DataSource = carTypeList;
+                lookUpEdit.Properties.DataSource = cityTable;
                 lookUpEdit.Properties.ValueMember = "F_CODE";
                 lookUpEdit.Properties.DisplayMember = "F_NAME";
                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnPostCaption));
@@ -931,20 +931,20 @@ namespace C5.Mdm.Client.Service
             try
             {
                 ////获得数据集
-                DataTable carTypeList = DistrictService.FindProvince().Copy();
+                DataTable provinceTable = DistrictService.FindProvince().Copy();
                 if (isAddAll)
                 {
                     //// 数据集中添加一行，并赋值
-                    DataRow dr = carTypeList.NewRow();
+                    DataRow dr = provinceTable.NewRow();
                     dr["F_CODE"] = row[0];
                     dr["F_NAME"] = row[1];
-                    carTypeList.Rows.InsertAt(dr, 0);
+                    provinceTable.Rows.InsertAt(dr, 0);
                 }
 
                 //// 绑定下拉框，并设置选中项的值
                 lookUpEdit.Properties.NullText = string.Empty;
                 lookUpEdit.Properties.Columns.Clear();
-                lookUpEdit.Properties.DataSource = carTypeList;
+                lookUpEdit.Properties.DataSource = provinceTable;
                 lookUpEdit.Properties.ValueMember = "F_CODE";
                 lookUpEdit.Properties.DisplayMember = "F_NAME";
                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("F_NAME", ComboCommonValue.ComboColumnCaption));
