@@ -29,10 +29,10 @@ namespace C5.Mdm.Client.Service
         /// <returns></returns>
         public static DataTable FindAllById(String id)
         {
-            DataTable allCusts = FindAll();
-            if (allCusts != null)
+            DataTable allDistricts = FindAll();
+            if (allDistricts != null)
             {
-                return new DataView(allCusts)
+                return new DataView(allDistricts)
                 {
                     RowFilter = "Id='" + EscapeFilterValue(id) + "'"
                 }.ToTable();
@@ -77,10 +77,10 @@ namespace C5.Mdm.Client.Service
         /// <returns></returns>
         public static String FindDistrictNameByCode(String code)
         {
-            DataRow dt = FindDistrictName(code);
-            if (dt != null)
+            DataRow row = FindDistrictName(code);
+            if (row != null)
             {
-                return dt["Name"] as String;
+                return row["Name"] as String;
             }
             return "";
         }
@@ -93,10 +93,10 @@ namespace C5.Mdm.Client.Service
         {
             if (!String.IsNullOrEmpty(name))
             {
-                DataTable allCusts =  FindDistrict();
-                if (allCusts != null)
+                DataTable allDistricts =  FindDistrict();
+                if (allDistricts != null)
                 {
-                    DataView dv = new DataView(allCusts)
+                    DataView dv = new DataView(allDistricts)
                     {
                         RowFilter = "Name='" + EscapeFilterValue(name) + "'"
                     };                    
@@ -150,10 +150,10 @@ namespace C5.Mdm.Client.Service
         {
             if (!String.IsNullOrEmpty(name))
             {
-                DataTable allCusts = FindProvince();
-                if (allCusts != null)
+                DataTable allDistricts = FindProvince();
+                if (allDistricts != null)
                 {
-                    DataView dv = new DataView(allCusts)
+                    DataView dv = new DataView(allDistricts)
                     {
                         RowFilter = "Name='" + EscapeFilterValue(name) + "'"
                     };
@@ -173,10 +173,10 @@ namespace C5.Mdm.Client.Service
         /// <returns></returns>
         public static String FindProvinceNameByCode(String code)
         {
-            DataRow dt = FindProvinceName(code);
-            if (dt != null)
+            DataRow row = FindProvinceName(code);
+            if (row != null)
             {
-                return dt["Name"] as String;
+                return row["Name"] as String;
             }
             return "";
         }
@@ -224,10 +224,10 @@ namespace C5.Mdm.Client.Service
         {
             if (!String.IsNullOrEmpty(name))
             {
-                DataTable allCusts = FindCountry();
-                if (allCusts != null)
+                DataTable allDistricts = FindCountry();
+                if (allDistricts != null)
                 {
-                    DataView dv = new DataView(allCusts)
+                    DataView dv = new DataView(allDistricts)
                     {
                         RowFilter = "Name='" + EscapeFilterValue(name) + "'"
                     };
@@ -257,10 +257,10 @@ namespace C5.Mdm.Client.Service
         /// <returns></returns>
         public static String FindCityNameByCode(String code)
         {
-            DataRow dt = FindCityName(code);
-            if (dt != null)
+            DataRow row = FindCityName(code);
+            if (row != null)
             {
-                return dt["Name"] as String;
+                return row["Name"] as String;
             }
             return "";
         }
@@ -274,10 +274,10 @@ namespace C5.Mdm.Client.Service
         {
             if (!String.IsNullOrEmpty(name))
             {
-                DataTable allCusts = FindCity();
-                if (allCusts != null)
+                DataTable allDistricts = FindCity();
+                if (allDistricts != null)
                 {
-                    DataView dv = new DataView(allCusts)
+                    DataView dv = new DataView(allDistricts)
                     {
                         RowFilter = "Name='" + EscapeFilterValue(name) + "'"
                     };
@@ -324,10 +324,10 @@ namespace C5.Mdm.Client.Service
         {
             if (!String.IsNullOrEmpty(districtId))
             {
-                DataTable allCusts = FindAll();
-                if (allCusts != null)
+                DataTable allDistricts = FindAll();
+                if (allDistricts != null)
                 {
-                    DataView dv = new DataView(allCusts)
+                    DataView dv = new DataView(allDistricts)
                     {
                         RowFilter = "Id='" + EscapeFilterValue(districtId) + "'"
                     };                    
