@@ -28,35 +28,35 @@ namespace C5.Mdm.Client.Service
             {
                 StationCodesResponse _stationList = response.Data;
                 if (_stationList == null) return;
-                foreach (var i in _stationList.stations)
+                foreach (var centralStation in _stationList.stations)
                 {
                     #region 增加集中地变化
-                    if (!ConcentratAreaCache.StationCentralDistrict.ContainsKey(i.Code.ToString()))
+                    if (!ConcentratAreaCache.StationCentralDistrict.ContainsKey(centralStation.Code.ToString()))
                     {
-                        ConcentratAreaCache.StationCentralDistrict.Add(i.Code.ToString(), new NetworkInfo()
+                        ConcentratAreaCache.StationCentralDistrict.Add(centralStation.Code.ToString(), new NetworkInfo()
                         {
-                            Code = i.Code,
-                            Name = i.Name,
+                            Code = centralStation.Code,
+                            Name = centralStation.Name,
                             Type = "CentrStation",
                         });
                     }
                     #endregion
                     #region 增加成员网点的集中地变化
-                    if (!string.IsNullOrEmpty(i.SubDempartments))
+                    if (!string.IsNullOrEmpty(centralStation.SubDempartments))
                     {
-                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(i.SubDempartments);
+                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(centralStation.SubDempartments);
                         if (_subList != null && _subList.Count > 0)
                         {
-                            foreach (var k in _subList)
+                            foreach (var memberStation in _subList)
                             {
-                                if (!ConcentratAreaCache.StationCentralDistrict.ContainsKey(k.Code.ToString()))
+                                if (!ConcentratAreaCache.StationCentralDistrict.ContainsKey(memberStation.Code.ToString()))
                                 {
-                                    ConcentratAreaCache.StationCentralDistrict.Add(k.Code.ToString(), new NetworkInfo()
+                                    ConcentratAreaCache.StationCentralDistrict.Add(memberStation.Code.ToString(), new NetworkInfo()
                                     {
-                                        Code = k.Code,
-                                        Name = k.Name,
+                                        Code = memberStation.Code,
+                                        Name = memberStation.Name,
                                         Type = "subStation",
-                                        ParentCode=i.Code
+                                        ParentCode=centralStation.Code
                                     });
                                 }
                             }
@@ -81,35 +81,35 @@ namespace C5.Mdm.Client.Service
             {
                 StationCodesResponse _stationList = response.Data;
                 if (_stationList == null) return;
-                foreach (var i in _stationList.stations)
+                foreach (var centralStation in _stationList.stations)
                 {
                     #region 增加集中地变化
-                    if (!ConcentratAreaCache.StationCentralDistrictIssue.ContainsKey(i.Code.ToString()))
+                    if (!ConcentratAreaCache.StationCentralDistrictIssue.ContainsKey(centralStation.Code.ToString()))
                     {
-                        ConcentratAreaCache.StationCentralDistrictIssue.Add(i.Code.ToString(), new NetworkInfo()
+                        ConcentratAreaCache.StationCentralDistrictIssue.Add(centralStation.Code.ToString(), new NetworkInfo()
                         {
-                            Code = i.Code,
-                            Name = i.Name,
+                            Code = centralStation.Code,
+                            Name = centralStation.Name,
                             Type = "CentrStation",
                         });
                     }
                     #endregion
                     #region 增加成员网点的集中地变化
-                    if (!string.IsNullOrEmpty(i.SubDempartments))
+                    if (!string.IsNullOrEmpty(centralStation.SubDempartments))
                     {
-                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(i.SubDempartments);
+                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(centralStation.SubDempartments);
                         if (_subList != null && _subList.Count > 0)
                         {
-                            foreach (var k in _subList)
+                            foreach (var memberStation in _subList)
                             {
-                                if (!ConcentratAreaCache.StationCentralDistrictIssue.ContainsKey(k.Code.ToString()))
+                                if (!ConcentratAreaCache.StationCentralDistrictIssue.ContainsKey(memberStation.Code.ToString()))
                                 {
-                                    ConcentratAreaCache.StationCentralDistrictIssue.Add(k.Code.ToString(), new NetworkInfo()
+                                    ConcentratAreaCache.StationCentralDistrictIssue.Add(memberStation.Code.ToString(), new NetworkInfo()
                                     {
-                                        Code = k.Code,
-                                        Name = k.Name,
+                                        Code = memberStation.Code,
+                                        Name = memberStation.Name,
                                         Type = "subStation",
-                                        ParentCode = i.Code
+                                        ParentCode = centralStation.Code
                                     });
                                 }
                             }
@@ -135,35 +135,35 @@ namespace C5.Mdm.Client.Service
             {
                 StationCodesResponse _stationList = response.Data;
                 if (_stationList == null) return;
-                foreach (var i in _stationList.stations)
+                foreach (var centralStation in _stationList.stations)
                 {
                     #region 增加集中地变化
-                    if (!ConcentratAreaCache.StationCentralDistrictAo.ContainsKey(i.Code.ToString()))
+                    if (!ConcentratAreaCache.StationCentralDistrictAo.ContainsKey(centralStation.Code.ToString()))
                     {
-                        ConcentratAreaCache.StationCentralDistrictAo.Add(i.Code.ToString(), new NetworkInfo()
+                        ConcentratAreaCache.StationCentralDistrictAo.Add(centralStation.Code.ToString(), new NetworkInfo()
                         {
-                            Code = i.Code,
-                            Name = i.Name,
+                            Code = centralStation.Code,
+                            Name = centralStation.Name,
                             Type = "CentrStation",
                         });
                     }
                     #endregion
                     #region 增加成员网点的集中地变化
-                    if (!string.IsNullOrEmpty(i.SubDempartments))
+                    if (!string.IsNullOrEmpty(centralStation.SubDempartments))
                     {
-                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(i.SubDempartments);
+                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(centralStation.SubDempartments);
                         if (_subList != null && _subList.Count > 0)
                         {
-                            foreach (var k in _subList)
+                            foreach (var memberStation in _subList)
                             {
-                                if (!ConcentratAreaCache.StationCentralDistrictAo.ContainsKey(k.Code.ToString()))
+                                if (!ConcentratAreaCache.StationCentralDistrictAo.ContainsKey(memberStation.Code.ToString()))
                                 {
-                                    ConcentratAreaCache.StationCentralDistrictAo.Add(k.Code.ToString(), new NetworkInfo()
+                                    ConcentratAreaCache.StationCentralDistrictAo.Add(memberStation.Code.ToString(), new NetworkInfo()
                                     {
-                                        Code = k.Code,
-                                        Name = k.Name,
+                                        Code = memberStation.Code,
+                                        Name = memberStation.Name,
                                         Type = "subStation",
-                                        ParentCode=i.Code
+                                        ParentCode=centralStation.Code
                                     });
                                 }
                             }
@@ -188,35 +188,35 @@ namespace C5.Mdm.Client.Service
             {
                 StationCodesResponse _stationList = response.Data;
                 if (_stationList == null) return;
-                foreach (var i in _stationList.stations)
+                foreach (var centralStation in _stationList.stations)
                 {
                     #region 增加集中地变化
-                    if (!ConcentratAreaCache.StationCentralDistrictOrder.ContainsKey(i.Code.ToString()))
+                    if (!ConcentratAreaCache.StationCentralDistrictOrder.ContainsKey(centralStation.Code.ToString()))
                     {
-                        ConcentratAreaCache.StationCentralDistrictOrder.Add(i.Code.ToString(), new NetworkInfo()
+                        ConcentratAreaCache.StationCentralDistrictOrder.Add(centralStation.Code.ToString(), new NetworkInfo()
                         {
-                            Code = i.Code,
-                            Name = i.Name,
+                            Code = centralStation.Code,
+                            Name = centralStation.Name,
                             Type = "CentrStation",
                         });
                     }
                     #endregion
                     #region 增加成员网点的集中地变化
-                    if (!string.IsNullOrEmpty(i.SubDempartments))
+                    if (!string.IsNullOrEmpty(centralStation.SubDempartments))
                     {
-                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(i.SubDempartments);
+                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(centralStation.SubDempartments);
                         if (_subList != null && _subList.Count > 0)
                         {
-                            foreach (var k in _subList)
+                            foreach (var memberStation in _subList)
                             {
-                                if (!ConcentratAreaCache.StationCentralDistrictOrder.ContainsKey(k.Code.ToString()))
+                                if (!ConcentratAreaCache.StationCentralDistrictOrder.ContainsKey(memberStation.Code.ToString()))
                                 {
-                                    ConcentratAreaCache.StationCentralDistrictOrder.Add(k.Code.ToString(), new NetworkInfo()
+                                    ConcentratAreaCache.StationCentralDistrictOrder.Add(memberStation.Code.ToString(), new NetworkInfo()
                                     {
-                                        Code = k.Code,
-                                        Name = k.Name,
+                                        Code = memberStation.Code,
+                                        Name = memberStation.Name,
                                         Type = "subStation",
-                                        ParentCode = i.Code
+                                        ParentCode = centralStation.Code
                                     });
                                 }
                             }
@@ -243,35 +243,35 @@ namespace C5.Mdm.Client.Service
             {
                 StationCodesResponse _stationList = response.Data;
                 if (_stationList == null) return;
-                foreach (var i in _stationList.stations)
+                foreach (var centralStation in _stationList.stations)
                 {
                     #region 增加集中地变化
-                    if (!ConcentratAreaCache.StationCentralDistrictData.ContainsKey(i.Code.ToString()))
+                    if (!ConcentratAreaCache.StationCentralDistrictData.ContainsKey(centralStation.Code.ToString()))
                     {
-                        ConcentratAreaCache.StationCentralDistrictData.Add(i.Code.ToString(), new NetworkInfo()
+                        ConcentratAreaCache.StationCentralDistrictData.Add(centralStation.Code.ToString(), new NetworkInfo()
                         {
-                            Code = i.Code,
-                            Name = i.Name,
+                            Code = centralStation.Code,
+                            Name = centralStation.Name,
                             Type = "CentrStation",
                         });
                     }
                     #endregion
                     #region 增加成员网点的集中地变化
-                    if (!string.IsNullOrEmpty(i.SubDempartments))
+                    if (!string.IsNullOrEmpty(centralStation.SubDempartments))
                     {
-                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(i.SubDempartments);
+                        List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(centralStation.SubDempartments);
                         if (_subList != null && _subList.Count > 0)
                         {
-                            foreach (var k in _subList)
+                            foreach (var memberStation in _subList)
                             {
-                                if (!ConcentratAreaCache.StationCentralDistrictData.ContainsKey(k.Code.ToString()))
+                                if (!ConcentratAreaCache.StationCentralDistrictData.ContainsKey(memberStation.Code.ToString()))
                                 {
-                                    ConcentratAreaCache.StationCentralDistrictData.Add(k.Code.ToString(), new NetworkInfo()
+                                    ConcentratAreaCache.StationCentralDistrictData.Add(memberStation.Code.ToString(), new NetworkInfo()
                                     {
-                                        Code = k.Code,
-                                        Name = k.Name,
+                                        Code = memberStation.Code,
+                                        Name = memberStation.Name,
                                         Type = "subStation",
-                                        ParentCode = i.Code
+                                        ParentCode = centralStation.Code
                                     });
                                 }
                             }
@@ -280,37 +280,37 @@ namespace C5.Mdm.Client.Service
                     #endregion
                     #region 增加权限标示的变化
 
-                    foreach (var ii in EnumDescription.GetFieldTexts(typeof(AreaJurisdictionType)))
+                    foreach (var jurisdiction in EnumDescription.GetFieldTexts(typeof(AreaJurisdictionType)))
                     {
-                        if (i.Permissions.Contains(ii.EnumValue.ToString()))
+                        if (centralStation.Permissions.Contains(jurisdiction.EnumValue.ToString()))
                         {
-                            if (ii.EnumValue == (int)AreaJurisdictionType.order)
+                            if (jurisdiction.EnumValue == (int)AreaJurisdictionType.order)
                             {
-                                if (!ConcentratAreaCache.StationCentralDistrictDataAnalysis.ContainsKey(i.Code.ToString()))
+                                if (!ConcentratAreaCache.StationCentralDistrictDataAnalysis.ContainsKey(centralStation.Code.ToString()))
                                 {
-                                    ConcentratAreaCache.StationCentralDistrictDataAnalysis.Add(i.Code.ToString(), new NetworkInfo()
+                                    ConcentratAreaCache.StationCentralDistrictDataAnalysis.Add(centralStation.Code.ToString(), new NetworkInfo()
                                     {
-                                        Code = i.Code,
-                                        Name = i.Name,
+                                        Code = centralStation.Code,
+                                        Name = centralStation.Name,
                                         Type = "CentrStation",
                                     });
                                 }
                                 #region 增加成员网点的集中地变化
-                                if (!string.IsNullOrEmpty(i.SubDempartments))
+                                if (!string.IsNullOrEmpty(centralStation.SubDempartments))
                                 {
-                                    List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(i.SubDempartments);
+                                    List<NetworkInfo> _subList = JsonConvert.DeserializeObject<List<NetworkInfo>>(centralStation.SubDempartments);
                                     if (_subList != null && _subList.Count > 0)
                                     {
-                                        foreach (var k in _subList)
+                                        foreach (var memberStation in _subList)
                                         {
-                                            if (!ConcentratAreaCache.StationCentralDistrictDataAnalysis.ContainsKey(k.Code.ToString()))
+                                            if (!ConcentratAreaCache.StationCentralDistrictDataAnalysis.ContainsKey(memberStation.Code.ToString()))
                                             {
-                                                ConcentratAreaCache.StationCentralDistrictDataAnalysis.Add(k.Code.ToString(), new NetworkInfo()
+                                                ConcentratAreaCache.StationCentralDistrictDataAnalysis.Add(memberStation.Code.ToString(), new NetworkInfo()
                                                 {
-                                                    Code = k.Code,
-                                                    Name = k.Name,
+                                                    Code = memberStation.Code,
+                                                    Name = memberStation.Name,
                                                     Type = "subStation",
-                                                    ParentCode = i.Code
+                                                    ParentCode = centralStation.Code
                                                 });
                                             }
                                         }
