@@ -136,12 +136,12 @@ namespace C5.Mdm.Client.Service
             }
             if ((BarcodeList != null) && (BarcodeList.Count > 0))
             {
-                using (IEnumerator<ScanRuleInfo> enumerator2 = BarcodeList.GetEnumerator())
+                using (IEnumerator<ScanRuleInfo> enumerator = BarcodeList.GetEnumerator())
                 {
-                    while (enumerator2.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        ScanRuleInfo info1 = enumerator2.Current;
-                        if ((info1.Code == charType) && IsMeetRules(info1, barcode))
+                        ScanRuleInfo current = enumerator.Current;
+                        if ((current.Code == charType) && IsMeetRules(current, barcode))
                         {
                             return true;
                         }
@@ -227,23 +227,23 @@ namespace C5.Mdm.Client.Service
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ScanRuleCharTypeExpression(string charType)
         {
-            string str = StringResources.Get(3092);
+            string expression = StringResources.Get(3092);
             if (!string.IsNullOrEmpty(charType))
             {
                 if (charType.Equals(StringResources.Get(3410)))
                 {
-                    str = StringResources.Get(3390);
+                    expression = StringResources.Get(3390);
                 }
                 else if (charType.Equals(StringResources.Get(3416)))
                 {
-                    str = StringResources.Get(3422);
+                    expression = StringResources.Get(3422);
                 }
                 else if (charType.Equals(StringResources.Get(3442)))
                 {
-                    str = StringResources.Get(3448);
+                    expression = StringResources.Get(3448);
                 }
             }
-            return str;
+            return expression;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -435,11 +435,11 @@ namespace C5.Mdm.Client.Service
                             }
                         }
                         Sort(list);
-                        foreach (ScanRuleInfo info2 in CommonDataService.FindScanRole())
+                        foreach (ScanRuleInfo info in CommonDataService.FindScanRole())
                         {
-                            if (string.IsNullOrEmpty(info2.Prefix))
+                            if (string.IsNullOrEmpty(info.Prefix))
                             {
-                                list.Add(info2);
+                                list.Add(info);
                             }
                         }
                         barcodeList = list;

@@ -446,8 +446,8 @@ namespace C5.Mdm.Client.Service
             DataTable dtResult = DataCache.GetData<DataTable>(ConstNode.DataCacheFlag.StationEmp);
             if (dtResult == null)
             {
-                UserDataService us = new UserDataService();
-                var view = us.FindEmp();
+                UserDataService userService = new UserDataService();
+                var view = userService.FindEmp();
 
                 Dictionary<string, string> dicProperty = new Dictionary<string, string>();
                 dicProperty.Add("TITLE", "TITLE");
@@ -471,8 +471,8 @@ namespace C5.Mdm.Client.Service
             DataTable dtResult = DataCache.GetData<DataTable>(ConstNode.DataCacheFlag.Customer);
             if (dtResult == null)
             {
-                UserDataService us = new UserDataService();
-                var view = us.FindCustomer();
+                UserDataService userService = new UserDataService();
+                var view = userService.FindCustomer();
 
                 Dictionary<string, string> dicProperty = new Dictionary<string, string>();
                 dicProperty.Add("TITLE", "TITLE");

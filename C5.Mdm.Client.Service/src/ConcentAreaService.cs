@@ -33,8 +33,8 @@ namespace C5.Mdm.Client.Service {
             try {
                 InitDataTable();
                 dtNetworkInfo.Rows.Clear();
-                var nt = ConcentratAreaCache.StationCentralDistrictIssue.Values.Cast<NetworkInfo>().ToList();
-                foreach (var item in nt) {
+                var networks = ConcentratAreaCache.StationCentralDistrictIssue.Values.Cast<NetworkInfo>().ToList();
+                foreach (var item in networks) {
                     DataRow dr = dtNetworkInfo.NewRow();
                     dr[NetworkInfoColumns.CODE] = item.Code;
                     dr[NetworkInfoColumns.NAME] = item.Name;
@@ -70,8 +70,8 @@ namespace C5.Mdm.Client.Service {
             try {
                 InitDataTable();
                 dtNetworkInfo.Rows.Clear();
-                var nt = ConcentratAreaCache.StationCentralDistrictIssue.Values.Cast<NetworkInfo>().ToList();
-                foreach (var item in nt) {
+                var networks = ConcentratAreaCache.StationCentralDistrictIssue.Values.Cast<NetworkInfo>().ToList();
+                foreach (var item in networks) {
                     if (!Regex.IsMatch(item.Code, NumzzArr.county) || item.Type == "-1") {
                         DataRow dr = dtNetworkInfo.NewRow();
                         dr[NetworkInfoColumns.CODE] = item.Code;

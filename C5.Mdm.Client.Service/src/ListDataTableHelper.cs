@@ -161,7 +161,7 @@ namespace C5.Mdm.Client.Service
             var plist = new List<PropertyInfo>(typeof(T).GetProperties());
             foreach (DataRow item in dt.Rows)
             {
-                T s = Activator.CreateInstance<T>();
+                T entity = Activator.CreateInstance<T>();
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
                     PropertyInfo info = plist.Find(p => p.Name.ToUpper() == dt.Columns[i].ColumnName);
@@ -171,18 +171,18 @@ namespace C5.Mdm.Client.Service
                         {
                             if (!Convert.IsDBNull(item[i]))
                             {
-                                object v = null;
+                                object value = null;
                                 if (info.PropertyType.ToString().Contains("System.Nullable"))
                                 {
                                     //如果是可空类型，则进行转化为可空对象
-                                    v = Convert.ChangeType(item[i], Nullable.GetUnderlyingType(info.PropertyType));
+                                    value = Convert.ChangeType(item[i], Nullable.GetUnderlyingType(info.PropertyType));
                                 }
                                 else
                                 {
                                    
-                                    v = Convert.ChangeType(item[i], info.PropertyType);
+                                    value = Convert.ChangeType(item[i], info.PropertyType);
                                 }
-                                info.SetValue(s, v, null);
+                                info.SetValue(entity, value, null);
                             }
                         }
                         catch (Exception ex)
@@ -191,7 +191,7 @@ namespace C5.Mdm.Client.Service
                         }
                     }
                 }
-                list.Add(s);
+                list.Add(entity);
             }
             return list;
         }

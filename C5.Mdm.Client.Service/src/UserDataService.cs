@@ -284,10 +284,10 @@ namespace C5.Mdm.Client.Service
                             }
                         } while (pageList != null && pageList.haveNextPage);
                     }
-                    var ccc = CacheEntity.AccountsExt.Values.Cast<LhSalesmanAccount>().ToList();
-                    if (ccc != null && ccc.Count > 0)
+                    var otherAccounts = CacheEntity.AccountsExt.Values.Cast<LhSalesmanAccount>().ToList();
+                    if (otherAccounts != null && otherAccounts.Count > 0)
                     {
-                        foreach (var item in ccc)
+                        foreach (var item in otherAccounts)
                         {
                             if (!CacheEntity.SalesmanAccounts.ContainsKey(item.code))
                             {

@@ -452,7 +452,7 @@ namespace C5.Mdm.Client.Service.Dao
             {
                 string id = "";
                 string customerId = "";
-                var flag = false;
+                var addressKnown = false;
                 for (var i = 0; i < table.Rows.Count; i++)
                 {
                     var info = table.Rows[i];
@@ -462,7 +462,7 @@ namespace C5.Mdm.Client.Service.Dao
                         && info["COUNTID"].ToString() == (string.IsNullOrEmpty(customerAddress.CountId) ? "" : customerAddress.CountId)
                         && info["CITYID"].ToString() == (string.IsNullOrEmpty(customerAddress.CityId) ? "" : customerAddress.CityId))
                     {
-                        flag = true;
+                        addressKnown = true;
                     }
                 }
 
@@ -471,9 +471,9 @@ namespace C5.Mdm.Client.Service.Dao
                 customerInfo.Id = customerAddress.CustomerId = customerContact.CustomerId = customerId;
                 if (string.IsNullOrEmpty(customerAddress.Address) && string.IsNullOrEmpty(customerAddress.CountId) && string.IsNullOrEmpty(customerAddress.CityId))
                 {
-                    flag = true;
+                    addressKnown = true;
                 }
-                if (!flag)
+                if (!addressKnown)
                 {
                     cusAddressDao.InsertCusAddress(customerAddress);
                 }

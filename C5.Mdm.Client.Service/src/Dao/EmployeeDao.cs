@@ -47,10 +47,10 @@ namespace C5.Mdm.Client.Service.Dao
                 BodyResponse<DataResult> js = BNetHttpHelper.OpenHttpRequest<DataResult, object>(baseURL+ "/info/getEmployees", dic_rq, true);
                 if (js.message == "success")
                 {
-                    string _dt = js.Data.result;
-                    if (!string.IsNullOrEmpty(_dt))
+                    string resultJson = js.Data.result;
+                    if (!string.IsNullOrEmpty(resultJson))
                     {
-                        data = JsonConvert.DeserializeObject<DataTable>(_dt);
+                        data = JsonConvert.DeserializeObject<DataTable>(resultJson);
 
                     }
                 }
@@ -86,10 +86,10 @@ namespace C5.Mdm.Client.Service.Dao
                 BodyResponse<DataResult> js = BNetHttpHelper.OpenHttpRequest<DataResult, object>(baseURL+"/info/getEmployeesGroup", dic_rq, true);
                 if (js.message == "success")
                 {
-                    string _dt = js.Data.result;
-                    if (!string.IsNullOrEmpty(_dt))
+                    string resultJson = js.Data.result;
+                    if (!string.IsNullOrEmpty(resultJson))
                     {
-                        data = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(_dt));
+                        data = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(resultJson));
                     }
 
                 }
@@ -131,10 +131,10 @@ namespace C5.Mdm.Client.Service.Dao
                 BodyResponse<DataResult> js = BNetHttpHelper.OpenHttpRequest<DataResult, object>(baseURL+"/info/getEmployeesGroup", dic_rq, true);
                 if (js.message == "success")
                 {
-                    string _dt = js.Data.result;
-                    if (!string.IsNullOrEmpty(_dt))
+                    string resultJson = js.Data.result;
+                    if (!string.IsNullOrEmpty(resultJson))
                     {
-                        data = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(_dt));
+                        data = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(resultJson));
                     }
 
                 }
@@ -169,10 +169,10 @@ namespace C5.Mdm.Client.Service.Dao
                 BodyResponse<DataResult> js = BNetHttpHelper.OpenHttpRequest<DataResult, object>(baseURL + "/info/getEmployees", dic_rq, true);
                 if (js.message == "success")
                 {
-                    string _dt = js.Data.result;
-                    if (!string.IsNullOrEmpty(_dt))
+                    string resultJson = js.Data.result;
+                    if (!string.IsNullOrEmpty(resultJson))
                     {
-                        data = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(_dt));
+                        data = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(resultJson));
                     }
 
                 }
