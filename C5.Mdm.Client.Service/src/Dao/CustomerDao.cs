@@ -194,7 +194,7 @@ namespace C5.Mdm.Client.Service.Dao
                     info.DispathEmpId = row[21] as string;
                     info.SalesEmpId = row[22] as string;
                     info.Status = row[23] as string;
-                    info.VersionNo = (long)0;
+                    info.VersionNo = 0;
                     info.CreateUserCode = row[25] as string;
                     info.CreateOrgCode = row[26] as string;
                     info.CreateTime = string.Concat(row[27]) == ""?null:UtilityHelper.FormatTime(Convert.ToDateTime(row[27]));
