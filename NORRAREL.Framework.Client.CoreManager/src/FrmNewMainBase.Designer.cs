@@ -188,8 +188,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.panelTitle.Controls.Add(this.txtSearch);
             this.panelTitle.Controls.Add(this.lblVersion);
             this.panelTitle.Controls.Add(this.picLogo);
-            this.panelTitle.MouseDown += new MouseEventHandler(this.tileMainMenu_MouseDown);
-            this.panelTitle.MouseMove += new MouseEventHandler(this.tileMainMenu_MouseMove);
+            this.panelTitle.MouseDown += new MouseEventHandler(this.panelTitle_MouseDown);
+            this.panelTitle.MouseMove += new MouseEventHandler(this.panelTitle_MouseMove);
             // 
             // picLogo
             // 

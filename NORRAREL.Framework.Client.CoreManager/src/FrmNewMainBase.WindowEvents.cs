@@ -462,7 +462,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void tileMainMenu_MouseDown(object sender, MouseEventArgs e)
+        private void panelTitle_MouseDown(object sender, MouseEventArgs e)
         {
             // 190 is added to X, which keeps the form the same distance from the cursor as if the
             // grab point were 190 pixels further right. The drag code then places the form 190
@@ -472,7 +472,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void tileMainMenu_MouseMove(object sender, MouseEventArgs e)
+        private void panelTitle_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
