@@ -35,8 +35,7 @@ namespace NORRAREL.Framework.Client.Net
                     foreach (var item in channelFactory.Endpoint.Contract.Operations)
                     {
                         DataContractSerializerOperationBehavior dataContractBehavior = 
-                            item.Behaviors.Find<DataContractSerializerOperationBehavior>() as 
-                            DataContractSerializerOperationBehavior;
+                            item.Behaviors.Find<DataContractSerializerOperationBehavior>();
                         if (dataContractBehavior != null)
                         {
                             dataContractBehavior.MaxItemsInObjectGraph = Int32.MaxValue;
