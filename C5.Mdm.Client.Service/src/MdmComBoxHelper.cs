@@ -748,16 +748,16 @@ namespace C5.Mdm.Client.Service
                 lookUpEdit.Properties.NullText = string.Empty;
                 lookUpEdit.Properties.Columns.Clear();
 
-                DataTable dtPriority = OrgDataService.GetStationType().Copy();
+                DataTable stationTypeTable = OrgDataService.GetStationType().Copy();
 
-                lookUpEdit.Properties.DataSource = dtPriority;
+                lookUpEdit.Properties.DataSource = stationTypeTable;
                 lookUpEdit.Properties.ValueMember = "StationType_Code";
                 lookUpEdit.Properties.DisplayMember = "StationType_Name";
                 lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("StationType_Name", string.Empty));
                 
-                if (dtPriority.Rows.Count > 0)
+                if (stationTypeTable.Rows.Count > 0)
                 {
-                    lookUpEdit.EditValue = dtPriority.Rows[0]["StationType_Code"];
+                    lookUpEdit.EditValue = stationTypeTable.Rows[0]["StationType_Code"];
                     lookUpEdit.ItemIndex = 0;
                 }
             }
