@@ -422,9 +422,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     {
                         var ass = Assembly.LoadFrom("CRM.Client.ContractCode.dll");
                         var obj = ass.CreateInstance("NORRAREL.CRM.Client.ContractCode.MyForm");
-                        var s = obj as FrmBase;
-                        DialogResult dlgResult = s.ShowDialog();
-                        s.Dispose();
+                        var contractForm = obj as FrmBase;
+                        DialogResult dlgResult = contractForm.ShowDialog();
+                        contractForm.Dispose();
                         if (dlgResult == DialogResult.OK)
                         {
                             contractCode = CRMSettings.Instance().GetString(CRMConstant.ContractCode);

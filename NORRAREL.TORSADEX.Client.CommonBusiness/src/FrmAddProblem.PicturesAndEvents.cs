@@ -89,7 +89,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
         public bool CompressImage(Image iSource, Stream outPath, int flag)
         {
-            bool b = false;
+            bool saved = false;
             ImageFormat tFormat = iSource.RawFormat;
             EncoderParameters ep = new EncoderParameters();
             long[] qy = new long[1];
@@ -112,18 +112,18 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     iSource.Save(outPath, jpegIcIinfo, ep);
                 else
                     iSource.Save(outPath, tFormat);
-                b = true;
+                saved = true;
             }
             catch (System.Exception)
             {
-                b = false;
+                saved = false;
             }
             finally
             {
-                if (iSource != null && b)
+                if (iSource != null && saved)
                     iSource.Dispose();
             }
-            return b;
+            return saved;
         }
 
         /// <summary>
@@ -284,10 +284,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             if (cmbBigProblem.EditValue.ToString() == "7239C") return;
             if (!string.IsNullOrEmpty(txtProblemDesc.Text))
             {
-                string s = OftenLanguaHelper.FindShortcutWord(AuthManager.AuthUserInfo.LoginName, txtProblemDesc.Text, 80);
-                if (txtProblemDesc.Text != s)
+                string shortcutText = OftenLanguaHelper.FindShortcutWord(AuthManager.AuthUserInfo.LoginName, txtProblemDesc.Text, 80);
+                if (txtProblemDesc.Text != shortcutText)
                 {
-                    txtProblemDesc.Text = s;
+                    txtProblemDesc.Text = shortcutText;
                     txtMobile.Focus();
                     txtProblemDesc.Focus();
                     txtProblemDesc.Select(txtProblemDesc.Text.Length, 0);
@@ -380,22 +380,22 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         {
             if (!string.IsNullOrEmpty(txtWaybillNo.Text) && (txtWaybillNo.Text.Length == 10 || txtWaybillNo.Text.Length == 12 || txtWaybillNo.Text.Length == 14 || txtWaybillNo.Text.Length == 15 || txtWaybillNo.Text.Length == 18))
             {
-                var s = txtWaybillNo.Text.Trim().ToUpper();
-                if (!CheckHelper.IsValidWaybillNo(new string[] { s }))
+                var waybillNo = txtWaybillNo.Text.Trim().ToUpper();
+                if (!CheckHelper.IsValidWaybillNo(new string[] { waybillNo }))
                 {
                     return;
                 }
                 try
                 {
                     List<string> waybillnos = new List<string>();
-                    waybillnos.Add(s);
+                    waybillnos.Add(waybillNo);
                     Dictionary<string, ReceivedOrg> dic = IssueExepressClientHelper.GetReceiveOrg(waybillnos, IsConcentArea);
 
                     if (dic != null)
                     {
-                        if (dic.Count > 0 && dic.ContainsKey(s))
+                        if (dic.Count > 0 && dic.ContainsKey(waybillNo))
                         {
-                            ReceivedOrg org = dic[s];
+                            ReceivedOrg org = dic[waybillNo];
                             atxtAcceptStation.Text = org.receivedStationName;
                             atxtAcceptStation.Tag = org.receivedStationCode;
 

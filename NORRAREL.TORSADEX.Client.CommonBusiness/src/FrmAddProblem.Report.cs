@@ -412,32 +412,32 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             try
             {
                 ComplaintStationInfo info = new ComplaintStationInfo();
-                DataRowView tag = this.atxtAcceptStation.Tag as DataRowView;
-                DataRowView view2 = null;
-                if (tag == null)
+                DataRowView stationRow = this.atxtAcceptStation.Tag as DataRowView;
+                DataRowView orgRow = null;
+                if (stationRow == null)
                 {
-                    view2 = OrgDataService.FindOrgByCode(this.atxtAcceptStation.Tag.ToString());
-                    if (view2 == null)
+                    orgRow = OrgDataService.FindOrgByCode(this.atxtAcceptStation.Tag.ToString());
+                    if (orgRow == null)
                     {
                         CommonUI.ShowMessageBox("请确认您接受的部门！");
                         return false;
                     }
                     info.Id = ClientPrimaryKeyHelper.ClientId;
                     info.ComplaintId = problem.Id;
-                    info.ComplaintStationCode = view2["OrgId"] as string;
-                    info.LiablityStationCode = view2["OrgId"] as string;
-                    info.StationType = view2["TypeCode"] as string;
+                    info.ComplaintStationCode = orgRow["OrgId"] as string;
+                    info.LiablityStationCode = orgRow["OrgId"] as string;
+                    info.StationType = orgRow["TypeCode"] as string;
                 }
                 else
                 {
                     info.Id = ClientPrimaryKeyHelper.ClientId;
                     info.ComplaintId = problem.Id;
-                    info.ComplaintStationCode = tag["OrgId"] as string;
-                    info.LiablityStationCode = tag["OrgId"] as string;
-                    info.StationType = tag["TypeCode"] as string;
+                    info.ComplaintStationCode = stationRow["OrgId"] as string;
+                    info.LiablityStationCode = stationRow["OrgId"] as string;
+                    info.StationType = stationRow["TypeCode"] as string;
                     try
                     {
-                        view2 = OrgDataService.FindOrgByCode(info.ComplaintStationCode);
+                        orgRow = OrgDataService.FindOrgByCode(info.ComplaintStationCode);
                     }
                     catch (Exception exception)
                     {
@@ -445,10 +445,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         return false;
                     }
                 }
-                if (view2 != null)
+                if (orgRow != null)
                 {
-                    string str = view2["BranchRegionCode"] as string;
-                    if ((str != null) && "RECARBTWRK10001".Equals(str.ToUpper()))
+                    string branchRegionCode = orgRow["BranchRegionCode"] as string;
+                    if ((branchRegionCode != null) && "RECARBTWRK10001".Equals(branchRegionCode.ToUpper()))
                     {
                         CommonUI.ShowMessageBox("请勿直接选择责任站点标签为500或者500+的站点!");
                         return false;

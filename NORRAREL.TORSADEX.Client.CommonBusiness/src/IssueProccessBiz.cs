@@ -199,8 +199,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             try
             {
                 var dicstation = ConcentratAreaCache.StationCentralDistrictIssue;
-                var ss = dicstation.Values.Cast<NetworkInfo>().ToList();
-                if (ss.Count == 0)
+                var networks = dicstation.Values.Cast<NetworkInfo>().ToList();
+                if (networks.Count == 0)
                 {
                     if (stationCode == AuthManager.AuthUserInfo.StationId)
                     {

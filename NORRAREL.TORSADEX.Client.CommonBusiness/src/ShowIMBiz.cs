@@ -128,8 +128,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
             catch (System.Exception ex)
             {
-                Exception a = new Exception("调用IM服务消息接口在线人数服务异常", ex);
-                Logger.Write("调用IM服务消息接口在线人数服务异常" + a);
+                Exception serviceException = new Exception("调用IM服务消息接口在线人数服务异常", ex);
+                Logger.Write("调用IM服务消息接口在线人数服务异常" + serviceException);
                 return null;
             }
         }

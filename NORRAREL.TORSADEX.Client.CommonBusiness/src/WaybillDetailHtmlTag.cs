@@ -28,10 +28,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             try
             {
                 string reslut = "";
-                var v = OrgDataService.FindContactByCode(value);
-                if (v != null && v.Rows.Count > 0)
+                var contacts = OrgDataService.FindContactByCode(value);
+                if (contacts != null && contacts.Rows.Count > 0)
                 {
-                    reslut = v.Rows[0]["name"] + " " + v.Rows[0]["tel"] + " " + v.Rows[0]["mobile"] + " " + v.Rows[0]["idcard"];
+                    reslut = contacts.Rows[0]["name"] + " " + contacts.Rows[0]["tel"] + " " + contacts.Rows[0]["mobile"] + " " + contacts.Rows[0]["idcard"];
                     return reslut;
                 }
                 return "";

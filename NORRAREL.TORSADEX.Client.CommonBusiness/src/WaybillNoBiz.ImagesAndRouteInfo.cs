@@ -412,12 +412,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 List<string> opOrgNames = new List<string>();
                 string newLink = "<br />";
                 StringBuilder returnRemarkInfo = new StringBuilder();//最终查询到返回客户端解析的结果
-                int b = -1;
-                int s = 0;
+                int itemIndex = -1;
+                int rowIndex = 0;
                 foreach (HttpWayBillInnerInfo item in info.trackErrorDtos)
                 {
-                    b = b + 1;
-                    if (s % 2 == 0)
+                    itemIndex = itemIndex + 1;
+                    if (rowIndex % 2 == 0)
                     {
                         returnRemarkInfo.Append("<font color='#000000'>" + "");
                     }
@@ -454,7 +454,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     returnRemarkInfo.Append("<font color='#000000'>" + "重量：" + item.weight + newLink);
                     returnRemarkInfo.Append("</font><hr/>");
 
-                    s = s + 1;
+                    rowIndex = rowIndex + 1;
                 }
                 return returnRemarkInfo.ToString();
             }
