@@ -373,7 +373,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 info.CreateTime = Convert.ToDateTime(CoreTime.GetSystemTime);
                 info.CreateUserCode = AuthManager.AuthUserInfo.LoginName;
                 info.CreateUserName = AuthManager.AuthUserInfo.UserName;
-                info.ExpireTime = new DateTime?(info.CreateTime.AddDays(37.0));
+                info.ExpireTime = info.CreateTime.AddDays(37.0);
                 info.RefId = info.Id;
                 info.Status = "WantedAuditStatusWaitAudit";
                 info.VersionNo = (DateTime.Now.Ticks - new DateTime(1970, 1, 1).Ticks) / 10000L;

@@ -170,7 +170,6 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             Assembly assembly = Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + "//UcReportOverRange.dll");
             Type type = assembly.GetType("NORRAREL.CRM.Client.vehicleSide.UcReportOverRange");
             object instance = assembly.CreateInstance("NORRAREL.CRM.Client.vehicleSide.UcReportOverRange");
-            object overRange =
             type.GetMethod("SetDataShow", new Type[] { Type.GetType("System.String") })
                 .Invoke(instance, new object[] { wayBillNO });
         }

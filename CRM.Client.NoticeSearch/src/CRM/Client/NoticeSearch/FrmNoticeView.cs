@@ -165,11 +165,11 @@ namespace CRM.Client.NoticeSearch
                 using (Stream stream = response.GetResponseStream())
                 {
                     byte[] bArr = new byte[1024];
-                    int size = stream.Read(bArr, 0, (int)bArr.Length);
+                    int size = stream.Read(bArr, 0, bArr.Length);
                     while (size > 0)
                     {
                         fs.Write(bArr, 0, size);
-                        size = stream.Read(bArr, 0, (int)bArr.Length);
+                        size = stream.Read(bArr, 0, bArr.Length);
                     }
                     fs.Close();
                     stream.Close();
