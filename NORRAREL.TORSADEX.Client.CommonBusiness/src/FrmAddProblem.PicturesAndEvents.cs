@@ -27,7 +27,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
     {
         private void galleryControl1_DragDrop(object sender, DragEventArgs e)
         {
-            if (list.Count > 8)
+            if (galleryImages.Count > 8)
             {
                 CommonUI.ShowNoticeMessageBox("最多只能上传8张照片!");
                 return;
@@ -36,7 +36,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
             if (files != null)
             {
-                if (files.Length + list.Count > 8)
+                if (files.Length + galleryImages.Count > 8)
                 {
                     CommonUI.ShowNoticeMessageBox("最多只能上传8张照片!");
                     return;
@@ -66,7 +66,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                             image.FilePath = file;
                             image.FileName = file.Split('\\').Last();
                             IssueImages.Add(file, image);
-                            list.Add(image);
+                            galleryImages.Add(image);
                         }
                     }
                     catch
@@ -79,21 +79,21 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                         if (img != null) img.Dispose();
                     }
                 }
-                CommonImageBase.SaveCallBackHandle(true, list, galleryControl1, IssueImages);
+                CommonImageBase.SaveCallBackHandle(true, galleryImages, galleryControl1, IssueImages);
                 if (galleryControl1.Gallery.Groups[0].Items.Count > 0)
                 {
-                    galleryControl1.Gallery.Groups[0].Items[list.Count - 1].Checked = true;
+                    galleryControl1.Gallery.Groups[0].Items[galleryImages.Count - 1].Checked = true;
                 }
             }
         }
 
-        public bool CompressImage(Image iSource, Stream outPath, int flag)
+        public bool CompressImage(Image iSource, Stream outPath, int quality)
         {
             bool saved = false;
             ImageFormat tFormat = iSource.RawFormat;
             EncoderParameters ep = new EncoderParameters();
             long[] qy = new long[1];
-            qy[0] = flag;
+            qy[0] = quality;
             EncoderParameter eParam = new EncoderParameter(Encoder.Quality, qy);
             ep.Param[0] = eParam;
             try
@@ -137,12 +137,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 return;
             }
 
-            if (list.Count > 5)
+            if (galleryImages.Count > 5)
             {
                 CommonUI.ShowNoticeMessageBox("最多只能上传5张照片!");
                 return;
             }
-            if (urllist.Count + list.Count > 5)
+            if (urllist.Count + galleryImages.Count > 5)
             {
                 CommonUI.ShowNoticeMessageBox("最多只能上传5张照片!");
                 return;
@@ -180,7 +180,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 image.FilePath = Convert.ToString(i);
                                 image.FileName = url;
                                 IssueImages.Add(url, image);
-                                list.Add(image);
+                                galleryImages.Add(image);
                                 byte[] res = new byte[myMemoryStream.Length];
                                 myMemoryStream.Position = 0;
                                 myMemoryStream.Read(res, 0, (int)myMemoryStream.Length);
@@ -220,10 +220,10 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 if (myRequest != null) myRequest = null;
             }
 
-            CommonImageBase.SaveCallBackHandle(true, list, galleryControl1, IssueImages);
+            CommonImageBase.SaveCallBackHandle(true, galleryImages, galleryControl1, IssueImages);
             if (galleryControl1.Gallery.Groups[0].Items.Count > 0)
             {
-                galleryControl1.Gallery.Groups[0].Items[list.Count - 1].Checked = true;
+                galleryControl1.Gallery.Groups[0].Items[galleryImages.Count - 1].Checked = true;
             }
         }
 
@@ -455,7 +455,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         private void FrmAddProblem_FormClosing(object sender, FormClosingEventArgs e)
         {
             IssueImages.Clear();
-            list.Clear();
+            galleryImages.Clear();
 
             galleryControl1.Gallery.Groups[0].Items.Clear();
 

@@ -411,7 +411,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         {
             if (control != null)
             {
-                list = sender as List<CommonImageCollectionInfo>;
+                galleryImages = sender as List<CommonImageCollectionInfo>;
 
 
                 CommonImageBase.SaveCallBackHandle(result, sender, control as DevExpress.XtraBars.Ribbon.GalleryControl, IssueImages);

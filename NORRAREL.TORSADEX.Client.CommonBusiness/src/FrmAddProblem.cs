@@ -45,7 +45,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
         private LHMaterielInfo materialInfo;
 
-        private List<CommonImageCollectionInfo> list = new List<CommonImageCollectionInfo>();
+        private List<CommonImageCollectionInfo> galleryImages = new List<CommonImageCollectionInfo>();
 
         private Dictionary<string, string> listImagebase64 = new Dictionary<string, string>();
 

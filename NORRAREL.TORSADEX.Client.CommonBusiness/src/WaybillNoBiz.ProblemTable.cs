@@ -39,7 +39,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 return stringBuilder.ToString();
             }
             List<JgExpIssueInfo> list = waybillAllInfo.ExpIssueInfos as List<JgExpIssueInfo>;
-            int num = 1;
+            int rowNo = 1;
             string trBegin = "<tr>";
             string tdEnd = "</td>";
             string tdBegin = "<td>";
@@ -50,7 +50,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             {
                 bool isShowTelPhone = false;
                 stringBuilder.Append(trBegin);
-                stringBuilder.Append("<td width='8%'>" + num + tdEnd);
+                stringBuilder.Append("<td width='8%'>" + rowNo + tdEnd);
                 if (waybillAllInfo.IsUseExpIssueService == "是" || waybillAllInfo.isFindExpissueInfo == "是")
                 {
                     stringBuilder.Append(tdTypeBegin + HtmlText(item.IssueTypeName) + tdEnd);
@@ -99,26 +99,26 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 }
                 else
                 {
-                    List<string> list2 = new List<string>();
+                    List<string> mobiles = new List<string>();
                     if (!string.IsNullOrWhiteSpace(item.Mobile))
                     {
-                        list2.Add(item.Mobile);
+                        mobiles.Add(item.Mobile);
                     }
                     if (!string.IsNullOrWhiteSpace(item.Mobile2))
                     {
-                        list2.Add(item.Mobile2);
+                        mobiles.Add(item.Mobile2);
                     }
                     if (!string.IsNullOrWhiteSpace(item.Mobile3))
                     {
-                        list2.Add(item.Mobile3);
+                        mobiles.Add(item.Mobile3);
                     }
                     if (!string.IsNullOrWhiteSpace(item.Mobile4))
                     {
-                        list2.Add(item.Mobile4);
+                        mobiles.Add(item.Mobile4);
                     }
-                    if (list2.Count > 0 && !dictMobileList.ContainsKey(item.Id))
+                    if (mobiles.Count > 0 && !dictMobileList.ContainsKey(item.Id))
                     {
-                        dictMobileList.Add(item.Id, list2);
+                        dictMobileList.Add(item.Id, mobiles);
                     }
                     if (AuthManager.AuthUserInfo.StationCode == item.OrgCode || AuthManager.AuthUserInfo.StationCode == item.RecOrgCode || new IssueProccessBiz().CheckIsLocalStation(item.OrgCode) || new IssueProccessBiz().CheckIsLocalStation(item.RecOrgCode))
                     {
@@ -194,28 +194,28 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 if (dealList != null && dealList.Count > 0)
                 {
                     stringBuilder.Append("<table border='1' width='98%' align='center' style='border-collapse: collapse;'>");
-                    foreach (WaybillIssueDeal item2 in dealList)
+                    foreach (WaybillIssueDeal deal in dealList)
                     {
                         stringBuilder.Append("<tr><td width='5%'> 处理 </td><td width='10%'> </td>");
-                        stringBuilder.Append("<td width='20%' style='text-align:left'>" + HtmlText(item2.DealContent) + tdEnd);
-                        stringBuilder.Append("<td>" + HtmlText(" " + item2.CreateOrgCode + "<" + item2.CreateOrgName + ">") + "</td>");
-                        stringBuilder.Append(tdBegin + HtmlText(item2.CreateUserName) + tdEnd);
+                        stringBuilder.Append("<td width='20%' style='text-align:left'>" + HtmlText(deal.DealContent) + tdEnd);
+                        stringBuilder.Append("<td>" + HtmlText(" " + deal.CreateOrgCode + "<" + deal.CreateOrgName + ">") + "</td>");
+                        stringBuilder.Append(tdBegin + HtmlText(deal.CreateUserName) + tdEnd);
                         stringBuilder.Append("<td width='20%' style='text-align:center'>");
-                        if (string.IsNullOrEmpty(item2.Mobile))
+                        if (string.IsNullOrEmpty(deal.Mobile))
                         {
                             stringBuilder.Append(tdEnd);
                         }
                         else
                         {
-                            stringBuilder.Append("<span onclick='spanMobile2(" + item2.IssueId + "," + HtmlText(HttpUtility.JavaScriptStringEncode(item2.Mobile, true)) + "," + item.WaybillNo + ")'>查看电话 </span>" + tdEnd);
+                            stringBuilder.Append("<span onclick='spanMobile2(" + deal.IssueId + "," + HtmlText(HttpUtility.JavaScriptStringEncode(deal.Mobile, true)) + "," + item.WaybillNo + ")'>查看电话 </span>" + tdEnd);
                         }
-                        stringBuilder.Append(tdBegin + HtmlText(item2.Account) + "</td>");
-                        stringBuilder.Append("<td>" + UtilityHelper.FormatTime(item2.CreateTime) + "</td>");
+                        stringBuilder.Append(tdBegin + HtmlText(deal.Account) + "</td>");
+                        stringBuilder.Append("<td>" + UtilityHelper.FormatTime(deal.CreateTime) + "</td>");
                         stringBuilder.Append("<td width='5%' style='text-align:center'></td>");
                         stringBuilder.Append("</tr>");
                     }
                 }
-                num++;
+                rowNo++;
             }
             stringBuilder.Append("</table>");
             stringBuilder.Append("</table>");
