@@ -410,10 +410,10 @@ namespace C5.Framework.Client.Updater
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void downloader_MessageEventHandler(bool arg1, string arg2)
+        private void downloader_MessageEventHandler(bool success, string filePath)
         {
             if (this.DownloadChangeEvent != null)
-                DownloadChangeEvent(arg1, arg2);
+                DownloadChangeEvent(success, filePath);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -493,10 +493,10 @@ namespace C5.Framework.Client.Updater
                 {
                     if (FileHelper.FileOccupy(Path.Combine(Config.AppPath, file.Path)))
                     {
-                        string message1 = "文件被占用，请检查该程序是否有进程运行！" + file.Path ;
-                        Logger.WriteLog(message1);
+                        string message = "文件被占用，请检查该程序是否有进程运行！" + file.Path ;
+                        Logger.WriteLog(message);
                         appUpdateScope.Error = true;
-                        appUpdateScope.ErrorMessage = message1;
+                        appUpdateScope.ErrorMessage = message;
                         break;
                     }
                 }

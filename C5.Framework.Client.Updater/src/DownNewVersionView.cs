@@ -9,9 +9,9 @@ namespace C5.Framework.Client.Updater
     {
         private object thisLock;
         private DevExpress.XtraEditors.Controls.ImageSlider imageSlider1;
-        private Timer t;
+        private Timer slideTimer;
         private Timer loadtime;
-        private bool flag;
+        private bool downloadConfirmed;
         private int total; // 总量  
         private int successCount; // 计数器  
         private int failCount;
@@ -27,11 +27,11 @@ namespace C5.Framework.Client.Updater
             //
             InitializeComponent();
             BackColor = System.Drawing.Color.FromArgb(249, 254, 255);
-            t = new Timer();
-            t.Interval = 3000;
-            t.Tick += changeBackground;
-            t.Start();
-            this.Disposed += (s, args) => { t.Stop(); t.Dispose(); };
+            slideTimer = new Timer();
+            slideTimer.Interval = 3000;
+            slideTimer.Tick += changeBackground;
+            slideTimer.Start();
+            this.Disposed += (s, args) => { slideTimer.Stop(); slideTimer.Dispose(); };
             loadtime = new Timer();
             loadtime.Interval = 3000;
             loadtime.Tick += onloadfiles;
@@ -71,9 +71,9 @@ namespace C5.Framework.Client.Updater
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void onloadfiles(object sender, EventArgs e)
         {
-            if (this.ConfirmDownload != null && flag == false)
+            if (this.ConfirmDownload != null && downloadConfirmed == false)
             {
-                flag = true;
+                downloadConfirmed = true;
                 this.ConfirmDownload();
             }
             loadtime.Stop();

@@ -75,21 +75,21 @@ namespace C5.Framework.Client.Updater
             }
         }
 
-        void appUpdatePresenter_DownloadChangeEvent(bool arg1, string arg2)
+        void appUpdatePresenter_DownloadChangeEvent(bool success, string filePath)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new ThreadStart(() => { appUpdatePresenter_DownloadChangeEvent(arg1, arg2); }));
+                this.Invoke(new ThreadStart(() => { appUpdatePresenter_DownloadChangeEvent(success, filePath); }));
                 return;
             }
-            downNewVersionView1.SetDownlaodValue(arg1);
+            downNewVersionView1.SetDownlaodValue(success);
         }
 
-        void appUpdatePresenter_GetVersionComplete(int obj, List<VersionDescriptionInfo> versionDescriptionInfos, List<DownloadFileInfo> downloadFileInfos)
+        void appUpdatePresenter_GetVersionComplete(int fileCount, List<VersionDescriptionInfo> versionDescriptionInfos, List<DownloadFileInfo> downloadFileInfos)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new ThreadStart(() => { appUpdatePresenter_GetVersionComplete(obj, versionDescriptionInfos, downloadFileInfos); }));
+                this.Invoke(new ThreadStart(() => { appUpdatePresenter_GetVersionComplete(fileCount, versionDescriptionInfos, downloadFileInfos); }));
                 return;
             }
             
@@ -98,7 +98,7 @@ namespace C5.Framework.Client.Updater
                 downNewVersionView1.ShowProgressBar();
             }
 
-            downNewVersionView1.SetDownlaodMax(obj);
+            downNewVersionView1.SetDownlaodMax(fileCount);
 
             if (Config.ShowDescription)
             {

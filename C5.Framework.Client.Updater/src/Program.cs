@@ -22,7 +22,7 @@ namespace C5.Framework.Client.Updater
                     MainStartSign = "Garterex.Auto.Start",
                     Timeout = 2000
                 });
-                shellLoader.Start(args1 =>
+                shellLoader.Start(args =>
                 {
                     try
                     {

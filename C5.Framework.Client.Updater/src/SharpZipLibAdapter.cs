@@ -20,8 +20,8 @@ namespace C5.Framework.Client.Updater
                 byte[] buffer = new byte[1024];
                 while (!deflator.IsFinished)
                 {
-                    int num = deflator.Deflate(buffer);
-                    memoryStream.Write(buffer, 0, num);
+                    int count = deflator.Deflate(buffer);
+                    memoryStream.Write(buffer, 0, count);
                 }
                 return memoryStream.ToArray();
             }
@@ -29,16 +29,16 @@ namespace C5.Framework.Client.Updater
 
         public byte[] Uncompress(byte[] input)
         {
-            Inflater insulate = new Inflater();
-            insulate.SetInput(input);
+            Inflater inflater = new Inflater();
+            inflater.SetInput(input);
 
             using (MemoryStream memoryStream = new MemoryStream(input.Length))
             {
                 byte[] buffer = new byte[1024];
-                while (!insulate.IsFinished)
+                while (!inflater.IsFinished)
                 {
-                    int num = insulate.Inflate(buffer);
-                    memoryStream.Write(buffer, 0, num);
+                    int count = inflater.Inflate(buffer);
+                    memoryStream.Write(buffer, 0, count);
                 }
                 return memoryStream.ToArray();
             }

@@ -25,22 +25,22 @@ namespace C5.Framework.Client.Updater
                 }
                 else if (uri.Scheme == "http")
                 {
-                    Binding binding2 = new WSHttpBinding(SecurityMode.None)
+                    Binding binding = new WSHttpBinding(SecurityMode.None)
                     {
                         MaxReceivedMessageSize = 0x3b9aca00L,
                         SendTimeout = new TimeSpan(0, 0, 300)
                     };
-                    binding2.Name = serviceType.Name;
-                    host.AddServiceEndpoint(serviceType.GetInterfaces()[0], binding2, uri);
+                    binding.Name = serviceType.Name;
+                    host.AddServiceEndpoint(serviceType.GetInterfaces()[0], binding, uri);
                 }
             }
-            ServiceMetadataBehavior item = new ServiceMetadataBehavior
+            ServiceMetadataBehavior metadataBehavior = new ServiceMetadataBehavior
             {
                 HttpGetEnabled = true
             };
-            host.Description.Behaviors.Add(item);
-            ServiceDebugBehavior behavior2 = host.Description.Behaviors.Find<ServiceDebugBehavior>();
-            if (behavior2 == null)
+            host.Description.Behaviors.Add(metadataBehavior);
+            ServiceDebugBehavior debugBehavior = host.Description.Behaviors.Find<ServiceDebugBehavior>();
+            if (debugBehavior == null)
             {
                 host.Description.Behaviors.Add(new ServiceDebugBehavior
                 {

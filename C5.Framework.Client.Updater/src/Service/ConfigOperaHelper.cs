@@ -54,8 +54,8 @@ namespace C5.Framework.Client.Updater.Service
                 else
                 {
                     Logger.WriteLog("StationCodeList:" + ConfigurationManager.AppSettings["StationCodeList"]);
-                    string str2 = Assembly.GetEntryAssembly().GetName().Name;
-                    this.docName = str2 + ".exe.config";
+                    string name = Assembly.GetEntryAssembly().GetName().Name;
+                    this.docName = name + ".exe.config";
                     Logger.WriteLog("docName:" + this.docName);
                 }
                 cfgDoc.XmlResolver = null;
