@@ -88,7 +88,7 @@ namespace C5.Framework.Client.Updater
             try
             {
                 string configFilePath = Path.Combine(FileHelper.ApplicationRootPath, "NORRAREL.Framework.Client.CoreManager.exe.config");
-                var setting=((NORRAREL.Framework.Client.CoreManager.Settings)BaseSettings.Instance(configFilePath));
+                var setting=BaseSettings.Instance(configFilePath);
                 NeedLoadStationId = setting.GetString("NeedLoadStationId");
 
                 //读取快递员可操作登录的code

@@ -39,9 +39,7 @@ namespace C5.Framework.Client.Updater
                 string authKey = AppUpdatePresenter.EncryptMd5Utf8(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + Config.AuthSalt);
                 authKey = HttpUtility.UrlEncode(authKey);
 
-                string NeedLoadStationId = Config.NeedLoadStationId;
-                string NeedLoadUserCode = Config.NeedLoadUserCode;
-                string realUrl = url + "DownloadFile.ashx?path=" + fileName + "&authKey=" + authKey + "&NeedLoadUserCode=" + NeedLoadUserCode + "&NeedLoadStationId=" + NeedLoadStationId;
+                string realUrl = url + "DownloadFile.ashx?path=" + fileName + "&authKey=" + authKey + "&NeedLoadUserCode=" + Config.NeedLoadUserCode + "&NeedLoadStationId=" + Config.NeedLoadStationId;
                 string target = ResolveLocalFile(localPath, fileName);
                 string temp = target;
                 Stream stream;

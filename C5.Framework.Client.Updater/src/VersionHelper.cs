@@ -38,7 +38,7 @@ namespace C5.Framework.Client.Updater
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public List<string> NeedUpdate()
         {
-            return default(List<string>);
+            return null;
         }
     }
 

@@ -102,7 +102,7 @@ namespace C5.Framework.Client.Updater.Service
                 {
                     throw new InvalidOperationException("config结构错误");
                 }
-                if (((XmlElement) this.node.SelectSingleNode("//add[@key='" + elementKey + "']")) != null)
+                if (this.node.SelectSingleNode("//add[@key='" + elementKey + "']") != null)
                 {
                     XmlNode oldChild = this.node.SelectSingleNode("//add[@key='" + elementKey + "']");
                     oldChild.ParentNode.RemoveChild(oldChild);
@@ -142,7 +142,7 @@ namespace C5.Framework.Client.Updater.Service
             }
             try
             {
-                if (((XmlElement) this.node.SelectSingleNode("//add[@key='" + key + "']")) == null)
+                if (this.node.SelectSingleNode("//add[@key='" + key + "']") == null)
                 {
                     XmlElement newChild = cfgDoc.CreateElement("add");
                     newChild.SetAttribute("key", key);

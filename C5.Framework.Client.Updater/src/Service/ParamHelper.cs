@@ -81,7 +81,7 @@ namespace C5.Framework.Client.Updater.Service
 
         public static bool IsDisUpdate(string stationCode)
         {
-            return ((!string.IsNullOrEmpty(stationCodeList) && ContainsCode(stationCodeList, stationCode)) || false);
+            return !string.IsNullOrEmpty(stationCodeList) && ContainsCode(stationCodeList, stationCode);
         }
 
         internal static bool ContainsCode(string list, string code)
