@@ -108,7 +108,7 @@ namespace C5.ET.Client.ElectronicTicket
                     return;
                 }
                 string code;
-                int num;
+                int existingCount;
                 bool hasError = false;
                 TicketDetailInfo customerDetail;
                 this.ShowProgress();
@@ -127,9 +127,9 @@ namespace C5.ET.Client.ElectronicTicket
                         do
                         {
                             code = GenerateCheckCodeNum(8);
-                            num = tiketSourceService.FindCountByTicketCode(code);
+                            existingCount = tiketSourceService.FindCountByTicketCode(code);
                         }
-                        while (num > 0);
+                        while (existingCount > 0);
                         customerDetail = new TicketDetailInfo
                         {
                             Id = Guid.NewGuid().ToString(),

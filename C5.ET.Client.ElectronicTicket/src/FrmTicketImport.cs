@@ -83,17 +83,17 @@ namespace C5.ET.Client.ElectronicTicket
                 font.FontHeightInPoints = 11;
                 hssfcellstyle.SetFont(font);
                 //创建单元格
-                var c = hssfrow.CreateCell(0);
+                var cell = hssfrow.CreateCell(0);
                 //设置单元格的宽度
                 hssfsheet.SetColumnWidth(0, 30 * 1024);
                 //应用自定义格式
-                c.CellStyle = hssfcellstyle;
+                cell.CellStyle = hssfcellstyle;
                 string content = "1.红色标注为必输入项；\n";
                 content += "2.所有单元格均为 文本 格式；\n";
                 content += "3.本系统只支持excel2003及以前格式的导入，不支持excel2007格式的导入。即仅支持文件类型为 xls 的；\n";
                 content += "4.严禁修改本模板格式，严禁移动各个工作表的顺序。\n";
                 //写入文本内容
-                c.SetCellValue(content);
+                cell.SetCellValue(content);
                 ExcelImportExportBiz.ExportExecl(hssfworkbook, @"抵用券信息模板下载.xls");
             }
             catch (Exception ex)
@@ -132,9 +132,9 @@ namespace C5.ET.Client.ElectronicTicket
             int i = 0;
             foreach (DataColumn col in table.Columns)
             {
-                DevExpress.XtraGrid.Columns.GridColumn column2 = new DevExpress.XtraGrid.Columns.GridColumn { FieldName = col.ColumnName, Width = 110, Caption = col.ColumnName, Name = col.Caption, Visible = true, VisibleIndex = i };
+                DevExpress.XtraGrid.Columns.GridColumn column = new DevExpress.XtraGrid.Columns.GridColumn { FieldName = col.ColumnName, Width = 110, Caption = col.ColumnName, Name = col.Caption, Visible = true, VisibleIndex = i };
                 i++;
-                gridView1.Columns.Add(column2);
+                gridView1.Columns.Add(column);
             }
         }
         /// <summary>
@@ -148,7 +148,7 @@ namespace C5.ET.Client.ElectronicTicket
             importList.Clear();
             this.ucTicketImportBill1.ErrorList.Items.Clear();
             var countRows = gridView1.RowCount;
-            int kk = 0;
+            int batchCount = 0;
             try
             {
                 if (CheckIsMatch())
@@ -185,7 +185,7 @@ namespace C5.ET.Client.ElectronicTicket
                             importList.Add(info);
                             if ((i + 1) % 50 == 0)
                             {
-                                kk++;
+                                batchCount++;
                                 isPort = true;
                                 serverProxy.ImoprtDetail(JsonConvert.SerializeObject(importList, Newtonsoft.Json.Formatting.Indented, new JsonSerializerSettings
                                 {
@@ -193,7 +193,7 @@ namespace C5.ET.Client.ElectronicTicket
                                 }));
                                 this.Invoke(new ThreadStart(delegate
                                 {
-                                    this.ucTicketImportBill1.SaveStatus.Text = string.Format("已完成{0}条，还剩{1}条", kk * 50, countRows - kk * 50);
+                                    this.ucTicketImportBill1.SaveStatus.Text = string.Format("已完成{0}条，还剩{1}条", batchCount * 50, countRows - batchCount * 50);
 
                                 }));
                                 importList = new List<TicketCustomerDetailInfo>();

@@ -143,17 +143,17 @@ namespace C5.ET.Client.ElectronicTicket
             HideProgress();
         }
 
-        private string EncryPhoneNumber(string number, int inum = 3)
+        private string EncryPhoneNumber(string number, int maskLength = 3)
         {
             if (string.IsNullOrEmpty(number))
             {
                 return null;
             }
             char[] numbers = number.ToCharArray();
-            int g = number.Length / 2 - inum / 2;
-            for (int i = 0; i < inum; i++)
+            int start = number.Length / 2 - maskLength / 2;
+            for (int i = 0; i < maskLength; i++)
             {
-                numbers[g + i] = '*';
+                numbers[start + i] = '*';
             }
             return new string(numbers);
         }
