@@ -84,8 +84,7 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
 
                             // Only "781" has its own label here; every other source value,
                             // including null, falls to the default label.
-                            string str = info.TicketSourceId;
-                            switch (str)
+                            switch (info.TicketSourceId)
                             {
                                 case "781":
                                     ticketSourceId = "仲裁系统";
@@ -189,8 +188,7 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                             // Two source codes, "781" and "1225", have their own labels; every
                             // other value maps to the default label, so each row always gets a
                             // source label.
-                            string str = info.TicketSourceID;
-                            switch (str)
+                            switch (info.TicketSourceID)
                             {
                                 case "781":
                                     ticketSourceId = "仲裁系统";
@@ -315,8 +313,7 @@ namespace C5.ET.Client.ElectronicTicket.BaseData
                                     ticketStatus = "";
                                     break;
                             }
-                            string str = info.TicketSourceID;
-                            switch (str)
+                            switch (info.TicketSourceID)
                             {
                                 case "781":
                                     ticketSourceId = "仲裁系统";

@@ -157,7 +157,7 @@ namespace C5.ET.Client.ElectronicTicket
                             this.tiketSourceService.InsertTicketDetail(customerDetail);
                             if (flag)
                             {
-                                TicketCustomerDetailInfo customer2 = new TicketCustomerDetailInfo { Id = tcd.Id, Status = ((int)ExcuteStatus.Completed).ToString(), ProcessTime = new DateTime?(DateTime.Now) };
+                                TicketCustomerDetailInfo customer2 = new TicketCustomerDetailInfo { Id = tcd.Id, Status = ((int)ExcuteStatus.Completed).ToString(), ProcessTime = DateTime.Now };
                                 this.tiketSourceService.UpdateCustomerDetail(customer2);
                             }
                         }
@@ -172,7 +172,7 @@ namespace C5.ET.Client.ElectronicTicket
                     {
                         try
                         {
-                            TicketCustomerDetailInfo customer = new TicketCustomerDetailInfo { Id = tcd.Id, Status = ((int)ExcuteStatus.Filter).ToString(), ProcessTime = new DateTime?(DateTime.Now) };
+                            TicketCustomerDetailInfo customer = new TicketCustomerDetailInfo { Id = tcd.Id, Status = ((int)ExcuteStatus.Filter).ToString(), ProcessTime = DateTime.Now };
                             this.tiketSourceService.UpdateCustomerDetail(customer);
                         }
                         catch (Exception ex)
