@@ -27,8 +27,7 @@ namespace C5.Common.Client
             Assembly assembly = Assembly.GetExecutingAssembly();
             // The path is cut after the last directory separator, so the separator is kept. For
             // example, C:\App\bin\X.dll gives C:\App\bin\LOG.
-            string folderPath = assembly.Location.Substring(0, assembly.Location.LastIndexOf(Path.DirectorySeparatorChar) + 1) + @"LOG";
-            return folderPath;
+            return assembly.Location.Substring(0, assembly.Location.LastIndexOf(Path.DirectorySeparatorChar) + 1) + @"LOG";
         }
 
         /// <summary>

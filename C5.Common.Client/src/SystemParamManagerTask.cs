@@ -82,8 +82,7 @@ namespace C5.Common.Client
                 // of an error. Only transport errors propagate.
                 if (root?.message == "OK" && root.Data != null)
                 {
-                    var sys = root.Data.items;
-                    return sys;
+                    return root.Data.items;
                 }
                 else
                 {
