@@ -165,14 +165,14 @@ public int CheckInput(string waybillNo, ref WaybillInputInfo inputInfo)
 
             if (newInputInfo != null && newInputInfo.GoodsValue > 0)
             {
-                ExpIncrementServiceInfo p = new ExpIncrementServiceInfo
+                ExpIncrementServiceInfo keepPriceService = new ExpIncrementServiceInfo
                 {
                     Id = Guid.NewGuid().ToString(),
                     IncrementCode = IncrementConst.KEEP_PRICE,
                     Attribute1 = newInputInfo != null ? newInputInfo.GoodsValue.ToString(CultureInfo.InvariantCulture) : null,
                     Status = "1",
                 };
-                resultlist.Add(p);
+                resultlist.Add(keepPriceService);
             }
             else
                if (oldKeepPriceService?.Count > 0)

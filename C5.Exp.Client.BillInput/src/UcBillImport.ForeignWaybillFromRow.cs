@@ -42,9 +42,9 @@ namespace C5.Exp.Client.BillInput
 				//每行的电子面单号
 				strWaybillNo = GetGridViewString(i, "NO_EXPNO");
 			}
-			catch (Exception x)
+			catch (Exception ex)
 			{
-				Logger.Write("国际件导入-电子面单号：" + strWaybillNo + x.ToString());
+				Logger.Write("国际件导入-电子面单号：" + strWaybillNo + ex.ToString());
 			}
 			// Normalised before the lookup, so " ab12 " and "AB12" both resolve as "AB12".
 			strWaybillNo = strWaybillNo.ToUpper().Trim();
