@@ -181,13 +181,13 @@ namespace NORRAREL.Framework.Client.IM
                 if (groupInviteForm == null)
                 {
                     var _point = this.PointToScreen(this.chatListHistory.Location);
-                    int x = _point.Y - this.chatListHistory.Location.Y + 150;
-                    int y = _point.X - 432 - 5;
-                    if (y < 0)
+                    int y = _point.Y - this.chatListHistory.Location.Y + 150;
+                    int x = _point.X - 432 - 5;
+                    if (x < 0)
                     {
-                        y = this.Right + 5;
+                        x = this.Right + 5;
                     }
-                    groupInviteForm = new InviteGroupForm(this.userme, groupTmp, new System.Drawing.Point(y, x), this._RecentList);
+                    groupInviteForm = new InviteGroupForm(this.userme, groupTmp, new System.Drawing.Point(x, y), this._RecentList);
                     groupInviteForm.CompleteCreateGroup += new ESBasic.CbGeneric<string>(this.OnCreateGroup);
                     groupInviteForm.BackCreateGroup += new ESBasic.CbGeneric<NorrarelGroup>(this.OnBackCreateGroup);
                     inviteFormManager.Add(groupInviteForm);
@@ -218,13 +218,13 @@ namespace NORRAREL.Framework.Client.IM
                 if (upinfoForm == null)
                 {
                     var _point = this.PointToScreen(this.chatListHistory.Location);
-                    int x = _point.Y - this.chatListHistory.Location.Y + 150;
-                    int y = _point.X - 432 - 5;
-                    if (y < 0)
+                    int y = _point.Y - this.chatListHistory.Location.Y + 150;
+                    int x = _point.X - 432 - 5;
+                    if (x < 0)
                     {
-                        y = this.Right + 5;
+                        x = this.Right + 5;
                     }
-                    upinfoForm = new UpDateInformationForm(new Point(y, x), userme, groupTmp);
+                    upinfoForm = new UpDateInformationForm(new Point(x, y), userme, groupTmp);
                     upinfoForm.NextCreateGroup += new ESBasic.CbGeneric<NorrarelGroup>(this.OnNextCreateGroup);            
                     userInformationFormManager.Add(upinfoForm);
                     upinfoForm.BringToFront();
