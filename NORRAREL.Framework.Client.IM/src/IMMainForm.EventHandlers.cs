@@ -50,19 +50,19 @@ namespace NORRAREL.Framework.Client.IM
                 }
                 else if (_GroupList.ContainsKey(Convert.ToString(chatListHistory.SelectSubItem.ID)))
                 {
-                    NorrarelGroup yg = _GroupList[Convert.ToString(chatListHistory.SelectSubItem.ID)];
-                    if (yg.CreateUserID == userme.UserID)
+                    NorrarelGroup group = _GroupList[Convert.ToString(chatListHistory.SelectSubItem.ID)];
+                    if (group.CreateUserID == userme.UserID)
                     {
-                        if (MessageBox.Show(this, "是否确认删除" + yg.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
+                        if (MessageBox.Show(this, "是否确认删除" + group.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                         {
-                            TeamAPI.DismissTeam(yg.NicName, OnDeleteTeamListInfo);
+                            TeamAPI.DismissTeam(group.NicName, OnDeleteTeamListInfo);
                         }
                     }
                     else
                     {
-                        if (MessageBox.Show(this, "是否确认退出" + yg.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
+                        if (MessageBox.Show(this, "是否确认退出" + group.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                         {
-                            TeamAPI.LeaveTeam(yg.NicName, OnDeleteTeamListInfo);
+                            TeamAPI.LeaveTeam(group.NicName, OnDeleteTeamListInfo);
                         }
                     }
                 }
@@ -81,19 +81,19 @@ namespace NORRAREL.Framework.Client.IM
             try
             {
                 ChatListSubItem item = chatListHistory.SelectSubItem;
-                NorrarelGroup yg = _GroupList[Convert.ToString(item.ID)];
-                if (yg.CreateUserID == userme.UserID)
+                NorrarelGroup group = _GroupList[Convert.ToString(item.ID)];
+                if (group.CreateUserID == userme.UserID)
                 {
-                    if (MessageBox.Show(this, "是否确认删除" + yg.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
+                    if (MessageBox.Show(this, "是否确认删除" + group.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                     {
-                        TeamAPI.DismissTeam(yg.NicName, OnDeleteTeamListInfo);
+                        TeamAPI.DismissTeam(group.NicName, OnDeleteTeamListInfo);
                     }
                 }
                 else
                 {
-                    if (MessageBox.Show(this, "是否确认退出" + yg.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
+                    if (MessageBox.Show(this, "是否确认退出" + group.DisplayName + "群组", "提醒", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK)
                     {
-                        TeamAPI.LeaveTeam(yg.NicName, OnDeleteTeamListInfo);
+                        TeamAPI.LeaveTeam(group.NicName, OnDeleteTeamListInfo);
                     }
                 }
             }
@@ -551,9 +551,9 @@ namespace NORRAREL.Framework.Client.IM
             {
                 try
                 {
-                    Type aTp = Assembly.LoadFrom("NORRAREL.Framework.Client.IM.CefBusiness.dll").GetType("NORRAREL.Framework.Client.IM.Business.CefForm");
+                    Type cefFormType = Assembly.LoadFrom("NORRAREL.Framework.Client.IM.CefBusiness.dll").GetType("NORRAREL.Framework.Client.IM.Business.CefForm");
                     object[] objParaScriptBuilder = { e.SelectSubItem.NicName, "", null };
-                    aTp.InvokeMember("CommonCefFrom", BindingFlags.InvokeMethod, null, null, objParaScriptBuilder);
+                    cefFormType.InvokeMember("CommonCefFrom", BindingFlags.InvokeMethod, null, null, objParaScriptBuilder);
 
                 }
                 catch (Exception ex)

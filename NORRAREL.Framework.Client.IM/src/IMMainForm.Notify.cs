@@ -305,15 +305,15 @@ namespace NORRAREL.Framework.Client.IM
                 return;
             }
 
-            bool flag = false;
+            bool isMember = false;
             foreach (var teamMemberInfo in infoList)
             {
                 if (teamMemberInfo.AccountId.ToUpper() == AuthManager.AuthUserInfo.LoginName)
                 {
-                    flag = true;
+                    isMember = true;
                 }
             }
-            if (!flag)
+            if (!isMember)
             {
                 _actionWrapper.InvokeAction(() =>
                 {
@@ -363,15 +363,15 @@ namespace NORRAREL.Framework.Client.IM
                 return;
             }
 
-            bool flag = false;
+            bool isMember = false;
             foreach (var teamMemberInfo in infoList)
             {
                 if (teamMemberInfo.AccountId.ToUpper() == AuthManager.AuthUserInfo.LoginName)
                 {
-                    flag = true;
+                    isMember = true;
                 }
             }
-            if (!flag)
+            if (!isMember)
             {
                 var itemsById = chatListHistory.GetSubItemsById(Convert.ToUInt32(tid));
                 if (itemsById != null && itemsById.Length > 0)
@@ -431,20 +431,20 @@ namespace NORRAREL.Framework.Client.IM
                     List<NorrarelUser> users = new List<NorrarelUser>();
                     foreach (var idInfo in usercard)
                     {
-                        NorrarelUser u = new NorrarelUser();
-                        u.DisplayName = idInfo.NickName;
-                        u.NicName = idInfo.AccountId;
-                        u.UserID = idInfo.AccountId;
-                        u.status = UserStatus.Online;
+                        NorrarelUser user = new NorrarelUser();
+                        user.DisplayName = idInfo.NickName;
+                        user.NicName = idInfo.AccountId;
+                        user.UserID = idInfo.AccountId;
+                        user.status = UserStatus.Online;
                         //设置扩充信息
                         if (!string.IsNullOrEmpty(idInfo.ExpandedData))
                         {
 
                             GetStationInfo stationinfo = JsonConvert.DeserializeObject<GetStationInfo>(idInfo.ExpandedData);
-                            u.stationName = stationinfo.stationName;
-                            u.Role = stationinfo.role;
+                            user.stationName = stationinfo.stationName;
+                            user.Role = stationinfo.role;
                         }
-                        users.Add(u);
+                        users.Add(user);
                     }
                     lock (locklist)
                     {
@@ -491,10 +491,10 @@ namespace NORRAREL.Framework.Client.IM
                 if (string.IsNullOrEmpty(e.Data.TeamEvent.TeamId)) return;
                 if (_GroupList.ContainsKey(e.Data.TeamEvent.TeamId))
                 {
-                    NorrarelGroup g = _GroupList[e.Data.TeamEvent.TeamInfo.TeamId];
+                    NorrarelGroup group = _GroupList[e.Data.TeamEvent.TeamInfo.TeamId];
                     if (!string.IsNullOrEmpty(e.Data.TeamEvent.TeamInfo.Name))
                     {
-                        g.DisplayName = e.Data.TeamEvent.TeamInfo.Name;
+                        group.DisplayName = e.Data.TeamEvent.TeamInfo.Name;
                     }
                     if (!string.IsNullOrEmpty(e.Data.TeamEvent.TeamInfo.TeamIcon))
                     {
@@ -504,18 +504,18 @@ namespace NORRAREL.Framework.Client.IM
                         {
                             img = ChatBaseSettings.Singleton.DefaultGroupImage;
                         }
-                        g.HeadImage = img;
+                        group.HeadImage = img;
                     }
                     if (!string.IsNullOrEmpty(e.Data.TeamEvent.TeamInfo.Introduce))
                     {
-                        g.Signature = e.Data.TeamEvent.TeamInfo.Introduce;
-                        if (!string.IsNullOrEmpty(g.Signature))
+                        group.Signature = e.Data.TeamEvent.TeamInfo.Introduce;
+                        if (!string.IsNullOrEmpty(group.Signature))
                         {
-                            g.Signature = g.Signature.Replace(@"[SPLITSUMMRY]", "");
+                            group.Signature = group.Signature.Replace(@"[SPLITSUMMRY]", "");
                         }
                     }
-                    _GroupList[e.Data.TeamEvent.TeamInfo.TeamId] = g;
-                    AfterUpdateTeamInfo(chatListHistory, g);
+                    _GroupList[e.Data.TeamEvent.TeamInfo.TeamId] = group;
+                    AfterUpdateTeamInfo(chatListHistory, group);
                     return;
                 }
 
@@ -546,10 +546,10 @@ namespace NORRAREL.Framework.Client.IM
                 if (string.IsNullOrEmpty(e.Data.TeamEvent.TeamId)) return;
                 if (_GroupList.ContainsKey(e.Data.TeamEvent.TeamId))
                 {
-                    NorrarelGroup g = _GroupList[e.Data.TeamEvent.TeamId];
-                    RemoveUser(chatListHistory, g);
-                    _GroupList.Remove(g.GroupID);
-                    _chatGroupuser.Remove(g.GroupID);
+                    NorrarelGroup group = _GroupList[e.Data.TeamEvent.TeamId];
+                    RemoveUser(chatListHistory, group);
+                    _GroupList.Remove(group.GroupID);
+                    _chatGroupuser.Remove(group.GroupID);
                     return;
                 }
             }
@@ -563,13 +563,13 @@ namespace NORRAREL.Framework.Client.IM
                     {
                         if (e.Data.TeamEvent.IdCollection[0] == userme.UserID)
                         {
-                            NorrarelGroup g = _GroupList[e.Data.TeamEvent.TeamId];
-                            RemoveUser(chatListHistory, g);
-                            _GroupList.Remove(g.GroupID);
-                            _chatGroupuser.Remove(g.GroupID);
+                            NorrarelGroup group = _GroupList[e.Data.TeamEvent.TeamId];
+                            RemoveUser(chatListHistory, group);
+                            _GroupList.Remove(group.GroupID);
+                            _chatGroupuser.Remove(group.GroupID);
                             if (_frmMerge != null && !_frmMerge.IsDisposed)
                             {
-                                _frmMerge.DeleteGroup(g.GroupID);
+                                _frmMerge.DeleteGroup(group.GroupID);
                             }
                         }
                         else if (_chatGroupuser.ContainsKey(e.Data.TeamEvent.TeamId))
@@ -780,12 +780,12 @@ namespace NORRAREL.Framework.Client.IM
                 {
                     if (_RecentList.ContainsKey(item.AccountId))
                     {
-                        var ll = chatListHistory.GetSubItemById(Convert.ToUInt32(item.AccountId));
-                        if (ll != null)
+                        var subItem = chatListHistory.GetSubItemById(Convert.ToUInt32(item.AccountId));
+                        if (subItem != null)
                         {
-                            ll.DisplayName = !string.IsNullOrEmpty(item.NickName) ? item.NickName : (_RecentList[item.AccountId].DisplayName ?? item.AccountId);
-                            _RecentList[item.AccountId].DisplayName = ll.DisplayName;
-                            ll.OwnerListItem.Refresh();
+                            subItem.DisplayName = !string.IsNullOrEmpty(item.NickName) ? item.NickName : (_RecentList[item.AccountId].DisplayName ?? item.AccountId);
+                            _RecentList[item.AccountId].DisplayName = subItem.DisplayName;
+                            subItem.OwnerListItem.Refresh();
                         }
                     }
                 }

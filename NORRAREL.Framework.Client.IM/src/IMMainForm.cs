@@ -226,10 +226,10 @@ namespace NORRAREL.Framework.Client.IM
             try
             {
                 //读取系统名称
-                Assembly ass = Assembly.LoadFrom("NORRAREL.SecurityCenter.Core.dll");
-                Type info = ass.GetType("NORRAREL.SecurityCenter.Core.UserGlobal");
+                Assembly assembly = Assembly.LoadFrom("NORRAREL.SecurityCenter.Core.dll");
+                Type userGlobalType = assembly.GetType("NORRAREL.SecurityCenter.Core.UserGlobal");
                 //得到当前类型的这个属性的值
-                ChooseSystem.SystemName = (string)info.GetProperty("SystemName").GetValue(info, null);
+                ChooseSystem.SystemName = (string)userGlobalType.GetProperty("SystemName").GetValue(userGlobalType, null);
 
                 this.Icon = ChatBaseSettings.Singleton.DefaultIcon;
                 this.ShowIcon = true;
