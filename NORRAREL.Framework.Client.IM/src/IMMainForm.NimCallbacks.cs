@@ -40,8 +40,7 @@ namespace NORRAREL.Framework.Client.IM
         {
             _beKicked = true;
             //被踢了   
-            Action act = new Action(_BekickedLogout);
-            _actionWrapper.InvokeAction(act);
+            _actionWrapper.InvokeAction(_BekickedLogout);
         }
 
         private void _BekickedLogout()
@@ -58,8 +57,7 @@ namespace NORRAREL.Framework.Client.IM
 
         private void OnLogoutNimCallback(NIM.NIMLogoutResult r)
         {
-            Thread thd = new Thread(OnLogoutFinished);
-            thd.Start();
+            new Thread(OnLogoutFinished).Start();
         }
 
         private void OnQueryMyCard(UserNameCard[] ListRecentUser)

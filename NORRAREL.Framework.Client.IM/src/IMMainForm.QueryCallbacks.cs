@@ -19,15 +19,15 @@ namespace NORRAREL.Framework.Client.IM
 	{
 		private void OnAudioMessageReceived(NIMTeamEventData DataInfo, NIMAudioMessage audiomessage, DateTime dttime, ChatBoxContent content, string _talkid, string _sendid, NIMIMMessage message)
 		{
-			if ((DataInfo.TeamEvent.TeamInfo == null))
+			if (DataInfo.TeamEvent.TeamInfo == null)
 			{
 				return;
 			}
-			Action xCallBack = (() => {
+			_actionWrapper.InvokeAction(() => {
 							Image HeadImage = null;
 							HeadImage = GetNIMImage(DataInfo.TeamEvent.TeamInfo.TeamIcon);
 							//指定默认头像
-							if ((HeadImage == null))
+							if (HeadImage == null)
 							{
 								HeadImage = ChatBaseSettings.Singleton.DefaultGroupImage;
 							}
@@ -36,33 +36,32 @@ namespace NORRAREL.Framework.Client.IM
 							group.HeadImage = HeadImage;
 							group.NicName = DataInfo.TeamEvent.TeamInfo.TeamId;
 							group.Signature = DataInfo.TeamEvent.TeamInfo.Introduce;
-							if ((!string.IsNullOrEmpty(group.Signature)))
+							if (!string.IsNullOrEmpty(group.Signature))
 							{
 								group.Signature = group.Signature.Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(20494), "");
 							}
 							group.GroupID = DataInfo.TeamEvent.TeamInfo.TeamId;
 							group.CreateUserID = DataInfo.TeamEvent.TeamInfo.OwnerId;
 							group.UserCount = DataInfo.TeamEvent.TeamInfo.MembersCount;
-							if ((!_GroupList.ContainsKey(group.GroupID)))
+							if (!_GroupList.ContainsKey(group.GroupID))
 							{
 								_GroupList.Add(group.GroupID, group);
 							}
 							TeamAPI.QueryTeamMembersInfo(DataInfo.TeamEvent.TeamInfo.TeamId, OnQueryAllTeamMembersInfo);
 							HandleInformation(_talkid, _sendid, Convert.ToInt16(audiomessage.SessionType), dttime, content, message);
 						});
-			_actionWrapper.InvokeAction(xCallBack);
 		}
 		private void OnFileMessageFileReceived(NIMTeamEventData DataInfo, NIMFileMessage filemessage, DateTime dttime, ChatBoxContent content, string _talkid, string _sendid, NIMIMMessage message)
 		{
-			if ((DataInfo.TeamEvent.TeamInfo == null))
+			if (DataInfo.TeamEvent.TeamInfo == null)
 			{
 				return;
 			}
-			Action xCallBack = (() => {
+			_actionWrapper.InvokeAction(() => {
 							Image HeadImage = null;
 							HeadImage = GetNIMImage(DataInfo.TeamEvent.TeamInfo.TeamIcon);
 							//指定默认头像
-							if ((HeadImage == null))
+							if (HeadImage == null)
 							{
 								HeadImage = ChatBaseSettings.Singleton.DefaultGroupImage;
 							}
@@ -71,33 +70,32 @@ namespace NORRAREL.Framework.Client.IM
 							group.HeadImage = HeadImage;
 							group.NicName = DataInfo.TeamEvent.TeamInfo.TeamId;
 							group.Signature = DataInfo.TeamEvent.TeamInfo.Introduce;
-							if ((!string.IsNullOrEmpty(group.Signature)))
+							if (!string.IsNullOrEmpty(group.Signature))
 							{
 								group.Signature = group.Signature.Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(20494), "");
 							}
 							group.GroupID = DataInfo.TeamEvent.TeamInfo.TeamId;
 							group.CreateUserID = DataInfo.TeamEvent.TeamInfo.OwnerId;
 							group.UserCount = DataInfo.TeamEvent.TeamInfo.MembersCount;
-							if ((!_GroupList.ContainsKey(group.GroupID)))
+							if (!_GroupList.ContainsKey(group.GroupID))
 							{
 								_GroupList.Add(group.GroupID, group);
 							}
 							TeamAPI.QueryTeamMembersInfo(DataInfo.TeamEvent.TeamInfo.TeamId, OnQueryAllTeamMembersInfo);
 							HandleInformation(_talkid, _sendid, Convert.ToInt16(filemessage.SessionType), dttime, content, message);
 						});
-			_actionWrapper.InvokeAction(xCallBack);
 		}
 		private void OnTeamMessageReceived(NIMTeamEventData DataInfo, DateTime dttime, ChatBoxContent content, string _talkid, string _sendid, NIMIMMessage message)
 		{
-			if ((DataInfo.TeamEvent.TeamInfo == null))
+			if (DataInfo.TeamEvent.TeamInfo == null)
 			{
 				return;
 			}
-			Action xCallBack = (() => {
+			_actionWrapper.InvokeAction(() => {
 							Image HeadImage = null;
 							HeadImage = GetNIMImage(DataInfo.TeamEvent.TeamInfo.TeamIcon);
 							//指定默认头像
-							if ((HeadImage == null))
+							if (HeadImage == null)
 							{
 								HeadImage = ChatBaseSettings.Singleton.DefaultGroupImage;
 							}
@@ -106,28 +104,27 @@ namespace NORRAREL.Framework.Client.IM
 							group.HeadImage = HeadImage;
 							group.NicName = DataInfo.TeamEvent.TeamInfo.TeamId;
 							group.Signature = DataInfo.TeamEvent.TeamInfo.Introduce;
-							if ((!string.IsNullOrEmpty(group.Signature)))
+							if (!string.IsNullOrEmpty(group.Signature))
 							{
 								group.Signature = group.Signature.Replace(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(20494), "");
 							}
 							group.GroupID = DataInfo.TeamEvent.TeamInfo.TeamId;
 							group.CreateUserID = DataInfo.TeamEvent.TeamInfo.OwnerId;
 							group.UserCount = DataInfo.TeamEvent.TeamInfo.MembersCount;
-							if ((!_GroupList.ContainsKey(group.GroupID)))
+							if (!_GroupList.ContainsKey(group.GroupID))
 							{
 								_GroupList.Add(group.GroupID, group);
 							}
 							TeamAPI.QueryTeamMembersInfo(DataInfo.TeamEvent.TeamInfo.TeamId, OnQueryAllTeamMembersInfo);
 							HandleInformation(_talkid, _sendid, Convert.ToInt16(message.SessionType), dttime, content, message);
 						});
-			_actionWrapper.InvokeAction(xCallBack);
 		}
 		/// <summary>
 		/// 记录会话的最后已读时间戳
 		/// </summary>
 		private void SetlastReadSpan(string userid, long timestamp)
 		{
-			if ((!_lastreadList.ContainsKey(userid)))
+			if (!_lastreadList.ContainsKey(userid))
 			{
 				_lastreadList.Add(userid, timestamp);
 			}
@@ -138,7 +135,7 @@ namespace NORRAREL.Framework.Client.IM
 		}
 		private void OnUserNameCardQueried(UserNameCard[] ListUser, string _infoID)
 		{
-			if ((ListUser == null || !ListUser.Any()))
+			if (ListUser == null || !ListUser.Any())
 			{
 				return;
 			}
@@ -146,7 +143,7 @@ namespace NORRAREL.Framework.Client.IM
 		}
 		private void OnRecentContactsQueried(UserNameCard[] ListRecentUser, NIMTeamInfo _newteaminfo)
 		{
-			if ((ListRecentUser == null || !ListRecentUser.Any()))
+			if (ListRecentUser == null || !ListRecentUser.Any())
 			{
 				return;
 			}
@@ -154,12 +151,12 @@ namespace NORRAREL.Framework.Client.IM
 			List<string> memberIds = new List<string>();
 			foreach (UserNameCard card in ListRecentUser)
 			{
-				if ((!card.AccountId.Contains(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21300))))
+				if (!card.AccountId.Contains(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(21300)))
 				{
 					memberIds.Add(card.AccountId);
 				}
 			}
-			if ((memberIds.Count >= 2))
+			if (memberIds.Count >= 2)
 			{
 				//创建一个群
 				TeamAPI.CreateTeam(_newteaminfo, memberIds.ToArray(), "", OnAutoCreateTeamComplete);
