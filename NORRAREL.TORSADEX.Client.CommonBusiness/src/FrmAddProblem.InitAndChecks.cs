@@ -420,8 +420,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     DialogResult dialogue1 = CommonUI.ShowQuestionMessageBox("该站点未配置合同号，\n你想现在就配置，还是让其他人来补单，然后再回来操作\n你确定现在就配置吗？");
                     if (dialogue1 == DialogResult.Yes)
                     {
-                        var ass = Assembly.LoadFrom("CRM.Client.ContractCode.dll");
-                        var obj = ass.CreateInstance("NORRAREL.CRM.Client.ContractCode.MyForm");
+                        var assembly = Assembly.LoadFrom("CRM.Client.ContractCode.dll");
+                        var obj = assembly.CreateInstance("NORRAREL.CRM.Client.ContractCode.MyForm");
                         var contractForm = obj as FrmBase;
                         DialogResult dlgResult = contractForm.ShowDialog();
                         contractForm.Dispose();

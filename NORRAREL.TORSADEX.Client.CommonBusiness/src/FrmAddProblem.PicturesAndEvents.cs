@@ -87,7 +87,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             }
         }
 
-        public bool CompressImage(Image iSource, Stream outPath, int quality)
+        public bool CompressImage(Image iSource, Stream output, int quality)
         {
             bool saved = false;
             ImageFormat tFormat = iSource.RawFormat;
@@ -109,9 +109,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     }
                 }
                 if (jpegIcIinfo != null)
-                    iSource.Save(outPath, jpegIcIinfo, ep);
+                    iSource.Save(output, jpegIcIinfo, ep);
                 else
-                    iSource.Save(outPath, tFormat);
+                    iSource.Save(output, tFormat);
                 saved = true;
             }
             catch (System.Exception)
