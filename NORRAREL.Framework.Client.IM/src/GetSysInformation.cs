@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using NORRAREL.Framework.Client.Notification;
 
 namespace NORRAREL.Framework.Client.IM
 {
@@ -113,7 +114,7 @@ namespace NORRAREL.Framework.Client.IM
         {
             this.forwardType = "route";
             this.notify4PC = true;
-            this.offMode = 1;
+            this.offMode = EnumCloseSigns.AutoWithX;
         }
     }
 

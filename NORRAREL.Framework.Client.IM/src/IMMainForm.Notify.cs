@@ -18,6 +18,7 @@ using NIM.Friend;
 using NIM.Team;
 using DevExpress.Utils;
 using NORRAREL.Framework.Client.CoreManager;
+using NORRAREL.Framework.Client.Notification;
 
 namespace NORRAREL.Framework.Client.IM
 {
@@ -54,12 +55,12 @@ namespace NORRAREL.Framework.Client.IM
                 }
                 if (settinginfo.autoClose < 0)
                 {
-                    sysinfo.offMode = -1;
+                    sysinfo.offMode = EnumCloseSigns.NotAuto;
                     sysinfo.offDelay = 0;
                 }
                 else if (settinginfo.autoClose == 0)
                 {
-                    sysinfo.offMode = 1;
+                    sysinfo.offMode = EnumCloseSigns.AutoWithX;
                     sysinfo.offDelay = 0;
                 }
                 else
