@@ -173,8 +173,7 @@ namespace NORRAREL.Framework.Client.IM
                             p.StartInfo.CreateNoWindow = true;//不创建窗口。
 
                             p.Start();
-                            TileNotifyApi instance=TileNotifyApi.GetInstance();
-                            instance.OnQuitUI();
+                            TileNotifyApi.GetInstance().OnQuitUI();
 
                             Environment.Exit(0);
                         }
