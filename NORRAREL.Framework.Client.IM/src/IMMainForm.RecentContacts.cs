@@ -780,13 +780,13 @@ namespace NORRAREL.Framework.Client.IM
                 }
                 if (!_RecentList.ContainsKey(userid))//不存在则从网上查询用户信息
                 {
-                    NIM.User.UserAPI.QueryUserNameCardOnline(new List<string> { userid }, new NIM.User.GetUserNameCardResultDelegate((obj, id) =>
+                    NIM.User.UserAPI.QueryUserNameCardOnline(new List<string> { userid }, new NIM.User.GetUserNameCardResultDelegate((card, id) =>
                     {
                          _actionWrapper.InvokeAction(() =>
                          {
-                             if (obj != null && obj.UserId == userid)//是与我聊天好友的信息资料
+                             if (card != null && card.UserId == userid)//是与我聊天好友的信息资料
                              {
-                                 NorrarelUser user = new NorrarelUser(obj);//获取初始化YtoUser
+                                 NorrarelUser user = new NorrarelUser(card);//获取初始化YtoUser
                                  _RecentList[userid] = user;
                                  ChatFormMerge formmerge = GetMergeForm(userid);
                                  if (_infoID!="")
@@ -800,12 +800,12 @@ namespace NORRAREL.Framework.Client.IM
                 }
                 else
                 {
-                    ChatFormMerge form1 = GetMergeForm(userid);
+                    ChatFormMerge mergeForm = GetMergeForm(userid);
                     if (_infoID != "")
                     {
-                        form1.AppendInfoId(_infoID,userid);
+                        mergeForm.AppendInfoId(_infoID,userid);
                     }
-                    form1.Focus();
+                    mergeForm.Focus();
                 }                
             }
             catch (Exception ex)
@@ -933,12 +933,12 @@ AuthManager.AuthUserInfo.OrgCode != AuthManager.AuthUserInfo.StationId))
             try
             {
                 List<HttpOnlineStatusRespInfo> totalUser = new List<HttpOnlineStatusRespInfo>();
-                System.Reflection.Assembly ass = System.Reflection.Assembly.LoadFrom("IM\\NORRAREL.Framework.Client.IM.exe");
-                Type t = ass.GetType("NORRAREL.Framework.Client.IM.IMFormUtils");
+                System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom("IM\\NORRAREL.Framework.Client.IM.exe");
+                Type utilsType = assembly.GetType("NORRAREL.Framework.Client.IM.IMFormUtils");
                 foreach (var item in orgInfo)
                 {
-                    var _ret = (string)t.InvokeMember("GetOrgIdByCode", System.Reflection.BindingFlags.InvokeMethod, null, null, new object[] { item.Key, "" });
-                    GetStationOnlineStatus(item.Key, _ret);
+                    var orgId = (string)utilsType.InvokeMember("GetOrgIdByCode", System.Reflection.BindingFlags.InvokeMethod, null, null, new object[] { item.Key, "" });
+                    GetStationOnlineStatus(item.Key, orgId);
 
                 }
                 return totalUser;
