@@ -551,25 +551,25 @@ namespace C5.Framework.Client.Updater
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateUpdateXml()
         {
-            System.Collections.Hashtable hs = new System.Collections.Hashtable();
+            System.Collections.Hashtable addedPaths = new System.Collections.Hashtable();
             UpdateInfo updateInfo = new UpdateInfo();
             updateInfo.Files = new List<DownloadFileInfo>();
             updateInfo.Version = "0.0.0";
             foreach (var file in downloader.TotalSuccessFiles)
             {
-                if (!hs.ContainsKey(file.Path))
+                if (!addedPaths.ContainsKey(file.Path))
                 {
                     updateInfo.Files.Add(file);
-                    hs.Add(file.Path,file.Path);
+                    addedPaths.Add(file.Path,file.Path);
                 }
             }
 
             foreach (var file in this.AppUpdateScope.NoNeedUpdateFile)
             {
-                if (!hs.ContainsKey(file.Path))
+                if (!addedPaths.ContainsKey(file.Path))
                 {
                     updateInfo.Files.Add(file);
-                    hs.Add(file.Path, file.Path);
+                    addedPaths.Add(file.Path, file.Path);
                 }
             }
 

@@ -65,9 +65,9 @@ namespace C5.Framework.Client.Updater
                 }
             }
 
-            foreach (string sFile in Directory.GetDirectories(sourceDirectory))
+            foreach (string sourceSubDirectory in Directory.GetDirectories(sourceDirectory))
             {
-                DeepCopy(sFile, Path.Combine(destinationDirectory, Path.GetFileName(sFile)), overwrite);
+                DeepCopy(sourceSubDirectory, Path.Combine(destinationDirectory, Path.GetFileName(sourceSubDirectory)), overwrite);
             }
         }
 

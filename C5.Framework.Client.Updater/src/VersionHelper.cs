@@ -88,8 +88,8 @@ namespace C5.Framework.Client.Updater
                 Logger.WriteLog("启动并等待完成的线程数量为  " + this.threadCountComplete + " 个");
                 for (int i = 0; i < this.threadCountComplete; i++)
                 {
-                    System.Threading.Thread DownloadThread = new System.Threading.Thread(new System.Threading.ThreadStart(Download));
-                    DownloadThread.Start();
+                    System.Threading.Thread downloadThread = new System.Threading.Thread(new System.Threading.ThreadStart(Download));
+                    downloadThread.Start();
                 }
             }
         }
@@ -100,14 +100,14 @@ namespace C5.Framework.Client.Updater
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Download()
         {
-            Stopwatch sp = new Stopwatch();
-            Stopwatch _sp = new Stopwatch();
+            Stopwatch fileWatch = new Stopwatch();
+            Stopwatch attemptWatch = new Stopwatch();
             DownloadFileInfo downloadFileInfo = null;
             bool downSuccess = false;
             do
             {
-                sp.Reset();
-                sp.Start();
+                fileWatch.Reset();
+                fileWatch.Start();
                 downloadFileInfo = null;
                 lock (this.DownloadFiles)
                 {
@@ -123,8 +123,8 @@ namespace C5.Framework.Client.Updater
                     int failCount = 0;
                     while (failCount < 3 && !downSuccess) //允许重下的次数
                     {
-                        _sp.Reset();
-                        _sp.Start();
+                        attemptWatch.Reset();
+                        attemptWatch.Start();
                         Logger.WriteLog("下载线程开始下载 " + downloadFileInfo.Path + " 尝试次数是第 " + failCount + " 次 文件 大小为 " + downloadFileInfo.Size / 1024 + " Kb 线程Id -" + System.Threading.Thread.CurrentThread.GetHashCode());
                         try
                         {
@@ -133,10 +133,10 @@ namespace C5.Framework.Client.Updater
                         }
                         catch (Exception ex)
                         {
-                            _sp.Stop();
+                            attemptWatch.Stop();
                             Logger.WriteLog(ex.Message);
                             //重试
-                            Logger.WriteLog("下载线程开始下载时出错 " + downloadFileInfo.Path + "文件 花费时间为" + _sp.ElapsedMilliseconds / 1000
+                            Logger.WriteLog("下载线程开始下载时出错 " + downloadFileInfo.Path + "文件 花费时间为" + attemptWatch.ElapsedMilliseconds / 1000
                                 + " Sec 尝试次数是第 " + failCount + " 次 线程Id -" + System.Threading.Thread.CurrentThread.GetHashCode());
                             downSuccess = false;
                             failCount++;
@@ -146,10 +146,10 @@ namespace C5.Framework.Client.Updater
                     {
                         if (downSuccess)
                         {
-                            sp.Stop();
-                            _sp.Stop();
-                            Logger.WriteLog("下载线程开始下载效果 " + downloadFileInfo.Path + "文件 花费时间为" + sp.ElapsedMilliseconds / 1000
-                                + " Sec 最后一次下载花费时间为 " + _sp.ElapsedMilliseconds / 1000
+                            fileWatch.Stop();
+                            attemptWatch.Stop();
+                            Logger.WriteLog("下载线程开始下载效果 " + downloadFileInfo.Path + "文件 花费时间为" + fileWatch.ElapsedMilliseconds / 1000
+                                + " Sec 最后一次下载花费时间为 " + attemptWatch.ElapsedMilliseconds / 1000
                                 + " Sec 尝试次数是第 " + failCount + " 次 线程Id -" + System.Threading.Thread.CurrentThread.GetHashCode());
                             if (MessageEventHandler != null)
                                 MessageEventHandler(true, downloadFileInfo.Path);
@@ -159,7 +159,7 @@ namespace C5.Framework.Client.Updater
                         }
                         else
                         {
-                            Logger.WriteLog("下载线程开始下载效果 " + downloadFileInfo.Path + "文件 花费时间为" + sp.ElapsedMilliseconds / 1000
+                            Logger.WriteLog("下载线程开始下载效果 " + downloadFileInfo.Path + "文件 花费时间为" + fileWatch.ElapsedMilliseconds / 1000
                                 + " Sec 尝试次数是第 " + failCount + " 次 线程Id -" + System.Threading.Thread.CurrentThread.GetHashCode());
                             if (MessageEventHandler != null)
                                 MessageEventHandler(false, downloadFileInfo.Path);
