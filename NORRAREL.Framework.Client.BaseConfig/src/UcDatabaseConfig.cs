@@ -53,19 +53,19 @@ namespace NORRAREL.Framework.Client.BaseConfig
                     var ds = Smart.Data.DbConfig.DbConfigs.GetDataSource(Resources.StringTable.GetString(570));
                     if (ds != null)
                     {
-                        var arry = ds.ConnectionString.Split(';');
+                        var connectionParts = ds.ConnectionString.Split(';');
                         var dbtype = ds.DbProvider;
-                        if (arry.Length > 0)
+                        if (connectionParts.Length > 0)
                         {
-                            string[] addr = arry[0].Replace(Resources.StringTable.GetString(584), "").Split(',');
+                            string[] addr = connectionParts[0].Replace(Resources.StringTable.GetString(584), "").Split(',');
                             txtAddress.Text = addr[0];
                             txtPort.Text = addr.Count() > 1 ? addr[1] : Resources.StringTable.GetString(612);
                             txtInstanceName.Text =
-                                arry[1].Replace(Resources.StringTable.GetString(624), "");
+                                connectionParts[1].Replace(Resources.StringTable.GetString(624), "");
                             txtUserName.Text =
-                                arry[2].Replace(Resources.StringTable.GetString(646), "");
+                                connectionParts[2].Replace(Resources.StringTable.GetString(646), "");
                             txtPassword.Text =
-                                arry[3].Replace(
+                                connectionParts[3].Replace(
                                     Resources.StringTable.GetString(666),
                                     "");
                             palusser.Visible = !String.IsNullOrEmpty(txtPassword.Text);
@@ -150,7 +150,7 @@ namespace NORRAREL.Framework.Client.BaseConfig
                 {
                     DataSourceName = Resources.StringTable.GetString(570),
                     DbProvider = Smart.Data.DbUtilities.DbProviderType.SqlServer,
-                    IsConnEncrypt = (true),
+                    IsConnEncrypt = true,
                     ConnectionString = string.Format(
                         Resources.StringTable.GetString(994),
                         txtAddress.Text.Trim() + Resources.StringTable.GetString(1132) + port,
@@ -166,10 +166,10 @@ namespace NORRAREL.Framework.Client.BaseConfig
                 var ds1 = Smart.Data.DbConfig.DbConfigs.GetDataSource(Resources.StringTable.GetString(1138));
                 if (ds1 != null)
                 {
-                    var arry = ds1.ConnectionString.Split(';');
-                    if (arry.Length > 0)
+                    var connectionParts = ds1.ConnectionString.Split(';');
+                    if (connectionParts.Length > 0)
                     {
-                        var serverName = arry[1].Replace(Resources.StringTable.GetString(624), "");
+                        var serverName = connectionParts[1].Replace(Resources.StringTable.GetString(624), "");
                         if (!string.IsNullOrEmpty(serverName))
                         {
                             if (instanceName.ToLower().Equals(serverName.ToLower()))
@@ -308,14 +308,14 @@ namespace NORRAREL.Framework.Client.BaseConfig
             var port = sender as DevExpress.XtraEditors.TextEdit;
             if(port == null)
                 return ;
-            int _port;
-            if (!int.TryParse(port.Text.Trim(), out _port))
+            int portNumber;
+            if (!int.TryParse(port.Text.Trim(), out portNumber))
             {
                 port.Text = Resources.StringTable.GetString(612);
             }
             else
             {
-                if (_port <= 0 || _port > 65535)
+                if (portNumber <= 0 || portNumber > 65535)
                 {
                     CommonUI.ShowNoticeMessageBox(Resources.StringTable.GetString(2338));
                 }
