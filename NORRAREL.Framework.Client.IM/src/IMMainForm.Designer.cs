@@ -35,7 +35,7 @@ namespace NORRAREL.Framework.Client.IM
             this.版本信息ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.NotifyMenuStrip = new CCWin.SkinControl.SkinContextMenuStrip();
             this.查看ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.hideFormToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.GroupNewMenuStrip = new CCWin.SkinControl.SkinContextMenuStrip();
             this.修改个人信息ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.创建群ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -50,7 +50,7 @@ namespace NORRAREL.Framework.Client.IM
             this.skinButton_headImage = new CCWin.SkinControl.SkinButton();
             this.labelSignature = new CCWin.SkinControl.SkinLabel();
             this.labelName = new CCWin.SkinControl.SkinLabel();
-            this.toolTip1 = new System.Windows.Forms.ToolTip();
+            this.toolTip = new System.Windows.Forms.ToolTip();
             this.imgLogo = new CCWin.SkinControl.SkinPictureBox();
             this.timZoom = new System.Windows.Forms.Timer();
             this.imageListHead = new System.Windows.Forms.ImageList();
@@ -315,7 +315,7 @@ namespace NORRAREL.Framework.Client.IM
             this.NotifyMenuStrip.ItemRadiusStyle = CCWin.SkinClass.RoundStyle.All;
             this.NotifyMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.查看ToolStripMenuItem,
-            this.toolStripMenuItem2});
+            this.hideFormToolStripMenuItem});
             this.NotifyMenuStrip.ItemSplitter = System.Drawing.Color.FromArgb(60, 148, 212);
             this.NotifyMenuStrip.Name = Protection.StringTable.Get(23480);
             this.NotifyMenuStrip.RadiusStyle = CCWin.SkinClass.RoundStyle.All;
@@ -333,12 +333,12 @@ namespace NORRAREL.Framework.Client.IM
             this.查看ToolStripMenuItem.Text = Protection.StringTable.Get(23672);
             this.查看ToolStripMenuItem.Click += new System.EventHandler(this.ShowForm_Click);
             // 
-            // toolStripMenuItem2
+            // hideFormToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = Protection.StringTable.Get(23680);
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.toolStripMenuItem2.Text = Protection.StringTable.Get(23720);
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.HideForm_Click);
+            this.hideFormToolStripMenuItem.Name = Protection.StringTable.Get(23680);
+            this.hideFormToolStripMenuItem.Size = new System.Drawing.Size(100, 22);
+            this.hideFormToolStripMenuItem.Text = Protection.StringTable.Get(23720);
+            this.hideFormToolStripMenuItem.Click += new System.EventHandler(this.HideForm_Click);
             // 
             // GroupNewMenuStrip
             // 

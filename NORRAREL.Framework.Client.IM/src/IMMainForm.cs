@@ -164,12 +164,12 @@ namespace NORRAREL.Framework.Client.IM
         private System.ComponentModel.IContainer components;
         private SkinContextMenuStrip NotifyMenuStrip;
         private ToolStripMenuItem 查看ToolStripMenuItem;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem hideFormToolStripMenuItem;
         private SkinPanel pnlTx;
         private SkinButton skinButton_headImage;
         private SkinLabel labelSignature;
         private SkinLabel labelName;
-        private ToolTip toolTip1;
+        private ToolTip toolTip;
         private SkinContextMenuStrip HistoryMenuStrip;
         private ToolStripMenuItem 删除ToolStripMenuItem;
         private SkinContextMenuStrip GroupMenuStrip;
