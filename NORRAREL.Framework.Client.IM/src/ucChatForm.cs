@@ -392,9 +392,9 @@ namespace NORRAREL.Framework.Client.IM
                         byte[] imagebyte = null;                   
                         using (FileStream fs = new FileStream(dialog.FileName, FileMode.Open, FileAccess.Read))
                         {
-                            int k = (int)fs.Length;
-                            imagebyte = new byte[k];
-                            fs.Read(imagebyte, 0, k);  
+                            int size = (int)fs.Length;
+                            imagebyte = new byte[size];
+                            fs.Read(imagebyte, 0, size);  
                         }
                         MemoryStream memys = new MemoryStream(imagebyte);
                         {
@@ -1227,9 +1227,9 @@ namespace NORRAREL.Framework.Client.IM
                             byte[] imagebyte = null;
                             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                             {
-                                int k = (int)fs.Length;
-                                imagebyte = new byte[k];
-                                fs.Read(imagebyte, 0, k);
+                                int size = (int)fs.Length;
+                                imagebyte = new byte[size];
+                                fs.Read(imagebyte, 0, size);
                             }
                             MemoryStream memys = new MemoryStream(imagebyte);
                             {
