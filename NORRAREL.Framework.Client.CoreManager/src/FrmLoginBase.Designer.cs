@@ -362,7 +362,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.pLogo = new System.Windows.Forms.PictureBox();
             this.picCircle = new DevExpress.XtraEditors.PictureEdit();
             this.picMeteor = new DevExpress.XtraEditors.PictureEdit();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.sendCodeTimer = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.dxValidationProvider1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtUserName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPassword.Properties)).BeginInit();
@@ -1001,10 +1001,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.picMeteor.TabIndex = 32;
             this.picMeteor.ToolTip = "系统帮助";
             // 
-            // timer1
+            // sendCodeTimer
             // 
-            this.timer1.Interval = 1000;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.sendCodeTimer.Interval = 1000;
+            this.sendCodeTimer.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // FrmLoginBase
             // 
@@ -1101,7 +1101,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         private System.Windows.Forms.Label lblApp;
         private System.Windows.Forms.PictureBox pLogo;
         private DevExpress.XtraEditors.HyperLinkEdit hpLinkDownLoad;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer sendCodeTimer;
         protected DevExpress.XtraEditors.ButtonEdit txtVerificationCode;
         private System.Windows.Forms.Label label1;
         private DevExpress.XtraEditors.PictureEdit picLoginTip;

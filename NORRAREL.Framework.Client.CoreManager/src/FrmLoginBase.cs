@@ -492,7 +492,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 this.txtVerificationCode.Properties.Buttons[0].Enabled = false;
                 count = 0;
                 this.txtVerificationCode.Properties.Buttons[0].Caption = "发送验证码(" + (time - count).ToString() + " )";
-                this.timer1.Start();
+                this.sendCodeTimer.Start();
             }
             catch (Exception ex)
             {
@@ -515,7 +515,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             if (count == time)
             {
                 this.txtPassword.ReadOnly = false;
-                this.timer1.Stop();
+                this.sendCodeTimer.Stop();
                 this.txtVerificationCode.Properties.Buttons[0].Enabled = true;
                 this.txtVerificationCode.Properties.Buttons[0].Caption = "发送验证码";
             }

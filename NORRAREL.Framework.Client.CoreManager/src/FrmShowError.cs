@@ -12,17 +12,17 @@ namespace NORRAREL.Framework.Client.CoreManager
     public class FrmShowError : XtraForm
     {
         private IContainer components;
-        private TextBox textBox1;
+        private TextBox txtError;
 
         public string Error
         {
             get
             {
-                return textBox1.Text;
+                return txtError.Text;
             }
             set
             {
-                textBox1.Text = value;
+                txtError.Text = value;
             }
         }
 
@@ -42,25 +42,25 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         private void InitializeComponent()
         {
-            this.textBox1 = new TextBox();
+            this.txtError = new TextBox();
             this.SuspendLayout();
             // 
-            // textBox1
+            // txtError
             // 
-            this.textBox1.Dock = DockStyle.Fill;
-            this.textBox1.Location = new Point(0, 0);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6882);
-            this.textBox1.ScrollBars = ScrollBars.Both;
-            this.textBox1.Size = new Size(612, 472);
-            this.textBox1.TabIndex = 0;
+            this.txtError.Dock = DockStyle.Fill;
+            this.txtError.Location = new Point(0, 0);
+            this.txtError.Multiline = true;
+            this.txtError.Name = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6882);
+            this.txtError.ScrollBars = ScrollBars.Both;
+            this.txtError.Size = new Size(612, 472);
+            this.txtError.TabIndex = 0;
             // 
             // FrmShowError
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(612, 472);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.txtError);
             this.Name = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6902);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(6930);

@@ -797,7 +797,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 txtVerificationCode.Properties.Buttons[0].Enabled = false; count = 0;
                 txtVerificationCode.Properties.Buttons[0].Caption = "验证码(" + (time - count).ToString() + ")";
-                timer1.Start();
+                sendCodeTimer.Start();
             }
             catch (Exception ex)
             {
@@ -811,7 +811,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             txtVerificationCode.Properties.Buttons[0].Caption = "验证码(" + (time - count).ToString() + ")";
             if (count == time)
             {
-                timer1.Stop();
+                sendCodeTimer.Stop();
                 txtVerificationCode.Properties.Buttons[0].Enabled = true;
                 txtVerificationCode.Properties.Buttons[0].Caption = "重获验证码";
             }
@@ -879,7 +879,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.pLogo = new System.Windows.Forms.PictureBox();
             this.picCircle = new DevExpress.XtraEditors.PictureEdit();
             this.picMeteor = new DevExpress.XtraEditors.PictureEdit();
-            this.timer1 = new System.Windows.Forms.Timer();
+            this.sendCodeTimer = new System.Windows.Forms.Timer();
             ((System.ComponentModel.ISupportInitialize)(this.dxValidationProvider1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtUserName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPassword.Properties)).BeginInit();
@@ -1519,10 +1519,10 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.picMeteor.TabIndex = 32;
             this.picMeteor.ToolTip = "";
             // 
-            // timer1
+            // sendCodeTimer
             // 
-            this.timer1.Interval = 1000;
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.sendCodeTimer.Interval = 1000;
+            this.sendCodeTimer.Tick += new System.EventHandler(this.timer1_Tick);
             // 
             // FrmStationLoginBase
             // 
@@ -1623,7 +1623,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         private System.Windows.Forms.Label lblApp;
         private System.Windows.Forms.PictureBox pLogo;
         private DevExpress.XtraEditors.HyperLinkEdit hpLinkDownLoad1;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer sendCodeTimer;
         protected DevExpress.XtraEditors.ButtonEdit txtVerificationCode;
         private System.Windows.Forms.Label label1;
     }
