@@ -659,8 +659,7 @@ namespace NORRAREL.Framework.Client.IM
         private void timNotify_Tick(object value)
         {
             timNotify.Change(-1, -1);
-            Action action = NotifyQueue;
-            _actionWrapper.InvokeAction(action);
+            _actionWrapper.InvokeAction(NotifyQueue);
         }
         private void AddInformationHasRead(GetSysInformation info, List<HasReadRequst> listhasread)
         {
