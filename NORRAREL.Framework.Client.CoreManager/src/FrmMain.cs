@@ -3117,7 +3117,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 string helpCenterPageUrl = ServiceConfigs.GetServiceElement("HelpCenterPage").ServiceAddress;
                 var model = new { menuUrl = "/Main/FrmNewHomePage", isBranch = ChooseSystem.SystemName == ChooseSystem.C5System ? "1" : "2" };
                 var response = BNetHttpHelper.OpenHttpRequest<IDictionary<string, string>, Object>(helpMenuHelpConentUrl, model);
-                if (response != null && response.status == "0")
+                if (response != null && response.status == BaseConstants.HTTP_STATUS_OK)
                 {
                     Dictionary<string, string> param = new Dictionary<string, string>();
                     if (response.Data != null && response.Data.ContainsKey("id"))
@@ -3150,7 +3150,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     string helpCenterPageUrl = ServiceConfigs.GetServiceElement("HelpCenterPage").ServiceAddress;
                     var model = new { menuUrl = getMenu.Url, menuId = getMenu.Id, isBranch = ChooseSystem.SystemName == ChooseSystem.C5System ? "1" : "2" };
                     var response = BNetHttpHelper.OpenHttpRequest<IDictionary<string, string>, Object>(helpMenuHelpConentUrl, model);
-                    if (response != null && response.status == "0")
+                    if (response != null && response.status == BaseConstants.HTTP_STATUS_OK)
                     {
                         Dictionary<string, string> param = new Dictionary<string, string>();
                         if (response.Data != null && response.Data.ContainsKey("id"))
@@ -3455,7 +3455,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                     
 
-                if (response != null && response.status == "0")
+                if (response != null && response.status == BaseConstants.HTTP_STATUS_OK)
                 {
                     if (response.Data.Keys.Contains("data"))
                     {

@@ -107,7 +107,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     };
                     if (!string.IsNullOrEmpty(request.jzToken)) {
                         BodyResponse<SQRResponseInfo> value = EncryptHttpHelper.OpenHttpRequest<SQRResponseInfo, SQRRequestInfo>(url, request);
-                        if (value != null && value.status != null && value.status == "0") {
+                        if (value != null && value.status != null && value.status == BaseConstants.HTTP_STATUS_OK) {
                             if (value.Data != null) {
                                 return value.Data.result;
                             }

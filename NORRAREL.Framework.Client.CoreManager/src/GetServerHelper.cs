@@ -40,7 +40,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     if (!string.IsNullOrEmpty(result))
                     {
                         var jsonObj = JsonConvert.DeserializeObject<BodyResponse<IDictionary<string, string>>>(result);
-                        if (jsonObj.status == "0")
+                        if (jsonObj.status == BaseConstants.HTTP_STATUS_OK)
                         {
                             if (jsonObj.Data.Keys.Contains("exist"))
                             {
@@ -242,7 +242,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                                 {
                                     string result = reader.ReadToEnd();
                                     var resultInfo = JsonConvert.DeserializeObject<BodyResponse<IDictionary<string, object>>>(result);
-                                    if (resultInfo.status == "0")
+                                    if (resultInfo.status == BaseConstants.HTTP_STATUS_OK)
                                     {
                                         IDictionary<string, object> dt = resultInfo.Data;
                                         if (dt.ContainsKey("data"))
