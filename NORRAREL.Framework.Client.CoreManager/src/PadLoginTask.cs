@@ -44,14 +44,14 @@ namespace NORRAREL.Framework.Client.CoreManager
                     // The new dictionary is published only after every key has been copied. So if
                     // a duplicate entry in Keys or a failed lookup on Data throws part way
                     // through, the catch logs it and the previous switches stay in place.
-                    Dictionary<string, string> d = new Dictionary<string, string>();
+                    Dictionary<string, string> switches = new Dictionary<string, string>();
                     if (response != null && response.Data != null)
                     {
                         foreach (string key in elkSwitchInfo.Keys)
                         {
-                            d.Add(key.ToString(), ((dynamic)response.Data)[key].ToString());
+                            switches.Add(key.ToString(), ((dynamic)response.Data)[key].ToString());
                         }
-                        AuthManager.HeadSwitchDictionary = d;
+                        AuthManager.HeadSwitchDictionary = switches;
                     }
                 }
             }
@@ -61,13 +61,13 @@ namespace NORRAREL.Framework.Client.CoreManager
             }
         }
 
-        public BodyResponse<object> GetSwitchKeys(ElkSwitchInfo userName)
+        public BodyResponse<object> GetSwitchKeys(ElkSwitchInfo switchInfo)
         {
             // Posts the request object to the /publicProperty/get path of the baseURLForDownload
             // service and reads the reply as BodyResponse<object>.
             return NetHelper.SendJsonDataForSearch<BodyResponse<object>>(
                 ServiceConfigs.GetServiceElement("baseURLForDownload").ServiceAddress +
-                "/publicProperty/get", userName, 10);
+                "/publicProperty/get", switchInfo, 10);
         }
     }
 }

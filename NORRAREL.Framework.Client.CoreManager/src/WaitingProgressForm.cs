@@ -133,7 +133,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
                 this.OnUpdateUiProgress += new UpdateUiProgress(this.UpdateUiProgressHandler);
 
-                IsViewDetail();
+                ToggleViewDetail();
             }
             else
             {
@@ -238,14 +238,14 @@ namespace NORRAREL.Framework.Client.CoreManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnDetail_Click(object sender, EventArgs e)
         {
-            IsViewDetail();
+            ToggleViewDetail();
         }
 
         /// <summary>
         /// 是否查看具体数据，以达到让用户知道后台处理到了什么程度了
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void IsViewDetail()
+        private void ToggleViewDetail()
         {
             if (_isViewDetail)
             {
