@@ -84,7 +84,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 stb.Append("<br />");
                 foreach (JgExpIssueInfo info in expIssueInfos)
                 {
-                    bool tel = false;
+                    bool isShowTelPhone = false;
                     if (info.WaybillNo != jobNo || info.IssueType == "GY9999")
                     {
                         continue;
@@ -113,7 +113,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                             NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationCode == info.RecOrgCode ||
                             new IssueProccessBiz().CheckIsLocalStation(info.RecOrgCode))
                         {
-                            tel = true;
+                            isShowTelPhone = true;
                         }
                         else
                         {
@@ -130,7 +130,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 if (BranchStationCode == info.OrgCode ||
                                         BranchStationCode == info.RecOrgCode)
                                 {
-                                    tel = true;
+                                    isShowTelPhone = true;
                                 }
                             }
                             else if (NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationType == C5.Common.StationType.BRANCH)
@@ -139,48 +139,48 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 //如果是部中可以多判断一步，如果是本部中的网点，或者是下级部的网点，此中所有的问题件处理人的号码都是可以看到的
                                 if (ShowTel(info.OrgCode, info.RecOrgCode))
                                 {
-                                    tel = true;
+                                    isShowTelPhone = true;
                                 }
                             }
                             else if (NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationType == C5.Common.StationType.HEAD
                                 || NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationType == C5.Common.StationType.REGION_MANAGE
                                 || NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationType == C5.Common.StationType.MANAGE_AREA)
                             {
-                                tel = true;
+                                isShowTelPhone = true;
                             }
                         }
                     }
                     else
                     {
-                        List<string> lista = new List<string>();
+                        List<string> mobiles = new List<string>();
                         if (!string.IsNullOrWhiteSpace(info.Mobile))
                         {
-                            lista.Add(info.Mobile);
+                            mobiles.Add(info.Mobile);
                             strMobile = strMobile + info.Mobile + ";";
                         }
 
                         if (!string.IsNullOrWhiteSpace(info.Mobile2))
                         {
-                            lista.Add(info.Mobile2);
+                            mobiles.Add(info.Mobile2);
                             strMobile = strMobile + info.Mobile2 + ";";
                         }
 
                         if (!string.IsNullOrWhiteSpace(info.Mobile3))
                         {
-                            lista.Add(info.Mobile3);
+                            mobiles.Add(info.Mobile3);
                             strMobile = strMobile + info.Mobile3 + ";";
                         }
 
                         if (!string.IsNullOrWhiteSpace(info.Mobile4))
                         {
-                            lista.Add(info.Mobile4);
+                            mobiles.Add(info.Mobile4);
                             strMobile += info.Mobile4;
                         }
-                        if (lista.Count > 0)
+                        if (mobiles.Count > 0)
                         {
                             if (!dictMobileList.ContainsKey(info.Id))
                             {
-                                dictMobileList.Add(info.Id, lista);
+                                dictMobileList.Add(info.Id, mobiles);
                             }
                         }
 
@@ -189,7 +189,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                             NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationCode == info.RecOrgCode ||
                             new IssueProccessBiz().CheckIsLocalStation(info.RecOrgCode))
                         {
-                            tel = true;
+                            isShowTelPhone = true;
                             stb.Append("=" + info.Id + "," + info.WaybillNo + texthead2);
                         }
                         else
@@ -207,7 +207,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 if (BranchStationCode == info.OrgCode ||
                                         BranchStationCode == info.RecOrgCode)
                                 {
-                                    tel = true;
+                                    isShowTelPhone = true;
                                     stb.Append("=" + info.Id + "," + info.WaybillNo + texthead2);
                                 }
                                 else
@@ -221,12 +221,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 //如果是部中可以多判断一步，如果是本部中的网点，或者是下级部的网点，此中所有的问题件处理人的号码都是可以看到的
                                 if (ShowTel(info.OrgCode, info.RecOrgCode))
                                 {
-                                    tel = true;
+                                    isShowTelPhone = true;
                                     stb.Append("=" + info.Id + "," + info.WaybillNo + texthead2);
                                 }
                                 else
                                 {
-                                    tel = false;
+                                    isShowTelPhone = false;
                                     stb.Append(texthead2);
                                 }
                             }
@@ -234,7 +234,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 || NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationType == C5.Common.StationType.REGION_MANAGE
                                 || NORRAREL.SecurityCenter.Core.AuthManager.AuthUserInfo.StationType == C5.Common.StationType.MANAGE_AREA)
                             {
-                                tel = true;
+                                isShowTelPhone = true;
                                 stb.Append("=" + info.Id + "," + info.WaybillNo + texthead2);
                             }
                             else
@@ -274,7 +274,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
                     stb.Append(texthead);
 
-                    if ((medialist != null && medialist.Count > 0) && tel)
+                    if ((medialist != null && medialist.Count > 0) && isShowTelPhone)
                     {
                         stb.Append(" tip='JobID=" + info.Id + "," + info.WaybillNo + "=Media,null'>");
                     }

@@ -186,23 +186,23 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             {
                 if (billInfo.LHMaterielInfo != null)
                 {
-                    var vvv = billInfo.LHMaterielInfo.Where(f => f.waybillNo == waybillNo).ToList();
-                    if (vvv != null && vvv.Count > 0)
+                    var materielInfos = billInfo.LHMaterielInfo.Where(f => f.waybillNo == waybillNo).ToList();
+                    if (materielInfos != null && materielInfos.Count > 0)
                     {
                         sbHtml.Append("<p style=\"padding-top:16px; color:red; font-size:18px; font-weight:bold;text-align:center\">该运单号：" + EncodeHtmlText(waybillNo) + "在async网点\"付运金额变更，请到网点将运单的物资信息更改后再返回做入库操作！\"</p>");
                         sbHtml.Append("<div style=\"height:36px; line-height:37px; background:url(style/skin/ecitic/Images/torsadex_head_bg.gif); text-indent:6px; font-weight:bold; color:#32a4ea\">联合物资运单物资信息</div>");
                         sbHtml.Append("<table width=\"646\" border=\"0\" align=\"left\" cellpadding=\"0\" cellspacing=\"0\">");
-                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">站点代码：" + EncodeHtmlText(vvv[0].orgCode) + "</td></tr>");
-                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">站点名称：" + EncodeHtmlText(vvv[0].orgName) + "</td></tr>");
-                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">员工代码：" + EncodeHtmlText(vvv[0].empCode) + "</td></tr>");
-                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">员工姓名：" + EncodeHtmlText(vvv[0].empName) + "</td></tr>");
+                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">站点代码：" + EncodeHtmlText(materielInfos[0].orgCode) + "</td></tr>");
+                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">站点名称：" + EncodeHtmlText(materielInfos[0].orgName) + "</td></tr>");
+                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">员工代码：" + EncodeHtmlText(materielInfos[0].empCode) + "</td></tr>");
+                        sbHtml.Append("<tr><td width=\"150\" height=\"25\" style=\"padding-left:5px\">员工姓名：" + EncodeHtmlText(materielInfos[0].empName) + "</td></tr>");
                         sbHtml.Append("</table>");
 
                         sbHtml.Append("<table width=\"646\" border=\"0\" align=\"left\" cellpadding=\"0\" cellspacing=\"0\">");
-                        sbHtml.Append("<tr><td height=\"25\" style=\"padding-left:5px\">客户代码：" + EncodeHtmlText(vvv[0].customerCode) + "</td></tr>");
-                        sbHtml.Append("<tr><td height=\"25\" style=\"padding-left:5px\">客户名称：" + EncodeHtmlText(vvv[0].customerName) + "</td></tr>");
-                        sbHtml.Append("<tr><td height=\"25\" class=\"bgColor\" style=\"padding-left:5px\">发货组织：" + EncodeHtmlText(vvv[0].sellerId) + "</td></tr>");
-                        sbHtml.Append("<tr><td height=\"25\" class=\"bgColor\" style=\"padding-left:5px\">发货客户名称：" + EncodeHtmlText(vvv[0].sellerName) + "</td></tr>");
+                        sbHtml.Append("<tr><td height=\"25\" style=\"padding-left:5px\">客户代码：" + EncodeHtmlText(materielInfos[0].customerCode) + "</td></tr>");
+                        sbHtml.Append("<tr><td height=\"25\" style=\"padding-left:5px\">客户名称：" + EncodeHtmlText(materielInfos[0].customerName) + "</td></tr>");
+                        sbHtml.Append("<tr><td height=\"25\" class=\"bgColor\" style=\"padding-left:5px\">发货组织：" + EncodeHtmlText(materielInfos[0].sellerId) + "</td></tr>");
+                        sbHtml.Append("<tr><td height=\"25\" class=\"bgColor\" style=\"padding-left:5px\">发货客户名称：" + EncodeHtmlText(materielInfos[0].sellerName) + "</td></tr>");
                         sbHtml.Append("</table>");
 
                         sbHtml.Append("<div style=\"clear:both;\"></div>");
@@ -297,13 +297,13 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
                 #endregion
 
-                BodyResponse<HttpOnlineStatusRespInfo> jgExpressTraceRespInfos = EncryptHttpHelper.OpenHttpRequest<HttpOnlineStatusRespInfo, HttpOnlineStatusReqsInfo>(urlAddress, httpOnlineStatusReqsInfo);
+                BodyResponse<HttpOnlineStatusRespInfo> onlineStatusResponse = EncryptHttpHelper.OpenHttpRequest<HttpOnlineStatusRespInfo, HttpOnlineStatusReqsInfo>(urlAddress, httpOnlineStatusReqsInfo);
 
-                if (jgExpressTraceRespInfos != null && jgExpressTraceRespInfos.status != null && jgExpressTraceRespInfos.status == "0000")
+                if (onlineStatusResponse != null && onlineStatusResponse.status != null && onlineStatusResponse.status == "0000")
                 {
-                    if (jgExpressTraceRespInfos.Data != null && jgExpressTraceRespInfos.Data.OnlineStates != null)
+                    if (onlineStatusResponse.Data != null && onlineStatusResponse.Data.OnlineStates != null)
                     {
-                        foreach (OnlineStatus onlineStatus in jgExpressTraceRespInfos.Data.OnlineStates)
+                        foreach (OnlineStatus onlineStatus in onlineStatusResponse.Data.OnlineStates)
                         {
                             if (OnlineStatus == "")
                             {
