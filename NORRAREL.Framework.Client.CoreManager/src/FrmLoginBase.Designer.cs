@@ -1004,7 +1004,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             // sendCodeTimer
             // 
             this.sendCodeTimer.Interval = 1000;
-            this.sendCodeTimer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.sendCodeTimer.Tick += new System.EventHandler(this.sendCodeTimer_Tick);
             // 
             // FrmLoginBase
             // 

@@ -505,7 +505,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void sendCodeTimer_Tick(object sender, EventArgs e)
         {
             // One tick per second (Interval 1000): after 60 ticks the phone box is unlocked and
             // resending is allowed again.

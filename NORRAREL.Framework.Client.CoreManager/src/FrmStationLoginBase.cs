@@ -805,7 +805,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void sendCodeTimer_Tick(object sender, EventArgs e)
         {
             count++;
             txtVerificationCode.Properties.Buttons[0].Caption = "验证码(" + (time - count).ToString() + ")";
@@ -1522,7 +1522,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             // sendCodeTimer
             // 
             this.sendCodeTimer.Interval = 1000;
-            this.sendCodeTimer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.sendCodeTimer.Tick += new System.EventHandler(this.sendCodeTimer_Tick);
             // 
             // FrmStationLoginBase
             // 
