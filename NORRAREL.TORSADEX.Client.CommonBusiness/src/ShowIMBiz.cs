@@ -55,8 +55,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             if (drv[OrgTable.FIELD_ORGTYPE].ToString().ToUpper() == StationType.SUB_DEPARTMENT || drv[OrgTable.FIELD_ORGTYPE].ToString().ToUpper() == StationType.DEPARTMENT)//当前网点编码属性为分部或部门则获取父级
             {
                 var orgId = OrgDataService.FindParentOrgIdByCode(stationCodes);
-                var drv2 = OrgDataService.FindOrgById(orgId);
-                branchStationCode = drv2[OrgTable.FIELD_ORGCODE] as string;
+                var parentOrg = OrgDataService.FindOrgById(orgId);
+                branchStationCode = parentOrg[OrgTable.FIELD_ORGCODE] as string;
             }
             if (ChatList == null)
             {
@@ -88,8 +88,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 if (drv[OrgTable.FIELD_ORGTYPE].ToString().ToUpper() == StationType.SUB_DEPARTMENT || drv[OrgTable.FIELD_ORGTYPE].ToString().ToUpper() == StationType.DEPARTMENT)//当前网点编码属性为分部或部门则获取父级
                 {
                     var orgId = OrgDataService.FindParentOrgIdByCode(stationCodes);
-                    var drv2 = OrgDataService.FindOrgById(orgId);
-                    branchStationCode = drv2[OrgTable.FIELD_ORGCODE] as string;
+                    var parentOrg = OrgDataService.FindOrgById(orgId);
+                    branchStationCode = parentOrg[OrgTable.FIELD_ORGCODE] as string;
                 }
                 return branchStationCode;
             }
@@ -148,8 +148,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
             if (drv[OrgTable.FIELD_ORGTYPE].ToString().ToUpper() == StationType.SUB_DEPARTMENT || drv[OrgTable.FIELD_ORGTYPE].ToString().ToUpper() == StationType.DEPARTMENT)//当前网点编码属性为分部或部门则获取父级
             {
                 var orgId = OrgDataService.FindParentOrgIdByCode(stationCodes);
-                var drv2 = OrgDataService.FindOrgById(orgId);
-                branchStationCode = drv2[OrgTable.FIELD_ORGCODE] as string;
+                var parentOrg = OrgDataService.FindOrgById(orgId);
+                branchStationCode = parentOrg[OrgTable.FIELD_ORGCODE] as string;
             }
             if (ChatList == null)
             {

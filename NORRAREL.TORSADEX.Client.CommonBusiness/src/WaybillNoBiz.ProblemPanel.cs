@@ -347,8 +347,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                                 strHtml.Append(divEndTag);
                             }
                             strHtml.Append(spaceTag);
-                            string recOrgCode2 = OrgSecurityHelper.GetTrueStationId(item.LastDealOrgCode, item.OrgCode, item.RecOrgCode);
-                            if (iItem == dealList[dealList.Count - 1] && OrgSecurityHelper.CheckIsHavaSecureityProccessIssue(recOrgCode2, IsConcentArea) && (item.Status == IssueStatus.PD20.ToString() || item.Status == IssueStatus.PD10.ToString())) // 新增问题件，超时问题件
+                            string trueStationId = OrgSecurityHelper.GetTrueStationId(item.LastDealOrgCode, item.OrgCode, item.RecOrgCode);
+                            if (iItem == dealList[dealList.Count - 1] && OrgSecurityHelper.CheckIsHavaSecureityProccessIssue(trueStationId, IsConcentArea) && (item.Status == IssueStatus.PD20.ToString() || item.Status == IssueStatus.PD10.ToString())) // 新增问题件，超时问题件
                             {
                                 if (waybillAllInfo.IsUseExpIssueService == "1" || waybillAllInfo.isFindExpissueInfo == "1")
                                 {

@@ -129,9 +129,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     {
                         if (string.IsNullOrEmpty(BranchStationCode))
                         {
-                            string parentId2 = OrgDataService.FindParentOrgIdByCode(AuthManager.AuthUserInfo.StationCode);
-                            DataRowView dataRowView2 = OrgDataService.FindOrgById(parentId2);
-                            BranchStationCode = (dataRowView2["Code"] as string);
+                            string parentId = OrgDataService.FindParentOrgIdByCode(AuthManager.AuthUserInfo.StationCode);
+                            DataRowView dataRowView = OrgDataService.FindOrgById(parentId);
+                            BranchStationCode = (dataRowView["Code"] as string);
                         }
                         if (BranchStationCode == item.OrgCode || BranchStationCode == item.RecOrgCode || new IssueProccessBiz().CheckIsLocalStation(BranchStationCode))
                         {
