@@ -120,8 +120,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             using (SqlSugarClient client = Db())
             {
                 client.Ado.ExecuteCommand(sql);
-                DbVersionInfo v = client.Queryable<DbVersionInfo>().First();
-                if (v == null)
+                DbVersionInfo versionInfo = client.Queryable<DbVersionInfo>().First();
+                if (versionInfo == null)
                 {
                     client.Insertable<DbVersionInfo>(new DbVersionInfo()
                     {
@@ -132,7 +132,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 else
                 {
-                    CurrentDbVersion = new ScriptVersion(v.VersionNo);
+                    CurrentDbVersion = new ScriptVersion(versionInfo.VersionNo);
                 }
             }
         }
