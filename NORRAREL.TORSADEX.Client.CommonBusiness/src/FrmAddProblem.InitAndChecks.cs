@@ -75,15 +75,15 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     if (m_billInfo != null && m_billInfo.WaybillTraceQueryInfos != null)
                     {
-                        List<JgServiceTraceResponceInfo> list1 = m_billInfo.WaybillTraceQueryInfos.Where(c => c.OpCode == "180" || c.OpCode == "1501"
+                        List<JgServiceTraceResponceInfo> traces = m_billInfo.WaybillTraceQueryInfos.Where(c => c.OpCode == "180" || c.OpCode == "1501"
                             || c.OpCode == "130" || c.OpCode == "131" || c.OpCode == "1504" ||
                             c.OpCode == "190" || c.OpCode == "110" || c.OpCode == "1001" || c.OpCode == "1002"
                             || c.OpCode == "185" || c.OpCode == "186" || c.OpCode == "187"
                             || c.OpCode == "188" || c.OpCode == "189" || c.OpCode == "1600").ToList();
 
-                        if (list1.Count > 0)
+                        if (traces.Count > 0)
                         {
-                            JgServiceTraceResponceInfo item = list1.Last();
+                            JgServiceTraceResponceInfo item = traces.Last();
                             //如果是转寄件到件更新受理站点是下一站点
                             if (Convert.ToInt32(item.OpCode) == 131 && !string.IsNullOrEmpty(item.NextOrgCode) && !string.IsNullOrEmpty(item.NextOrgName))
                             {
@@ -105,9 +105,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     //物料发给非集中区域的站点来报问题件处理 还是原来的逻辑
                     if (m_billInfo != null && m_billInfo.WaybillTraceQueryInfos != null)
                     {
-                        List<JgServiceTraceResponceInfo> list1 = m_billInfo.WaybillTraceQueryInfos.Where(c => c.OpCode == "250").ToList();
+                        List<JgServiceTraceResponceInfo> traces = m_billInfo.WaybillTraceQueryInfos.Where(c => c.OpCode == "250").ToList();
 
-                        foreach (JgServiceTraceResponceInfo item in list1)
+                        foreach (JgServiceTraceResponceInfo item in traces)
                         {
                             if (item.OpCode == Convert.ToInt32(OpCode.ISSUS_INFO).ToString())
                             {
