@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace C5.CRM.Client.Common
 {
     /// <summary>
-    /// 外呼窗口：显示要拨打的号码。话机（软电话）设备本身不在本工程中，此窗口只显示号码，不拨号。
+    /// 外呼窗口：只显示要拨打的号码，不拨号。
     /// </summary>
     public class FrmOutCall : Form
     {

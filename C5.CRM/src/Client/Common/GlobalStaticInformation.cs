@@ -1,7 +1,7 @@
 namespace C5.CRM.Client.Common
 {
     /// <summary>
-    /// 客户端的多语言文字表，按编号取文字。表的内容不在本工程中，此处不写出：每一项都是空串。
+    /// 客户端的多语言文字表，按编号取文字：每一项都是空串。
     /// </summary>
     public class GlobalStaticInformation
     {

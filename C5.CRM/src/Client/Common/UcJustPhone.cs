@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace C5.CRM.Client.Common
 {
     /// <summary>
-    /// 软电话控件。话机设备不在本工程中：外呼只打开外呼窗口显示号码。
+    /// 软电话控件：外呼只打开外呼窗口显示号码。
     /// </summary>
     public class UcJustPhone : UserControl
     {
