@@ -1621,8 +1621,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                     // selected here. The neighbour-selection logic below is skipped for it.
                     if (f.Text != mdiManager.SelectedPage.MdiChild.Text)
                     {
-                        XtraMdiTabPage xm = mdiManager.Pages[sender as Form];
-                        mdiManager.SelectedPage = xm;
+                        XtraMdiTabPage closingPage = mdiManager.Pages[sender as Form];
+                        mdiManager.SelectedPage = closingPage;
                         return;
                     }
 

@@ -446,9 +446,9 @@ namespace NORRAREL.Framework.Client.CoreManager
             // the cursor at (500,200) puts the form at (470,188).
             if (e.Button == MouseButtons.Left)
             {
-                Point ab = Control.MousePosition;
-                ab.Offset(-mPoint.X, -mPoint.Y);
-                this.Location = ab;
+                Point newLocation = Control.MousePosition;
+                newLocation.Offset(-mPoint.X, -mPoint.Y);
+                this.Location = newLocation;
             }
         }
 
@@ -476,9 +476,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             if (e.Button == MouseButtons.Left)
             {
-                Point ab = Control.MousePosition;
-                ab.Offset(-mPoint.X, -mPoint.Y);
-                this.Location = ab;
+                Point newLocation = Control.MousePosition;
+                newLocation.Offset(-mPoint.X, -mPoint.Y);
+                this.Location = newLocation;
             }
         }
 
@@ -496,9 +496,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             if (e.Button == MouseButtons.Left)
             {
-                Point ab = Control.MousePosition;
-                ab.Offset(-mPoint.X, -mPoint.Y);
-                this.Location = ab;
+                Point newLocation = Control.MousePosition;
+                newLocation.Offset(-mPoint.X, -mPoint.Y);
+                this.Location = newLocation;
             }
         }
         protected override CreateParams CreateParams
