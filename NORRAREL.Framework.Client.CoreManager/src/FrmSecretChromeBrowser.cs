@@ -146,7 +146,7 @@ namespace NORRAREL.Framework.Client.CoreManager
             this.Close();
         }
 
-        private CefReturnValue OnBeforeResourceLoadEventNoSecret(IWebBrowser arg1, IBrowser arg2, IFrame arg3, IRequest request, IRequestCallback arg5)
+        private CefReturnValue OnBeforeResourceLoadEventNoSecret(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, IRequestCallback callback)
         {
             if (webBrowser == null || webBrowser.IsDisposed)
                 return CefReturnValue.Continue;
