@@ -523,8 +523,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 string path = AppDomain.CurrentDomain.BaseDirectory;
-                Assembly ass = Assembly.LoadFile(path + "NORRAREL.Framework.Cef.Core.dll");
-                FrmBase frm = ass.CreateInstance("NORRAREL.Framework.Cef.Core.FrmCefSharp", true, BindingFlags.Default, null, param, null, null) as FrmBase;
+                Assembly cefAssembly = Assembly.LoadFile(path + "NORRAREL.Framework.Cef.Core.dll");
+                FrmBase frm = cefAssembly.CreateInstance("NORRAREL.Framework.Cef.Core.FrmCefSharp", true, BindingFlags.Default, null, param, null, null) as FrmBase;
 
                 LoadView(frm, "网点征信", e.Link);
             }
@@ -1344,8 +1344,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             try
             {
                 //执行程序集
-                Assembly ass = Assembly.GetEntryAssembly();
-                if (ass != null) InitViewInfo(ass.FullName);
+                Assembly entryAssembly = Assembly.GetEntryAssembly();
+                if (entryAssembly != null) InitViewInfo(entryAssembly.FullName);
                 foreach (KeyValuePair<string, string> pair in _assemblyNames)
                 {
                     InitViewInfo(pair.Value);

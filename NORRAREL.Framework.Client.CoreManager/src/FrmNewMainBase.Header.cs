@@ -52,8 +52,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 // The plugin is located in the application base directory, so a missing file throws here and
                 // the catch below returns null.
-                Assembly ass = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
-                Type tokenType = ass.GetType("CoreFrameworkPlugin.LoginSsoToken");
+                Assembly pluginAssembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
+                Type tokenType = pluginAssembly.GetType("CoreFrameworkPlugin.LoginSsoToken");
                 // getInstance is invoked as a public static method with no target and no
                 // arguments, and the returned object is then asked for the identity keyed by
                 // email.
@@ -162,14 +162,14 @@ namespace NORRAREL.Framework.Client.CoreManager
                 {
                     object[] parameters = new object[1];
                     parameters[0] = urladdress + ssourl;
-                    Assembly ass = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
+                    Assembly pluginAssembly = Assembly.LoadFrom(AppDomain.CurrentDomain.BaseDirectory + "CoreFrameworkPlugin.dll");
 
                     try
                     {
                         // The true argument makes the type lookup ignore case, the full address is
                         // the only constructor argument, and the as cast gives null if the object
                         // is not a FrmBase.
-                        FrmBase frmPlugin = ass.CreateInstance("CoreFrameworkPlugin.CefSharpForm", true, BindingFlags.Default, null, parameters, null, null) as FrmBase;
+                        FrmBase frmPlugin = pluginAssembly.CreateInstance("CoreFrameworkPlugin.CefSharpForm", true, BindingFlags.Default, null, parameters, null, null) as FrmBase;
                         // LoadView receives the base address, not the token address.
                         LoadView(frmPlugin, Common.OperateMode.Query, urladdress);
                     }

@@ -269,9 +269,9 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         protected string GetFilePath()
         {
-            var ass = System.Reflection.Assembly.GetExecutingAssembly();
+            var assembly = System.Reflection.Assembly.GetExecutingAssembly();
 
-            return ass.Location.Substring(0, ass.Location.LastIndexOf(Path.DirectorySeparatorChar) + 1) +
+            return assembly.Location.Substring(0, assembly.Location.LastIndexOf(Path.DirectorySeparatorChar) + 1) +
                    "\\config\\" + ConfigName;
         }
     }
