@@ -150,8 +150,8 @@ namespace NORRAREL.Framework.Client.CoreManager
             Type type = typeof(NORRAREL.Framework.Client.CoreManager.Properties.Settings);
             Assembly assembly = type.Assembly;
             NORRAREL.Framework.Client.CoreManager.Properties.Settings settings = assembly.CreateInstance(type.FullName) as NORRAREL.Framework.Client.CoreManager.Properties.Settings;
-            string ss = settings.GetString("Skins");
-            switch (ss)
+            string skin = settings.GetString("Skins");
+            switch (skin)
             {
                 case "RoyalGirth":
                 default:
