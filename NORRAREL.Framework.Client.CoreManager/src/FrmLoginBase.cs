@@ -473,7 +473,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     var portResult = EncryptHttpHelper.OpenHttpRequest<string, AuthMessageRequestInfo>(authServiceAddress, reqInfo, false);
                     // A null result without an exception falls through and still starts the
                     // countdown; a non-"0" status shows the server message and stops.
-                    if (portResult == null || portResult.status != "0")
+                    if (portResult == null || portResult.status != BaseConstants.HTTP_STATUS_OK)
                     {
                         if (portResult != null)
                         {

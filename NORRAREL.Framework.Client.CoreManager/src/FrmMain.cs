@@ -3400,7 +3400,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 string url = jxConfigAddress + "/jx/config/queryPc";
                 AuthMessageRequestInfo requestinfo = new AuthMessageRequestInfo();
                 var response = NORRAREL.Framework.Client.Net.EncryptHttpHelper.OpenHttpRequest<List<CheckListInfo>, AuthMessageRequestInfo>(url, requestinfo);
-                if (response == null || response.status != "0")
+                if (response == null || response.status != BaseConstants.HTTP_STATUS_OK)
                 {
                     if (response != null)
                     {
@@ -3448,7 +3448,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     request = new { email = "ssotest@sso-test.example" };
                 }
                 var response = NORRAREL.Framework.Client.Net.EncryptHttpHelper.OpenHttpRequest<IDictionary<string, string>, Object>(getEmailUrl, request);
-                if ( response == null || response.status != "0" )
+                if ( response == null || response.status != BaseConstants.HTTP_STATUS_OK )
                 {
                     if ( response != null )
                         return null;

@@ -307,7 +307,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                     using (StreamReader reader = new StreamReader(responseStream, Encoding.GetEncoding("UTF-8")))
                     {
                         var responseInfo = JsonConvert.DeserializeObject<BodyResponse<IDictionary<string, object>>>(reader.ReadToEnd());
-                        if (responseInfo.status != "0")
+                        if (responseInfo.status != BaseConstants.HTTP_STATUS_OK)
                         {
                             return false;
                         }
@@ -394,7 +394,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 var url = homePageCountAddress + "/v1/yj/findToken";
                 getYJInfoReq info = new getYJInfoReq();
                 var ret = EncryptHttpHelper.OpenHttpRequest<getYJInfoRep, getYJInfoReq>(url, info);
-                if (ret == null || ret != null && ret.status != "0")
+                if (ret == null || ret != null && ret.status != BaseConstants.HTTP_STATUS_OK)
                     return null;
                 return ret.Data.result.token;
             }
@@ -415,7 +415,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 var url = homePageCountAddress + "/branchCredit/rating";
                 getYJInfoReq info = new getYJInfoReq();
                 var ret = EncryptHttpHelper.OpenHttpRequest<creditResp, getYJInfoReq>(url, info);
-                if (ret == null || ret != null && ret.status != "0")
+                if (ret == null || ret != null && ret.status != BaseConstants.HTTP_STATUS_OK)
                     return null;
                 return ret.Data;
             }
@@ -438,7 +438,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 workRangeReq info = new workRangeReq();
                 info.stationCode = stationCode;
                 var ret = EncryptHttpHelper.OpenHttpRequest<workRangeResp, workRangeReq>(url, info);
-                if (ret == null || (ret != null && ret.status != "0") || ret.Data == null)
+                if (ret == null || (ret != null && ret.status != BaseConstants.HTTP_STATUS_OK) || ret.Data == null)
                 {
                     return false;
                 }
@@ -464,7 +464,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 ManagerInfoReq info = new ManagerInfoReq();
                 info.organizationCode = new string[] { AuthManager.AuthUserInfo.StationId };
                 var ret = EncryptHttpHelper.OpenHttpRequest<ManagerInfoResp, ManagerInfoReq>(url, info);
-                if (ret == null || ret != null && ret.status != "0")
+                if (ret == null || ret != null && ret.status != BaseConstants.HTTP_STATUS_OK)
                     return null;
                 return ret.Data;
             }
@@ -620,7 +620,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 var url = homePageCountAddress + "/manage/bot/chat/setting/user/selectCopyKeyWord";
                 copyMessageInfoReq info = new copyMessageInfoReq();
                 var ret = EncryptHttpHelper.OpenHttpRequest<getAllMsgInfoResp, copyMessageInfoReq>(url, info);
-                if (ret == null || ret != null && ret.status != "0")
+                if (ret == null || ret != null && ret.status != BaseConstants.HTTP_STATUS_OK)
                     return null;
                 return ret.Data;
             }
@@ -644,7 +644,7 @@ namespace NORRAREL.Framework.Client.CoreManager
                 info.menuCode = menucode;
                 info.message = message;
                 var ret = EncryptHttpHelper.OpenHttpRequest<copyMessageInfoResp, copyMessageInfoReq>(url, info,1);
-                if (ret == null || ret != null && ret.status != "0")
+                if (ret == null || ret != null && ret.status != BaseConstants.HTTP_STATUS_OK)
                     return null;
                 return ret.Data;
             }

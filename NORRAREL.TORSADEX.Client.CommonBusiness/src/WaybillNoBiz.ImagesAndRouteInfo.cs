@@ -373,12 +373,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 string ServiceUrl = ServiceConfigs.GetServiceElement("AdminService").ServiceAddress;
                 String p_url = ServiceUrl + "/app/im/sm/queryWaybillRoute";
                 BodyResponse<HttpWayBillInfoResp> resp3 = EncryptHttpHelper.OpenHttpRequest<HttpWayBillInfoResp, HttpWayBillInfoReqs>(p_url, req);
-                if (resp3 == null || (resp3 != null && resp3.status != "0"))
+                if (resp3 == null || (resp3 != null && resp3.status != BaseConstants.HTTP_STATUS_OK))
                 {
                     if (resp3 != null) CommonUI.ShowNoticeMessageBox(resp3.message);
                     return null;
                 }
-                if (resp3.status == "0" && resp3.Data != null)
+                if (resp3.status == BaseConstants.HTTP_STATUS_OK && resp3.Data != null)
                 {
                     if (resp3.Data.trackErrorInfoList.Count > 0)
                     {
@@ -483,12 +483,12 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 string ServiceUrl = ServiceConfigs.GetServiceElement("AdminService").ServiceAddress;
                 string p_url = ServiceUrl + "/app/im/sm/queryGpsLatest";
                 BodyResponse<HttpGpsInfoResp> resp = EncryptHttpHelper.OpenHttpRequest<HttpGpsInfoResp, HttpGpsInfoReqs>(p_url, req);
-                if (resp == null || (resp != null && resp.status != "0"))
+                if (resp == null || (resp != null && resp.status != BaseConstants.HTTP_STATUS_OK))
                 {
                     if (resp != null) CommonUI.ShowNoticeMessageBox(resp.message);
                     return null;
                 }
-                if (resp.status == "0")
+                if (resp.status == BaseConstants.HTTP_STATUS_OK)
                 {
                     if (resp.Data.data == null)
                     {

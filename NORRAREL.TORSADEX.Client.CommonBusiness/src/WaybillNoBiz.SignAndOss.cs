@@ -409,7 +409,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     string serAddress = ServiceConfigs.GetServiceElement("YTORESTFultSERVICE/CRMService").ServiceAddress;
                     string reAddress = serAddress + "/QueryIssueOss";
                     var result = EncryptHttpHelper.OpenHttpRequest<OSSImageInfo, JObject>(reAddress, obj);
-                    if (result != null && result.status == "0")
+                    if (result != null && result.status == BaseConstants.HTTP_STATUS_OK)
                     {
                         if (result.Data != null)
                         {
