@@ -669,10 +669,10 @@ namespace C5.Exp.Client.BillInput
             this.inputAllowProvider1.SetInputDataType(this.chkLockReceive, NORRAREL.Framework.Client.CoreManager.InputType.ASCII_支持数字字母常规字符中文);
             this.chkLockReceive.Location = new System.Drawing.Point(319, 394);
             this.inputAllowProvider1.SetMaxLength(this.chkLockReceive, 32767);
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeEditors();
+            this.InitializeEditorsAndGroups();
+            this.InitializeLayoutItems();
+            this.InitializeTabPages();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace C5.Exp.Client.BillInput
         /// properties.
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void InitializeComponentPart2()
+        private void InitializeEditors()
         {
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(C5.Exp.Client.BillInput.FrmInputBill));
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject18 = new global::DevExpress.Utils.SerializableAppearanceObject();

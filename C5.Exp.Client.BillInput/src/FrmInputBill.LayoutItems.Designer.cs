@@ -24,7 +24,7 @@ namespace C5.Exp.Client.BillInput
          /// 1224 matches the width of emptySpaceItem1. A width change must therefore shift the
          /// following groups' locations.
          /// </summary>
-         private void InitializeComponentPart4()
+         private void InitializeLayoutItems()
         {
             this.layoutControlItem46.Control = this.btnSave;
             this.layoutControlItem46.CustomizationFormText = "保存";

@@ -6,7 +6,7 @@ namespace C5.Exp.Client.BillInput
     {
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void InitializeComponentPart5()
+        private void InitializeTabPages()
         {
             this.xtraTabControl1.Dock = global::System.Windows.Forms.DockStyle.Fill;
             this.xtraTabControl1.ImeMode = global::System.Windows.Forms.ImeMode.KatakanaHalf;
