@@ -89,7 +89,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeText:
                             NIM.NIMTextMessage text = item as NIM.NIMTextMessage;
                             record.speakerID = text.SenderID;
-                            record.isGroupChat = true;
+                            record.isGroupChat = false;
                             record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(text.TimeStamp));
                             record.audienceID = text.ReceiverID;
                             ChatBoxContent recordcontent1 = new ChatBoxContent(text.TextContent, new Font(new Font(Properties.Settings.Default.DefaultFontName, 9F), FontStyle.Regular), Color.Red);
@@ -138,7 +138,7 @@ namespace NORRAREL.Framework.Client.IM
                             if (ret2 != null)
                             {
                                 record.speakerID = image.SenderID;
-                                record.isGroupChat = true;
+                                record.isGroupChat = false;
                                 record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(image.TimeStamp));
                                 record.audienceID = image.ReceiverID;
                                 ChatBoxContent recordcontent2 = new ChatBoxContent("[图片]", new Font(new Font(Properties.Settings.Default.DefaultFontName, 9F), FontStyle.Regular), Color.Red);
@@ -150,7 +150,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeFile:
                             NIM.NIMFileMessage fileMsg = item as NIM.NIMFileMessage;
                             record.speakerID = fileMsg.SenderID;
-                            record.isGroupChat = true;
+                            record.isGroupChat = false;
                             record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(fileMsg.TimeStamp));
                             record.audienceID = fileMsg.ReceiverID;
                             NIM.NIMMessageAttachment fileattachment = fileMsg.FileAttachment;
@@ -160,7 +160,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeAudio:
                             NIM.NIMAudioMessage audioMsg = item as NIM.NIMAudioMessage;
                             record.speakerID = audioMsg.SenderID;
-                            record.isGroupChat = true;
+                            record.isGroupChat = false;
                             record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(audioMsg.TimeStamp));
                             record.audienceID = audioMsg.ReceiverID;
                             ChatBoxContent audiocontent = new ChatBoxContent("[图片]", new Font(new Font(Properties.Settings.Default.DefaultFontName, 9F), FontStyle.Regular), Color.Red);
@@ -172,7 +172,7 @@ namespace NORRAREL.Framework.Client.IM
                             break;
                         case NIM.NIMMessageType.kNIMMessageTypeCustom:
                             record.speakerID = item.SenderID;
-                            record.isGroupChat = true;
+                            record.isGroupChat = false;
                             record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(item.TimeStamp));
                             record.audienceID = item.ReceiverID;
                             ChatBoxContent recordcontent4 = new ChatBoxContent("[图片]", new Font(new Font(Properties.Settings.Default.DefaultFontName, 9F), FontStyle.Regular), Color.Red);
@@ -198,7 +198,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeText:
                             NIM.NIMTextMessage text = item as NIM.NIMTextMessage;
                             record.speakerID = text.SenderID;
-                            record.isGroupChat = false;
+                            record.isGroupChat = true;
                             record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(text.TimeStamp));
                             record.audienceID = text.ReceiverID;
                             ChatBoxContent recordcontent1 = new ChatBoxContent(text.TextContent, new Font(new Font(Properties.Settings.Default.DefaultFontName, 9F), FontStyle.Regular), Color.Red);
@@ -247,7 +247,7 @@ namespace NORRAREL.Framework.Client.IM
                             if (ret2 != null)
                             {
                                 record.speakerID = image.SenderID;
-                                record.isGroupChat = false;
+                                record.isGroupChat = true;
                                 record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(image.TimeStamp));
                                 record.audienceID = image.ReceiverID;
                                 ChatBoxContent recordcontent2 = new ChatBoxContent("[图片]", new Font(new Font(Properties.Settings.Default.DefaultFontName, 9F), FontStyle.Regular), Color.Red);
@@ -259,7 +259,7 @@ namespace NORRAREL.Framework.Client.IM
                         case NIM.NIMMessageType.kNIMMessageTypeFile:
                             NIM.NIMFileMessage fileMsg = item as NIM.NIMFileMessage;
                             record.speakerID = fileMsg.SenderID;
-                            record.isGroupChat = false;
+                            record.isGroupChat = true;
                             record.occureTime = SecurityHelper.ConvertTimeStampToDateTime(Convert.ToString(fileMsg.TimeStamp));
                             record.audienceID = fileMsg.ReceiverID;
                             NIM.NIMMessageAttachment fileattachment = fileMsg.FileAttachment;

@@ -258,6 +258,13 @@ namespace C5Client.Tests.IM
                 }), t => t.Length > 0);
             }
 
+            /// <summary>For each message of the chat record window's pages: whether it is marked as a team chat's.</summary>
+            public bool[] RecordGroupFlags()
+            {
+                return OnUi(() => ((System.Collections.Generic.Dictionary<int, ChatRecordPage>)Field(Field(OpenForm<ChatRecordForm>(), "_persister"), "pagelist")).Values
+                    .SelectMany(p => p.Content).Where(r => r.Content != null).Select(r => r.isGroupChat).ToArray());
+            }
+
             /// <summary>Creates a team through the create and invite forms, choosing the members from the recent contacts.</summary>
             public void CreateTeam(string name, params string[] memberNames)
             {

@@ -90,6 +90,7 @@ namespace C5Client.Tests.IM
                 string record = client.Ui.RecordText();
                 Assert.Contains("请确认运单W200", record);
                 Assert.Contains("运单W200已签收", record);
+                Assert.DoesNotContain(true, client.Ui.RecordGroupFlags());
             }
         }
 
