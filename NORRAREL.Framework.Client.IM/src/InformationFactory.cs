@@ -50,7 +50,7 @@ namespace NORRAREL.Framework.Client.IM {
 						queryCriterion.indexNo = 0;
 						bool havenext = false;
 						int indx = 0;
-						string desPath = queryCriterion.filNamePath.Substring(0, queryCriterion.filName.Length - 4) + ".zip";
+						string desPath = queryCriterion.filNamePath.Substring(0, queryCriterion.filNamePath.LastIndexOf(".")) + ".zip";
 						if (!File.Exists(desPath))
 						{
 							//创建ZIP压缩文件

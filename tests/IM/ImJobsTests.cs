@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json.Linq;
+using NORRAREL.Framework.Client.IM;
 using StandIn.Server;
 using Xunit;
 
@@ -186,6 +188,23 @@ namespace C5Client.Tests.IM
                 Assert.False(ImHandler.HasRead("N-20260101"));
                 Assert.Equal("http://127.0.0.1:" + port + "/notice/1|网点公告", client.Ui.ViewNotice());
                 Assert.True(ImHandler.HasRead("N-20260101"));
+            }
+        }
+
+        [Fact]
+        public void AnAnnouncementsFileIsFetchedIntoAZipBesideIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "c5arhat-" + Guid.NewGuid().ToString("N"), "公告");
+            Directory.CreateDirectory(dir);
+            try
+            {
+                // the zip is created before the export service is asked for the file (the stand-in has none)
+                InformationFactory.CreateInformation(new GetSysInformation { msgType = "arhat", content = dir + "/周报.xlsx" }, new Dictionary<string, NorrarelInformation>());
+                Assert.True(File.Exists(dir + "/周报.zip"));
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(dir), true);
             }
         }
 
