@@ -58,7 +58,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 builder.Append("<td>签单收发站名称</td>" + otherTdStyle + "</td>");
                 builder.Append("<td>寄件客户电话</td>" + otherTdStyle + "</td>");
                 builder.Append("<td>收件客户电话</td>" + otherTdStyle + "</td>");
-                builder.Append("<td>运输方式</td>" + otherTdStyle + "</td>");
+                builder.Append("<td>代收货款</td>" + otherTdStyle + "</td>");
                 builder.Append("</tr><tr>");
                 builder.Append("<td>是否禁空运</td>" + otherTdStyle + "</td>");
                 builder.Append("<td>时限要求</td>" + otherTdStyle + "</td>");
@@ -113,7 +113,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 }
                 builder.Append("<td>寄件客户电话</td>" + otherTdStyle + EncodeDigestValue(senderPhone) + "</td>");
                 builder.Append("<td>收件客户电话</td>" + otherTdStyle + EncodeDigestValue(receiverPhone) + "</td>");
-                builder.Append("<td>运输方式</td>" + otherTdStyle + EncodeDigestValue(expWaybillDigestDisplayInfo.DsAmt) + "</td>");
+                builder.Append("<td>代收货款</td>" + otherTdStyle + EncodeDigestValue(expWaybillDigestDisplayInfo.DsAmt) + "</td>");
                 builder.Append("</tr><tr>");
                 builder.Append("<td>是否禁空运</td>" + otherTdStyle + isAir + "</td>");
                 builder.Append("<td>时限要求</td>" + otherTdStyle + EncodeDigestValue(expWaybillDigestDisplayInfo.LimitTime) + "</td>");

@@ -179,6 +179,13 @@ namespace C5Client.Tests.ProblemPieces
                 }
             }
 
+            /// <summary>The waybill's base-info page as WaybillNoBiz builds it (its digest table), as a browser shows the text.</summary>
+            public string BaseInfoPage(string waybillNo)
+            {
+                var biz = new WaybillNoBiz();
+                return System.Net.WebUtility.HtmlDecode(biz.GetWaybillBaseInfo(biz.NewWaybillBaseInfo(waybillNo, false), false));
+            }
+
             /// <summary>Subscribes the waybill's track, then cancels the subscription twice.</summary>
             public string[] SubscribeAndCancel(string waybillNo)
             {

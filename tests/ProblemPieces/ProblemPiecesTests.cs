@@ -116,6 +116,16 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void TheBaseInfoPagesDigest_ShowsTheCollectionAmountUnderItsLabel()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                // the fourth row's last cell holds DsAmt (0 for this waybill)
+                Assert.Matches("<td>代收货款</td><td[^>]*>0</td></tr><tr><td>是否禁空运</td>", client.Inside.BaseInfoPage(Waybill));
+            }
+        }
+
+        [Fact]
         public void SubscribingAWaybillsTrack_CanBeCancelledOnce()
         {
             using (var client = new ProblemPiecesClient())
