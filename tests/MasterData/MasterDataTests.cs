@@ -202,6 +202,15 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
+        public void AChangeOfAKnownCustomer_IsSaved()
+        {
+            using (var client = new MdmClient())
+            {
+                Assert.Equal("杭州丝绸集团", client.Inside.SaveCustomerChange());
+            }
+        }
+
+        [Fact]
         public void ACustomerIsFoundByPhone()
         {
             using (var client = new MdmClient())

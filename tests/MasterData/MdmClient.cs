@@ -159,6 +159,21 @@ namespace C5Client.Tests.MasterData
                 }
             }
 
+            /// <summary>After the customer download, saves a change of the customer KH001 through the customer service (its
+            /// company, and its contact's mobile); gives what the local database keeps of the customer.</summary>
+            public string SaveCustomerChange()
+            {
+                Download();
+                CustomerService.CustomerDao.SaveCusInfo(new C5.Mdm.Service.Contract.CustomerInfo
+                {
+                    SettleCustomerCode = "KH001",
+                    CustomerCompany = "杭州丝绸集团",
+                    CustomerContacts = new System.Collections.Generic.List<C5.Mdm.Service.Contract.CustomerContactInfo>
+                        { new C5.Mdm.Service.Contract.CustomerContactInfo { Name = "陈经理", Phone = "057188880001", Mobilephone = "13900000009" } }
+                });
+                return (string)Query("select CUSTOMERCOMPANY from TB_MDM_CUSTOMER_INFO where CODE='KH001'").Rows[0][0];
+            }
+
             /// <summary>The sender found by phone, as the customer auto-complete finds it.</summary>
             public string[] SenderByPhone(string phone)
             {

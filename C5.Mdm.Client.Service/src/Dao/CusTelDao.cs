@@ -148,7 +148,7 @@ namespace C5.Mdm.Client.Service.Dao
                 sqlBuilder.Append(" where FID=@fid");
                 #endregion
 
-                conn.Execute(sqlBuilder.ToString(), list, Trans);
+                conn.Execute(sqlBuilder.ToString(), list.ChangeDynamicParameters(), Trans);
 
                 Trans.Commit();
             }
