@@ -58,6 +58,11 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                 {
                     airDesc = "▽";
                 }
+                if (!string.IsNullOrEmpty(tempExpWaybillDigestDisplayInfo.DeliveryEmpName))
+                {
+                    deliveryEmpName = tempExpWaybillDigestDisplayInfo.DeliveryEmpName;
+                    deliveryEmpCode = tempExpWaybillDigestDisplayInfo.DeliveryEmpCode;
+                }
                 sb.Append("<tr style=\"FONT-WEIGHT:bold;font-size:14px;font-family:微软雅黑;color:#000000;background-color:#EEB422;\"><td width=\"5%\">寄</td>");
                 if (!string.IsNullOrEmpty(tempExpWaybillDigestDisplayInfo.SenderCustomerCode))
                     sb.Append(GetTdStyle(12d) + WebUtility.HtmlEncode(tempExpWaybillDigestDisplayInfo.SenderCustomerCode) + "-" + WebUtility.HtmlEncode(tempExpWaybillDigestDisplayInfo.SenderName) + "</font></td></tr>");

@@ -186,6 +186,16 @@ namespace C5Client.Tests.ProblemPieces
                 return System.Net.WebUtility.HtmlDecode(biz.GetWaybillBaseInfo(biz.NewWaybillBaseInfo(waybillNo, false), false));
             }
 
+            /// <summary>The simple digest's delivery person (name, code) handed to the simple trace, as the full pair is joined; then that trace's text.</summary>
+            public string[] SimpleDigestAndTrace(string waybillNo)
+            {
+                var biz = new WaybillNoBiz();
+                JgWaybillAllInfo info = biz.NewWaybillBaseInfo(waybillNo, false);
+                string name, code;
+                biz.SimpleExpWaybillDigestDisplay(info, waybillNo, out name, out code);
+                return new[] { name, code, System.Net.WebUtility.HtmlDecode(biz.SimpleWaybillTraceQuery(info, waybillNo, name, code)) };
+            }
+
             /// <summary>Subscribes the waybill's track, then cancels the subscription twice.</summary>
             public string[] SubscribeAndCancel(string waybillNo)
             {

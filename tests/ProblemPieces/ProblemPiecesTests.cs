@@ -126,6 +126,18 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void TheSimpleDigest_GivesTheDeliveryPerson_AndTheSimpleTraceNamesThem()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string[] result = client.Inside.SimpleDigestAndTrace(Waybill);
+
+                Assert.Equal(new[] { "网点操作员", "1001" }, result.Take(2));
+                Assert.Contains("快递员“网点操作员”", result[2]);
+            }
+        }
+
+        [Fact]
         public void SubscribingAWaybillsTrack_CanBeCancelledOnce()
         {
             using (var client = new ProblemPiecesClient())
