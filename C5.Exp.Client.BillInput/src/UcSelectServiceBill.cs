@@ -405,7 +405,7 @@ namespace C5.Exp.Client.BillInput
                 this.atxtSelectTakeUserCode.TriggersEnabled = false;
                 DataRowView rowDatail = obj as DataRowView;
                 this.atxtSelectTakeUserCode.Text = rowDatail["code"].ToString();
-                this.atxtSelectTakeUserCode.Tag = rowDatail["name"].ToString();
+                this.atxtSelectTakeUserCode.Tag = rowDatail["code"].ToString();
                 this.atxtSelectSendUserName.Focus();
                 this.atxtSelectSendUserName.SelectAll();
                 this.atxtSelectTakeUserCode.TriggersEnabled = true;

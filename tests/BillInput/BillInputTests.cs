@@ -413,6 +413,27 @@ namespace C5Client.Tests.BillInput
         }
 
         [Fact]
+        public void PickupsAreQueriedByTheSalespersonPickedFromTheList()
+        {
+            using (var client = new BillClient())
+                client.Run(() =>
+                {
+                    var query = Tab<UcSelectServiceBill>(OpenForm(), "xtraTabPage2", "ucSelectServiceBill1");
+                    Fire(query, "atxtSelectTakeUserCode_ItemSelected", Ui(() => new DataView(UserDataService.FindUser()) { RowFilter = "code='1001'" }[0]));
+                    Ui(() =>
+                    {
+                        Field<DateEdit>(query, "detBeginTime").EditValue = new DateTime(2024, 3, 1);
+                        Field<DateEdit>(query, "detEndTime").EditValue = new DateTime(2024, 3, 1, 23, 59, 0);
+                    });
+                    Fire(query, "btnSelectBill_Click");
+                    // the pickups not yet entered of 1001 at ST0001 on that day: 1000000100
+                    var grid = Field<GridView>(query, "gridView1");
+                    WaitFor(() => Ui(() => grid.RowCount) == 1, 10);
+                    Assert.Equal("1000000100", Ui(() => ((WaybillInputInfo)grid.GetRow(0)).WaybillNo));
+                });
+        }
+
+        [Fact]
         public void AnEnteredBillChosenOnTheQueryTabIsChangedAndSaved()
         {
             using (var client = new BillClient())
