@@ -554,8 +554,8 @@ namespace C5.Exp.Client.BillInput
                     return false;
                 }
             }
-            // A positive payment amount is allowed only together with pre-sale.
-            if (!IsYes(ebc_ispre) && toPayAmt > 0)
+            // A positive payment amount is allowed only together with pre-sale or arrival-pay.
+            if (!IsYes(ebc_ispre) && !IsYes(ebc_isarrivalpay) && toPayAmt > 0)
             {
                 AddListBoxItem(GetRowString(i) + MessageData.MustByOrg);
                 return false;
