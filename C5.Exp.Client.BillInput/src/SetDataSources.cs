@@ -19,9 +19,9 @@ namespace C5.Exp.Client.BillInput
         SetForeignDataSources = 2,
 
          /// <summary>
-        /// 海外录单数据
+        /// 快运录单数据
         /// </summary>
-        [EnumDescription("海外录单数据")]
-        FastExpressDataSources = 2
+        [EnumDescription("快运录单数据")]
+        FastExpressDataSources = 3
     }
 }
