@@ -214,17 +214,19 @@ namespace C5.Exp.Client.BillInput
                 case BarCodeType.NoType:
                     return true;
                 case BarCodeType.DBill:
-                    // For numbers starting with "90", this block only sets notices. The result
-                    // still depends only on CheckDBillCode and CheckDesOrgPower below.
+                    // Numbers starting with "90" must have collection ticked and neither to-pay
+                    // box ticked; then CheckDBillCode and CheckDesOrgPower below decide.
                     if (txtWaybillNo.Text.StartsWith("90"))
                     {
                         if (!chkCollection.Checked)
                         {
                             SetMessage(MessageData.Electronic_Bill_Must);
+                            return false;
                         }
                         if (chkToPay.Checked || chkCivilToPay.Checked)
                         {
                             SetMessage(MessageData.Electronic_Bill_Only);
+                            return false;
                         }
                     }
                     if (!CheckDBillCode())
