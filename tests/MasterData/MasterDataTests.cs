@@ -206,7 +206,10 @@ namespace C5Client.Tests.MasterData
         {
             using (var client = new MdmClient())
             {
-                Assert.Equal("杭州丝绸集团", client.Inside.SaveCustomerChange());
+                string[] kept = client.Inside.SaveCustomerChange();
+                Assert.Equal("杭州丝绸集团", kept[0]);
+                // the recipient takes the e-mail given and keeps what was not given
+                Assert.Equal("南京分部 320000 13700000001 nj@example.com", kept[1]);
             }
         }
 

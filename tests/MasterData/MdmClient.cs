@@ -160,8 +160,9 @@ namespace C5Client.Tests.MasterData
             }
 
             /// <summary>After the customer download, saves a change of the customer KH001 through the customer service (its
-            /// company, and its contact's mobile); gives what the local database keeps of the customer.</summary>
-            public string SaveCustomerChange()
+            /// company, its contact's mobile, its recipient R001's e-mail); gives what the local database keeps of the customer
+            /// and of the recipient.</summary>
+            public string[] SaveCustomerChange()
             {
                 Download();
                 CustomerService.CustomerDao.SaveCusInfo(new C5.Mdm.Service.Contract.CustomerInfo
@@ -169,9 +170,15 @@ namespace C5Client.Tests.MasterData
                     SettleCustomerCode = "KH001",
                     CustomerCompany = "杭州丝绸集团",
                     CustomerContacts = new System.Collections.Generic.List<C5.Mdm.Service.Contract.CustomerContactInfo>
-                        { new C5.Mdm.Service.Contract.CustomerContactInfo { Name = "陈经理", Phone = "057188880001", Mobilephone = "13900000009" } }
+                        { new C5.Mdm.Service.Contract.CustomerContactInfo { Name = "陈经理", Phone = "057188880001", Mobilephone = "13900000009" } },
+                    RecipientInfos = new System.Collections.Generic.List<C5.Mdm.Service.Contract.RecipientInfo>
+                        { new C5.Mdm.Service.Contract.RecipientInfo { Name = "南京分部", CityId = "320100", CountId = "320102", Address = "南京市玄武区中山路8号", Phone = "02566660001", Email = "nj@example.com" } }
                 });
-                return (string)Query("select CUSTOMERCOMPANY from TB_MDM_CUSTOMER_INFO where CODE='KH001'").Rows[0][0];
+                return new[]
+                {
+                    (string)Query("select CUSTOMERCOMPANY from TB_MDM_CUSTOMER_INFO where CODE='KH001'").Rows[0][0],
+                    string.Join(" ", Query("select name, prov_id, mobilephone, email from t_cus_recipient where recipient_id='R001'").Rows[0].ItemArray)
+                };
             }
 
             /// <summary>The sender found by phone, as the customer auto-complete finds it.</summary>

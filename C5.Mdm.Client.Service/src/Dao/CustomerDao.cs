@@ -497,7 +497,7 @@ namespace C5.Mdm.Client.Service.Dao
                 var tableRec = recipientDao.FindRecipient(recipient);
                 if (tableRec != null && tableRec.Rows.Count > 0)
                 {
-                    var id = tableRec.Rows[0]["ID"].ToString();
+                    var id = tableRec.Rows[0]["recipient_id"].ToString();
                     recipient.Id = id;
                     recipientDao.UpdateCusRecipient(recipient);
                 }

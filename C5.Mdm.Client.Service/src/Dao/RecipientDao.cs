@@ -174,78 +174,78 @@ namespace C5.Mdm.Client.Service.Dao
             string sql = "update t_cus_recipient  set recipient_id=@Id ";
 
             para.Add(new ParameterInfo("Id", recipientInfo.Id));
-            if (string.IsNullOrEmpty(recipientInfo.CustomerId))
+            if (!string.IsNullOrEmpty(recipientInfo.CustomerId))
             {
                 sql += " ,cus_id=@CustomerId";
                 para.Add(new ParameterInfo("CustomerId", recipientInfo.CustomerId));
 
             }
-            if (string.IsNullOrEmpty(recipientInfo.Name))
+            if (!string.IsNullOrEmpty(recipientInfo.Name))
             {
                 sql += " ,name =@Name ";
                 para.Add(new ParameterInfo("Name", recipientInfo.Name));
             }
-            if (string.IsNullOrEmpty(recipientInfo.ProvId))
+            if (!string.IsNullOrEmpty(recipientInfo.ProvId))
             {
                 sql += " ,prov_id=@ProvId ";
                 para.Add(new ParameterInfo("ProvId", recipientInfo.ProvId));
             }
-            if (string.IsNullOrEmpty(recipientInfo.CityId))
+            if (!string.IsNullOrEmpty(recipientInfo.CityId))
             {
                 sql += " ,city_id=@CityId ";
                 para.Add(new ParameterInfo("CityId", recipientInfo.CityId));
             }
-            if (string.IsNullOrEmpty(recipientInfo.CountId))
+            if (!string.IsNullOrEmpty(recipientInfo.CountId))
             {
                 sql += ",count_id=@CountId ";
                 para.Add(new ParameterInfo("CountId", recipientInfo.CountId));
             }
-            if (string.IsNullOrEmpty(recipientInfo.Address))
+            if (!string.IsNullOrEmpty(recipientInfo.Address))
             {
                 sql += ", address=@Address ";
                 para.Add(new ParameterInfo("Address", recipientInfo.Address));
             }
-            if (string.IsNullOrEmpty(recipientInfo.PostalCode))
+            if (!string.IsNullOrEmpty(recipientInfo.PostalCode))
             {
                 sql += ",postal_code=@PostalCode ";
                 para.Add(new ParameterInfo("PostalCode", recipientInfo.PostalCode));
             }
-            if (string.IsNullOrEmpty(recipientInfo.Mobilephone))
+            if (!string.IsNullOrEmpty(recipientInfo.Mobilephone))
             {
                 sql += " , mobilephone=@Mobilephone ";
                 para.Add(new ParameterInfo("Mobilephone", recipientInfo.Mobilephone));
             }
-            if (string.IsNullOrEmpty(recipientInfo.Phone))
+            if (!string.IsNullOrEmpty(recipientInfo.Phone))
             {
                 sql += " ,phone=@Phone ";
                 para.Add(new ParameterInfo("Phone", recipientInfo.Phone));
             }
-            if (string.IsNullOrEmpty(recipientInfo.QqNo))
+            if (!string.IsNullOrEmpty(recipientInfo.QqNo))
             {
                 sql += " ,qq_no =@QqNo ";
                 para.Add(new ParameterInfo("QqNo", recipientInfo.QqNo));
             }
-            if (string.IsNullOrEmpty(recipientInfo.MsnNo))
+            if (!string.IsNullOrEmpty(recipientInfo.MsnNo))
             {
                 sql += " ,msn_no =@MsnNo ";
                 para.Add(new ParameterInfo("MsnNo", recipientInfo.MsnNo));
             }
-            if (string.IsNullOrEmpty(recipientInfo.WangwangNo))
+            if (!string.IsNullOrEmpty(recipientInfo.WangwangNo))
             {
                 sql += " , wangwang_no=@WangwangNo ";
                 para.Add(new ParameterInfo("WangwangNo", recipientInfo.WangwangNo));
             }
-            if (string.IsNullOrEmpty(recipientInfo.Email))
+            if (!string.IsNullOrEmpty(recipientInfo.Email))
             {
                 sql += " ,email =@Email ";
                 para.Add(new ParameterInfo("Email", recipientInfo.Email));
             }
-            if (string.IsNullOrEmpty(recipientInfo.CustomerCompany))
+            if (!string.IsNullOrEmpty(recipientInfo.CustomerCompany))
             {
                 sql += " ,cus_company =@CustomerCompany ";
                 para.Add(new ParameterInfo("CustomerCompany", recipientInfo.CustomerCompany));
             }
-            if (string.IsNullOrEmpty(recipientInfo.DeliveryOrgCode))
+            if (!string.IsNullOrEmpty(recipientInfo.DeliveryOrgCode))
             {
                 sql += " ,deliver_org_code =@DeliveryOrgCode ";
                 para.Add(new ParameterInfo("DeliveryOrgCode", recipientInfo.DeliveryOrgCode));
@@ -260,7 +260,7 @@ namespace C5.Mdm.Client.Service.Dao
             {
                 DynamicParameters para2 = GetParameters(recipientInfo);
 
-                con.Execute(sql, para, tran);
+                con.Execute(sql, para2, tran);
 
                 tran.Commit();
             }
