@@ -202,6 +202,30 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
+        public void StationPicker_OpenedForAStationType_ListsOnlyStationsOfThatType()
+        {
+            using (var client = new BillInput.BillClient())
+            {
+                client.Run(() =>
+                {
+                    var box = Ui(() => new TextEdit());
+                    // "1": the sub-branches (分公司), ST0011 and ST0012 in the stand-in's stations
+                    Click(() => UcDownStationInnerList.ShowStation(box, "1"));
+                    Form picker = null;
+                    WaitFor(() => (picker = Ui(() => Application.OpenForms.OfType<UcDownStationInnerList>().FirstOrDefault())) != null, 10);
+                    string[] listed = Ui(() =>
+                    {
+                        var view = Field<GridView>(picker, "gridView1");
+                        var codes = Enumerable.Range(0, view.RowCount).Select(r => (string)((System.Data.DataRowView)view.GetRow(r))["PARENT_CODE"]).ToArray();
+                        picker.Close();
+                        return codes;
+                    });
+                    Assert.Equal(new[] { "ST0011", "ST0012" }, listed);
+                });
+            }
+        }
+
+        [Fact]
         public void AChangeOfAKnownCustomer_IsSaved()
         {
             using (var client = new MdmClient())

@@ -68,9 +68,9 @@ namespace C5.Mdm.Client.Service.Controls
                    this.cbbStationType);
             if (!string.IsNullOrEmpty(this.StationType))
             {
-                DataRow[] dr = (this.cbbStationType.Properties.DataSource as DataTable).Select("PARAM_VALUE='"
+                DataRow[] dr = (this.cbbStationType.Properties.DataSource as DataTable).Select("StationType_Code='"
                                                                                                 + EscapeFilterValue(this.StationType) + "'");
-                this.cbbStationType.EditValue = dr[0]["PARAM_VALUE"];
+                this.cbbStationType.EditValue = dr[0]["StationType_Code"];
                 this.cbbStationType.Enabled = false;
                 btnSelect_Click(null, null);
                 if (this.listSelectStation != null)
@@ -144,6 +144,10 @@ namespace C5.Mdm.Client.Service.Controls
                 //显示始发站
                 string likeValue = EscapeLikeValue(keyValue);
                 string filter = "ORG_NATURE_TYPE in ('22','99','33','86','85') and ( PARENT_CODE like '%" + likeValue + "%' or ORG_NODE_ALL_NAME like '%" + likeValue + "%' or EXPRESS_BRANCH_CODE like '%" + likeValue + "%' or SIMPLIFY_NAME like '%" + likeValue + "%' )";
+                if (stationType != null)
+                {
+                    filter += " and stationType = '" + EscapeFilterValue(stationType) + "'";
+                }
                 DataView dv = new DataView(dtOrg);
                 dv.RowFilter = filter;
 
