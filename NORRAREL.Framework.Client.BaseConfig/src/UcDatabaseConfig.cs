@@ -149,7 +149,7 @@ namespace NORRAREL.Framework.Client.BaseConfig
                 var ds = new Smart.Data.DbConfig.DataSource
                 {
                     DataSourceName = Resources.StringTable.GetString(570),
-                    DbProvider = Smart.Data.DbUtilities.DbProviderType.SqlServer,
+                    DbProvider = cbbDbType.SelectedIndex == 1 ? Smart.Data.DbUtilities.DbProviderType.MySql : Smart.Data.DbUtilities.DbProviderType.SqlServer,
                     IsConnEncrypt = true,
                     ConnectionString = string.Format(
                         Resources.StringTable.GetString(994),
