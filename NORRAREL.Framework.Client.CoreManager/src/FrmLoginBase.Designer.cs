@@ -51,21 +51,10 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         /// <summary>
         /// The parameterless constructor chains to the main-window overload with null, so a fresh
-        /// FrmMain is created there; this body then runs after InitializeComponent, the browser and
-        /// the QR subscription are set up.
+        /// FrmMain is created there, and the task manager is set up there as well.
         /// </summary>
         public FrmLoginBase() : this(null)
         {
-            this.isMainClose = false;
-            this.taskManager = new InitTaskManager();
-            this.tasks = new List<InitTaskBase>();
-            // Both handlers are raised from the task thread, so each one marshals its work through
-            // UIInvoke before touching controls.
-            this.taskManager.Complete += new Action(TaskManager_Complete);
-            this.taskManager.Message += new Action<string, bool>(TaskManager_Message);
-            // Registers this instance as the login form the main window goes back to; a second
-            // login form would replace it.
-            FrmMainParent.GetFormLogin = this;
         }
 
         /// <summary>

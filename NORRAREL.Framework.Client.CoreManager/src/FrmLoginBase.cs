@@ -39,8 +39,7 @@ namespace NORRAREL.Framework.Client.CoreManager
         public List<InitTaskBase> tasks;
 
         /// <summary>
-        /// Created only by the parameterless constructor; when the main-window overload is used
-        /// directly, this stays null.
+        /// Created by the main-window constructor, which the parameterless one chains to.
         /// </summary>
         private InitTaskManager taskManager;
 
@@ -122,6 +121,16 @@ namespace NORRAREL.Framework.Client.CoreManager
                 this.frmMainBase.FrmLoginBase = this;
                 this.Closing += new CancelEventHandler(FrmLoginBase_Closing);
             }
+            this.isMainClose = false;
+            this.taskManager = new InitTaskManager();
+            this.tasks = new List<InitTaskBase>();
+            // Both handlers are raised from the task thread, so each one marshals its work through
+            // UIInvoke before touching controls.
+            this.taskManager.Complete += new Action(TaskManager_Complete);
+            this.taskManager.Message += new Action<string, bool>(TaskManager_Message);
+            // Registers this instance as the login form the main window goes back to; a second
+            // login form would replace it.
+            FrmMainParent.GetFormLogin = this;
         }
 
         /// <summary>

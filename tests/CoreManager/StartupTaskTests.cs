@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using Xunit;
 
@@ -6,7 +9,8 @@ namespace C5Client.Tests.CoreManager
 {
     /// <summary>
     /// The start-up task run of the login forms: InitTaskManager runs the tasks in order, hands on their
-    /// progress, and a stopping task ends the run before the next task and without Complete.
+    /// progress, and a stopping task ends the run before the next task and without Complete. A login form made
+    /// with its main window runs its tasks as the default one does.
     /// </summary>
     public class StartupTaskTests
     {
@@ -31,6 +35,57 @@ namespace C5Client.Tests.CoreManager
                 else
                     OnMessage(name + " done");
             }
+        }
+
+        /// <summary>Ends the run at once, with no message to show.</summary>
+        private class SilentStopTask : InitTaskBase
+        {
+            public bool Ran;
+
+            public override void Do()
+            {
+                Ran = true;
+                OnStop(null);
+            }
+        }
+
+        /// <summary>A login form made through the constructor that takes its main window.</summary>
+        private class MainWindowLogin : FrmLoginBase
+        {
+            private readonly InitTaskBase task;
+
+            public MainWindowLogin(FrmMainBase main, InitTaskBase task) : base(main)
+            {
+                this.task = task;
+            }
+
+            protected override void InitTask()
+            {
+                tasks = new List<InitTaskBase> { task };
+            }
+        }
+
+        [Fact]
+        public void ALoginFormMadeWithItsMainWindowRunsItsTasks()
+        {
+            var task = new SilentStopTask();
+            using (var main = new FrmMain())
+            using (var login = new MainWindowLogin(main, task))
+            {
+                Field<Control>(login, "txtUserName").Text = "20001001";
+                Field<Control>(login, "txtPassword").Text = "13800001001";
+                Field<Control>(login, "txtVerificationCode").Text = "260101";
+
+                typeof(FrmLoginBase).GetMethod("btnLogin_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { null, null });
+
+                Field<Thread>(login, "_thread").Join(10000);
+                Assert.True(task.Ran);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)typeof(FrmLoginBase).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]
