@@ -7,8 +7,9 @@ namespace NORRAREL.Framework.Client.CoreManager
         {
             get
             {
-                return @"DROP TABLE IF EXISTS OneKeyBillSending;
-                                            CREATE TABLE OneKeyBillSending
+                // Version 0.0.0.11 already made this table with the same columns, so it is made
+                // only where it is missing and the records kept in it stay.
+                return @"CREATE TABLE IF NOT EXISTS OneKeyBillSending
                                             (Id VARCHAR PRIMARY KEY NOT NULL ,
                                             UploadStatus INTEGER,
                                             UploadResult TEXT,

@@ -54,6 +54,17 @@ namespace C5Client.Tests.CoreManager
             // A second start finds both databases current and leaves the versions as they are.
             new InitDbScriptTask().Do();
             Assert.True(new SystemOP_PatchScriptRunner().IsLastestDbVersion);
+
+            // A client still at 0.0.0.11 keeps the records it has not uploaded yet when it moves on to the newest
+            // script (0.0.0.13's columns are there already here, so that script stops at its first statement).
+            using (SqlSugarClient client = Db(DbNames.SubSystemOP))
+            {
+                client.Ado.ExecuteCommand("insert into OneKeyBillSending (Id, IsDD, WaybillNo) values ('1', 0, '9800000000001')");
+                client.Ado.ExecuteCommand("update DbVersionInfo set VersionNo = '0.0.0.11'");
+            }
+            new InitDbScriptTask().Do();
+            using (SqlSugarClient client = Db(DbNames.SubSystemOP))
+                Assert.Equal(new[] { "9800000000001" }, client.Ado.SqlQuery<string>("select WaybillNo from OneKeyBillSending", new { }));
         }
     }
 }
