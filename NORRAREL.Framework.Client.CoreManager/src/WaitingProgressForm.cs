@@ -421,7 +421,17 @@ namespace NORRAREL.Framework.Client.CoreManager
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ThreadWork()
         {
-            _result = _onStartMethod(_args);
+            try
+            {
+                _result = _onStartMethod(_args);
+            }
+            catch (Exception ex)
+            {
+                // A failed work method still closes the dialog: Result holds the exception and
+                // ShowDialog returns Abort.
+                _result = ex;
+                this.btnCancel.Tag = DialogResult.Abort;
+            }
             CrossThreadHelper.SetDialogResult(DialogResult.OK, this);
         }
     }
