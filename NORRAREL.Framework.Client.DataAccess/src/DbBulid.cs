@@ -172,14 +172,10 @@ namespace NORRAREL.Framework.Client.DataAccess
                 stringOrder = " order by " + stringOrder;
             }
             string sql = "select * from ( select row_number() over(" + stringOrder + ") as rowNumber, * "
-                         + "from (" + sourceSql + ") as t1) as t2 " + " and ( " + " (select CONVERT("
-                         + keyType + ", (select Count(*) from (select row_number() over(" + stringOrder
-                         + ") as rowNumber, " + key + " from (" + sourceSql + ") as t1) as t2 where ( t2.rowNumber <= "
+                         + "from (" + sourceSql + ") as t1) as t2 where ( t2.rowNumber <= "
                          + (pageIndex * pageSize) + " "
                          + ")  and ( t2.rowNumber >= " + ((pageIndex * pageSize) - pageSize + 1) + " "
-                         + "))" + ")*(((Select Count(*) from (" + sourceSql + ") as t2)" + "-("
-                         + ((pageIndex * pageSize) - pageSize)
-                         + "))/(Select Count(*) from (" + sourceSql + ") as t2))) <>  0  ) order by rowNumber;";
+                         + ") order by rowNumber;";
 
             return sql;
         }
