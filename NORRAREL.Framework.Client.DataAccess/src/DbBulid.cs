@@ -103,9 +103,9 @@ namespace NORRAREL.Framework.Client.DataAccess
                 {
                     tableName = tableName + " where " + stringWhere;
                 }
-                return string.Format("SELECT {0} FROM {1} LIMIT {3},{4}", selectFiels,
+                return string.Format("SELECT {0} FROM {1}{2} LIMIT {3},{4}", selectFiels,
                         tableName,
-                        stringOrder,
+                        string.IsNullOrEmpty(stringOrder) ? "" : " order by " + stringOrder,
                         (pageIndex - 1) * pageSize,
                         pageSize);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.ServiceModel;
 using NORRAREL.Framework.Client.DataAccess;
 using Xunit;
@@ -57,6 +58,32 @@ namespace C5Client.Tests.DataAccess
 
                     // the service's own error comes back as a fault, not as an answer
                     Assert.ThrowsAny<FaultException>(() => service.ExecuteScalar("select nothing from " + db.Table + "_missing", null, CommandType.Text, 0));
+                }
+                finally
+                {
+                    factory.Abort();
+                }
+            }
+        }
+
+        [Fact]
+        public void APageQueryKeepsTheOrderAskedFor()
+        {
+            int port = Net.NetServerFixture.FreePort();
+            using (var db = new DataAccessDomain())
+            {
+                foreach (int id in new[] { 1, 2, 3 })
+                    db.Inside.Execute("insert into " + db.Table + " (id, name) values (:id, :name)", "id", id, "name", "n" + id);
+                db.Inside.StartServer(Net.NetServerFixture.FreePort(), port);
+                var factory = new ChannelFactory<IDataAccessService>(new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue },
+                    "http://127.0.0.1:" + port + "/DataAccessService");
+                try
+                {
+                    var criterion = new PageCriterion { TableName = db.Table, SelectFiels = "id, name", StringOrder = "id desc", PageIndex = 1, PageSize = 2 };
+                    PageData page = factory.CreateChannel().ExecutePageQuery(criterion, null, CommandType.Text, 0);
+
+                    Assert.Equal(3, page.Total);
+                    Assert.Equal(new[] { "n3", "n2" }, page.DataBody.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["name"]));
                 }
                 finally
                 {
