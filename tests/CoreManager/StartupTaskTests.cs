@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using NORRAREL.Framework.Client.CoreManager;
 using Xunit;
+using static C5Client.Tests.Vouchers.Screens;
 
 namespace C5Client.Tests.CoreManager
 {
@@ -81,11 +82,6 @@ namespace C5Client.Tests.CoreManager
                 Field<Thread>(login, "_thread").Join(10000);
                 Assert.True(task.Ran);
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)typeof(FrmLoginBase).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]
