@@ -199,7 +199,8 @@ namespace C5.Exp.Client.BillInput
                 }
                 if (res != null && res.SyncRecords != null && res.SyncRecords.Count > 0)
                 {
-                    totalRecords = res.SyncRecords.Count;
+                    // the reply gives no total: the rows of the pages before and of this one, and one more while the page is full
+                    totalRecords = (pageIndex - 1) * pageSize + res.SyncRecords.Count + (res.SyncRecords.Count == pageSize ? 1 : 0);
                     return res.SyncRecords;
                 }
 

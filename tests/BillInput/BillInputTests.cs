@@ -400,6 +400,10 @@ namespace C5Client.Tests.BillInput
                     Assert.Equal("确定删除运单编码为:【1000000001】的记录吗?", Answer(DialogResult.Yes, 10));
                     Assert.Equal("删除成功！", Answer(DialogResult.OK, 10));
                     Assert.Equal(14, Ui(() => grid.RowCount));
+                    // the next page: the last 5 of the 20 bills left
+                    Assert.True(Ui(() => Field<Control>(query, "pagerControl1.lklNext").Enabled));
+                    Fire(Field<Control>(query, "pagerControl1"), "sbtnNextPage_Click");
+                    WaitFor(() => Ui(() => grid.RowCount) == 5);
                     // a pickup not yet entered: the stand-in keeps no such waybill and refuses
                     Ui(() => Field<RadioGroup>(query, "rgInputType").SelectedIndex = 0);
                     Fire(query, "btnSelectBill_Click");
