@@ -346,9 +346,14 @@ namespace NORRAREL.Framework.Client.IM
                 {
                     GetIMHistory(friendID, SecurityHelper.ConvertDateTimeToInt(DateTime.Now), pageSize, 1);
                 }
-                else
+                else if (pagelist.ContainsKey(pageIndex - 1))
                 {
                     GetIMHistory(friendID, pagelist[pageIndex - 1].lastTimestamp, pageSize, pageIndex);
+                }
+                //前一页为空（未缓存）或尚未取回：没有可接着取的记录
+                else if (GetPage != null)
+                {
+                    GetPage(null);
                 }
             }
             else
@@ -369,9 +374,14 @@ namespace NORRAREL.Framework.Client.IM
                 {
                     GetGroupIMHistory(groupID, SecurityHelper.ConvertDateTimeToInt(DateTime.Now), pageSize,1);
                 }
-                else
+                else if (pagelist.ContainsKey(pageIndex - 1))
                 {
                     GetGroupIMHistory(groupID, pagelist[pageIndex - 1].lastTimestamp, pageSize, pageIndex);
+                }
+                //前一页为空（未缓存）或尚未取回：没有可接着取的记录
+                else if (GetPage != null)
+                {
+                    GetPage(null);
                 }
             }
             else

@@ -265,6 +265,17 @@ namespace C5Client.Tests.IM
                     .SelectMany(p => p.Content).Where(r => r.Content != null).Select(r => r.isGroupChat).ToArray());
             }
 
+            /// <summary>Clicks 较早 twice in a row in the chat record window, the second click before the first page came.</summary>
+            public void OlderRecordsTwice()
+            {
+                OnUi(() =>
+                {
+                    var older = (Button)Field(OpenForm<ChatRecordForm>(), "btnNext");
+                    older.PerformClick();
+                    older.PerformClick();
+                });
+            }
+
             /// <summary>Creates a team through the create and invite forms, choosing the members from the recent contacts.</summary>
             public void CreateTeam(string name, params string[] memberNames)
             {

@@ -97,6 +97,21 @@ namespace C5Client.Tests.IM
         }
 
         [Fact]
+        public void ADoubleClickOnOlderInTheChatRecordWindowGoesOnWithoutAnError()
+        {
+            var other = new OtherLogin(server.BaseUrl, "20001002");
+            for (int i = 1; i <= 20; i++) other.Send(0, "20001001", "运单W5" + i.ToString("00"));
+            using (ImClient client = SignIn1001())
+            {
+                ImClient.WaitFor(client.Ui.MyName, n => n == "网点操作员");
+                client.Ui.OpenFromSearch("网点查询员", "网点查询员");
+                ImClient.WaitFor(client.Ui.ChatTitle, t => t != null);
+                Assert.Contains("运单W520", client.Ui.RecordText());
+                client.Ui.OlderRecordsTwice();
+            }
+        }
+
+        [Fact]
         public void AMessageWithAPictureAndATextAfterItReachTheOtherLoginAsSent()
         {
             var other = new OtherLogin(server.BaseUrl, "20001002");
