@@ -60,6 +60,7 @@ namespace NORRAREL.Framework.Client.IM {
 								do
 								{
 									indx++;
+									havenext = false;
 									queryCriterion.indexNo = queryCriterion.indexNo + 1;
 									ResultMap ret = LHHttpHelper.SendJsonData(ServiceConfigs.GetServiceElement("ZXJXExportService").ServiceAddress, queryCriterion);
 									if (ret.status == 200)

@@ -224,6 +224,43 @@ namespace C5Client.Tests.IM
         }
 
         [Fact]
+        public void AnAnnouncementsFileIsNotAskedPastAPieceThatFailed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "c5arhat-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            // the export service: piece 1 says more follows, piece 2 fails, any later piece is the last
+            var asked = new List<int>();
+            var export = new HttpListener();
+            export.Prefixes.Add("http://127.0.0.1:" + Net.NetServerFixture.FreePort() + "/");
+            export.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                while (export.IsListening)
+                {
+                    HttpListenerContext call = export.GetContext();
+                    int index = (int)JObject.Parse(new StreamReader(call.Request.InputStream).ReadToEnd())["indexNo"];
+                    asked.Add(index);
+                    JObject piece = new JObject { ["havaNext"] = index == 1, ["data"] = new byte[index == 1 ? 15 * 1024 : 10] };
+                    byte[] answer = Encoding.UTF8.GetBytes((index == 2 ? new JObject { ["status"] = 500 } : new JObject { ["status"] = 200, ["values"] = new JObject { ["data"] = piece } }).ToString());
+                    call.Response.OutputStream.Write(answer, 0, answer.Length);
+                    call.Response.Close();
+                }
+            });
+            NORRAREL.SecurityCenter.Core.ServiceSettings.Instance.SavedSettings["ZXJXExportService"] = new NORRAREL.SecurityCenter.Core.ServiceElement { ServiceName = "ZXJXExportService", ServiceAddress = export.Prefixes.First() };
+            try
+            {
+                InformationFactory.CreateInformation(new GetSysInformation { msgType = "arhat", content = dir + "/周报.xlsx" }, new Dictionary<string, NorrarelInformation>());
+                Assert.Equal(new[] { 1, 2 }, asked);
+            }
+            finally
+            {
+                NORRAREL.SecurityCenter.Core.ServiceSettings.Instance.SavedSettings.Remove("ZXJXExportService");
+                export.Close();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void LoggingOutEndsTheImLogin()
         {
             var other = new OtherLogin(server.BaseUrl, "20001002");
