@@ -187,7 +187,7 @@ namespace C5.Exp.Client.BillInput
                 base.ShowProgress("正在查询，请等待...");
                 var billInputDao = new BillInputDao();
                 var requestInput = GetSelectInputRequest();
-                requestInput.OrgCode = AuthManager.AuthUserInfo.StationId;
+                requestInput.OrgCode = requestInput.OrgCode ?? AuthManager.AuthUserInfo.StationId;
                 requestInput.PageIndex = pageIndex;
                 requestInput.PageNum = pageSize;
                 string errMessage;

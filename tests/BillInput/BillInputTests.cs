@@ -377,7 +377,8 @@ namespace C5Client.Tests.BillInput
             using (var client = new BillClient())
             {
                 client.WriteServerFile("bill_waybills.json", client.ServerFile("bill_waybills.json").TrimEnd().TrimEnd(']') + string.Concat(
-                    Enumerable.Range(1, 20).Select(n => ",{\"WaybillNo\":\"10000002" + n.ToString("00") + "\",\"SourceOrgCode\":\"ST0001\",\"SendTime\":\"2024-03-01 1" + (n % 10) + ":00:00\"}")) + "]");
+                    Enumerable.Range(1, 20).Select(n => ",{\"WaybillNo\":\"10000002" + n.ToString("00") + "\",\"SourceOrgCode\":\"ST0001\",\"SendTime\":\"2024-03-01 1" + (n % 10) + ":00:00\"}"))
+                    + ",{\"WaybillNo\":\"1000000300\",\"SourceOrgCode\":\"ST0011\",\"SendTime\":\"2024-03-01 09:00:00\"}]");
                 client.Run(() =>
                 {
                     var query = Tab<UcSelectServiceBill>(OpenForm(), "xtraTabPage2", "ucSelectServiceBill1");
@@ -411,6 +412,11 @@ namespace C5Client.Tests.BillInput
                     Fire(query, "btnDelete_Click");
                     Answer(DialogResult.Yes, 10);
                     Assert.Equal("删除运单【1000000100】失败：运单不存在", Answer(DialogResult.OK, 10));
+                    // the bills of a station under the user's, picked from the list
+                    Fire(query, "atxtStationCode_ItemSelected", Ui(() => new DataView(OrgDataService.FindDownOrg()) { RowFilter = "code='ST0011'" }[0]));
+                    Ui(() => Field<RadioGroup>(query, "rgInputType").SelectedIndex = 1);
+                    Fire(query, "btnSelectBill_Click");
+                    WaitFor(() => Ui(() => grid.RowCount == 1 && ((WaybillInputInfo)grid.GetRow(0)).WaybillNo == "1000000300"), 10);
                 });
                 Assert.DoesNotContain("\"1000000001\"", client.ServerFile("bill_waybills.json"));
             }
