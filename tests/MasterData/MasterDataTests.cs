@@ -112,13 +112,14 @@ namespace C5Client.Tests.MasterData
                     Func<string, AutoCompleteTextBox> box = name => Field<AutoCompleteTextBox>(form, name);
                     Func<string> send = () => Ui(() => string.Join(" ", box("atxtSendCounty").Text, box("atxtSendCounty").Tag, box("atxtSendCity").Text, box("atxtSendCity").Tag, Field<Control>(form, "atxtSendProv").Text, Field<string>(form, "SendProvinceCode")));
                     Func<string> receive = () => Ui(() => string.Join(" ", box("atxtReceiveCounty").Text, box("atxtReceiveCounty").Tag, box("atxtReceiveCity").Text, box("atxtReceiveCity").Tag, Field<string>(form, "ReceiveProvinceCode")));
-                    Assert.Contains("杭州市", Offered(box("atxtSendCity"), "3301"));
+                    // the city boxes offer the cities only, not the counties whose codes match too
+                    Assert.Equal(new[] { "杭州市" }, Offered(box("atxtSendCity"), "3301"));
                     Ui(() => box("atxtSendCity").SelectCurrentItem());
                     Assert.Equal("  杭州市 330100 浙江省 330000", send());
                     Assert.Equal(new[] { "西湖区 杭州市" }, Offered(box("atxtSendCounty"), "330106"));
                     Ui(() => box("atxtSendCounty").SelectCurrentItem());
                     Assert.Equal("西湖区 330106 杭州市 330100 浙江省 330000", send());
-                    Assert.Contains("南京市", Offered(box("atxtReceiveCity"), "3201"));
+                    Assert.Equal(new[] { "南京市" }, Offered(box("atxtReceiveCity"), "3201"));
                     Ui(() => box("atxtReceiveCity").SelectCurrentItem());
                     Assert.Equal("  南京市 320100 320000", receive());
                     Assert.Equal(new[] { "玄武区 南京市" }, Offered(box("atxtReceiveCounty"), "0102"));

@@ -49,6 +49,7 @@ namespace C5.Mdm.Client.Service.Dao
                     dt = JsonConvert.DeserializeObject<DataTable>(GZipUtil.DecompressString(response.Data.result));
                 }
                 AddDefaultColumn(ref dt);
+                if (dt.Rows.Count > 0) dt = new DataView(dt) { RowFilter = "DISTRICT_LEVEL = '3'" }.ToTable();
                 if (response.message == "通讯成功") DataCache.SetData("DistrictDao_FindCity", dt, DateTimeOffset.Now.AddHours(12));
                 return dt;
             }
