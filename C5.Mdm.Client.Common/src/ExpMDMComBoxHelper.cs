@@ -81,7 +81,7 @@ namespace C5.Mdm.Client.Common
             lookUpEdit.Properties.NullText = string.Empty;
             try
             {
-                DataTable dt = DistrictService.FindProvince();
+                DataTable dt = DistrictService.FindProvince()?.Copy();
                 if (dt != null)
                 {
                     if (isAddAll)
@@ -122,15 +122,16 @@ namespace C5.Mdm.Client.Common
 
                 if (dataView.Table != null)
                 {
+                    DataTable dataSource = dataView.ToTable().Copy();
                     if (isAddAll)
                     {
-                        DataRow newRow = dt.NewRow();
+                        DataRow newRow = dataSource.NewRow();
                         newRow["CODE"] = ComboCommonValue.ComboAllKey;
                         newRow["NAME"] = ComboCommonValue.ComboAllValue;
-                        dt.Rows.InsertAt(newRow, 0);
+                        dataSource.Rows.InsertAt(newRow, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = dataView.ToTable().Copy();
+                    lookUpEdit.Properties.DataSource = dataSource;
                     lookUpEdit.Properties.ValueMember = "CODE";
                     lookUpEdit.Properties.DisplayMember = "NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("NAME", "省份"));
@@ -161,15 +162,16 @@ namespace C5.Mdm.Client.Common
 
                 if (dataView.Table != null)
                 {
+                    DataTable dataSource = dataView.ToTable().Copy();
                     if (isAddAll)
                     {
-                        DataRow newRow = dt.NewRow();
+                        DataRow newRow = dataSource.NewRow();
                         newRow["CODE"] = ComboCommonValue.ComboAllKey;
                         newRow["NAME"] = ComboCommonValue.ComboAllValue;
-                        dt.Rows.InsertAt(newRow, 0);
+                        dataSource.Rows.InsertAt(newRow, 0);
                     }
 
-                    lookUpEdit.Properties.DataSource = dataView.ToTable().Copy();
+                    lookUpEdit.Properties.DataSource = dataSource;
                     lookUpEdit.Properties.ValueMember = "CODE";
                     lookUpEdit.Properties.DisplayMember = "NAME";
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo("NAME", "区/县"));

@@ -72,6 +72,21 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
+        public void DistrictDropDownsWithAll_OfferAllAndTheRowsUnderTheChosenOne()
+        {
+            using (var client = new MdmClient())
+            {
+                string[][] lists = client.Inside.DistrictsWithAll("330000", "330100");
+                Assert.Equal(new[] { "全部", "浙江省", "江苏省" }, lists[0]);
+                Assert.Equal(new[] { "全部", "杭州市" }, lists[1]);
+                Assert.Equal(new[] { "全部", "西湖区", "滨江区" }, lists[2]);
+                // the 全部 rows are not left in the master data's provinces and cities
+                Assert.Equal(new[] { "浙江省", "江苏省" }, lists[3]);
+                Assert.DoesNotContain("全部", lists[4]);
+            }
+        }
+
+        [Fact]
         public void WaybillScreen_PayTypesStationBoxesAndStationPicker_OfferTheMasterData()
         {
             using (var client = new BillInput.BillClient())

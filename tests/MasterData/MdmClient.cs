@@ -122,6 +122,18 @@ namespace C5Client.Tests.MasterData
                 return edits.Select(e => ((DataTable)e.Properties.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["NAME"]).ToArray()).ToArray();
             }
 
+            /// <summary>005's province drop-down, city drop-down of the province and county drop-down of the city, each with the
+            /// 全部 row; then the names of the master data's provinces and cities.</summary>
+            public string[][] DistrictsWithAll(string province, string city)
+            {
+                var edits = new[] { new LookUpEdit(), new LookUpEdit(), new LookUpEdit() };
+                C5.Mdm.Client.Common.ExpMdmComBoxHelper.InitProvince(edits[0], true);
+                C5.Mdm.Client.Common.ExpMdmComBoxHelper.InitCity(edits[1], province, true);
+                C5.Mdm.Client.Common.ExpMdmComBoxHelper.InitTown(edits[2], city, true);
+                return edits.Select(e => (DataTable)e.Properties.DataSource).Concat(new[] { DistrictService.FindProvince(), DistrictService.FindCity() })
+                    .Select(t => t.Rows.Cast<DataRow>().Select(r => (string)r["NAME"]).ToArray()).ToArray();
+            }
+
             /// <summary>Types into a station auto-complete box, then takes the first match as Enter does.</summary>
             public string[] TypeIntoStationBox(string text)
             {
