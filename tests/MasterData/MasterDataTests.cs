@@ -254,6 +254,15 @@ namespace C5Client.Tests.MasterData
         }
 
         [Fact]
+        public void AChangeOfAKnownRecipientGivenByItsMobile_IsSaved()
+        {
+            using (var client = new MdmClient())
+            {
+                Assert.Equal("南京分部 320000 13700000001 nj@example.com", client.Inside.SaveCustomerChange(true)[1]);
+            }
+        }
+
+        [Fact]
         public void ACustomerIsFoundByPhone()
         {
             using (var client = new MdmClient())

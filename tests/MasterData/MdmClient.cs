@@ -173,8 +173,8 @@ namespace C5Client.Tests.MasterData
 
             /// <summary>After the customer download, saves a change of the customer KH001 through the customer service (its
             /// company, its contact's mobile, its recipient R001's e-mail); gives what the local database keeps of the customer
-            /// and of the recipient.</summary>
-            public string[] SaveCustomerChange()
+            /// and of the recipient. The recipient is given by its phone, or by its mobile alone.</summary>
+            public string[] SaveCustomerChange(bool byMobile = false)
             {
                 Download();
                 CustomerService.CustomerDao.SaveCusInfo(new C5.Mdm.Service.Contract.CustomerInfo
@@ -184,7 +184,7 @@ namespace C5Client.Tests.MasterData
                     CustomerContacts = new System.Collections.Generic.List<C5.Mdm.Service.Contract.CustomerContactInfo>
                         { new C5.Mdm.Service.Contract.CustomerContactInfo { Name = "陈经理", Phone = "057188880001", Mobilephone = "13900000009" } },
                     RecipientInfos = new System.Collections.Generic.List<C5.Mdm.Service.Contract.RecipientInfo>
-                        { new C5.Mdm.Service.Contract.RecipientInfo { Name = "南京分部", CityId = "320100", CountId = "320102", Address = "南京市玄武区中山路8号", Phone = "02566660001", Email = "nj@example.com" } }
+                        { new C5.Mdm.Service.Contract.RecipientInfo { Name = "南京分部", CityId = "320100", CountId = "320102", Address = "南京市玄武区中山路8号", Phone = byMobile ? null : "02566660001", Mobilephone = byMobile ? "13700000001" : null, Email = "nj@example.com" } }
                 });
                 return new[]
                 {

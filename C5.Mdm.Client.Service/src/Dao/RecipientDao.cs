@@ -97,7 +97,7 @@ namespace C5.Mdm.Client.Service.Dao
                 if (!string.IsNullOrEmpty(recipientInfo.Mobilephone))
                 {
                     para.Add("Phone", recipientInfo.Mobilephone);
-                    DataTable dt = DB.ExecuteDataTable(sql + " and phone=@Phone", para);
+                    DataTable dt = DB.ExecuteDataTable(sql + " and mobilephone=@Phone", para);
                     if (dt != null && dt.Rows.Count > 0)
                         return dt;
                 }
@@ -116,6 +116,7 @@ namespace C5.Mdm.Client.Service.Dao
         public int IsNewRecipient(RecipientInfo recipientInfo)
         {
             string sqlphone = "SELECT Convert(int,cus_id) FROM t_cus_recipient WHERE 1=1 and cus_id =@CustomerId and name =@Name and count_id = @CountId and address=@Address and phone=@Phone";
+            string sqlmobile = "SELECT Convert(int,cus_id) FROM t_cus_recipient WHERE 1=1 and cus_id =@CustomerId and name =@Name and count_id = @CountId and address=@Address and mobilephone=@Phone";
             if (!string.IsNullOrEmpty(recipientInfo.Phone))
             {
                 List<ParameterInfo> para = new List<ParameterInfo>();
@@ -138,7 +139,7 @@ namespace C5.Mdm.Client.Service.Dao
                 para.Add(new ParameterInfo("CountId", recipientInfo.CountId));
                 para.Add(new ParameterInfo("Address", recipientInfo.Address));
                 para.Add(new ParameterInfo("Phone", recipientInfo.Mobilephone));
-                return (int)MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sqlphone, para);
+                return (int)MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sqlmobile, para);
             }
             return 0;
         }
