@@ -125,7 +125,7 @@ namespace C5.Mdm.Client.Service.Dao
                 para.Add(new ParameterInfo("CountId", recipientInfo.CountId));
                 para.Add(new ParameterInfo("Address", recipientInfo.Address));
                 para.Add(new ParameterInfo("Phone", recipientInfo.Phone));
-                int customreid = (int)MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sqlphone, para);
+                int customreid = Convert.ToInt32(MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sqlphone, para));
                 if (customreid > 0)
                 {
                     return customreid;
@@ -139,7 +139,7 @@ namespace C5.Mdm.Client.Service.Dao
                 para.Add(new ParameterInfo("CountId", recipientInfo.CountId));
                 para.Add(new ParameterInfo("Address", recipientInfo.Address));
                 para.Add(new ParameterInfo("Phone", recipientInfo.Mobilephone));
-                return (int)MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sqlmobile, para);
+                return Convert.ToInt32(MdmDaoHelper.GetDataAccessBase.ExecuteScalar(sqlmobile, para));
             }
             return 0;
         }
