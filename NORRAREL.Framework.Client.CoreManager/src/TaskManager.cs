@@ -1,7 +1,8 @@
 /*
  * Runs registered startup tasks one at a time in insertion order and forwards each task's messages
  * through its own Message event. A message with stop set to true, or a Stop call, halts the loop
- * before the next task and suppresses Complete, which is raised only after every task has run.
+ * before the next task and suppresses Complete, which is raised only after every task has run. A
+ * task that throws ends the run too, reported as a stop message with the exception's text.
  */
 using System;
 using System.Collections.Generic;
@@ -89,8 +90,12 @@ namespace NORRAREL.Framework.Client.CoreManager
             catch (Exception ex)
             {
 
-                // Any exception from a task is logged and ends the run without raising Complete.
+                // Any exception from a task is logged and ends the run without raising Complete;
+                // it is handed on as a stop message, so the caller shows it and unlocks its form,
+                // unless the form aborted the run's thread because the user is quitting.
                 Framework.Core.Logger.Write("InitTaskManager Do Exception :" + ex);
+                if (!(ex is System.Threading.ThreadAbortException))
+                    OnMessage(ex.Message, true);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
@@ -10,8 +11,8 @@ namespace C5Client.Tests.CoreManager
 {
     /// <summary>
     /// The start-up task run of the login forms: InitTaskManager runs the tasks in order, hands on their
-    /// progress, and a stopping task ends the run before the next task and without Complete. A login form made
-    /// with its main window runs its tasks as the default one does.
+    /// progress, and a stopping or throwing task ends the run before the next task and without Complete. A login
+    /// form made with its main window runs its tasks as the default one does.
     /// </summary>
     public class StartupTaskTests
     {
@@ -47,6 +48,14 @@ namespace C5Client.Tests.CoreManager
             {
                 Ran = true;
                 OnStop(null);
+            }
+        }
+
+        private class ThrowingTask : InitTaskBase
+        {
+            public override void Do()
+            {
+                throw new InvalidOperationException("no network");
             }
         }
 
@@ -126,6 +135,25 @@ namespace C5Client.Tests.CoreManager
             manager.AddJob(new RecordingTask("db", log));
             manager.Excute();
             Assert.True(completed);
+        }
+
+        [Fact]
+        public void AThrowingTaskEndsTheRunWithAStopMessage()
+        {
+            var log = new List<string>();
+            var messages = new List<string>();
+            bool completed = false;
+            var manager = new InitTaskManager();
+            manager.Message += (msg, stop) => messages.Add(msg + (stop ? "!" : ""));
+            manager.Complete += () => completed = true;
+            manager.AddJob(new ThrowingTask());
+            manager.AddJob(new RecordingTask("db", log));
+
+            manager.Excute();
+
+            Assert.Empty(log);
+            Assert.Equal(new[] { "no network!" }, messages);
+            Assert.False(completed);
         }
 
         [Fact]
