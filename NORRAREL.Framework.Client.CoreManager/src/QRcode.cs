@@ -80,9 +80,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                     else
                     {
                         FrmMainParent.GetFormLogin.SetMarQueeText(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(78));
-                        FrmMainParent.GetFormLogin.QRLogin();
                         FrmMainParent.GetFormLogin.Token = token;
                         FrmMainParent.GetFormLogin.State = state;
+                        FrmMainParent.GetFormLogin.QRLogin();
                     }
 
                 }

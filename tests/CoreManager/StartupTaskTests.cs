@@ -12,7 +12,8 @@ namespace C5Client.Tests.CoreManager
     /// <summary>
     /// The start-up task run of the login forms: InitTaskManager runs the tasks in order, hands on their
     /// progress, and a stopping or throwing task ends the run before the next task and without Complete. A login
-    /// form made with its main window runs its tasks as the default one does.
+    /// form made with its main window runs its tasks as the default one does, and a QR scan signs in with the
+    /// scanned token and state.
     /// </summary>
     public class StartupTaskTests
     {
@@ -59,6 +60,18 @@ namespace C5Client.Tests.CoreManager
             }
         }
 
+        /// <summary>The station login form; its sign-in notes the token and state it was given and stops there.</summary>
+        private class ScanLogin : FrmStationLoginBase
+        {
+            public string SignedInWith;
+
+            protected override bool Login()
+            {
+                SignedInWith = Token + "/" + State;
+                return false;
+            }
+        }
+
         /// <summary>A login form made through the constructor that takes its main window.</summary>
         private class MainWindowLogin : FrmLoginBase
         {
@@ -90,6 +103,21 @@ namespace C5Client.Tests.CoreManager
 
                 Field<Thread>(login, "_thread").Join(10000);
                 Assert.True(task.Ran);
+            }
+        }
+
+        [Fact]
+        public void AQrScanOnTheStationLoginSignsInWithTheScannedTokenAndState()
+        {
+            using (var login = new ScanLogin())
+            {
+                IntPtr handle = login.Handle;
+                FrmMainParent.GetFormLogin = login;
+
+                new QRcode().LoginByQRcode(487, "qr-1001", "20001001");
+
+                FrmMainParent.GetFormLogin = null;
+                Assert.Equal("qr-1001/20001001", login.SignedInWith);
             }
         }
 
