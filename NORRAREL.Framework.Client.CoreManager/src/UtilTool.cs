@@ -530,10 +530,11 @@ namespace NORRAREL.Framework.Client.CoreManager
             {
                 //分割出第一个key 和剩余key
                 var keys = itemName.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
-                // Every intermediate key must exist: a missing one leaves regkey null, and the
-                // recursive call then throws on GetValueNames instead of returning false.
+                // A missing intermediate key leaves regkey null, so the item does not exist.
                 // RemoveEmptyEntries makes doubled backslashes harmless.
                 var regkey = root.OpenSubKey(keys[0]);
+                if (regkey == null)
+                    return false;
                 var leaveKey = "";
                 // Rejoins the remaining segments with backslashes, so [A, B, Name] leaves "B\Name"
                 // for the next call.
@@ -545,7 +546,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                         leaveKey += "\\";
                     }
                 }
-                return IsRegeditItemExist(regkey, leaveKey);
+                // The subkey opened here is closed once the rest of the path is checked.
+                using (regkey)
+                    return IsRegeditItemExist(regkey, leaveKey);
             }
 
         }
