@@ -488,9 +488,10 @@ namespace NORRAREL.Framework.Client.CoreManager
         public static bool IsRegistryExist(RegistryKey root, string subkey, string name)
         {
             // A value counts as present when GetValue returns non-null; root is closed on both the
-            // missing-key path and the found path.
+            // missing-key path and the found path. The subkey is opened read-only, as reading needs
+            // no write access.
             bool _exit = false;
-            RegistryKey mySubKey = root.OpenSubKey(subkey, true);
+            RegistryKey mySubKey = root.OpenSubKey(subkey);
             if (mySubKey == null)
             {
                 root.Close();
