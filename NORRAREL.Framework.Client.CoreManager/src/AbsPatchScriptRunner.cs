@@ -87,8 +87,8 @@ namespace NORRAREL.Framework.Client.CoreManager
                 PatchScripts.Add(patchScriptT);
             });
 
-            //版本
-            CurrentVersion = PatchScripts.Max((p) => { return p.Version; });
+            //版本 (with no script for this database, the version that a new database is given)
+            CurrentVersion = PatchScripts.Max((p) => { return p.Version; }) ?? new ScriptVersion("0.0.0.0");
         }
 
         public void ExcutePatchScript()

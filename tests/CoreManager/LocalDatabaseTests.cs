@@ -10,9 +10,18 @@ namespace C5Client.Tests.CoreManager
     /// <summary>
     /// The local databases at start-up: InitDbScriptTask creates SubSystemOP.db with its tables and SubSystem.db's base
     /// tables, then runs the patch scripts of both databases and stores the newest script version in DbVersionInfo.
+    /// A database that no script names is current as it is.
     /// </summary>
     public class LocalDatabaseTests
     {
+        private class NoScriptsRunner : AbsPatchScriptRunner
+        {
+            public override string DbName
+            {
+                get { return "NoScripts.db"; }
+            }
+        }
+
         private static readonly string dbDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DB");
 
         private static SqlSugarClient Db(string name)
@@ -65,6 +74,17 @@ namespace C5Client.Tests.CoreManager
             new InitDbScriptTask().Do();
             using (SqlSugarClient client = Db(DbNames.SubSystemOP))
                 Assert.Equal(new[] { "9800000000001" }, client.Ado.SqlQuery<string>("select WaybillNo from OneKeyBillSending", new { }));
+        }
+
+        [Fact]
+        public void ADatabaseThatNoScriptNamesIsCurrent()
+        {
+            Directory.CreateDirectory(dbDir);
+            var runner = new NoScriptsRunner();
+
+            Assert.True(runner.IsLastestDbVersion);
+            runner.ExcutePatchScript();
+            File.Delete(Path.Combine(dbDir, "NoScripts.db"));
         }
     }
 }
