@@ -212,9 +212,9 @@ namespace NORRAREL.Framework.Client.CoreManager
                 }
                 catch (Exception ex)
                 {
-                    // On failure the previous data source stays bound, RecordTop keeps its old
-                    // value and DataSourceChanged is not raised; the loading flag is still cleared
-                    // so later position changes notify again.
+                    // On failure the error is shown, the previous data source stays bound,
+                    // RecordTop keeps its old value and DataSourceChanged is not raised; the
+                    // loading flag is still cleared so later position changes notify again.
                     ProcessUnhandledException(ex);
                     isOnLoading = false;
                     return;
@@ -226,6 +226,7 @@ namespace NORRAREL.Framework.Client.CoreManager
 
         public static void ProcessUnhandledException(Exception ex)
         {
+            CommonUI.ShowErrorMessageBox(ex.Message);
         }
 
         /// <summary>
