@@ -52,23 +52,33 @@ namespace C5.Exp.Client.BillInput
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetGoodsContent(string goods)
         {
-            // A null or empty string leaves the editors unchanged. Otherwise the string must have
-            // the four-slot shape GetContentAndCount writes. For example, "Pens/2,Books/1,/,/"
-            // gives "Pens" and "2", then "Books" and "1", then two empty pairs. Fewer than four
-            // comma parts, or a part without a slash, makes the indexing below throw.
+            // A null or empty string leaves the editors unchanged. Otherwise the string has the
+            // "content/count" parts that GetContentAndCount writes. For example, "Pens/2,Books/1,/,/"
+            // gives "Pens" and "2", then "Books" and "1", then two empty pairs; with fewer than four
+            // comma parts the later pairs are not set. A part without a slash makes the
+            // indexing below throw.
             if (!string.IsNullOrEmpty(goods))
             {
                 string[] goodsArr = goods.Split(new char[] { ',' });
                 txtContentOne.Text = goodsArr[0].Split(new char[] { '/' })[0];
                 txtCountOne.Text = goodsArr[0].Split(new char[] { '/' })[1];
 
-                txtContentTwo.Text = goodsArr[1].Split(new char[] { '/' })[0];
-                txtCountTwo.Text = goodsArr[1].Split(new char[] { '/' })[1];
+                if (goodsArr.Length >= 2)
+                {
+                    txtContentTwo.Text = goodsArr[1].Split(new char[] { '/' })[0];
+                    txtCountTwo.Text = goodsArr[1].Split(new char[] { '/' })[1];
+                }
 
-                txtContentThree.Text = goodsArr[2].Split(new char[] { '/' })[0];
-                txtCountThree.Text = goodsArr[2].Split(new char[] { '/' })[1];
-                txtContentFour.Text = goodsArr[3].Split(new char[] { '/' })[0];
-                txtCountFour.Text = goodsArr[3].Split(new char[] { '/' })[1];
+                if (goodsArr.Length >= 3)
+                {
+                    txtContentThree.Text = goodsArr[2].Split(new char[] { '/' })[0];
+                    txtCountThree.Text = goodsArr[2].Split(new char[] { '/' })[1];
+                }
+                if (goodsArr.Length >= 4)
+                {
+                    txtContentFour.Text = goodsArr[3].Split(new char[] { '/' })[0];
+                    txtCountFour.Text = goodsArr[3].Split(new char[] { '/' })[1];
+                }
             }
         }
 
@@ -388,7 +398,7 @@ namespace C5.Exp.Client.BillInput
         {
             // Always writes four "content/count" slots joined by commas, blank ones included.
             // Pens/2 and Books/1 with two empty rows give "Pens/2,Books/1,/,/". SetGoodsContent
-            // relies on this fixed shape to split the string back.
+            // splits the string back.
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(this.txtContentOne.Text.Trim() + "/" + this.txtCountOne.Text.Trim() + ",");
             stringBuilder.Append(this.txtContentTwo.Text.Trim() + "/" + this.txtCountTwo.Text.Trim() + ",");

@@ -470,6 +470,24 @@ namespace C5Client.Tests.BillInput
         }
 
         [Fact]
+        public void ABillOfOneGoodsItemIsFoundByItsNumberAndShownWhole()
+        {
+            using (var client = new BillClient())
+            {
+                client.WriteServerFile("bill_waybills.json", client.ServerFile("bill_waybills.json").Replace("\"书/1,/,/,/\"", "\"书/1\", \"Remark\": \"易碎\""));
+                client.Run(() =>
+                {
+                    var form = OpenForm();
+                    Type(form, "txtWaybillNo", "1000000001");
+                    Fire(form, "txtWaybillNo_Leave");
+                    // the remark is filled after the goods
+                    Shows(form, "txtRemark", "易碎");
+                    Assert.Equal(new[] { "书", "1", "" }, new[] { Text(form, "txtContentOne"), Text(form, "txtCountOne"), Text(form, "txtContentTwo") });
+                });
+            }
+        }
+
+        [Fact]
         public void TheInternationalTabListsTheForeignSalesProducts()
         {
             using (var client = new BillClient())

@@ -299,12 +299,21 @@ namespace C5.Exp.Client.BillInput.UserControl
                     string[] countArray = goods.Split(',');
                     this.txtContentOne.Text = countArray[0].Split('/')[0];//1/1/1/1
                     this.txtCountOne.Text = countArray[0].Split('/')[1];
-                    this.txtContentTwo.Text = countArray[1].Split('/')[0];//1/1/1/1
-                    this.txtCountTwo.Text = countArray[1].Split('/')[1];
-                    this.txtContentThree.Text = countArray[2].Split('/')[0];//1/1/1/1
-                    this.txtCountThree.Text = countArray[2].Split('/')[1];
-                    this.txtContentFour.Text = countArray[3].Split('/')[0];//1/1/1/1
-                    this.txtCountFour.Text = countArray[3].Split('/')[1];
+                    if (countArray.Length >= 2)
+                    {
+                        this.txtContentTwo.Text = countArray[1].Split('/')[0];//1/1/1/1
+                        this.txtCountTwo.Text = countArray[1].Split('/')[1];
+                    }
+                    if (countArray.Length >= 3)
+                    {
+                        this.txtContentThree.Text = countArray[2].Split('/')[0];//1/1/1/1
+                        this.txtCountThree.Text = countArray[2].Split('/')[1];
+                    }
+                    if (countArray.Length >= 4)
+                    {
+                        this.txtContentFour.Text = countArray[3].Split('/')[0];//1/1/1/1
+                        this.txtCountFour.Text = countArray[3].Split('/')[1];
+                    }
                 }
 
             }
