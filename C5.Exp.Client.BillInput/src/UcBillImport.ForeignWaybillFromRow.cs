@@ -246,7 +246,7 @@ namespace C5.Exp.Client.BillInput
 				forenBillInputInfo.Remark = GetGridViewString(i, "PARSL_REMARK").Trim();
 			}
 			///交易商品税号
-			if (!string.IsNullOrEmpty(GetGridViewString(i, "NO_TERMINL_MALL")))
+			if (!string.IsNullOrEmpty(GetGridViewString(i, "NO_TERMINL_MALL")) && string.IsNullOrEmpty(GetGridViewString(i, "BAR_BSIN_CHAN")))
 			{
 				forenBillInputInfo.BusinessID = GetGridViewString(i, "NO_TERMINL_MALL").Trim();
 			}
