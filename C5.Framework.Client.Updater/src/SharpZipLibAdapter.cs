@@ -1,3 +1,4 @@
+using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using System.IO;
 
@@ -38,6 +39,10 @@ namespace C5.Framework.Client.Updater
                 while (!inflater.IsFinished)
                 {
                     int count = inflater.Inflate(buffer);
+                    if (count == 0 && (inflater.IsNeedingInput || inflater.IsNeedingDictionary))
+                    {
+                        throw new SharpZipBaseException("Unexpected EOF");
+                    }
                     memoryStream.Write(buffer, 0, count);
                 }
                 return memoryStream.ToArray();

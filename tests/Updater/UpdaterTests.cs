@@ -171,6 +171,20 @@ namespace C5Client.Tests.Updater
         }
 
         [Fact]
+        public void SharpZipLibAdapter_UncompressOfCutOffDataFailsInsteadOfHanging()
+        {
+            var adapter = new SharpZipLibAdapter();
+            byte[] text = System.Text.Encoding.UTF8.GetBytes(string.Join(",", System.Linq.Enumerable.Range(0, 2000)));
+            byte[] packed = adapter.Compress(text);
+            Assert.Equal(text, adapter.Uncompress(packed));
+
+            byte[] cut = new byte[packed.Length / 2];
+            Array.Copy(packed, cut, cut.Length);
+            var cutOff = System.Threading.Tasks.Task.Run(() => adapter.Uncompress(cut));
+            Assert.IsType<ICSharpCode.SharpZipLib.SharpZipBaseException>(Assert.Throws<AggregateException>(() => cutOff.Wait(10000)).InnerException);
+        }
+
+        [Fact]
         public void ShellLoader_InTheLaunchersDomainRunsTheEntryAndSetsTheSignalEvenWhenItThrows()
         {
             const string key = "MITADOR.C5.AppLoading.MainAppWaitSignal";
