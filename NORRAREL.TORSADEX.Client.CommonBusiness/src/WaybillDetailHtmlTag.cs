@@ -51,7 +51,8 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
         /// </summary>
         /// <param name="value"></param>
         /// <param name="typeid">5:质保、6:出力,7:质检</param>
-        public static void DisplyInfo(string value, string typeid)
+        /// <returns>7:网点联系人信息；其余为空</returns>
+        public static string DisplyInfo(string value, string typeid)
         {
             switch (typeid)
             {
@@ -65,9 +66,9 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     break;
                 case "7":
                     // 7:质检
-                    OrgManagerInfo(value);
-                    break;
+                    return OrgManagerInfo(value);
             }
+            return "";
         }
     }
 }

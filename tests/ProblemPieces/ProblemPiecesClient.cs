@@ -250,7 +250,7 @@ namespace C5Client.Tests.ProblemPieces
                     config.Address = config.Address.Replace("http://127.0.0.1:8091", "http://127.0.0.1:" + wcfPort);
             }
 
-            /// <summary>The detail page's look-ups as its script calls them: a station's phone, its manager's line, the users that
+            /// <summary>The detail page's look-ups as its script calls them: a station's phone, its manager's line (also by DisplyInfo's type 7), the users that
             /// the online chat list shows for a 分部 (and its parent station), a worker's phone; then the station's phone, line and
             /// the worker's phone for unknown codes.</summary>
             public string[] StationAndWorkerLookUps()
@@ -262,7 +262,7 @@ namespace C5Client.Tests.ProblemPieces
                 list.FindForm().Dispose();
                 return new[]
                 {
-                    biz.GetOrgDetailInfo("ST0001"), WaybillDetailHtmlTag.OrgManagerInfo("ST0002"), chatUsers,
+                    biz.GetOrgDetailInfo("ST0001"), WaybillDetailHtmlTag.OrgManagerInfo("ST0002"), WaybillDetailHtmlTag.DisplyInfo("ST0002", "7"), chatUsers,
                     biz.GetWorkerTel("1001"), biz.GetOrgDetailInfo("ST9999"), WaybillDetailHtmlTag.OrgManagerInfo("ST9999"), biz.GetWorkerTel("9999")
                 };
             }

@@ -176,8 +176,9 @@ namespace C5Client.Tests.ProblemPieces
         {
             using (var client = new ProblemPiecesClient())
             {
-                // the station's phone (marked as a number to call); its name, phone, manager's mobile and id card; a 分部's users and its parent's; a worker's phone
-                Assert.Equal(new[] { "[telclick--0571-88000001<]", "西湖网点 0571-88000002 13700000002 ", "ST0011 1101 文三收件员,ST0001 1001 网点操作员,ST0001 1002 网点查询员", "13800001001", null, "", "" },
+                // the station's phone (marked as a number to call); its name, phone, manager's mobile and id card, also as DisplyInfo's type 7 gives them;
+                // a 分部's users and its parent's; a worker's phone
+                Assert.Equal(new[] { "[telclick--0571-88000001<]", "西湖网点 0571-88000002 13700000002 ", "西湖网点 0571-88000002 13700000002 ", "ST0011 1101 文三收件员,ST0001 1001 网点操作员,ST0001 1002 网点查询员", "13800001001", null, "", "" },
                     client.Inside.StationAndWorkerLookUps());
             }
         }
