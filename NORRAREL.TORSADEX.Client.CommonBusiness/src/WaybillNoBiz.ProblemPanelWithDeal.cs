@@ -78,7 +78,7 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
 
                 html.Append(GetProblemHead(jobNo, false));
                 html.Append(
-                    "<tbody><tr id=\"tr_BAR_TITLE\"><td valign=\"middle\" colspan=\"6\" id=\"td_BAR_TITLE\" class=\"issue-barbigtitle issue-wordColor4\"><span title='&#25214;&#19968;&#25214;&#38382;&#39064;&#20214;&#28040;&#24687;'>&#25214;&#19968;&#25214;&#38382;&#39064;&#20214;&#28040;&#24687; </span></td></tr>");
+                    "<table><tbody><tr id=\"tr_BAR_TITLE\"><td valign=\"middle\" colspan=\"6\" id=\"td_BAR_TITLE\" class=\"issue-barbigtitle issue-wordColor4\"><span title='&#25214;&#19968;&#25214;&#38382;&#39064;&#20214;&#28040;&#24687;'>&#25214;&#19968;&#25214;&#38382;&#39064;&#20214;&#28040;&#24687; </span></td></tr>");
                 foreach (JgExpIssueInfo info in expissueList)
                 {
                     bool isNeedShow = false;
@@ -280,16 +280,16 @@ namespace NORRAREL.TORSADEX.Client.CommonBusiness
                     IList<WaybillIssueDeal> dealList = info.DealList;
                     if (dealList != null && dealList.Count > 0)
                     {
-                        if (isNeedDealButton)
-                        {
-                            html.Append("<tr style=\"display: none;\" id=\"tr2\"  class=\"issue-tab-row issue-wordColor5yellow\">");
-                        }
-                        else
-                        {
-                            html.Append("<tr style=\"display: none;\" id=\"tr2\"  class=\"issue-tab-row issue-wordColor5yellow issue-tab_row_odd\">");
-                        }
                         foreach (WaybillIssueDeal deal in dealList)
                         {
+                            if (isNeedDealButton)
+                            {
+                                html.Append("<tr style=\"display: none;\" id=\"tr2\"  class=\"issue-tab-row issue-wordColor5yellow\">");
+                            }
+                            else
+                            {
+                                html.Append("<tr style=\"display: none;\" id=\"tr2\"  class=\"issue-tab-row issue-wordColor5yellow issue-tab_row_odd\">");
+                            }
                             html.Append("<td height=\"65\"  class=\"issue-tr2bg\"><span class=\"issue-wordColor0\">&nbsp;</span></td>");
                             html.Append("<td class=\"issue-tr2bg\">" + System.Net.WebUtility.HtmlEncode(deal.DealContent) + "</td>");
                             html.Append("<td class=\"issue-tr2bg\">" + deal.CreateOrgCode + "" + System.Net.WebUtility.HtmlEncode(deal.CreateOrgName) + "<br>");

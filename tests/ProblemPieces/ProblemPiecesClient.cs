@@ -179,6 +179,24 @@ namespace C5Client.Tests.ProblemPieces
                 }
             }
 
+            /// <summary>Reports a piece on the waybill, replies to it with each text in turn, and gives the problem panel with its deals
+            /// (ProblemSearch with isNeedDealButton, as BillSignBaseInfo builds it; the panel is built where isFindExpissueInfo is not 1), as a browser shows the text.</summary>
+            public string ProblemPanelWithDeals(string waybillNo, params string[] replies)
+            {
+                IssueExepressClientHelper.UploadIssue(new List<IssueExpressInfo>
+                {
+                    new IssueExpressInfo { WaybillNo = waybillNo, IssueType = "10108", IssueTypeName = "无人收件", IssueSmallType = "1010801", IssueDesc = "电话不通", RecOrgCode = "ST0001", Mobile = "13900000009" }
+                });
+                string id = IssueExepressClientHelper.SelectIssue(new HttpProblemSelectReqs { waybillNo = waybillNo }).list[0].ID;
+                foreach (string reply in replies)
+                    IssueExepressClientHelper.IssueReply(new IssueReplyRequst { IssueId = id, WaybillNo = waybillNo, DealOrgCode = "ST0001", DealContent = reply, EmpCode = "1001" });
+                var biz = new WaybillNoBiz();
+                List<string> users;
+                JgWaybillAllInfo info = biz.NewWaybillBaseInfo(waybillNo, false);
+                info.isFindExpissueInfo = "0";
+                return System.Net.WebUtility.HtmlDecode(biz.ProblemSearch(info, waybillNo, false, out users));
+            }
+
             /// <summary>The waybill's base-info page as WaybillNoBiz builds it (its digest table), as a browser shows the text.</summary>
             public string BaseInfoPage(string waybillNo)
             {

@@ -116,6 +116,19 @@ namespace C5Client.Tests.ProblemPieces
         }
 
         [Fact]
+        public void TheProblemPanelWithDeals_IsOneTableWithEachDealInAHiddenRowOfItsOwn()
+        {
+            using (var client = new ProblemPiecesClient())
+            {
+                string html = client.Inside.ProblemPanelWithDeals(Waybill, "第一次回访", "第二次回访");
+
+                Assert.Equal(2, Regex.Matches(html, "<tr style=\"display: none;\" id=\"tr2\"[^>]*><td[^>]*><span[^>]*>\\s</span></td><td class=\"issue-tr2bg\">第[一二]次回访</td>").Count);
+                foreach (string tag in new[] { "table", "tr" })
+                    Assert.Equal(Regex.Matches(html, "<" + tag + "[ >]").Count, Regex.Matches(html, "</" + tag + ">").Count);
+            }
+        }
+
+        [Fact]
         public void TheBaseInfoPagesDigest_ShowsTheCollectionAmountUnderItsLabel()
         {
             using (var client = new ProblemPiecesClient())
