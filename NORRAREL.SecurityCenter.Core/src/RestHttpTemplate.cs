@@ -232,6 +232,7 @@ namespace NORRAREL.SecurityCenter.Core
             }
             catch (Exception ex)
             {
+                response = response ?? (ex as WebException)?.Response as HttpWebResponse;
                 if (response != null)
                 {
                     code = Convert.ToInt32(response.StatusCode);

@@ -153,5 +153,16 @@ namespace C5Client.Tests.SecurityCenter
                 Assert.False(client.IsOffline);
             }
         }
+
+        [Fact]
+        public void APageAnsweredWithAnErrorStatusGivesTheStatusAndItsText()
+        {
+            StartServer();
+
+            var reply = NORRAREL.SecurityCenter.Core.RestHttpTemplate.HttpGet("http://127.0.0.1:" + port + "/net/no-such-endpoint", null);
+
+            Assert.Equal(404, reply.Code);
+            Assert.StartsWith("http响应码：404", reply.ReturnObject);
+        }
     }
 }
