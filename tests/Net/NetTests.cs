@@ -48,6 +48,28 @@ namespace C5Client.Tests.Net
             Assert.StartsWith("HTTP通讯加密传输内容错误", ex.Message);
         }
 
+        private class RequestSeen : NORRAREL.Framework.Net.HttpClientBase
+        {
+            public string Method, Token;
+
+            protected override System.Net.HttpWebResponse RequestBefore<T>(System.Net.HttpWebRequest httpWebRequest, T postData)
+            {
+                Method = httpWebRequest.Method;
+                Token = httpWebRequest.Headers["token"];
+                return null;
+            }
+        }
+
+        [Fact]
+        public void HttpClientBase_SendsWithTheMethodAndTokenAskedFor()
+        {
+            var client = new RequestSeen();
+
+            Assert.Null(client.SendResut<EchoedWaybill, EchoedWaybill>(baseUrl + "net/echo", new EchoedWaybill(), "t-1", "POST"));
+
+            Assert.Equal(new[] { "POST", "t-1" }, new[] { client.Method, client.Token });
+        }
+
         [Fact]
         public void HttpHelper_BadStatus_ReturnsNothing()
         {

@@ -1,5 +1,6 @@
 /*
- * Defines a two-step request template. SendResut creates an HttpWebRequest, hands it to
+ * Defines a two-step request template. SendResut creates an HttpWebRequest with the given
+ * method (and the token in a "token" header, when one is given), hands it to
  * RequestBefore to obtain the response, then passes that response to ResponseAfter to build a
  * BodyResponse. Subclasses override the two hooks; the base versions fetch the response without
  * writing postData and return default(T), so the base SendResut yields null. BodyResponse is the
@@ -36,9 +37,14 @@ namespace NORRAREL.Framework.Net
             using var noContext = new NORRAREL.Framework.Client.Net.WithoutSynchronizationContext(); // Mono: see WithoutSynchronizationContext
             try
             {
-                // A non-HTTP URL makes this cast yield null, and the exception that RequestBefore
-                // then raises is wrapped like any other failure.
+                // A non-HTTP URL makes this cast yield null, and the exception that setting the
+                // method then raises is wrapped like any other failure.
                 var httpWebRequest = WebRequest.Create(posturl) as HttpWebRequest;
+                httpWebRequest.Method = method;
+                if (!string.IsNullOrEmpty(token))
+                {
+                    httpWebRequest.Headers.Add("token", token);
+                }
                 using (var httpWebResponse = RequestBefore(httpWebRequest, postdata))
                 {
                     return ResponseAfter<BodyResponse<TReturn>>(httpWebResponse);
