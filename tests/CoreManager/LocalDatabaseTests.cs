@@ -80,6 +80,8 @@ namespace C5Client.Tests.CoreManager
         public void ADatabaseThatNoScriptNamesIsCurrent()
         {
             Directory.CreateDirectory(dbDir);
+            // as above: no completed ambient transaction of an earlier test on this thread
+            using var noAmbient = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress);
             var runner = new NoScriptsRunner();
 
             Assert.True(runner.IsLastestDbVersion);
